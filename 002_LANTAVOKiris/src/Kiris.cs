@@ -1,0 +1,79 @@
+using Autodesk.AutoCAD.Runtime;
+using Autodesk.AutoCAD.EditorInput;
+using Autodesk.AutoCAD.DatabaseServices;
+using System;
+using Autodesk.AutoCAD.EditorInput;
+using LANTAVO.Main;
+using Braviro.Acad;
+namespace LANTAVO.Kiris
+{
+    public class Kiris : IExtensionApplication
+    {
+        public void Initialize()
+        {
+            Editor editor = ControlHelpers.GetEditor(675, 754) as Editor;
+            cmdKiris.InitSupportPath(590, 562);
+            // Load runs only when HKE is null or empty, and its failure ends start-up.
+            if ((LicenseState.HKE == null || LicenseState.HKE.Length < 1) && Load() == false) return;
+            if (GlobalState.STILDWG == null || GlobalState.STILDWG.Length <= 4) Utils.Ⴀ();
+            bool errShow = false;
+            // With no days left, start-up continues only if the check matching whether LICPATH is
+            // set passes.
+            if (LicenseState.LICDAYS <= 0)
+            {
+                if (GlobalState.LICPATH != null && GlobalState.LICPATH.Length > 0)
+                {
+                    if (!Utils.ႥႠ()) return;
+                }
+                else
+                {
+                    if (!Utils.ႥႨ()) return;
+                    errShow = true;
+                }
+            }
+            // errShow is set only where LICPATH is empty, so this extra check runs only on that
+            // path and only when Slot is zero or below.
+            if (errShow == true && LicenseState.Slot <= 0 && !Utils.ႥႤ()) return;
+            cmdKiris.CheckDatabaseProject<Database>(null, 577, 623);
+            KirisHelper.SetProjectRevision(GlobalState.PRJ, 'Ō', 'Ŋ');
+            Utils.ArxSetRevision(cmdKiris.GetDatabase(535, 'ȟ'));
+            if (GlobalState.stylesReady == false) Utils.importStyleDwg((Database)null);
+            Utils.ႥႭ(GlobalState.PRJ.UF);
+            
+            editor.WriteMessage(cmdKiris.DecodeString(null, '\u001C', 660538975, 4));
+            // DocReac is created last, only after every check passes, and never twice.
+            if (GlobalState._DOCREAC != null) return;
+            GlobalState._DOCREAC = new DocReac();
+        }
+
+        public void Terminate()
+        {
+            try
+            {
+                // Failures during unload are shown, not thrown.
+                if (GlobalState._DOCREAC != null) PointListHelper.ႷႠ(GlobalState._DOCREAC, 734, 701);
+            }
+            catch (System.Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ControlHelpers.GetExceptionMessage(ex, 401, 'ƥ'));
+            }
+        }
+        private bool Load()
+        {
+            Editor editor = KirisForm.GetActiveEditor('Ï', 197) as Editor;
+            string settingPath = KirisForm.LookupCachedString(26551023, typeof(fEtriye), 6);
+            if (Utils.ႥႼ(ref settingPath)) return true;
+            Section.PrintFormattedMessage(editor, KirisForm.LookupCachedString(26553898, typeof(Resources2.CharTable), 1), new object[1]
+            {
+                cmdKiris.DecodeString(null, 'ç', 660538934, 7)
+            }, 'ȹ', 'ɼ');
+            return false;
+        }
+
+        internal static char[] SharedChars;
+
+    }
+
+
+
+}

@@ -1,0 +1,262 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.Colors;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.EditorInput;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.Runtime;
+using LANTAVO.Main;
+using acAp = Autodesk.AutoCAD.ApplicationServices.Application;
+using acCol = Autodesk.AutoCAD.Colors;
+using acDb = Autodesk.AutoCAD.DatabaseServices;
+using acEd = Autodesk.AutoCAD.EditorInput;
+using acGem = Autodesk.AutoCAD.Geometry;
+using Cursor = System.Windows.Forms.Cursor;
+using Keys = System.Windows.Forms.Keys;
+using Point = System.Drawing.Point;
+using Size = System.Drawing.Size;
+using Braviro.Acad;
+
+namespace LANTAVO.Kiris
+{
+    public partial class KirisForm : Form 
+    {                      
+        #region PopulateDemirs
+        private void PopulateDemirs(CKiris pA, double HaddeMax
+            , double GapExt, ref CDemir ddA, ref CDemir ddS)
+        {            
+            double W = pA.b / axisSettings.Scale;
+            double hd = axisSettings.Cover / axisSettings.Scale;
+            // Dividing by Scale and truncating to int rounds the clear width down to whole drawing
+            // units before scaling back. For example, b=300, Cover=25 and Scale=10 give
+            // Wn=(int)25=25 and B2=8, so Wn=250, B2=80 and B1=160.
+            double Wn = (int)(W - 2 * hd);
+            double B2 = (int)(Wn / 3);
+            // B1 is taken from the truncated B2, so B1+B2 can fall short of Wn.
+            double B1 = 2 * B2;
+            Wn *= axisSettings.Scale;
+            B2 *= axisSettings.Scale;
+            B1 *= axisSettings.Scale;
+            // A positive DblEtrMid replaces both computed spans, except when the project stirrup
+            // type is 1.
+            if (pA.DblEtrMid > 0 && GlobalState.PRJ.DblEtrType != 1)
+            {
+                B2 = B1 = pA.DblEtrMid;
+            }
+            // When the bar diameter equals the project default, the project hook length is used;
+            // otherwise the hook is the diameter times Scale.
+            double ddsLoc = pA.EtrDia1 == GlobalState.PRJ.EtrDia1 ? GlobalState.PRJ.EtrKanca : pA.EtrDia1 * axisSettings.Scale;
+            ddA.A.F = 2;
+            ddA.A.Min = ddA.A.Max = pA.h - 2 * axisSettings.Cover;
+            ddA.At = GetTextValue(ref ddA.A, 188, 198);
+            ddA.C.F = 1;
+            ddA.C.Min = ddA.C.Max = ddsLoc;
+            ddA.Ct = GetTextValue(ref ddA.C, 270, 372);
+            ddA.D.F = 1;
+            ddA.D.Min = ddA.D.Max = ddsLoc;
+            ddA.Dt = GetTextValue(ref ddA.D, 101, 31);
+            ddA.Dia = pA.EtrDia1;
+            ddA.GapEx.F = 1;
+            ddA.GapEx.Min = ddA.GapEx.Max = GapExt;
+            ddA.DTip = DemirTipi.AskıHadde;
+            ddA.Formula = FormulaType.GapEx_Ie; ddA.IncludeBOM = true;
+            ddA.ShowTotal = false; ddA.Mult = 1;  ddA.GrpAdet = pA.BenzerAdet;
+            ddA.Note = LookupCachedString(26551009, typeof(LabelColumnName), 8);
+            ddA.PozType = cmdKiris.DecodeString(null, 'ü', 660537970, 7);
+            ddA.IsGap = true;       
+            // The clone is taken after the shared fields are set, so ddS inherits its A, C, D, gap
+            // and labels from ddA.
+            ddS = CloneDemir(ddA, 396, 414);
+            double Hmax = HaddeMax / axisSettings.Scale;
+            double Gap = GapExt / axisSettings.Scale;
+            if (GlobalState.PRJ.DblEtrType != 1)
+            {
+                ddA.B.Min = ddA.B.Max = Wn;
+                ddS.B.Min = ddS.B.Max = B2;
+                ddS.B.F = 2;
+                ddS.Bt = GetTextValue(ref ddS.B, 952, 962);
+                // The count is floor(Hmax/Gap)+1, counting both ends. For example, Hmax=100 and
+                // Gap=15 give 7.
+                int qty = (int)(Hmax / Gap) + 1;
+                BeamPrompts.SetQuantity(ddS, qty, 831, 835);
+                BeamPrompts.SetQuantity(ddA, qty, 605, 545);
+                // Both labels show ddA's count, so ddS's label follows ddA's quantity.
+                ddS.Qtyt = ddA.Qtyt = ddA.Qty.ToString();
+            }
+            else
+            {
+                // With type 1 there is no second bar, so callers must expect ddS to be null.
+                ddS = null;
+                ddA.B.Min = ddA.B.Max = B1;
+                // QtyRep=2 makes the single bar stand for both sides.
+                ddA.QtyRep = 2;
+                BeamPrompts.SetQuantity(ddA, (int)(Hmax / Gap) + 1, 758, 650);
+                ddA.Qtyt = fCopyMainAxis.FormatText(LookupCachedString(26553082, typeof(LabelStrings), 2), BeamPrompts.GetQuantity(ddA, 963, 932), 940, 'ή');
+            }
+            ddA.B.F = 2;
+            ddA.Bt = ddA.B.Text;
+        }
+
+        #endregion
+        #region PopulateRodSet
+        private void PopulateRodSet(CKiris pA, double HaddeMax
+            , double GapExt, ref CDemir ddA, ref CDemir ddS, ref CDemir GmMk)
+        {
+            double W = pA.b / axisSettings.Scale;
+            double H = pA.h / axisSettings.Scale;
+            double hd = axisSettings.Cover / axisSettings.Scale;
+            double Hmax = HaddeMax / axisSettings.Scale;
+            double Gap = GapExt / axisSettings.Scale;
+            // The same whole-unit truncation as in PopulateDemirs is applied, but B2 here is a
+            // fifth of the clear width rather than a third.
+            double Wn = (int)(W - (2 * hd));
+            double Hn = (int)(H - (2 * hd));
+            double B2 = (int)(Wn / 5);
+            double B1 = B2 * 2;
+
+            // The same rule applies: the project hook length for the default diameter, otherwise
+            // the diameter times Scale.
+            double dia =
+
+            pA.EtrDia1 == GlobalState.PRJ.EtrDia1 ? GlobalState.PRJ.EtrKanca : pA.EtrDia1 * axisSettings.Scale;
+
+            Wn *= axisSettings.Scale;
+            Hn *= axisSettings.Scale;
+            B1 *= axisSettings.Scale;
+
+            ddA.A.F = 2; ddA.A.Min = ddA.A.Max = Hn;
+            ddA.At = GetTextValue(ref ddA.A, 114, 8);
+            ddA.B.F = 2; ddA.B.Min = ddA.B.Max = Wn;
+            ddA.Bt = GetTextValue(ref ddA.B, 430, 468);
+            ddA.C.F = 1; ddA.C.Min = ddA.C.Max = dia;
+            ddA.Ct = GetTextValue(ref ddA.C, 984, 930);
+            ddA.D.F = 1; ddA.D.Min = ddA.D.Max = dia;
+            ddA.Dt = GetTextValue(ref ddA.D, 131, 249);
+            ddA.Dia = pA.EtrDia1;
+            ddA.GapEx.F = 1; ddA.GapEx.Min = ddA.GapEx.Max = GapExt;
+            BeamPrompts.SetQuantity(ddA, (int)(Hmax / Gap) + 1, 177, 205);
+            ddA.Qtyt = BeamPrompts.GetQuantity(ddA, 441, 478).ToString();
+            ddA.DTip = DemirTipi.AskıHadde;
+            ddA.Formula = FormulaType.GapEx_Ie; ddA.IncludeBOM = true;
+            ddA.ShowTotal = false; ddA.Mult = 1; ddA.GrpAdet = pA.BenzerAdet;
+            ddA.Note = LookupCachedString(26551009, typeof(AxisNameChecker), 8);
+            ddA.PozType = cmdKiris.DecodeString(null, '\u000E', 660537974, 3);
+            ddA.IsGap = true;
+            ddS = CloneDemir(ddA, 813, 831);
+            ddS.B.Min = ddS.B.Max = B1;
+            ddS.QtyRep = 2;
+            ddS.Qty = (int)(Hmax / Gap) + 1;
+            ddS.Qtyt = string.Format(LookupCachedString(26553072, typeof(LabelStrings), 8), ddS.Qty);
+        }
+        #endregion
+        #region AddBoundary
+        private bool AddBoundary(
+          Point2dCollection PntCol
+          , CDemir dDem
+          , string Sign
+          , bool isDirectory
+          , bool isOlam = true)
+        {
+            // A single point cannot form a polyline. With fewer than two points or no bar, nothing
+            // is drawn and BoundaryId keeps its old value.
+            if (PntCol.Count > 1)
+            {
+                if (dDem != null)
+                {
+                    ObjectId idKsit = AddPolyline(dDem, PntCol, Sign
+                        , axisSettings.Scale, GetProjectFlag(GlobalState.PRJ, 406, 'Ƙ')
+                        , isDirectory, StructuralRole.None, isOlam, 506, 388); axisSettings.BoundaryId = idKsit;
+                    return true;
+                }
+            }
+            return false;
+        }
+        #endregion
+        #region AssignEtrLinks
+        private bool AssignEtrLinks(string Part, CDemir dd, bool IsLeftSee, bool is3, bool isOlam = true)
+        {
+            DimStyleSourceA finder = new DimStyleSourceA();
+            finder.ExpectedName = Part;
+            int etrInd = sections.FindIndex(finder.MatchesKesitKirisName);
+            // When the name matches no section and only one section exists, that section is used.
+            if (etrInd < 0 && sections.Count == 1)
+            {
+                etrInd = 0;
+            }
+            if (etrInd < 0)
+            {
+                return false;
+            }
+            LANTAVO.Main.DemirTipi dt = dd.DTip;
+            switch (dt)
+            {
+                case LANTAVO.Main.DemirTipi.AskıHaddeGrup:
+                    sections[etrInd].GovRows = dd.govRows;
+                    break;
+                case LANTAVO.Main.DemirTipi.AskıHadde:
+                    {
+                        // is3 takes priority over the viewing side.
+                        if (is3)
+                        {
+                            sections[etrInd].Etr3Id = dd.Id;
+                        }
+                        else
+                        {
+                            if (!IsLeftSee)
+                            {
+                                sections[etrInd].Etr1Id = dd.Id;
+                            }
+                            else
+                            {
+                                sections[etrInd].Etr2Id = dd.Id;
+                            }
+                        }
+                        break;
+                    }
+                case LANTAVO.Main.DemirTipi.Ciroz:
+                    if (isOlam)
+                    {
+                        sections[etrInd].CirVId = dd.Id;
+                    }
+                    else
+                    {
+                        sections[etrInd].CirHId = dd.Id;
+                    }
+                    break;
+                default:
+                    // Other bar types link nothing, so no XData is written, yet true is still
+                    // returned.
+                    return true;
+            }
+            // The section's XData is rewritten only after one of its links has changed.
+            fCopyMainAxis.SaveXData(sections[etrInd], sections[etrInd].Id, cmdKiris.DecodeString(null, 'Â', 660539810, 4), 969, 'ΐ');
+            return true;
+        }
+        #endregion
+        #region ComputeLength
+        private double ComputeLength(CKiris dd)
+        {
+            double TH = 0;
+            // Without the 2h-based mode, the stored length Lc is returned unchanged.
+            if (!dd.use2h4Lc)
+            {
+                return dd.Lc;
+            }
+            // The run is twice the height less 5 Scale units. For example, h=500 and Scale=10 give
+            // TH=950.
+            TH = (2 * dd.h) - (5 * 
+                axisSettings.Scale);
+            int cnt = (int)(TH / axisSettings.Scale);
+            // If EtrAra1 is below one Scale unit, step is 0 and the integer division below throws
+            // DivideByZeroException.
+            int step = (int)(dd.EtrAra1 / axisSettings.Scale);
+            int Blc = cnt / step;
+            // This rounds the count up to whole spacings. For example, cnt=95 and step=10 give
+            // Blc=10, so the length returned is 10*EtrAra1.
+            Blc += cnt % step > 0 ? 1 : 0;
+            return dd.EtrAra1 * Blc;
+        }
+        #endregion
+    }
+}

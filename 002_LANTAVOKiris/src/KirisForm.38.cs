@@ -1,0 +1,39 @@
+using System.Windows.Forms;
+using LANTAVO.Main;
+using LANTAVO.Def;
+using TalACLib2010;
+using acamdg = Autodesk.AutoCAD.ApplicationServices;
+using adb = Autodesk.AutoCAD.DatabaseServices;
+
+namespace LANTAVO.Kiris
+{
+    public partial class KirisForm : Form
+    {
+        /// <summary>
+        /// Compares with ==, so the name must match NameFilter exactly, including case.
+        /// </summary>
+        private bool IsNameMatch(CKiris b)
+        {
+            return b.Name == NameFilter;
+        }
+
+        /// <summary>
+        /// Used as a predicate; true only when the record's MainAxis equals the main axis chosen in
+        /// the form's settings.
+        /// </summary>
+        private bool MatchesMainAxis(AksRecord b)
+        {
+            return b.MainAxis == axisSettings.MainAxis;
+        }
+
+        private bool MatchesMainAxisAlt(AksRecord b)
+        {
+            return b.MainAxis == axisSettings.MainAxis;
+        }
+
+        private bool MatchesMainAxisOther(AksRecord b)
+        {
+            return b.MainAxis == axisSettings.MainAxis;
+        }
+    }
+}

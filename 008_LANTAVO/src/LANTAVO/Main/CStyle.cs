@@ -1,0 +1,15 @@
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.EditorInput;
+using LANTAVO;
+
+namespace LANTAVO.Main
+{
+    /// <summary>
+    /// Pairs a drawing style name with an integer value.
+    /// </summary>
+    public class CStyle
+    {
+        public string Name;
+        public int IVal;
+    }
+}
