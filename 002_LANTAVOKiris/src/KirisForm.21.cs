@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using LANTAVO.Def;
+using LANTAVO.Main;
 using LANTAVO.Main;
 using Braviro.Acad;
 using Autodesk.AutoCAD.Geometry;

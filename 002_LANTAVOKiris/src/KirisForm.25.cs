@@ -1,6 +1,6 @@
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.DatabaseServices;
-using LANTAVO.Def;
+using LANTAVO.Main;
 using LANTAVO.Main;
 
 

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using LANTAVO.Main;
-using LANTAVO.Def;
+using LANTAVO.Main;
 using TalACLib2010;
 using acamdg = Autodesk.AutoCAD.ApplicationServices;
 using adb = Autodesk.AutoCAD.DatabaseServices;

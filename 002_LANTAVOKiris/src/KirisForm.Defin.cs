@@ -1,6 +1,6 @@
 namespace LANTAVO.Kiris
 {
-	using LANTAVO.Def;
+	using LANTAVO.Main;
 	using Autodesk.AutoCAD.Geometry;
 	using System;
 	using System.Windows.Forms;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using LANTAVO.Main;
-using LANTAVO.Def;
+using LANTAVO.Main;
 using Balon;
 
 namespace LANTAVO.Kiris

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using LANTAVO.Main;
-using LANTAVO.Def;
+using LANTAVO.Main;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;

@@ -17,6 +17,10 @@ namespace Braviro
             /// </summary>
             internal unsafe Donati(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool bAutoDelete) : base(unmanagedPointer, bAutoDelete) { }
             /// <summary>
+            /// Creates a new native TRebar and wraps it; other parts call new Donati().
+            /// </summary>
+            public unsafe Donati() : this(new IntPtr(Module1.NewTRebar()), true) { }
+            /// <summary>
             /// Raw pointer to the native entity. It is valid only while this wrapper and its
             /// database object are alive, so it must not be cached beyond that.
             /// </summary>
@@ -208,7 +212,7 @@ namespace Braviro
             public unsafe int PozLblPos { get { return (int)(Module1.mm(GetImpObj())); } set { Module1.ml(GetImpObj(), value); } }
             public unsafe uint Type { get { return Module1.mk(GetImpObj()); } set { Module1.mj(GetImpObj(), value); } }
             public unsafe uint BenzerAdet { get { return Module1.mi(GetImpObj()); } set { Module1.mh(GetImpObj(), value); } }
-            public unsafe uint BkmSay { get { return Module1.mg(GetImpObj()); } set { Module1.mh(GetImpObj(), value); } }
+            public unsafe uint BkmSay { get { return Module1.mg(GetImpObj()); } set { Module1.mf(GetImpObj(), value); } }
             public unsafe uint DrawingRole { get { return Module1.lz(GetImpObj()); } set { Module1.ly(GetImpObj(), value); } }
             public unsafe uint StrRole { get { return Module1.lx(GetImpObj()); } set { Module1.lw(GetImpObj(), value); } }
             public unsafe long Child1 { get { return Module1.lv(GetImpObj()); } set { Module1.lu(GetImpObj(), value); } }

@@ -534,7 +534,7 @@ namespace LANTAVO.Main
         {
             get
             {
-                Braviro.Acad.XUnits KForr = new Braviro.Acad.XUnits(Braviro.Acad.EDistanceUnits.cm);
+                Braviro.Acad.XUnits KForr = new Braviro.Acad.XUnits(Braviro.Acad.EDistanceUnits.eCentimeters);
                 KForr.CurrentValue = (KirL.Elev);
                 Braviro.Acad.XUnits K = new Braviro.Acad.XUnits(Units);
                 K.CurrentValue = KirL.H;
@@ -555,7 +555,7 @@ namespace LANTAVO.Main
         {
             get
             {
-                Braviro.Acad.XUnits KForr = new Braviro.Acad.XUnits(Braviro.Acad.EDistanceUnits.cm);
+                Braviro.Acad.XUnits KForr = new Braviro.Acad.XUnits(Braviro.Acad.EDistanceUnits.eCentimeters);
                 KForr.CurrentValue = (KirR.Elev);
                 Braviro.Acad.XUnits K = new Braviro.Acad.XUnits(Units);
                 K.CurrentValue = KirR.H;
@@ -569,7 +569,7 @@ namespace LANTAVO.Main
         {
             get
             {
-                Braviro.Acad.XUnits KForr = new Braviro.Acad.XUnits(Braviro.Acad.EDistanceUnits.cm);
+                Braviro.Acad.XUnits KForr = new Braviro.Acad.XUnits(Braviro.Acad.EDistanceUnits.eCentimeters);
                 KForr.CurrentValue = (KirT.Elev);
                 Braviro.Acad.XUnits K = new Braviro.Acad.XUnits(Units);
                 K.CurrentValue = KirT.H;
@@ -583,7 +583,7 @@ namespace LANTAVO.Main
         {
             get
             {
-                Braviro.Acad.XUnits KForr = new Braviro.Acad.XUnits(Braviro.Acad.EDistanceUnits.cm);
+                Braviro.Acad.XUnits KForr = new Braviro.Acad.XUnits(Braviro.Acad.EDistanceUnits.eCentimeters);
                 KForr.CurrentValue = (KirB.Elev);
                 Braviro.Acad.XUnits K = new Braviro.Acad.XUnits(Units);
                 K.CurrentValue = KirB.H;
@@ -697,7 +697,7 @@ namespace LANTAVO.Main
             OverlapMiddle = false;
             BindNext = 0;
             ColumnListText = "";
-            Units = Braviro.Acad.EDistanceUnits.m;
+            Units = Braviro.Acad.EDistanceUnits.eMeters;
         }
     }
     /// <summary>

@@ -1,7 +1,7 @@
 using System.Globalization;
 using System.Runtime.InteropServices;
 using Braviro.Acad;
-using LANTAVO.Def;
+using LANTAVO.Main;
 using LANTAVO.Main;
 using App.Icons;
 using Aladdin.HASP;

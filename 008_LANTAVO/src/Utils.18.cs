@@ -6,7 +6,7 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.DatabaseServices;
 using Braviro.Rebar;
-using LANTAVO.Def;
+using LANTAVO.Main;
 using LANTAVO.DemMetraj;
 using LANTAVO.Main;
 using App.Icons;

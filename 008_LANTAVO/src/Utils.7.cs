@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Balon;
-using LANTAVO.Def;
+using LANTAVO.Main;
 using LANTAVO.Main;
 using TalACLib2010;
 using TRebarNetW;

@@ -2,7 +2,7 @@ using App.Icons;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
-using LANTAVO.Def;
+using LANTAVO.Main;
 using LANTAVO.Main;
 using System;
 using System.Collections.Generic;

@@ -23,6 +23,13 @@ namespace Braviro.Rebar
         }
 
         /// <summary>
+        /// Creates a new native TBalon and wraps it; other parts call new Balon().
+        /// </summary>
+        public unsafe Balon() : this(new IntPtr(Module1.NewTBalon()), true)
+        {
+        }
+
+        /// <summary>
         /// Reinterprets the pointer held by the base wrapper as a TBalon; every accessor below goes
         /// through this and so is only valid while the native object is alive and really is a
         /// TBalon.

@@ -4,7 +4,7 @@ using Autodesk.AutoCAD.Geometry;
 using System;
 using System.Collections.Generic;
 using LANTAVO.Main;
-using LANTAVO.Def;
+using LANTAVO.Main;
 using System.Linq;
 using System.Windows.Forms;
 using Properties;

@@ -8,7 +8,7 @@ using Braviro.Acad;
 using Braviro.Acad.CommonCad;
 using System.ComponentModel;
 using System.Windows.Forms;
-using LANTAVO.Def;
+using LANTAVO.Main;
 
 namespace LANTAVO.Kolon
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using LANTAVO.Def;
+using LANTAVO.Main;
 using LANTAVO.Main;
 using Braviro.Acad;
 using Properties;

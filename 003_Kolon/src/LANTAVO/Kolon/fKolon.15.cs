@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using LANTAVO.Main;
-using LANTAVO.Def;
+using LANTAVO.Main;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Properties;

@@ -7,7 +7,7 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Colors;
 
-using LANTAVO.Def;
+using LANTAVO.Main;
 using LANTAVO.Main;
 using Braviro;
 using Braviro.Acad;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Autodesk.AutoCAD.EditorInput;
-using LANTAVO.Def;
+using LANTAVO.Main;
 using LANTAVO.Def.RebarData_;
 using LANTAVO.Main;
 using System.Windows.Forms;

@@ -1,6 +1,6 @@
 namespace LANTAVO.Main {
 	using System;
-	using LANTAVO.Def;
+	using LANTAVO.Main;
 	using System.Collections.Generic;
 	using System.IO;
 	using System.IO.Compression;

@@ -1,4 +1,4 @@
-using LANTAVO.Def;
+using LANTAVO.Main;
 using acApp = Autodesk.AutoCAD.ApplicationServices.Application;
 using Db = Autodesk.AutoCAD.DatabaseServices;
 

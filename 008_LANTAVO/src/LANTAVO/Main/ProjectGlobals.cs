@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Security;
-using LANTAVO.Def;
+using LANTAVO.Main;
 
 namespace LANTAVO.Main
 {

@@ -12,7 +12,7 @@ using Braviro.Draw;
 using Braviro.ErrMsg;
 using Braviro.Rebar;
 
-using LANTAVO.Def;
+using LANTAVO.Main;
 
 using System.Windows.Forms;
 using Aladdin.HASP;

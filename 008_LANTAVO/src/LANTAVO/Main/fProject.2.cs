@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
-using LANTAVO.Def;
+using LANTAVO.Main;
 
 namespace LANTAVO.Main
 {

@@ -1,0 +1,291 @@
+// Stand-in for AutoCAD's application services, colours, context menus and internal helpers,
+// written for this project: documents with their databases and editors, system variables,
+// dialogs shown for real, and object context menus that a host can open and click.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.EditorInput;
+using Autodesk.AutoCAD.Runtime;
+
+namespace Autodesk.AutoCAD.ApplicationServices
+{
+    public class DocumentLock : IDisposable
+    {
+        public void Dispose() { }
+    }
+
+    public class Document : DisposableWrapper
+    {
+        internal Document(string name, Database db) : base(NewAddress(), true)
+        {
+            Name = name;
+            Database = db;
+            Editor = new Editor(this);
+        }
+
+        public string Name { get; private set; }
+        public Database Database { get; private set; }
+        public Editor Editor { get; private set; }
+        public Hashtable UserData { get; } = new Hashtable();
+        public bool IsActive { get { return Application.DocumentManager.MdiActiveDocument == this; } }
+
+        public DocumentLock LockDocument() { return new DocumentLock(); }
+
+        /// <summary>Queues the text as if typed: the host reads it before its next line of input.</summary>
+        public void SendStringToExecute(string command, bool activate, bool wrapUpInactiveDoc, bool echoCommand)
+        {
+            Editor.Queue(command);
+        }
+    }
+
+    public class DocumentCollectionEventArgs : EventArgs
+    {
+        public DocumentCollectionEventArgs(Document document) { Document = document; }
+        public Document Document { get; private set; }
+    }
+    public delegate void DocumentCollectionEventHandler(object sender, DocumentCollectionEventArgs e);
+
+    public class DocumentCollection : IEnumerable
+    {
+        readonly List<Document> documents = new List<Document>();
+        Document active;
+        int created;
+
+        public event DocumentCollectionEventHandler DocumentCreated;
+        public event DocumentCollectionEventHandler DocumentBecameCurrent;
+        public event DocumentCollectionEventHandler DocumentToBeDeactivated;
+        public event DocumentCollectionEventHandler DocumentToBeDestroyed;
+
+        public int Count { get { return documents.Count; } }
+
+        public Document MdiActiveDocument
+        {
+            get
+            {
+                if (active == null) Add("acad.dwt");
+                return active;
+            }
+            set
+            {
+                if (value == active) return;
+                if (active != null && DocumentToBeDeactivated != null) DocumentToBeDeactivated(this, new DocumentCollectionEventArgs(active));
+                active = value;
+                HostApplicationServices.WorkingDatabase = value == null ? null : value.Database;
+                if (value != null && DocumentBecameCurrent != null) DocumentBecameCurrent(this, new DocumentCollectionEventArgs(value));
+            }
+        }
+
+        public Document CurrentDocument { get { return MdiActiveDocument; } }
+
+        /// <summary>A new empty drawing that becomes the current document.</summary>
+        public Document Add(string templateFileName)
+        {
+            var doc = new Document("Drawing" + (++created) + ".dwg", new Database(true, false));
+            documents.Add(doc);
+            if (DocumentCreated != null) DocumentCreated(this, new DocumentCollectionEventArgs(doc));
+            MdiActiveDocument = doc;
+            return doc;
+        }
+
+        public void Close(Document doc)
+        {
+            if (DocumentToBeDestroyed != null) DocumentToBeDestroyed(this, new DocumentCollectionEventArgs(doc));
+            documents.Remove(doc);
+            if (active == doc)
+            {
+                active = null;
+                if (documents.Count > 0) MdiActiveDocument = documents[documents.Count - 1];
+            }
+        }
+
+        public IEnumerator GetEnumerator() { return documents.ToList().GetEnumerator(); }
+    }
+
+    public static class Application
+    {
+        static readonly DocumentCollection documents = new DocumentCollection();
+        static readonly Dictionary<string, object> variables = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "ACADVER", "24.0s (LMS Tech)" }, { "LUNITS", 2 }, { "LUPREC", 2 }, { "DIMZIN", 8 }, { "SECURELOAD", 1 },
+            { "CMDECHO", 1 }, { "PICKFIRST", 1 }, { "OSMODE", 0 }, { "ROAMABLEROOTPREFIX", "" }, { "DWGPREFIX", "" }
+        };
+        static readonly List<KeyValuePair<RXClass, Windows.ContextMenuExtension>> objectMenus = new List<KeyValuePair<RXClass, Windows.ContextMenuExtension>>();
+
+        public static DocumentCollection DocumentManager { get { return documents; } }
+
+        public static object GetSystemVariable(string name)
+        {
+            object v;
+            return variables.TryGetValue(name, out v) ? v : null;
+        }
+
+        public static void SetSystemVariable(string name, object value) { variables[name] = value; }
+
+        /// <summary>
+        /// Who answers a modal dialog. By default the form is shown for real and its result returned;
+        /// a host or a test may set this to drive the form through its controls instead.
+        /// </summary>
+        public static Func<System.Windows.Forms.Form, System.Windows.Forms.DialogResult> ModalDialogHandler { get; set; }
+
+        public static System.Windows.Forms.DialogResult ShowModalDialog(System.Windows.Forms.Form formToShow)
+        {
+            return ModalDialogHandler != null ? ModalDialogHandler(formToShow) : formToShow.ShowDialog();
+        }
+
+        public static System.Windows.Forms.DialogResult ShowModalDialog(System.Windows.Forms.IWin32Window owner, System.Windows.Forms.Form formToShow, bool persistSizeAndPosition)
+        {
+            return ShowModalDialog(formToShow);
+        }
+
+        public static void ShowModelessDialog(System.Windows.Forms.Form formToShow) { formToShow.Show(); }
+
+        public static void ShowAlertDialog(string message)
+        {
+            documents.MdiActiveDocument.Editor.WriteMessage("\n[ALERT] " + message + "\n");
+        }
+
+        public static void AddObjectContextMenuExtension(RXClass rxclass, Windows.ContextMenuExtension extension)
+        {
+            objectMenus.Add(new KeyValuePair<RXClass, Windows.ContextMenuExtension>(rxclass, extension));
+        }
+
+        public static void RemoveObjectContextMenuExtension(RXClass rxclass, Windows.ContextMenuExtension extension)
+        {
+            objectMenus.RemoveAll(p => p.Key == rxclass && p.Value == extension);
+        }
+
+        /// <summary>The context menus registered for the class of the objects in the implied selection, as a right click would show them.</summary>
+        public static List<Windows.ContextMenuExtension> ObjectContextMenusFor(RXClass rxclass)
+        {
+            return objectMenus.Where(p => rxclass.IsDerivedFrom(p.Key)).Select(p => p.Value).ToList();
+        }
+    }
+}
+
+namespace Autodesk.AutoCAD.ApplicationServices.Core
+{
+    public static class Application
+    {
+        public static DocumentCollection DocumentManager { get { return ApplicationServices.Application.DocumentManager; } }
+        public static object GetSystemVariable(string name) { return ApplicationServices.Application.GetSystemVariable(name); }
+        public static void SetSystemVariable(string name, object value) { ApplicationServices.Application.SetSystemVariable(name, value); }
+    }
+}
+
+namespace Autodesk.AutoCAD.Colors
+{
+    public enum ColorMethod { ByLayer = 192, ByBlock = 193, ByColor = 194, ByAci = 195, ByPen = 196, Foreground = 197, None = 200 }
+
+    public sealed class Color
+    {
+        Color(ColorMethod method, short index, byte r, byte g, byte b)
+        {
+            ColorMethod = method;
+            ColorIndex = index;
+            Red = r; Green = g; Blue = b;
+        }
+
+        public ColorMethod ColorMethod { get; private set; }
+        public short ColorIndex { get; private set; }
+        public byte Red { get; private set; }
+        public byte Green { get; private set; }
+        public byte Blue { get; private set; }
+        public bool IsByLayer { get { return ColorMethod == ColorMethod.ByLayer; } }
+        public bool IsByBlock { get { return ColorMethod == ColorMethod.ByBlock; } }
+
+        public static Color FromColorIndex(ColorMethod colorMethod, short colorIndex)
+        {
+            if (colorMethod == ColorMethod.ByLayer) colorIndex = 256;
+            if (colorMethod == ColorMethod.ByBlock) colorIndex = 0;
+            return new Color(colorMethod, colorIndex, 0, 0, 0);
+        }
+
+        public static Color FromRgb(byte red, byte green, byte blue) { return new Color(ColorMethod.ByColor, 0, red, green, blue); }
+
+        public override bool Equals(object obj)
+        {
+            var c = obj as Color;
+            return c != null && c.ColorMethod == ColorMethod && c.ColorIndex == ColorIndex && c.Red == Red && c.Green == Green && c.Blue == Blue;
+        }
+        public override int GetHashCode() { return ((int)ColorMethod << 16) ^ ColorIndex ^ (Red << 8) ^ Green ^ (Blue << 4); }
+        public override string ToString() { return ColorMethod == ColorMethod.ByColor ? Red + "," + Green + "," + Blue : ColorMethod == ColorMethod.ByAci ? ColorIndex.ToString() : ColorMethod.ToString(); }
+    }
+
+    public struct Transparency
+    {
+        public Transparency(byte alpha) { Alpha = alpha; }
+        public byte Alpha { get; private set; }
+    }
+}
+
+namespace Autodesk.AutoCAD.Windows
+{
+    public class MenuItem
+    {
+        public MenuItem(string value) { Text = value; }
+        public string Text { get; set; }
+        public bool Enabled { get; set; } = true;
+        public bool Visible { get; set; } = true;
+        public bool Checked { get; set; }
+        public MenuItemCollection MenuItems { get; } = new MenuItemCollection();
+        public event EventHandler Click;
+
+        /// <summary>What choosing the item in the menu does.</summary>
+        public void PerformClick() { if (Enabled && Click != null) Click(this, EventArgs.Empty); }
+    }
+
+    public class MenuItemCollection : IEnumerable
+    {
+        readonly List<MenuItem> items = new List<MenuItem>();
+        public int Add(MenuItem value) { items.Add(value); return items.Count - 1; }
+        public int Count { get { return items.Count; } }
+        public MenuItem this[int index] { get { return items[index]; } }
+        public void Remove(MenuItem value) { items.Remove(value); }
+        public IEnumerator GetEnumerator() { return items.ToList().GetEnumerator(); }
+    }
+
+    public class Menu
+    {
+        public MenuItemCollection MenuItems { get; } = new MenuItemCollection();
+    }
+
+    public class ContextMenuExtension : Menu, IDisposable
+    {
+        public string Title { get; set; }
+        public event EventHandler Popup;
+
+        /// <summary>Raised when the menu is about to open, so its handler can enable the items.</summary>
+        public void OnPopup() { if (Popup != null) Popup(this, EventArgs.Empty); }
+
+        public void Dispose() { }
+    }
+}
+
+namespace Autodesk.AutoCAD.Internal
+{
+    public static class Utils
+    {
+        /// <summary>The last entity added to the current space of the working drawing.</summary>
+        public static ObjectId EntLast()
+        {
+            var db = HostApplicationServices.WorkingDatabase;
+            var last = ObjectId.Null;
+            foreach (ObjectId id in (BlockTableRecord)db.CurrentSpaceId.Object) last = id;
+            return last;
+        }
+
+        /// <summary>AutoCAD wildcard match: * any run, ? one character, # a digit, @ a letter, comma-separated alternatives.</summary>
+        public static bool WcMatchEx(string value, string pattern, bool ignoreCase)
+        {
+            foreach (var alt in pattern.Split(','))
+            {
+                var rx = "^" + Regex.Escape(alt).Replace("\\*", ".*").Replace("\\?", ".").Replace("\\#", "[0-9]").Replace("@", "[A-Za-z]") + "$";
+                if (Regex.IsMatch(value ?? "", rx, ignoreCase ? RegexOptions.IgnoreCase : RegexOptions.None)) return true;
+            }
+            return false;
+        }
+    }
+}

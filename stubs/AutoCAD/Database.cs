@@ -1,0 +1,412 @@
+// Stand-in for the AutoCAD drawing database (Autodesk.AutoCAD.DatabaseServices), written for this
+// project: an in-memory drawing with object ids, handles, transactions, symbol tables, the
+// named-object dictionary and xdata. Objects live in the database as their managed wrappers;
+// a transaction hands out the stored object itself.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autodesk.AutoCAD.Runtime;
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public enum OpenMode { ForRead = 0, ForWrite = 1, ForNotify = 2 }
+
+    public struct Handle : IEquatable<Handle>
+    {
+        readonly long value;
+        public Handle(long value) { this.value = value; }
+        public long Value { get { return value; } }
+        public bool IsNull { get { return value == 0; } }
+        public bool Equals(Handle other) { return value == other.value; }
+        public override bool Equals(object obj) { return obj is Handle && Equals((Handle)obj); }
+        public override int GetHashCode() { return value.GetHashCode(); }
+        public static bool operator ==(Handle a, Handle b) { return a.value == b.value; }
+        public static bool operator !=(Handle a, Handle b) { return a.value != b.value; }
+        public override string ToString() { return value.ToString("X"); }
+    }
+
+    /// <summary>The id of a database-resident object: a unique address that stays valid for the session.</summary>
+    public struct ObjectId : IComparable<ObjectId>, IEquatable<ObjectId>
+    {
+        internal sealed class Record
+        {
+            public Database Database;
+            public DBObject Object;
+            public Handle Handle;
+        }
+
+        static readonly Dictionary<IntPtr, Record> records = new Dictionary<IntPtr, Record>();
+        readonly IntPtr ptr;
+
+        public ObjectId(IntPtr oldId) { ptr = oldId; }
+
+        internal static ObjectId Register(Database db, DBObject obj, Handle handle)
+        {
+            var id = new ObjectId(DisposableWrapper.NewAddress());
+            lock (records) records[id.ptr] = new Record { Database = db, Object = obj, Handle = handle };
+            return id;
+        }
+
+        internal Record Rec
+        {
+            get
+            {
+                Record r;
+                lock (records) records.TryGetValue(ptr, out r);
+                return r;
+            }
+        }
+
+        internal DBObject Object { get { var r = Rec; return r == null ? null : r.Object; } }
+
+        public static ObjectId Null { get { return new ObjectId(); } }
+        public IntPtr OldIdPtr { get { return ptr; } }
+        public long OldId { get { return ptr.ToInt64(); } }
+        public bool IsNull { get { return ptr == IntPtr.Zero; } }
+        public bool IsValid { get { return Rec != null; } }
+        public bool IsResident { get { return Rec != null; } }
+        public bool IsErased { get { var o = Object; return o != null && o.IsErased; } }
+        public bool IsEffectivelyErased { get { return IsErased; } }
+        public Database Database { get { var r = Rec; return r == null ? null : r.Database; } }
+        public Handle Handle { get { var r = Rec; return r == null ? new Handle() : r.Handle; } }
+        public RXClass ObjectClass { get { var o = Object; return o == null ? null : RXObject.GetClass(o.GetType()); } }
+
+        public DBObject GetObject(OpenMode mode) { return GetObject(mode, false); }
+        public DBObject GetObject(OpenMode mode, bool openErased)
+        {
+            var o = Object;
+            if (o == null) throw new Runtime.Exception(ErrorStatus.NullObjectId);
+            if (o.IsErased && !openErased) throw new Runtime.Exception(ErrorStatus.WasErased);
+            o.OpenedFor(mode);
+            return o;
+        }
+
+        public int CompareTo(ObjectId other) { return ptr.ToInt64().CompareTo(other.ptr.ToInt64()); }
+        public bool Equals(ObjectId other) { return ptr == other.ptr; }
+        public override bool Equals(object obj) { return obj is ObjectId && Equals((ObjectId)obj); }
+        public override int GetHashCode() { return ptr.GetHashCode(); }
+        public static bool operator ==(ObjectId a, ObjectId b) { return a.ptr == b.ptr; }
+        public static bool operator !=(ObjectId a, ObjectId b) { return a.ptr != b.ptr; }
+        public static bool operator <(ObjectId a, ObjectId b) { return a.CompareTo(b) < 0; }
+        public static bool operator >(ObjectId a, ObjectId b) { return a.CompareTo(b) > 0; }
+        public override string ToString() { return "(" + ptr.ToInt64() + ")"; }
+    }
+
+    public class ObjectIdCollection : DisposableWrapper, IList
+    {
+        readonly List<ObjectId> items = new List<ObjectId>();
+        public ObjectIdCollection() { }
+        public ObjectIdCollection(ObjectId[] ids) { items.AddRange(ids); }
+        public int Count { get { return items.Count; } }
+        public ObjectId this[int index] { get { return items[index]; } set { items[index] = value; } }
+        public int Add(ObjectId id) { items.Add(id); return items.Count - 1; }
+        public void Remove(ObjectId id) { items.Remove(id); }
+        public void RemoveAt(int index) { items.RemoveAt(index); }
+        public void Insert(int index, ObjectId id) { items.Insert(index, id); }
+        public bool Contains(ObjectId id) { return items.Contains(id); }
+        public int IndexOf(ObjectId id) { return items.IndexOf(id); }
+        public void Clear() { items.Clear(); }
+        public void CopyTo(ObjectId[] array, int index) { items.CopyTo(array, index); }
+        public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
+        object IList.this[int index] { get { return items[index]; } set { items[index] = (ObjectId)value; } }
+        bool IList.IsReadOnly { get { return false; } }
+        bool IList.IsFixedSize { get { return false; } }
+        int IList.Add(object value) { return Add((ObjectId)value); }
+        bool IList.Contains(object value) { return value is ObjectId && Contains((ObjectId)value); }
+        int IList.IndexOf(object value) { return value is ObjectId ? IndexOf((ObjectId)value) : -1; }
+        void IList.Insert(int index, object value) { Insert(index, (ObjectId)value); }
+        void IList.Remove(object value) { Remove((ObjectId)value); }
+        void ICollection.CopyTo(Array array, int index) { ((ICollection)items).CopyTo(array, index); }
+        bool ICollection.IsSynchronized { get { return false; } }
+        object ICollection.SyncRoot { get { return items; } }
+    }
+
+    public class DBObjectCollection : DisposableWrapper, IEnumerable
+    {
+        readonly List<DBObject> items = new List<DBObject>();
+        public DBObjectCollection() { }
+        public int Count { get { return items.Count; } }
+        public DBObject this[int index] { get { return items[index]; } }
+        public int Add(DBObject obj) { items.Add(obj); return items.Count - 1; }
+        public void Remove(DBObject obj) { items.Remove(obj); }
+        public void Clear() { items.Clear(); }
+        public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
+    }
+
+    public enum DxfCode
+    {
+        Invalid = -9999, Start = 0, Text = 1, XRefPath = 1, AttributeTag = 2, ShapeName = 2, BlockName = 2, SymbolTableName = 2,
+        Handle = 5, LayerName = 8, XCoordinate = 10, Real = 40, Int16 = 70, Int32 = 90, Bool = 290,
+        BinaryChunk = 310, SoftPointerId = 330, HardPointerId = 340, SoftOwnershipId = 350, HardOwnershipId = 360,
+        ExtendedDataAsciiString = 1000, ExtendedDataRegAppName = 1001, ExtendedDataControlString = 1002,
+        ExtendedDataLayerName = 1003, ExtendedDataBinaryChunk = 1004, ExtendedDataHandle = 1005,
+        ExtendedDataXCoordinate = 1010, ExtendedDataReal = 1040, ExtendedDataDist = 1041, ExtendedDataScale = 1042,
+        ExtendedDataInteger16 = 1070, ExtendedDataInteger32 = 1071
+    }
+
+    public struct TypedValue : IEquatable<TypedValue>
+    {
+        readonly short typeCode;
+        readonly object value;
+        public TypedValue(int typeCode) : this(typeCode, null) { }
+        public TypedValue(int typeCode, object value) { this.typeCode = (short)typeCode; this.value = value; }
+        public short TypeCode { get { return typeCode; } }
+        public object Value { get { return value; } }
+        public bool Equals(TypedValue other) { return typeCode == other.typeCode && Equals(value, other.value); }
+        public override bool Equals(object obj) { return obj is TypedValue && Equals((TypedValue)obj); }
+        public override int GetHashCode() { return typeCode ^ (value == null ? 0 : value.GetHashCode()); }
+        public override string ToString() { return "(" + typeCode + "," + value + ")"; }
+    }
+
+    public class ResultBuffer : DisposableWrapper, IEnumerable
+    {
+        readonly List<TypedValue> values = new List<TypedValue>();
+        public ResultBuffer() { }
+        public ResultBuffer(params TypedValue[] values) { this.values.AddRange(values); }
+        public void Add(TypedValue value) { values.Add(value); }
+        public void Add(object value) { values.Add((TypedValue)value); }
+        public TypedValue[] AsArray() { return values.ToArray(); }
+        public ResultBufferEnumerator GetEnumerator() { return new ResultBufferEnumerator(values); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    public class ResultBufferEnumerator : IEnumerator
+    {
+        readonly List<TypedValue> values;
+        int index = -1;
+        internal ResultBufferEnumerator(List<TypedValue> values) { this.values = values; }
+        public TypedValue Current { get { return values[index]; } }
+        object IEnumerator.Current { get { return Current; } }
+        public bool MoveNext() { return ++index < values.Count; }
+        public void Reset() { index = -1; }
+    }
+
+    public class DatabaseIOEventArgs : EventArgs
+    {
+        public DatabaseIOEventArgs(string fileName) { FileName = fileName; }
+        public string FileName { get; private set; }
+    }
+    public delegate void DatabaseIOEventHandler(object sender, DatabaseIOEventArgs e);
+
+    public class ObjectEventArgs : EventArgs
+    {
+        public ObjectEventArgs(DBObject obj) { DBObject = obj; }
+        public DBObject DBObject { get; private set; }
+    }
+    public delegate void ObjectEventHandler(object sender, ObjectEventArgs e);
+
+    public enum UnitsValue { Undefined = 0, Inches = 1, Feet = 2, Millimeters = 4, Centimeters = 5, Meters = 6, Kilometers = 7 }
+
+    public enum FileOpenMode { OpenForReadAndReadShare = 1, OpenForReadAndWriteNoShare = 2, OpenForReadAndAllShare = 3, OpenTryForReadShare = 4 }
+
+    public class Database : RXObject
+    {
+        static Database working;
+        long nextHandle = 1;
+        readonly List<ObjectId> ids = new List<ObjectId>();
+        readonly Dictionary<long, ObjectId> byHandle = new Dictionary<long, ObjectId>();
+
+        public Database() : this(true, true) { }
+
+        public Database(bool buildDefaultDrawing, bool noDocument) : base(NewAddress(), true)
+        {
+            TransactionManager = new TransactionManager(this);
+            BlockTableId = AddObject(new BlockTable());
+            LayerTableId = AddObject(new LayerTable());
+            TextStyleTableId = AddObject(new TextStyleTable());
+            DimStyleTableId = AddObject(new DimStyleTable());
+            LinetypeTableId = AddObject(new LinetypeTable());
+            RegAppTableId = AddObject(new RegAppTable());
+            NamedObjectsDictionaryId = AddObject(new DBDictionary());
+            TableStyleDictionaryId = AddObject(new DBDictionary(), NamedObjectsDictionaryId, "ACAD_TABLESTYLE");
+            if (buildDefaultDrawing) BuildDefaults();
+            if (working == null) working = this;
+        }
+
+        void BuildDefaults()
+        {
+            var bt = (BlockTable)BlockTableId.Object;
+            CurrentSpaceId = AddObject(new BlockTableRecord { Name = BlockTableRecord.ModelSpace }, BlockTableId, null);
+            AddObject(new BlockTableRecord { Name = BlockTableRecord.PaperSpace }, BlockTableId, null);
+            Clayer = AddObject(new LayerTableRecord { Name = "0" }, LayerTableId, null);
+            Textstyle = AddObject(new TextStyleTableRecord { Name = "Standard", FileName = "txt" }, TextStyleTableId, null);
+            Dimstyle = AddObject(new DimStyleTableRecord { Name = "Standard" }, DimStyleTableId, null);
+            Celtype = AddObject(new LinetypeTableRecord { Name = "Continuous" }, LinetypeTableId, null);
+            AddObject(new LinetypeTableRecord { Name = "ByLayer" }, LinetypeTableId, null);
+            AddObject(new LinetypeTableRecord { Name = "ByBlock" }, LinetypeTableId, null);
+            AddObject(new RegAppTableRecord { Name = "ACAD" }, RegAppTableId, null);
+            Tablestyle = AddObject(new TableStyle { Name = "Standard" }, TableStyleDictionaryId, "Standard");
+        }
+
+        /// <summary>Makes obj resident: gives it an id and a handle and, when an owner is named, files it there.</summary>
+        internal ObjectId AddObject(DBObject obj, ObjectId ownerId = default(ObjectId), string key = null)
+        {
+            if (!obj.ObjectId.IsNull) throw new Runtime.Exception(ErrorStatus.InvalidInput, "eAlreadyInDb");
+            var handle = new Handle(nextHandle++);
+            var id = ObjectId.Register(this, obj, handle);
+            obj.Attach(this, id, ownerId);
+            ids.Add(id);
+            byHandle[handle.Value] = id;
+            var owner = ownerId.Object;
+            if (owner is SymbolTable) ((SymbolTable)owner).Own(id);
+            else if (owner is DBDictionary) ((DBDictionary)owner).Own(key, id);
+            else if (owner is BlockTableRecord) ((BlockTableRecord)owner).Own(id);
+            if (ObjectAppended != null) ObjectAppended(this, new ObjectEventArgs(obj));
+            return id;
+        }
+
+        internal void Forget(ObjectId id) { ids.Remove(id); }
+
+        public static Database WorkingDatabase { get { return working; } set { working = value; } }
+
+        public TransactionManager TransactionManager { get; private set; }
+        public ObjectId BlockTableId { get; private set; }
+        public ObjectId LayerTableId { get; private set; }
+        public ObjectId TextStyleTableId { get; private set; }
+        public ObjectId DimStyleTableId { get; private set; }
+        public ObjectId LinetypeTableId { get; private set; }
+        public ObjectId RegAppTableId { get; private set; }
+        public ObjectId NamedObjectsDictionaryId { get; private set; }
+        public ObjectId TableStyleDictionaryId { get; private set; }
+        public ObjectId CurrentSpaceId { get; private set; }
+        public ObjectId Clayer { get; set; }
+        public ObjectId Textstyle { get; set; }
+        public ObjectId Dimstyle { get; set; }
+        public ObjectId Tablestyle { get; set; }
+        public ObjectId Celtype { get; set; }
+        public string Filename { get; private set; } = "";
+        public int Dimassoc { get; set; } = 2;
+        public UnitsValue Insunits { get; set; } = UnitsValue.Centimeters;
+        public double Dimscale { get; set; } = 1;
+        public double Ltscale { get; set; } = 1;
+        public double Textsize { get; set; } = 2.5;
+
+        public event DatabaseIOEventHandler BeginSave;
+        public event ObjectEventHandler ObjectAppended;
+        public event ObjectEventHandler ObjectModified;
+        public event ObjectEventHandler ObjectErased;
+
+        internal void RaiseModified(DBObject obj) { if (ObjectModified != null) ObjectModified(this, new ObjectEventArgs(obj)); }
+        internal void RaiseErased(DBObject obj) { if (ObjectErased != null) ObjectErased(this, new ObjectEventArgs(obj)); }
+
+        /// <summary>Every resident object, in the order it was added.</summary>
+        public IEnumerable<ObjectId> AllIds { get { return ids.ToArray(); } }
+
+        public ObjectId GetObjectId(bool createIfNotFound, Handle objHandle, int identifier)
+        {
+            ObjectId id;
+            if (byHandle.TryGetValue(objHandle.Value, out id)) return id;
+            throw new Runtime.Exception(ErrorStatus.KeyNotFound);
+        }
+
+        public bool TryGetObjectId(Handle handle, out ObjectId id) { return byHandle.TryGetValue(handle.Value, out id); }
+
+        /// <summary>The stand-in holds drawings in memory only: it cannot read a DWG file.</summary>
+        public void ReadDwgFile(string fileName, FileShare share, bool allowCPConversion, string password)
+        {
+            if (!File.Exists(fileName)) throw new Runtime.Exception(ErrorStatus.FileNotFound, "eFileNotFound: " + fileName);
+            throw new Runtime.Exception(ErrorStatus.NotImplementedYet, "eDwgNeedsRecovery: the stand-in reads no DWG files");
+        }
+
+        public void ReadDwgFile(string fileName, FileOpenMode mode, bool allowCPConversion, string password)
+        {
+            ReadDwgFile(fileName, FileShare.Read, allowCPConversion, password);
+        }
+
+        public void CloseInput(bool closeFile) { }
+
+        public override void Dispose()
+        {
+            if (working == this) working = null;
+            base.Dispose();
+        }
+    }
+
+    public static class HostApplicationServices
+    {
+        public static Database WorkingDatabase
+        {
+            get { return Database.WorkingDatabase; }
+            set { Database.WorkingDatabase = value; }
+        }
+    }
+
+    public class TransactionManager : RXObject
+    {
+        readonly Database db;
+        readonly List<Transaction> open = new List<Transaction>();
+        internal TransactionManager(Database db) { this.db = db; }
+        internal Database Database { get { return db; } }
+
+        public Transaction StartTransaction() { var t = new Transaction(this); open.Add(t); return t; }
+        public Transaction StartOpenCloseTransaction() { var t = new OpenCloseTransaction(this); open.Add(t); return t; }
+        public Transaction TopTransaction { get { return open.Count == 0 ? null : open[open.Count - 1]; } }
+        public int NumberOfActiveTransactions { get { return open.Count; } }
+        internal void Ended(Transaction t) { open.Remove(t); }
+
+        public DBObject GetObject(ObjectId id, OpenMode mode) { return id.GetObject(mode); }
+        public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased) { return id.GetObject(mode, openErased); }
+
+        public void AddNewlyCreatedDBObject(DBObject obj, bool add)
+        {
+            var t = TopTransaction;
+            if (t != null) t.AddNewlyCreatedDBObject(obj, add);
+        }
+
+        public void QueueForGraphicsFlush() { }
+        public void FlushGraphics() { }
+    }
+
+    /// <summary>
+    /// A transaction of the stand-in: Commit keeps every change; Abort (or Dispose without Commit)
+    /// erases the objects the transaction added, while changes to objects that already existed stay.
+    /// </summary>
+    public class Transaction : RXObject
+    {
+        readonly TransactionManager manager;
+        readonly List<DBObject> added = new List<DBObject>();
+        bool ended;
+
+        internal Transaction(TransactionManager manager) : base(NewAddress(), true) { this.manager = manager; }
+
+        public TransactionManager TransactionManager { get { return manager; } }
+
+        public DBObject GetObject(ObjectId id, OpenMode mode) { return id.GetObject(mode); }
+        public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased) { return id.GetObject(mode, openErased); }
+        public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased, bool forceOpenOnLockedLayer) { return id.GetObject(mode, openErased); }
+
+        public void AddNewlyCreatedDBObject(DBObject obj, bool add)
+        {
+            if (add && !obj.ObjectId.IsNull) added.Add(obj);
+        }
+
+        public void Commit()
+        {
+            if (ended) return;
+            ended = true;
+            manager.Ended(this);
+        }
+
+        public void Abort()
+        {
+            if (ended) return;
+            ended = true;
+            foreach (var o in added)
+                if (!o.IsErased) o.Erase(true);
+            manager.Ended(this);
+        }
+
+        public override void Dispose()
+        {
+            Abort();
+            base.Dispose();
+        }
+    }
+
+    public class OpenCloseTransaction : Transaction
+    {
+        internal OpenCloseTransaction(TransactionManager manager) : base(manager) { }
+    }
+}

@@ -1,0 +1,615 @@
+// Stand-in for the AutoCAD Geometry API (Autodesk.AutoCAD.Geometry), written for this project.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+
+namespace Autodesk.AutoCAD.Geometry
+{
+    public struct Tolerance
+    {
+        double equalVector, equalPoint;
+
+        public Tolerance(double equalVector, double equalPoint)
+        {
+            this.equalVector = equalVector;
+            this.equalPoint = equalPoint;
+        }
+
+        public static Tolerance Global { get { return new Tolerance(1e-10, 1e-10); } }
+        public double EqualVector { get { return equalVector; } }
+        public double EqualPoint { get { return equalPoint; } }
+    }
+
+    public enum OffsetCurveExtensionType { Fillet, Chamfer, Extend }
+
+    static class Num
+    {
+        public const double TwoPi = 2 * Math.PI;
+        public static string S(double d) { return d.ToString(CultureInfo.InvariantCulture); }
+        public static double Angle0To2Pi(double a)
+        {
+            a %= TwoPi;
+            return a < 0 ? a + TwoPi : a;
+        }
+        public static int Hash(double a, double b, double c = 0)
+        {
+            unchecked { return (a.GetHashCode() * 397 ^ b.GetHashCode()) * 397 ^ c.GetHashCode(); }
+        }
+    }
+
+    public struct Point2d
+    {
+        double x, y;
+
+        public Point2d(double x, double y) { this.x = x; this.y = y; }
+
+        public double X { get { return x; } }
+        public double Y { get { return y; } }
+        public static Point2d Origin { get { return new Point2d(0, 0); } }
+
+        public double GetDistanceTo(Point2d p) { return GetVectorTo(p).Length; }
+        public Vector2d GetVectorTo(Point2d p) { return new Vector2d(p.x - x, p.y - y); }
+        public Point2d RotateBy(double angle, Point2d center) { return center + center.GetVectorTo(this).RotateBy(angle); }
+        public bool IsEqualTo(Point2d p) { return IsEqualTo(p, Tolerance.Global); }
+        public bool IsEqualTo(Point2d p, Tolerance tol) { return GetDistanceTo(p) <= tol.EqualPoint; }
+        public double[] ToArray() { return new[] { x, y }; }
+
+        public static Point2d operator +(Point2d p, Vector2d v) { return new Point2d(p.x + v.X, p.y + v.Y); }
+        public static Point2d operator -(Point2d p, Vector2d v) { return new Point2d(p.x - v.X, p.y - v.Y); }
+        public static Vector2d operator -(Point2d a, Point2d b) { return new Vector2d(a.x - b.x, a.y - b.y); }
+        public static bool operator ==(Point2d a, Point2d b) { return a.x == b.x && a.y == b.y; }
+        public static bool operator !=(Point2d a, Point2d b) { return !(a == b); }
+        public override bool Equals(object obj) { return obj is Point2d && this == (Point2d)obj; }
+        public override int GetHashCode() { return Num.Hash(x, y); }
+        public override string ToString() { return "(" + Num.S(x) + "," + Num.S(y) + ")"; }
+    }
+
+    public struct Point3d
+    {
+        double x, y, z;
+
+        public Point3d(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
+
+        public Point3d(double[] xyz)
+        {
+            if (xyz == null || xyz.Length != 3) throw new ArgumentException("Three coordinates expected.", "xyz");
+            x = xyz[0]; y = xyz[1]; z = xyz[2];
+        }
+
+        public double X { get { return x; } }
+        public double Y { get { return y; } }
+        public double Z { get { return z; } }
+        public static Point3d Origin { get { return new Point3d(0, 0, 0); } }
+
+        public double GetDistanceTo(Point3d p) { return GetVectorTo(p).Length; }
+        public double DistanceTo(Point3d p) { return GetDistanceTo(p); }
+        public Vector3d GetVectorTo(Point3d p) { return new Vector3d(p.x - x, p.y - y, p.z - z); }
+        public Point3d Add(Vector3d v) { return this + v; }
+        public Point3d Subtract(Vector3d v) { return this - v; }
+        public bool IsEqualTo(Point3d p) { return IsEqualTo(p, Tolerance.Global); }
+        public bool IsEqualTo(Point3d p, Tolerance tol) { return GetDistanceTo(p) <= tol.EqualPoint; }
+        public Point3d TransformBy(Matrix3d m) { return m.Apply(x, y, z, 1); }
+        public Point3d RotateBy(double angle, Vector3d axis, Point3d center) { return center + center.GetVectorTo(this).RotateBy(angle, axis); }
+
+        public Point2d Convert2d(PlanarEntity plane)
+        {
+            Vector3d d = plane.PointOnPlane.GetVectorTo(this);
+            return new Point2d(d.DotProduct(plane.XAxis), d.DotProduct(plane.YAxis));
+        }
+
+        public double[] ToArray() { return new[] { x, y, z }; }
+        public Vector3d GetAsVector() { return new Vector3d(x, y, z); }
+
+        public static Point3d operator +(Point3d p, Vector3d v) { return new Point3d(p.x + v.X, p.y + v.Y, p.z + v.Z); }
+        public static Point3d operator -(Point3d p, Vector3d v) { return new Point3d(p.x - v.X, p.y - v.Y, p.z - v.Z); }
+        public static Vector3d operator -(Point3d a, Point3d b) { return new Vector3d(a.x - b.x, a.y - b.y, a.z - b.z); }
+        public static bool operator ==(Point3d a, Point3d b) { return a.x == b.x && a.y == b.y && a.z == b.z; }
+        public static bool operator !=(Point3d a, Point3d b) { return !(a == b); }
+        public override bool Equals(object obj) { return obj is Point3d && this == (Point3d)obj; }
+        public override int GetHashCode() { return Num.Hash(x, y, z); }
+        public override string ToString() { return "(" + Num.S(x) + "," + Num.S(y) + "," + Num.S(z) + ")"; }
+    }
+
+    public struct Vector2d
+    {
+        double x, y;
+
+        public Vector2d(double x, double y) { this.x = x; this.y = y; }
+
+        public double X { get { return x; } }
+        public double Y { get { return y; } }
+        public double Length { get { return Math.Sqrt(x * x + y * y); } }
+        public double Angle { get { return Num.Angle0To2Pi(Math.Atan2(y, x)); } }
+        public static Vector2d XAxis { get { return new Vector2d(1, 0); } }
+        public static Vector2d YAxis { get { return new Vector2d(0, 1); } }
+
+        public double GetAngleTo(Vector2d v)
+        {
+            double l = Length * v.Length;
+            return l == 0 ? 0 : Math.Acos(Math.Max(-1, Math.Min(1, (x * v.x + y * v.y) / l)));
+        }
+
+        public Vector2d RotateBy(double angle)
+        {
+            double c = Math.Cos(angle), s = Math.Sin(angle);
+            return new Vector2d(x * c - y * s, x * s + y * c);
+        }
+
+        public Vector2d GetNormal() { double l = Length; return l == 0 ? this : new Vector2d(x / l, y / l); }
+        public double DotProduct(Vector2d v) { return x * v.x + y * v.y; }
+        public Vector2d Negate() { return -this; }
+
+        public static Vector2d operator *(Vector2d v, double d) { return new Vector2d(v.x * d, v.y * d); }
+        public static Vector2d operator *(double d, Vector2d v) { return v * d; }
+        public static Vector2d operator +(Vector2d a, Vector2d b) { return new Vector2d(a.x + b.x, a.y + b.y); }
+        public static Vector2d operator -(Vector2d a, Vector2d b) { return new Vector2d(a.x - b.x, a.y - b.y); }
+        public static Vector2d operator -(Vector2d v) { return new Vector2d(-v.x, -v.y); }
+        public static bool operator ==(Vector2d a, Vector2d b) { return a.x == b.x && a.y == b.y; }
+        public static bool operator !=(Vector2d a, Vector2d b) { return !(a == b); }
+        public override bool Equals(object obj) { return obj is Vector2d && this == (Vector2d)obj; }
+        public override int GetHashCode() { return Num.Hash(x, y); }
+        public override string ToString() { return "(" + Num.S(x) + "," + Num.S(y) + ")"; }
+    }
+
+    public struct Vector3d
+    {
+        double x, y, z;
+
+        public Vector3d(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
+
+        public double X { get { return x; } }
+        public double Y { get { return y; } }
+        public double Z { get { return z; } }
+        public double Length { get { return Math.Sqrt(x * x + y * y + z * z); } }
+        public static Vector3d XAxis { get { return new Vector3d(1, 0, 0); } }
+        public static Vector3d YAxis { get { return new Vector3d(0, 1, 0); } }
+        public static Vector3d ZAxis { get { return new Vector3d(0, 0, 1); } }
+
+        public Vector3d GetNormal() { double l = Length; return l == 0 ? this : this / l; }
+        public Vector3d Negate() { return -this; }
+        public double DotProduct(Vector3d v) { return x * v.x + y * v.y + z * v.z; }
+        public Vector3d CrossProduct(Vector3d v) { return new Vector3d(y * v.z - z * v.y, z * v.x - x * v.z, x * v.y - y * v.x); }
+
+        public double GetAngleTo(Vector3d v)
+        {
+            double l = Length * v.Length;
+            return l == 0 ? 0 : Math.Acos(Math.Max(-1, Math.Min(1, DotProduct(v) / l)));
+        }
+
+        // Counter-clockwise (seen from the normal's tip) angle from the plane's X axis, in [0, 2*pi).
+        public double AngleOnPlane(PlanarEntity plane)
+        {
+            return Num.Angle0To2Pi(Math.Atan2(DotProduct(plane.YAxis), DotProduct(plane.XAxis)));
+        }
+
+        public Vector3d RotateBy(double angle, Vector3d axis)
+        {
+            Vector3d k = axis.GetNormal();
+            double c = Math.Cos(angle), s = Math.Sin(angle);
+            return this * c + k.CrossProduct(this) * s + k * (k.DotProduct(this) * (1 - c));
+        }
+
+        public Vector3d TransformBy(Matrix3d m) { Point3d p = m.Apply(x, y, z, 0); return new Vector3d(p.X, p.Y, p.Z); }
+
+        public static Vector3d operator *(Vector3d v, double d) { return new Vector3d(v.x * d, v.y * d, v.z * d); }
+        public static Vector3d operator *(double d, Vector3d v) { return v * d; }
+        public static Vector3d operator /(Vector3d v, double d) { return new Vector3d(v.x / d, v.y / d, v.z / d); }
+        public static Vector3d operator +(Vector3d a, Vector3d b) { return new Vector3d(a.x + b.x, a.y + b.y, a.z + b.z); }
+        public static Vector3d operator -(Vector3d a, Vector3d b) { return new Vector3d(a.x - b.x, a.y - b.y, a.z - b.z); }
+        public static Vector3d operator -(Vector3d v) { return new Vector3d(-v.x, -v.y, -v.z); }
+        public static bool operator ==(Vector3d a, Vector3d b) { return a.x == b.x && a.y == b.y && a.z == b.z; }
+        public static bool operator !=(Vector3d a, Vector3d b) { return !(a == b); }
+        public override bool Equals(object obj) { return obj is Vector3d && this == (Vector3d)obj; }
+        public override int GetHashCode() { return Num.Hash(x, y, z); }
+        public override string ToString() { return "(" + Num.S(x) + "," + Num.S(y) + "," + Num.S(z) + ")"; }
+    }
+
+    public struct Matrix3d
+    {
+        double[,] m; // null means identity, so default(Matrix3d) is the identity
+
+        Matrix3d(double[,] m) { this.m = m; }
+
+        public static Matrix3d Identity { get { return new Matrix3d(); } }
+
+        public double this[int row, int column] { get { return m == null ? (row == column ? 1 : 0) : m[row, column]; } }
+
+        static double[,] Id()
+        {
+            var a = new double[4, 4];
+            for (int i = 0; i < 4; i++) a[i, i] = 1;
+            return a;
+        }
+
+        // Linear part r (3x3) plus the translation that keeps 'fixedPoint' where it is.
+        static Matrix3d About(double[,] r, Point3d fixedPoint)
+        {
+            var a = Id();
+            double[] c = fixedPoint.ToArray();
+            for (int i = 0; i < 3; i++)
+            {
+                a[i, 3] = c[i];
+                for (int j = 0; j < 3; j++) { a[i, j] = r[i, j]; a[i, 3] -= r[i, j] * c[j]; }
+            }
+            return new Matrix3d(a);
+        }
+
+        public static Matrix3d Displacement(Vector3d v)
+        {
+            var a = Id();
+            a[0, 3] = v.X; a[1, 3] = v.Y; a[2, 3] = v.Z;
+            return new Matrix3d(a);
+        }
+
+        public static Matrix3d Rotation(double angle, Vector3d axis, Point3d center)
+        {
+            Vector3d[] cols = { Vector3d.XAxis.RotateBy(angle, axis), Vector3d.YAxis.RotateBy(angle, axis), Vector3d.ZAxis.RotateBy(angle, axis) };
+            var r = new double[3, 3];
+            for (int j = 0; j < 3; j++) { r[0, j] = cols[j].X; r[1, j] = cols[j].Y; r[2, j] = cols[j].Z; }
+            return About(r, center);
+        }
+
+        public static Matrix3d Scaling(double factor, Point3d center)
+        {
+            return About(new double[,] { { factor, 0, 0 }, { 0, factor, 0 }, { 0, 0, factor } }, center);
+        }
+
+        // Mirror in the XY plane about the line (seen from above); Z is kept.
+        public static Matrix3d Mirroring(Line3d line)
+        {
+            Vector3d d = new Vector3d(line.Direction.X, line.Direction.Y, 0).GetNormal();
+            double xx = 2 * d.X * d.X - 1, xy = 2 * d.X * d.Y, yy = 2 * d.Y * d.Y - 1;
+            return About(new double[,] { { xx, xy, 0 }, { xy, yy, 0 }, { 0, 0, 1 } }, line.PointOnLine);
+        }
+
+        public static Matrix3d operator *(Matrix3d a, Matrix3d b)
+        {
+            var r = new double[4, 4];
+            for (int i = 0; i < 4; i++)
+                for (int j = 0; j < 4; j++)
+                    for (int k = 0; k < 4; k++) r[i, j] += a[i, k] * b[k, j];
+            return new Matrix3d(r);
+        }
+
+        public Matrix3d Inverse()
+        {
+            var a = new double[4, 4];
+            var inv = Id();
+            for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) a[i, j] = this[i, j];
+            for (int col = 0; col < 4; col++)
+            {
+                int piv = col;
+                for (int i = col + 1; i < 4; i++) if (Math.Abs(a[i, col]) > Math.Abs(a[piv, col])) piv = i;
+                if (Math.Abs(a[piv, col]) < 1e-300) throw new InvalidOperationException("Matrix is singular.");
+                for (int j = 0; j < 4; j++)
+                {
+                    double t = a[col, j]; a[col, j] = a[piv, j]; a[piv, j] = t;
+                    t = inv[col, j]; inv[col, j] = inv[piv, j]; inv[piv, j] = t;
+                }
+                double p = a[col, col];
+                for (int j = 0; j < 4; j++) { a[col, j] /= p; inv[col, j] /= p; }
+                for (int i = 0; i < 4; i++)
+                {
+                    if (i == col || a[i, col] == 0) continue;
+                    double f = a[i, col];
+                    for (int j = 0; j < 4; j++) { a[i, j] -= f * a[col, j]; inv[i, j] -= f * inv[col, j]; }
+                }
+            }
+            return new Matrix3d(inv);
+        }
+
+        internal Point3d Apply(double x, double y, double z, double w)
+        {
+            double[] r = new double[4];
+            for (int i = 0; i < 4; i++) r[i] = this[i, 0] * x + this[i, 1] * y + this[i, 2] * z + this[i, 3] * w;
+            return w != 0 && r[3] != 1 && r[3] != 0 ? new Point3d(r[0] / r[3], r[1] / r[3], r[2] / r[3]) : new Point3d(r[0], r[1], r[2]);
+        }
+    }
+
+    public struct Scale3d
+    {
+        double x, y, z;
+
+        public Scale3d(double factor) : this(factor, factor, factor) { }
+        public Scale3d(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
+
+        public double X { get { return x; } }
+        public double Y { get { return y; } }
+        public double Z { get { return z; } }
+    }
+
+    public class Point2dCollection : Autodesk.AutoCAD.Runtime.DisposableWrapper, IEnumerable<Point2d>
+    {
+        readonly List<Point2d> items = new List<Point2d>();
+
+        public Point2dCollection() { }
+        public Point2dCollection(Point2d[] points) { items.AddRange(points); }
+
+        public int Count { get { return items.Count; } }
+        public Point2d this[int index] { get { return items[index]; } set { items[index] = value; } }
+        public int Add(Point2d p) { items.Add(p); return items.Count - 1; }
+        public void AddRange(Point2d[] points) { items.AddRange(points); }
+        public void Insert(int index, Point2d p) { items.Insert(index, p); }
+        public void RemoveAt(int index) { items.RemoveAt(index); }
+        public void Clear() { items.Clear(); }
+        public int IndexOf(Point2d p) { return items.IndexOf(p); }
+        public bool Contains(Point2d p) { return items.Contains(p); }
+        public Point2d[] ToArray() { return items.ToArray(); }
+        public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
+        IEnumerator<Point2d> IEnumerable<Point2d>.GetEnumerator() { return items.GetEnumerator(); }
+    }
+
+    public class Point3dCollection : Autodesk.AutoCAD.Runtime.DisposableWrapper, IEnumerable<Point3d>
+    {
+        readonly List<Point3d> items = new List<Point3d>();
+
+        public Point3dCollection() { }
+        public Point3dCollection(Point3d[] points) { items.AddRange(points); }
+
+        public int Count { get { return items.Count; } }
+        public Point3d this[int index] { get { return items[index]; } set { items[index] = value; } }
+        public int Add(Point3d p) { items.Add(p); return items.Count - 1; }
+        public void AddRange(Point3d[] points) { items.AddRange(points); }
+        public void Insert(int index, Point3d p) { items.Insert(index, p); }
+        public void RemoveAt(int index) { items.RemoveAt(index); }
+        public void Clear() { items.Clear(); }
+        public int IndexOf(Point3d p) { return items.IndexOf(p); }
+        public bool Contains(Point3d p) { return items.Contains(p); }
+        public Point3d[] ToArray() { return items.ToArray(); }
+        public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
+        IEnumerator<Point3d> IEnumerable<Point3d>.GetEnumerator() { return items.GetEnumerator(); }
+    }
+
+    public abstract class Entity2d : Autodesk.AutoCAD.Runtime.RXObject
+    {
+    }
+
+    public abstract class Curve2d : Entity2d
+    {
+        public abstract Point2d StartPoint { get; }
+        public abstract Point2d EndPoint { get; }
+        public virtual bool HasStartPoint { get { return true; } }
+        public virtual bool HasEndPoint { get { return true; } }
+
+        // A positive distance offsets to the LEFT of the curve's direction (direction turned +90 degrees).
+        public abstract Curve2d[] GetTrimmedOffset(double distance, OffsetCurveExtensionType extensionType);
+    }
+
+    public abstract class LinearEntity2d : Curve2d
+    {
+        internal readonly Point2d P0, P1;
+
+        protected LinearEntity2d(Point2d p0, Point2d p1) { P0 = p0; P1 = p1; }
+
+        internal abstract bool Bounded { get; }
+        public Vector2d Direction { get { return P0.GetVectorTo(P1).GetNormal(); } }
+
+        internal Vector2d LeftNormal { get { return Direction.RotateBy(Math.PI / 2); } }
+
+        // Parameter of the foot of p: 0 at P0, 1 at P1.
+        double ParamOf(Point2d p)
+        {
+            Vector2d d = P1 - P0, w = p - P0;
+            double dd = d.X * d.X + d.Y * d.Y;
+            return dd == 0 ? 0 : (d.X * w.X + d.Y * w.Y) / dd;
+        }
+
+        bool InRange(double t, double eps) { return !Bounded || (t >= -eps && t <= 1 + eps); }
+
+        public bool IsOn(Point2d p, Tolerance tol)
+        {
+            double t = ParamOf(p);
+            Vector2d d = P1 - P0;
+            Point2d foot = P0 + d * t;
+            return foot.GetDistanceTo(p) <= tol.EqualPoint && InRange(t, tol.EqualPoint / d.Length);
+        }
+
+        public Point2d[] IntersectWith(LinearEntity2d other)
+        {
+            Vector2d d = P1 - P0, e = other.P1 - other.P0, w = other.P0 - P0;
+            double den = d.X * e.Y - d.Y * e.X;
+            if (Math.Abs(den) <= 1e-12 * d.Length * e.Length) return null;
+            double t = (w.X * e.Y - w.Y * e.X) / den, u = (w.X * d.Y - w.Y * d.X) / den;
+            double eps = Tolerance.Global.EqualPoint;
+            if (!InRange(t, eps / d.Length) || !other.InRange(u, eps / e.Length)) return null;
+            return new[] { P0 + d * t };
+        }
+    }
+
+    public class Line2d : LinearEntity2d
+    {
+        public Line2d(Point2d point1, Point2d point2) : base(point1, point2)
+        {
+            if (point1.IsEqualTo(point2)) throw new ArgumentException("The two points must differ.");
+        }
+
+        internal override bool Bounded { get { return false; } }
+        public override bool HasStartPoint { get { return false; } }
+        public override bool HasEndPoint { get { return false; } }
+        public override Point2d StartPoint { get { throw new InvalidOperationException("A Line2d is unbounded."); } }
+        public override Point2d EndPoint { get { throw new InvalidOperationException("A Line2d is unbounded."); } }
+
+        public override Curve2d[] GetTrimmedOffset(double distance, OffsetCurveExtensionType extensionType)
+        {
+            Vector2d v = LeftNormal * distance;
+            return new Curve2d[] { new Line2d(P0 + v, P1 + v) };
+        }
+    }
+
+    public class LineSegment2d : LinearEntity2d
+    {
+        public LineSegment2d(Point2d startPoint, Point2d endPoint) : base(startPoint, endPoint) { }
+
+        internal override bool Bounded { get { return true; } }
+        public override Point2d StartPoint { get { return P0; } }
+        public override Point2d EndPoint { get { return P1; } }
+        public double Length { get { return P0.GetDistanceTo(P1); } }
+        public Point2d MidPoint { get { return new Point2d((P0.X + P1.X) / 2, (P0.Y + P1.Y) / 2); } }
+
+        public override Curve2d[] GetTrimmedOffset(double distance, OffsetCurveExtensionType extensionType)
+        {
+            Vector2d v = LeftNormal * distance;
+            return new Curve2d[] { new LineSegment2d(P0 + v, P1 + v) };
+        }
+    }
+
+    public class CircularArc2d : Curve2d
+    {
+        Point2d center;
+        double radius, startAngle, endAngle;
+        Vector2d refVec;
+        bool isClockWise;
+
+        // Angles are measured from refVec in the arc's own sense (clockwise when isClockWise).
+        public CircularArc2d(Point2d center, double radius, double startAngle, double endAngle, Vector2d refVec, bool isClockWise)
+        {
+            if (radius <= 0) throw new ArgumentOutOfRangeException("radius");
+            if (endAngle < startAngle) throw new ArgumentException("endAngle must not be less than startAngle.");
+            this.center = center; this.radius = radius; this.startAngle = startAngle; this.endAngle = endAngle;
+            this.refVec = refVec.GetNormal(); this.isClockWise = isClockWise;
+        }
+
+        public CircularArc2d(Point2d startPoint, Point2d point, Point2d endPoint)
+        {
+            Vector2d b = point - startPoint, c = endPoint - startPoint;
+            double den = 2 * (b.X * c.Y - b.Y * c.X);
+            if (Math.Abs(den) <= 1e-12 * b.Length * c.Length) throw new ArgumentException("The three points are collinear.");
+            double bb = b.X * b.X + b.Y * b.Y, cc = c.X * c.X + c.Y * c.Y;
+            center = startPoint + new Vector2d((c.Y * bb - b.Y * cc) / den, (b.X * cc - c.X * bb) / den);
+            radius = center.GetDistanceTo(startPoint);
+            refVec = Vector2d.XAxis;
+            isClockWise = den < 0;
+            startAngle = AngleOf(startPoint);
+            endAngle = AngleOf(endPoint);
+            if (endAngle <= startAngle) endAngle += Num.TwoPi;
+        }
+
+        double AngleOf(Point2d p)
+        {
+            double a = (p - center).Angle - refVec.Angle;
+            return Num.Angle0To2Pi(isClockWise ? -a : a);
+        }
+
+        Point2d PointAt(double angle) { return center + refVec.RotateBy(isClockWise ? -angle : angle) * radius; }
+        public Point2d EvaluatePoint(double param) { return PointAt(param); }
+
+        public Point2d Center { get { return center; } }
+        public double Radius { get { return radius; } }
+        public double StartAngle { get { return startAngle; } }
+        public double EndAngle { get { return endAngle; } }
+        public bool IsClockWise { get { return isClockWise; } }
+        public override Point2d StartPoint { get { return PointAt(startAngle); } }
+        public override Point2d EndPoint { get { return PointAt(endAngle); } }
+        public double Length { get { return radius * (endAngle - startAngle); } }
+
+        public override Curve2d[] GetTrimmedOffset(double distance, OffsetCurveExtensionType extensionType)
+        {
+            // Left of a counter-clockwise arc is towards the centre.
+            double r = isClockWise ? radius + distance : radius - distance;
+            if (r <= Tolerance.Global.EqualPoint) return new Curve2d[0];
+            return new Curve2d[] { new CircularArc2d(center, r, startAngle, endAngle, refVec, isClockWise) };
+        }
+    }
+
+    public class CompositeCurve2d : Curve2d
+    {
+        readonly Curve2d[] curves;
+
+        public CompositeCurve2d(Curve2d[] curves)
+        {
+            if (curves == null || curves.Length == 0) throw new ArgumentException("At least one curve is needed.", "curves");
+            this.curves = (Curve2d[])curves.Clone();
+        }
+
+        public Curve2d[] GetCurves() { return (Curve2d[])curves.Clone(); }
+        public override Point2d StartPoint { get { return curves[0].StartPoint; } }
+        public override Point2d EndPoint { get { return curves[curves.Length - 1].EndPoint; } }
+
+        // Fillet/Extend make consecutive offset line segments meet at their lines' intersection; pieces next to arcs are kept as they are.
+        public override Curve2d[] GetTrimmedOffset(double distance, OffsetCurveExtensionType extensionType)
+        {
+            var pieces = new List<Curve2d>();
+            foreach (Curve2d c in curves) pieces.AddRange(c.GetTrimmedOffset(distance, extensionType));
+            if (pieces.Count == 0) return new Curve2d[0];
+            if (extensionType != OffsetCurveExtensionType.Chamfer)
+            {
+                int n = pieces.Count;
+                bool closed = n > 2 && StartPoint.IsEqualTo(EndPoint);
+                for (int i = closed ? 0 : 1; i < n; i++)
+                {
+                    var a = pieces[(i + n - 1) % n] as LineSegment2d;
+                    var b = pieces[i] as LineSegment2d;
+                    if (a == null || b == null) continue;
+                    Point2d[] x = new Line2d(a.StartPoint, a.EndPoint).IntersectWith(new Line2d(b.StartPoint, b.EndPoint));
+                    if (x == null) continue;
+                    if (!a.StartPoint.IsEqualTo(x[0])) pieces[(i + n - 1) % n] = new LineSegment2d(a.StartPoint, x[0]);
+                    if (!b.EndPoint.IsEqualTo(x[0])) pieces[i] = new LineSegment2d(x[0], b.EndPoint);
+                }
+            }
+            return new Curve2d[] { new CompositeCurve2d(pieces.ToArray()) };
+        }
+    }
+
+    public abstract class Entity3d : Autodesk.AutoCAD.Runtime.RXObject
+    {
+    }
+
+    public abstract class Curve3d : Entity3d
+    {
+    }
+
+    public abstract class LinearEntity3d : Curve3d
+    {
+        internal readonly Point3d PointOnLine;
+        internal readonly Vector3d Direction;
+
+        protected LinearEntity3d(Point3d p0, Point3d p1)
+        {
+            if (p0.IsEqualTo(p1)) throw new ArgumentException("The two points must differ.");
+            PointOnLine = p0;
+            Direction = p0.GetVectorTo(p1).GetNormal();
+        }
+
+        public double GetDistanceTo(Point3d point)
+        {
+            return PointOnLine.GetVectorTo(point).CrossProduct(Direction).Length;
+        }
+    }
+
+    public class Line3d : LinearEntity3d
+    {
+        public Line3d(Point3d point1, Point3d point2) : base(point1, point2) { }
+    }
+
+    public abstract class Surface : Entity3d
+    {
+    }
+
+    public abstract class PlanarEntity : Surface
+    {
+        readonly Point3d origin;
+        readonly Vector3d normal;
+        internal readonly Vector3d XAxis, YAxis;
+
+        protected PlanarEntity(Point3d origin, Vector3d normal)
+        {
+            if (normal.Length == 0) throw new ArgumentException("The normal must not be zero.", "normal");
+            this.origin = origin;
+            this.normal = normal.GetNormal();
+            // In-plane X axis from AutoCAD's arbitrary axis algorithm (world X for a Z normal).
+            Vector3d n = this.normal;
+            XAxis = (Math.Abs(n.X) < 1.0 / 64 && Math.Abs(n.Y) < 1.0 / 64 ? Vector3d.YAxis : Vector3d.ZAxis).CrossProduct(n).GetNormal();
+            YAxis = n.CrossProduct(XAxis);
+        }
+
+        public Vector3d Normal { get { return normal; } }
+        public Point3d PointOnPlane { get { return origin; } }
+    }
+
+    public class Plane : PlanarEntity
+    {
+        public Plane() : base(Point3d.Origin, Vector3d.ZAxis) { }
+        public Plane(Point3d origin, Vector3d normal) : base(origin, normal) { }
+    }
+}

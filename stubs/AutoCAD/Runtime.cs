@@ -1,0 +1,165 @@
+// Stand-in for the AutoCAD .NET runtime API (Autodesk.AutoCAD.Runtime), written for this project:
+// only what the plug-in and its host call. A "native object" here is a unique address handed out by
+// the stand-in; the managed wrapper that owns it can be found again with RXObject.Create.
+using System;
+using System.Collections.Generic;
+using System.Threading;
+
+namespace Autodesk.AutoCAD.Runtime
+{
+    public class DisposableWrapper : IDisposable
+    {
+        static long lastAddress = 0x10000;
+        static readonly Dictionary<IntPtr, DisposableWrapper> live = new Dictionary<IntPtr, DisposableWrapper>();
+        IntPtr unmanagedObject;
+
+        protected DisposableWrapper() { }
+
+        protected DisposableWrapper(IntPtr unmanagedPointer, bool autoDelete)
+        {
+            AutoDelete = autoDelete;
+            unmanagedObject = unmanagedPointer;
+            if (unmanagedPointer != IntPtr.Zero)
+                lock (live) live[unmanagedPointer] = this;
+        }
+
+        /// <summary>A new unique native address (the stand-in never dereferences it).</summary>
+        public static IntPtr NewAddress() { return new IntPtr(Interlocked.Add(ref lastAddress, 16)); }
+
+        public IntPtr UnmanagedObject { get { return unmanagedObject; } }
+        public bool AutoDelete { get; protected set; }
+        public bool IsDisposed { get; private set; }
+
+        public static DisposableWrapper Create(Type type, IntPtr unmanagedPointer, bool autoDelete)
+        {
+            DisposableWrapper w;
+            lock (live) live.TryGetValue(unmanagedPointer, out w);
+            if (w != null && type.IsInstanceOfType(w)) return w;
+            return (DisposableWrapper)Activator.CreateInstance(type,
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic,
+                null, new object[] { unmanagedPointer, autoDelete }, null);
+        }
+
+        internal static DisposableWrapper Find(IntPtr unmanagedPointer)
+        {
+            DisposableWrapper w;
+            lock (live) live.TryGetValue(unmanagedPointer, out w);
+            return w;
+        }
+
+        public virtual void Dispose() { IsDisposed = true; }
+
+        public static bool operator ==(DisposableWrapper a, DisposableWrapper b)
+        {
+            if (ReferenceEquals(a, b)) return true;
+            if (ReferenceEquals(a, null) || ReferenceEquals(b, null)) return false;
+            return a.unmanagedObject != IntPtr.Zero && a.unmanagedObject == b.unmanagedObject;
+        }
+        public static bool operator !=(DisposableWrapper a, DisposableWrapper b) { return !(a == b); }
+        public override bool Equals(object obj) { return this == obj as DisposableWrapper; }
+        public override int GetHashCode() { return unmanagedObject.GetHashCode(); }
+    }
+
+    public class RXObject : DisposableWrapper
+    {
+        protected RXObject() { }
+        protected RXObject(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
+
+        /// <summary>The managed wrapper of a native object; the stand-in returns the live one.</summary>
+        public static RXObject Create(IntPtr unmanagedPointer, bool autoDelete)
+        {
+            return Find(unmanagedPointer) as RXObject;
+        }
+
+        public static RXClass GetClass(Type type) { return RXClass.For(type); }
+
+        public RXClass GetRXClass() { return RXClass.For(GetType()); }
+    }
+
+    /// <summary>Runtime class of a managed type; a class carrying WrapperAttribute is named by it.</summary>
+    public class RXClass : RXObject
+    {
+        static readonly Dictionary<Type, RXClass> classes = new Dictionary<Type, RXClass>();
+        readonly Type type;
+
+        RXClass(Type type) { this.type = type; }
+
+        internal static RXClass For(Type type)
+        {
+            lock (classes)
+            {
+                RXClass c;
+                if (!classes.TryGetValue(type, out c)) classes[type] = c = new RXClass(type);
+                return c;
+            }
+        }
+
+        public Type ManagedType { get { return type; } }
+
+        public string Name
+        {
+            get
+            {
+                var w = (WrapperAttribute)Attribute.GetCustomAttribute(type, typeof(WrapperAttribute), false);
+                return w != null ? w.WrappedClass : "AcDb" + type.Name;
+            }
+        }
+
+        public string DxfName
+        {
+            get
+            {
+                var w = (WrapperAttribute)Attribute.GetCustomAttribute(type, typeof(WrapperAttribute), false);
+                return w != null ? w.WrappedClass.ToUpperInvariant() : (type.Name == "Polyline" ? "LWPOLYLINE" : type.Name.ToUpperInvariant());
+            }
+        }
+
+        public RXClass MyParent { get { return type.BaseType == null ? null : For(type.BaseType); } }
+
+        public bool IsDerivedFrom(RXClass other) { return other.type.IsAssignableFrom(type); }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class WrapperAttribute : Attribute
+    {
+        public WrapperAttribute(string wrappedClass) { WrappedClass = wrappedClass; }
+        public string WrappedClass { get; private set; }
+    }
+
+    public interface IExtensionApplication
+    {
+        void Initialize();
+        void Terminate();
+    }
+
+    [Flags]
+    public enum CommandFlags { Modal = 0, Transparent = 1, UsePickSet = 2, Redraw = 4, NoHistory = 8, Session = 0x200000 }
+
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
+    public sealed class CommandMethodAttribute : Attribute
+    {
+        public CommandMethodAttribute(string globalName) : this(null, globalName, CommandFlags.Modal) { }
+        public CommandMethodAttribute(string groupName, string globalName, CommandFlags flags)
+        {
+            GroupName = groupName;
+            GlobalName = globalName;
+            Flags = flags;
+        }
+        public string GroupName { get; private set; }
+        public string GlobalName { get; private set; }
+        public CommandFlags Flags { get; private set; }
+    }
+
+    public enum ErrorStatus
+    {
+        OK = 0, NotImplementedYet = 2, InvalidInput = 5, KeyNotFound = 33, DuplicateKey = 34, NullObjectId = 49,
+        WasErased = 85, NotOpenForWrite = 87, FileNotFound = 122, UserBreak = 3036, NotApplicable = 4
+    }
+
+    public class Exception : System.Exception
+    {
+        public Exception(ErrorStatus errorStatus) : base("e" + errorStatus) { ErrorStatus = errorStatus; }
+        public Exception(ErrorStatus errorStatus, string message) : base(message) { ErrorStatus = errorStatus; }
+        public ErrorStatus ErrorStatus { get; private set; }
+    }
+}
