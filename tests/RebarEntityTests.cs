@@ -23,7 +23,7 @@ namespace Tests
             Assert.Equal(50, u.MinSegLength);
             Assert.Equal(1, u.MaxSegLengthIndex);
             Assert.Equal(399, Bar(0, 0, 399.85, 0).MaxSegLength);
-            Assert.Equal(System.Math.PI / 2, u[2u], 9);
+            Assert.Equal(System.Math.PI / 2, u.get_BarAngAt(2), 9);
         }
 
         [Fact]

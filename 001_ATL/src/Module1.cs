@@ -12,15 +12,25 @@ internal static unsafe class Module1
     {
         public double Scale = 1, Rotation, BalonRadius = 5, PozTxtHt = 2.5, Cmf = 1, Uf = 1, AvLen, TotLen;
         public int PozNo, Qty = 1;
-        public uint BenzerAdet, Dia, QtyRep = 1, Y1Fac, Y2Fac, RevNo, LblType;
-        public long ChildId1, ChildId2, ChildId3, ChildId4, ChildId5, ChildGap, TotalId, RevDate;
+        public uint BenzerAdet, Dia, QtyRep = 1, Y1Fac, Y2Fac, RevNo = NewRevNo, LblType;
+        public long ChildId1, ChildId2, ChildId3, ChildId4, ChildId5, ChildGap, TotalId, RevDate = NewRevDate;
         public bool InUpdate, IsGapDim, ShowLbl = true, UseDemIsmi, UseGreyOut, ShowTotal, InclBom = true;
         public readonly int[] GonFac = new int[8];
         public readonly string[] GonTxt = { "", "", "", "", "", "", "", "" };
-        public string Y1Txt = "", Y2Txt = "", AraText = "";
+        public string Y1Txt = "", Y2Txt = "", AraText = "", AraTxtEx = "", Not = "", PozType = "", QtyText = "", RevNote = NewRevNote, DemIsmi = "";
+        public string Code = "", ParentCode = "", Sistem = "", PozBalLay = "", PozNumLay = "", PozTxtLay = "", GreyOutLay = "", DemIsmiLay = "", AvLenT = "";
         /// <summary>Offset of the name label from its default place; ResetNamePosition zeroes it.</summary>
         public Vector3d NameOffset;
     }
+
+    /// <summary>
+    /// The module's settings (its setSignBalon and BalSetRevision): the diameter sign format the
+    /// labels use, and the revision that new balloons take.
+    /// </summary>
+    internal static int Sign;
+    internal static uint NewRevNo;
+    internal static long NewRevDate;
+    internal static string NewRevNote = "";
 
     static readonly Dictionary<IntPtr, BalonState> balons = new Dictionary<IntPtr, BalonState>();
     static readonly Dictionary<IntPtr, string> strings = new Dictionary<IntPtr, string>();
@@ -221,6 +231,64 @@ internal static unsafe class Module1
     internal static void nv(TBalon* p, bool v) => S(p).InclBom = v;
     internal static void nu(TBalon* p, double v) => S(p).Cmf = v;
     internal static void nt(TBalon* p, double v) => S(p).Uf = v;
+
+    internal static string nr(TBalon* p) => S(p).Y1Txt;
+    internal static void nq(TBalon* p, string v) => S(p).Y1Txt = v ?? "";
+    internal static string np(TBalon* p) => S(p).Y2Txt;
+    internal static void no(TBalon* p, string v) => S(p).Y2Txt = v ?? "";
+    internal static string nn(TBalon* p) => S(p).AraText;
+    internal static void nm(TBalon* p, string v) => S(p).AraText = v ?? "";
+    internal static string nl(TBalon* p) => S(p).AraTxtEx;
+    internal static void nk(TBalon* p, string v) => S(p).AraTxtEx = v ?? "";
+    internal static string nj(TBalon* p, int i) => In(i) ? S(p).GonTxt[i] : "";
+
+    internal static void ni(TBalon* p, int i, string v)
+    {
+        if (In(i))
+        {
+            S(p).GonTxt[i] = v ?? "";
+        }
+    }
+
+    internal static string nh(TBalon* p) => S(p).Not;
+    internal static void ng(TBalon* p, string v) => S(p).Not = v ?? "";
+    internal static string nf(TBalon* p) => S(p).PozType;
+    internal static void ne(TBalon* p, string v) => S(p).PozType = v ?? "";
+    internal static string nd(TBalon* p) => S(p).QtyText;
+    internal static void nc(TBalon* p, string v) => S(p).QtyText = v ?? "";
+    internal static string nb(TBalon* p) => S(p).RevNote;
+    internal static void na(TBalon* p, string v) => S(p).RevNote = v ?? "";
+    internal static string mz(TBalon* p) => S(p).DemIsmi;
+    internal static void my(TBalon* p, string v) => S(p).DemIsmi = v ?? "";
+    internal static string mx(TBalon* p) => S(p).Code;
+    internal static void mw(TBalon* p, string v) => S(p).Code = v ?? "";
+    internal static string mv(TBalon* p) => S(p).ParentCode;
+    internal static void mu(TBalon* p, string v) => S(p).ParentCode = v ?? "";
+    internal static string mt(TBalon* p) => S(p).Sistem;
+    internal static void ms(TBalon* p, string v) => S(p).Sistem = v ?? "";
+    internal static string mr(TBalon* p) => S(p).PozBalLay;
+    internal static void mq(TBalon* p, string v) => S(p).PozBalLay = v ?? "";
+    internal static string mp(TBalon* p) => S(p).PozNumLay;
+    internal static void mo(TBalon* p, string v) => S(p).PozNumLay = v ?? "";
+    internal static string mn(TBalon* p) => S(p).PozTxtLay;
+    internal static void mm(TBalon* p, string v) => S(p).PozTxtLay = v ?? "";
+    internal static string ml(TBalon* p) => S(p).GreyOutLay;
+    internal static void mk(TBalon* p, string v) => S(p).GreyOutLay = v ?? "";
+    internal static string mj(TBalon* p) => S(p).DemIsmiLay;
+    internal static void mi(TBalon* p, string v) => S(p).DemIsmiLay = v ?? "";
+    internal static string mg(TBalon* p) => S(p).AvLenT;
+    internal static void mf(TBalon* p, string v) => S(p).AvLenT = v ?? "";
+
+    /// <summary>
+    /// LblMidPt: the middle of the name label, which stands beside the balloon two radii from the
+    /// centre along its rotation, moved by the label's own offset (see oa).
+    /// </summary>
+    internal static Point3d mh(TBalon* p, Point3d center)
+    {
+        BalonState s = S(p);
+        double r = 2 * s.BalonRadius * s.Scale;
+        return center + new Vector3d(r * Math.Cos(s.Rotation), r * Math.Sin(s.Rotation), 0) + s.NameOffset;
+    }
 
     internal static void ns(AcString* p, AcString* t)
     {

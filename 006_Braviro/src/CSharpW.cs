@@ -195,11 +195,9 @@ namespace Braviro
             /// </summary>
             public unsafe double get_BarLenAt(uint Idx) { return Module1.nw(GetImpObj(), Idx); }
             /// <summary>
-            /// Exposed to other .NET languages as the indexer BarAngAt, giving the value stored for
-            /// segment Idx.
+            /// Direction of segment Idx, read from the native entity, in the get_ form its callers use.
             /// </summary>
-            [IndexerName("BarAngAt")]
-            public unsafe double this[uint Idx] { get { return Module1.nv(GetImpObj(), Idx); } }
+            public unsafe double get_BarAngAt(uint Idx) { return Module1.nv(GetImpObj(), Idx); }
             public unsafe bool UsePozLabel { [return: MarshalAs(UnmanagedType.U1)] get { return Module1.ns(GetImpObj()); } [param: MarshalAs(UnmanagedType.U1)] set { Module1.nr(GetImpObj(), value); } }
             public unsafe bool UseStaticPositioning { [return: MarshalAs(UnmanagedType.U1)] get { return Module1.nq(GetImpObj()); } [param: MarshalAs(UnmanagedType.U1)] set { Module1.np(GetImpObj(), value); } }
             public unsafe double PozScl { get { return Module1.no(GetImpObj()); } set { Module1.nn(GetImpObj(), value); } }

@@ -25,19 +25,32 @@ internal static unsafe class Module1
 
     private sealed class Bar
     {
-        public uint PozNo, Dia, Qty = 1, QtyRep = 1, LblType, AraOku, DemType, PozLblLev, Type, BenzerAdet, BkmSay, DrawingRole, StrRole, RevNo;
+        public uint PozNo, Dia, Qty = 1, QtyRep = 1, LblType, AraOku, DemType, PozLblLev, Type, BenzerAdet, BkmSay, DrawingRole, StrRole, RevNo = NewRevNo;
         public int QtyDec, LblFlipY, PozLblPos;
         /// <summary>Null until set: then derived from the geometry.</summary>
         public double? TotLen, AvLen;
-        public double MaxLen, Cmf = 1, DbTextHt = 2.5, dbUnitFactor = 1, LinearFactor = 1, PozScl = 1, Ara, AraMin, AraMax;
+        public double MaxLen, Cmf = NewCmf, DbTextHt = 2.5, dbUnitFactor = 1, LinearFactor = 1, PozScl = 1, Ara, AraMin, AraMax;
         public readonly double[] B = new double[8], BMax = new double[8], BMin = new double[8];
         public readonly uint[] BF = new uint[8];
         public bool ShowTotal, PinLabel, InclBom = true, IsEtriye, UseDbText, UseBalon, InUpdate, IsPropEntry, UseDemIsmi, ShowDonati, IsGap, MaxLenWarning, UsePozLabel = true, UseStaticPositioning;
         public readonly long[] Child = new long[5];
-        public long ChildGap, RevDate, PozDate;
-        public string PozType = "";
+        public long ChildGap, RevDate = NewRevDate, PozDate;
+        public string PozType = "", AvLenT = "", DemIsmi = "", Note = "", GapTex = "", GapExText = "", QtyT = "", Code = "", ParentCode = "", Sistem = "", RevNote = NewRevNote;
+        public string GreyOutLay = "", PozNoLay = "", DbTextlayer = "", PozTxtLay = "", PozBalLay = "", CizgiLay = "";
+        /// <summary>Texts of the legs B1 to B8.</summary>
+        public readonly string[] BT = { "", "", "", "", "", "", "", "" };
         public Vector2d LabelOfs, LenOfs, NameOfs, GonyeOfs;
     }
+
+    /// <summary>
+    /// The module's settings (its setCMF, setSign and DntSetRevision): the unit factor and the
+    /// revision that new bars take, and the diameter sign format the labels use.
+    /// </summary>
+    internal static double NewCmf = 1;
+    internal static int Sign;
+    internal static uint NewRevNo;
+    internal static long NewRevDate;
+    internal static string NewRevNote = "";
 
     private static readonly Dictionary<IntPtr, Bar> bars = new Dictionary<IntPtr, Bar>();
     private static readonly Dictionary<IntPtr, string> texts = new Dictionary<IntPtr, string>();
@@ -270,6 +283,61 @@ internal static unsafe class Module1
     internal static int kx(TRebar* p) { return Version; }
     internal static string kv(TRebar* p) { return S(p).PozType; }
     internal static void ku(TRebar* p, string v) { S(p).PozType = v ?? ""; }
+    internal static string kt(TRebar* p, int i) { return S(p).BT[i]; }
+    internal static void kr(TRebar* p, int i, string v) { S(p).BT[i] = v ?? ""; }
+    internal static string kq(TRebar* p) { return S(p).AvLenT; }
+    internal static void kp(TRebar* p, string v) { S(p).AvLenT = v ?? ""; }
+    internal static string ko(TRebar* p) { return S(p).DemIsmi; }
+    internal static void kn(TRebar* p, string v) { S(p).DemIsmi = v ?? ""; }
+    internal static string km(TRebar* p) { return S(p).Note; }
+    internal static void kl(TRebar* p, string v) { S(p).Note = v ?? ""; }
+    internal static string kk(TRebar* p) { return S(p).GapTex; }
+    internal static void kj(TRebar* p, string v) { S(p).GapTex = v ?? ""; }
+    internal static string ki(TRebar* p) { return S(p).GapExText; }
+    internal static void kh(TRebar* p, string v) { S(p).GapExText = v ?? ""; }
+    internal static string kg(TRebar* p) { return S(p).QtyT; }
+    internal static void kf(TRebar* p, string v) { S(p).QtyT = v ?? ""; }
+    internal static string ke(TRebar* p) { return S(p).Code; }
+    internal static void kd(TRebar* p, string v) { S(p).Code = v ?? ""; }
+    internal static string kc(TRebar* p) { return S(p).ParentCode; }
+    internal static void kb(TRebar* p, string v) { S(p).ParentCode = v ?? ""; }
+    internal static string ka(TRebar* p) { return S(p).Sistem; }
+    internal static void jz(TRebar* p, string v) { S(p).Sistem = v ?? ""; }
+    internal static string jy(TRebar* p) { return S(p).RevNote; }
+    internal static void jx(TRebar* p, string v) { S(p).RevNote = v ?? ""; }
+    internal static string jw(TRebar* p) { return S(p).GreyOutLay; }
+    internal static void jv(TRebar* p, string v) { S(p).GreyOutLay = v ?? ""; }
+    internal static string ju(TRebar* p) { return S(p).PozNoLay; }
+    internal static void jt(TRebar* p, string v) { S(p).PozNoLay = v ?? ""; }
+    internal static string js(TRebar* p) { return S(p).DbTextlayer; }
+    internal static void jr(TRebar* p, string v) { S(p).DbTextlayer = v ?? ""; }
+    internal static string jp(TRebar* p) { return S(p).PozTxtLay; }
+    internal static void jo(TRebar* p, string v) { S(p).PozTxtLay = v ?? ""; }
+    internal static string jn(TRebar* p) { return S(p).PozBalLay; }
+    internal static void jm(TRebar* p, string v) { S(p).PozBalLay = v ?? ""; }
+    internal static string jl(TRebar* p) { return S(p).CizgiLay; }
+    internal static void jk(TRebar* p, string v) { S(p).CizgiLay = v ?? ""; }
+    /// <summary>
+    /// Where the position label's text stands: the middle of the longest segment (the first of
+    /// equal ones), moved by the label's offset; the offset alone while the bar has no segment.
+    /// </summary>
+    internal static Point3d jq(TRebar* p)
+    {
+        var pl = Geo(p);
+        var ofs = S(p).LabelOfs;
+        int n = Segs(pl), best = -1;
+        double len = -1;
+        for (int i = 0; i < n; i++)
+        {
+            double l = nw(p, (uint)i);
+            if (l > len) { len = l; best = i; }
+        }
+        var c = best < 0 ? null : Seg(p, (uint)best);
+        Point2d mid = c is LineSegment2d ? ((LineSegment2d)c).MidPoint
+            : c is CircularArc2d ? ((CircularArc2d)c).EvaluatePoint((((CircularArc2d)c).StartAngle + ((CircularArc2d)c).EndAngle) / 2)
+            : best < 0 ? Point2d.Origin : pl.GetPoint2dAt(best);
+        return new Point3d(mid.X + ofs.X, mid.Y + ofs.Y, pl == null ? 0 : pl.Elevation);
+    }
 
     internal static void kw(AcString* target, AcString* source)
     {

@@ -1629,7 +1629,15 @@ namespace LANTAVO.Main
 		Left,
 		Right,
 		Middle,
-		Console
+		Console,
+		/// <summary>
+		/// Support kinds read from the beam tables of a spreadsheet (Utils.xlGetKirises), kept
+		/// after the values above so stored ones keep their meaning.
+		/// </summary>
+		Fret,
+		Rijit,
+		Yari_Rijit,
+		Yari_Rijit_Dar
 	}
 
 	/// <summary>

@@ -5,14 +5,11 @@ using System.Windows.Forms;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.DatabaseServices.Filters;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.GraphicsInterface;
 
-using CTRPATLIB;
-using BRG;
 using Braviro;
 using LANTAVO.Main;
 
@@ -44,7 +41,7 @@ internal sealed class DatabaseHelper
         return db * v2d;
     }
 
-    internal static bool IsChecked(CheckBox oChk, short n, char c)
+    internal static bool IsChecked<T>(T oChk, short n, char c) where T : CheckBox
     {
         return oChk.Checked;
     }
@@ -144,12 +141,16 @@ internal sealed class DatabaseHelper
 
     internal sealed class MetrajState
     {
+        /// <summary>The bars of the table (the bill of materials).</summary>
         internal List<CDemir> Items;
-        internal List<int> Indices;
-        internal int Level;
-        internal Point3d Origin;
-        internal TableTemplate Units;
-        internal string Label;
+        /// <summary>The diameters, one table column each.</summary>
+        internal List<int> Diameters;
+        /// <summary>How many times the picked bars count (asked before the table; 1 by default).</summary>
+        internal int StartNumber;
+        internal Point3d InsertionPoint;
+        internal TableTemplate Template;
+        /// <summary>The diameter format with the chosen diameter sign.</summary>
+        internal string SignText;
 
         /// <summary>
         /// The lists start as null and must be assigned before use.

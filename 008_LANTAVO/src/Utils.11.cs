@@ -11,7 +11,6 @@ using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.Windows;
 using Braviro.Rebar;
 using Braviro.Acad;
-using Braviro.Kesit;
 using App.Icons;
 
 public partial class Utils
@@ -249,27 +248,27 @@ public partial class Utils
         string tmpVal = promptResult.StringResult;
         if (dpTextStyle.StringMatches(tmpVal, TableTemplate.DecodeString(963051792, null, 3), 'į', 'Ŭ'))
         {
-            Tip = EtiketTipi.Dosya;
+            Tip = EtiketTipi.Normal;
         }
 
         else if (dpTextStyle.StringMatches(tmpVal, StringTables.DecodeString(1776711534, 'k', 2, null), 'ϥ', 'Φ'))
         {
-            Tip = EtiketTipi.Eleman;
+            Tip = EtiketTipi.Gorunus;
         }
 
         else if (dpTextStyle.StringMatches(tmpVal, TableTemplate.DecodeString(963053422, null, 4), 'σ', '\u0380'))
         {
-            Tip = EtiketTipi.Grup;
+            Tip = EtiketTipi.EtrGorunus;
         }
 
         else if (dpTextStyle.StringMatches(tmpVal, RebarNative.DecodeString(16, 8, 312221531, 25), '\u0012', 'Q'))
         {
-            Tip = EtiketTipi.SahaTablo;
+            Tip = EtiketTipi.Balon;
         }
 
         else if (dpTextStyle.StringMatches(tmpVal, EtikTip.DecodeString(13L, 1, 1548109852, typeof(EnglishLabels)), 'Ά', 'υ'))
         {
-            Tip = EtiketTipi.KesitKolon;
+            Tip = EtiketTipi.EtrKesit;
         }
 
         else if (tmpVal == StringTables.DecodeString(1776711443, '>', 3, null))

@@ -15,52 +15,20 @@ using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 public partial class Utils
 {
     #region NETLIC
-    [DllImport("DpHelper.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    private static extern UInt32 GetNetProv();
 
-    [DllImport("DpHelper.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    private static extern UInt32 GetArxProv(uint S0, uint delay);
 
-    [DllImport("DpHelper.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    private static extern UInt32 GetDayProv(uint S1, uint delay);
 
-    [DllImport("DpHelper.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    [return: MarshalAs(UnmanagedType.BStr)]
-    static internal extern string GetName();
 
-    [DllImport("DpHelper.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    private static extern bool _hChk();
 
-    [DllImport("DpHelper.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    private static extern bool SetValue(int op, byte opValue);
 
-    [DllImport("DpHelper.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    private static extern bool SetValue16(int op, ushort opValue);
 
-    [DllImport("DpHelper.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    [return: MarshalAs(UnmanagedType.BStr)]
-    static internal extern string GetId();
 
-    [DllImport("DpHelper.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    static internal extern long GetDate(UInt32 S3, UInt32 S4);
 
-    [DllImport("DpHelper.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    static internal extern bool SetDate(ulong val);
 
-    [DllImport("TRebarArx.arx", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    private static extern bool _updChildQty(Int64 id);
 
-    [DllImport("TRebarArx.arx", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    private static extern bool _updateChildPozNo(Int64 id);
 
-    [DllImport("TRebarArx.arx", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    static internal extern bool _dntChangeGapArrorw(int val);
 
-    [DllImport("TRebarArx.arx", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    static internal extern bool _dntShowGonyeText(bool val);
 
-    [DllImport("Balon.arx", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    static internal extern bool _balRegenGap();
 
     #endregion
     // #########################################################################
@@ -96,19 +64,20 @@ public partial class Utils
         ProjectGlobals.SUPTPATH = ProjectGlobals.APPLPATH + "Support;";
     }
 
-    public static void getSortedKirisList(string MainAxis, List<AxisItem> Akss, List<CKiris> Kirs, List<CKiris> Sorted)
+    public static void getSortedKirisList(string MainAxis, List<CAks> Akss, List<CKiris> Kirs, List<CKiris> Sorted)
     {
         //Sadece aks seçimine ait kırışları getir
-        var tempX = Kirs.Where(P => P.K == MainAxis);
-        var tempA = Akss.Where(P => P.I == MainAxis).OrderBy(P => P.D);
+        var tempX = Kirs.Where(P => P.MainAxis == MainAxis);
+        var tempA = Akss.Where(P => P.MainAxis == MainAxis).OrderBy(P => P.Index);
         Sorted.Clear();
 
         //Varsa, en küçük D' sine ait kırışı buluyorum
         try
         {
-            // First and Min both throw when nothing matches, and the empty catch below absorbs it,
+            // The starting beam is the one that ends at the first axis (a cantilever before it).
+            // Both First calls throw when nothing matches, and the empty catch below absorbs it,
             // so no starting beam is added. When a beam is found, it always starts at X = 0.
-            CKiris temp = tempX.First(P => P.I == Akss.Where(P1 => P1.I == MainAxis).Min(P2 => P2.D));
+            CKiris temp = tempX.First(P => P.AksR == tempA.First().Name);
             if (temp != null)
             {
                 temp.X = 0;
@@ -128,7 +97,7 @@ public partial class Utils
 
                 // Axis items with no matching beam throw here and are skipped. The running
                 // position is not advanced for them.
-                temp2 = tempX.First(P=>P.I == Aks.Su1);
+                temp2 = tempX.First(P=>P.AksL == Aks.Name);
 
                 // Each beam starts where the last one added ends. For example, a previous beam
                 // with X = 0 and L = 350 places this one at X = 350.
@@ -205,7 +174,7 @@ public partial class Utils
         {
             // Stops at the first required layer that is missing, since one missing layer is enough
             // to offer creation.
-            check &= dpLays.Exists(P => P.Name == lay);
+            check &= dpLays.Exists(P => P.name == lay);
             if (!check) break;
         }
 

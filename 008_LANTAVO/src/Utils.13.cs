@@ -10,10 +10,6 @@ using Autodesk.AutoCAD.EditorInput;
 
 public partial class Utils
 {
-    [DllImport("TRebarArx.arx", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    extern static internal bool _dntChangeGapArrorw(int gapArrorws);
-    [DllImport("TRebarArx.arx", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    extern static internal bool _dntShowGonyeText(bool textShow);
 
     /// <summary>
     /// Reads the module flags and versions from the dongle file. Any login or read failure clears
@@ -292,7 +288,7 @@ public partial class Utils
         // The hexadecimal text from TryGetMacAddress becomes the slot value, so a six-byte address
         // fits within a ulong.
         string macAddress = RebarNative.DecodeString(29, 6, 312221391, 10);
-        EnglishHeaders.TryGetMacAddress(ref macAddress);
+        EnglishHeaders.TryGetMacAddress(ref macAddress, 'ĳ', 'ɖ');
         // Parsing throws if the text is not valid hexadecimal or exceeds 64 bits.
         ulong slotValue = ulong.Parse(macAddress, NumberStyles.HexNumber);
         Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;

@@ -17,11 +17,6 @@ using LANTAVO.DemMetraj;
 public partial class Utils
 {
 #region COR DLL
-    [DllImport("DpHelper.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    private static extern bool SetValue16(int a, ushort v);
-    [DllImport("DpHelper.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-    [return: MarshalAs(UnmanagedType.BStr)]
-    internal static extern string GetId();
 #endregion
 
     private static bool CheckHaspLicense2()
@@ -82,8 +77,8 @@ public partial class Utils
         // warning path.
         if (ts.Days <= 7)
         {
-            Acad.ed.WriteMessage(EtikTip.DecodeString(10L, 3, 1548110215, typeof(Metraj.ColumnHeaders)));
-            Acad.ed.WriteMessage(TableTemplate.DecodeString(963053373, null, 3), new object[] { dt.ToShortDateString() });
+            Dbase.Editor.WriteMessage(EtikTip.DecodeString(10L, 3, 1548110215, typeof(Metraj.ColumnHeaders)));
+            Dbase.Editor.WriteMessage(TableTemplate.DecodeString(963053373, null, 3), new object[] { dt.ToShortDateString() });
             AcadLicenseState.LICDAYS = licdays;
             return (true);
         }
@@ -235,7 +230,7 @@ public partial class Utils
         Stream st = null;
         bool fx = true;
 
-        ed2 = Acad.ed;
+        ed2 = Dbase.Editor;
         string fileStr = string.Format(RebarNative.DecodeString(2, 1, 312219877, 22), ProjectGlobals.LICPATH, aa);
 
         try

@@ -130,7 +130,7 @@ public partial class Utils
         kontrol = ReadLicenseFile(T, Braviro.Acad.AcadLicenseState.HKE);
         T.Logout(); T.Dispose();
 
-        if (kontrol) { ResetLicenseState(); return false; }
+        if (!kontrol) { ResetLicenseState(); return false; }
 
         if (!licGecerlilik()) { ResetLicenseState(); return false; }
 

@@ -37,7 +37,7 @@ public partial class Utils
         Dem.SizeD.Min = Messages.GetBalloonGonAngle(Bal, 3, 629, 'ɢ');
         Dem.LabelD = fLisans.GetGonText(Bal, 3, '\u0006', 22);
         Dem.SizeE.Multiplier = (int)CLabel.GetGonFac(Bal, 4, 904, 1005);
-        Dem.SizeE.Max = Messages.GetBalloonGonAngle(Bal, 4, 872, ';');
+        Dem.SizeE.Max = Messages.GetBalloonGonAngle(Bal, 4, 872, '\u037E');
         Dem.SizeE.Min = Messages.GetBalloonGonAngle(Bal, 4, 901, 'Β');
         Dem.LabelE = fLisans.GetGonText(Bal, 4, 'ġ', 305);
         Dem.SizeF.Multiplier = (int)CLabel.GetGonFac(Bal, 5, 124, 25);

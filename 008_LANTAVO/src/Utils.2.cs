@@ -11,9 +11,8 @@ using Autodesk.AutoCAD.Runtime;
 using LANTAVO.Main;
 
 using Braviro.Rebar;
-using Braviro.Project;
 
-public class Utils
+public partial class Utils
 {
 	/// <summary>
 	/// Fills the record from the entity field by field; dntFromDemir is the reverse and both lists
@@ -25,72 +24,72 @@ public class Utils
 		Dem.IsEtriye = Dnt.IsEtriye;
 
 		Dem.GapTeX = Dnt.GapTex;
-		Dem.GapEx.Max = Dnt.GapExMax;
-		Dem.GapEx.Min = Dnt.GapExMin;
+		Dem.GapEx.Max = Dnt.AraMax;
+		Dem.GapEx.Min = Dnt.AraMin;
 		// The entity stores no flag for the gap range, so it is always reset to 1 when reading.
-		Dem.GapEx.F = 1;
+		Dem.GapEx.Multiplier = 1;
 
-		Dem.AvLen = Dnt.AvRebarLen;
-		Dem.AvLent = Dnt.AvRebarLent;
+		Dem.AvLen = Dnt.AvLen;
+		Dem.AvLent = Dnt.AvLenT;
 
 		Dem.MaxHt = Dnt.MaxHt;
 		Dem.MaxWd = Dnt.MaxWd;
 
-		Dem.SizeA.Max = Dnt.AxeMax;
-		Dem.SizeA.Min = Dnt.AxeMin;
-		Dem.SizeA.F = (Int32)Dnt.Axef;
+		Dem.SizeA.Max = Dnt.B1max;
+		Dem.SizeA.Min = Dnt.B1min;
+		Dem.SizeA.Multiplier = (Int32)Dnt.B1F;
 
-		Dem.LabelA = Dnt.AxeText;
+		Dem.LabelA = Dnt.B1T;
 
-		Dem.SizeB.Max = Dnt.AxeBMax;
-		Dem.SizeB.Min = Dnt.AxeBMin;
-		Dem.SizeB.F = (Int32)Dnt.Axebf;
+		Dem.SizeB.Max = Dnt.B2max;
+		Dem.SizeB.Min = Dnt.B2min;
+		Dem.SizeB.Multiplier = (Int32)Dnt.B2F;
 
-		Dem.LabelB = Dnt.AxeBText;
+		Dem.LabelB = Dnt.B2T;
 
-		Dem.SizeC.Max = Dnt.AxeCMax;
-		Dem.SizeC.Min = Dnt.AxeCMin;
-		Dem.SizeC.F = (Int32)Dnt.Axecf;
+		Dem.SizeC.Max = Dnt.B3max;
+		Dem.SizeC.Min = Dnt.B3min;
+		Dem.SizeC.Multiplier = (Int32)Dnt.B3F;
 
-		Dem.LabelC = Dnt.AxeCText;
+		Dem.LabelC = Dnt.B3T;
 
-		Dem.SizeD.Max = Dnt.AxeDMax;
-		Dem.SizeD.Min = Dnt.AxeDMin;
-		Dem.SizeD.F = (Int32)Dnt.Axedf;
+		Dem.SizeD.Max = Dnt.B4max;
+		Dem.SizeD.Min = Dnt.B4min;
+		Dem.SizeD.Multiplier = (Int32)Dnt.B4F;
 
-		Dem.LabelD = Dnt.AxeDText;
+		Dem.LabelD = Dnt.B4T;
 
-		Dem.SizeE.Max = Dnt.AxeEMax;
-		Dem.SizeE.Min = Dnt.AxeEMin;
-		Dem.SizeE.F = (Int32)Dnt.Axeef;
+		Dem.SizeE.Max = Dnt.B5max;
+		Dem.SizeE.Min = Dnt.B5min;
+		Dem.SizeE.Multiplier = (Int32)Dnt.B5F;
 
-		Dem.LabelE = Dnt.AxeEText;
+		Dem.LabelE = Dnt.B5T;
 
 
-		Dem.SizeF.Max = Dnt.AxeFMax;
-		Dem.SizeF.Min = Dnt.AxeFMin;
-		Dem.SizeF.F = (Int32)Dnt.Axeff;
+		Dem.SizeF.Max = Dnt.B6max;
+		Dem.SizeF.Min = Dnt.B6min;
+		Dem.SizeF.Multiplier = (Int32)Dnt.B6F;
 
-		Dem.LabelF = Dnt.AxeFText;
+		Dem.LabelF = Dnt.B6T;
 
-		Dem.SizeG.Max = Dnt.AxeGMax;
-		Dem.SizeG.Min = Dnt.AxeGMin;
-		Dem.SizeG.F = (Int32)Dnt.Axegf;
+		Dem.SizeG.Max = Dnt.B7max;
+		Dem.SizeG.Min = Dnt.B7min;
+		Dem.SizeG.Multiplier = (Int32)Dnt.B7F;
 
-		Dem.LabelG = Dnt.AxeGText;
+		Dem.LabelG = Dnt.B7T;
 
-		Dem.SizeH.Max = Dnt.AxeHMax;
-		Dem.SizeH.Min = Dnt.AxeHMin;
-		Dem.SizeH.F = (Int32)Dnt.Axehf;
+		Dem.SizeH.Max = Dnt.B8max;
+		Dem.SizeH.Min = Dnt.B8min;
+		Dem.SizeH.Multiplier = (Int32)Dnt.B8F;
 
-		Dem.LabelH = Dnt.AxeHText;
+		Dem.LabelH = Dnt.B8T;
 
-		Dem.DTip = (DemirTipi)(Int32)Dnt.DTip;
+		Dem.DTip = (DemirTipi)(Int32)Dnt.DemType;
 		Dem.Dia = (Int32)Dnt.Dia;
 
-		Dem.DemIsmi = Dnt.DemirIsmi;
+		Dem.DemIsmi = Dnt.DemIsmi;
 
-		Dem.IncludeBOM = Dnt.IncBOM;
+		Dem.IncludeBOM = Dnt.InclBom;
 
 		Dem.Note = Dnt.Note;
 
@@ -99,7 +98,7 @@ public class Utils
 		Dem.PozType = Dnt.PozType;
 		Dem.PozLblLev = Dnt.PozLblLev;
 		Dem.PozLblPos = Dnt.PozLblPos;
-		Dem.Pozs = (EtiketTipi)(Int32)Dnt.PozTip;
+		Dem.Pozs = (EtiketTipi)(Int32)Dnt.LblType;
 
 		Dem.UseBalon = Dnt.UseBalon;
 		Dem.UseDbText = Dnt.UseDbText;
@@ -180,7 +179,7 @@ public class Utils
                 // A failed cast or a missing or erased object lands in the catch below, so callers
                 // get Point3d.Origin instead of an exception; an origin result cannot be told
                 // apart from a label that really sits at the origin.
-                P1 = ((Donati)tr.GetObject(Id, OpenMode.ForRead)).GetLblInsertPoint();
+                P1 = ((Donati)tr.GetObject(Id, OpenMode.ForRead)).LabelTextPoint;
 			}
 			tr.Commit();
 		}
@@ -206,65 +205,65 @@ public class Utils
 		// so they do not survive a round trip through the record.
 		Don.GapExText = Dem.GapEx._text;
 		Don.GapTex = Dem.GapTeX;
-		Don.GapExMax = Dem.GapEx.Max;
-		Don.GapExMin = Dem.GapEx.Min;
-		Don.GapExUnitLen = Dem.GapEx.UnitLen;
+		Don.AraMax = Dem.GapEx.Max;
+		Don.AraMin = Dem.GapEx.Min;
+		Don.Ara = Dem.GapEx.UnitLen;
 
-		Don.AvRebarLen = Dem.AvLen;
-		Don.AvRebarLent = Dem.AvLent;
+		Don.AvLen = Dem.AvLen;
+		Don.AvLenT = Dem.AvLent;
 
-		Don.AxeMax = Dem.SizeA.Max;
-		Don.AxeMin = Dem.SizeA.Min;
+		Don.B1max = Dem.SizeA.Max;
+		Don.B1min = Dem.SizeA.Min;
 		// F is an Int32 on the record and a UInt32 on the entity; a negative F wraps to a large
 		// unsigned value here and wraps back when read by dmrFromDonati.
-		Don.Axef = (UInt32)Dem.SizeA.F;
+		Don.B1F = (UInt32)Dem.SizeA.Multiplier;
 		// The drawing keeps a single nominal length per side as the midpoint of the range, e.g.
 		// Max 120 and Min 100 give 110; a fixed size with Max equal to Min keeps its own value.
-		Don.Axe = (Dem.SizeA.Max + Dem.SizeA.Min) / 2d;
-		Don.AxeText = Dem.LabelA;
-		Don.AxeBMax = Dem.SizeB.Max;
-		Don.AxeBMin = Dem.SizeB.Min;
-		Don.Axebf = (UInt32)Dem.SizeB.F;
-		Don.AxeB = (Dem.SizeB.Max + Dem.SizeB.Min) / 2d;
-		Don.AxeBText = Dem.LabelB;
-		Don.AxeCMax = Dem.SizeC.Max;
-		Don.AxeCMin = Dem.SizeC.Min;
-		Don.Axecf = (UInt32)Dem.SizeC.F;
-		Don.AxeC = (Dem.SizeC.Max + Dem.SizeC.Min) / 2d;
-		Don.AxeCText = Dem.LabelC;
-		Don.AxeDMax = Dem.SizeD.Max;
-		Don.AxeDMin = Dem.SizeD.Min;
-		Don.Axedf = (UInt32)Dem.SizeD.F;
-		Don.AxeD = (Dem.SizeD.Max + Dem.SizeD.Min) / 2d;
-		Don.AxeDText = Dem.LabelD;
-		Don.AxeEMax = Dem.SizeE.Max;
-		Don.AxeEMin = Dem.SizeE.Min;
-		Don.Axeef = (UInt32)Dem.SizeE.F;
-		Don.AxeE = (Dem.SizeE.Max + Dem.SizeE.Min) / 2d;
-		Don.AxeEText = Dem.LabelE;
-		Don.AxeFMax = Dem.SizeF.Max;
-		Don.AxeFMin = Dem.SizeF.Min;
-		Don.Axeff = (UInt32)Dem.SizeF.F;
-		Don.AxeF = (Dem.SizeF.Max + Dem.SizeF.Min) / 2d;
-		Don.AxeFText = Dem.LabelF;
-		Don.AxeGMax = Dem.SizeG.Max;
-		Don.AxeGMin = Dem.SizeG.Min;
-		Don.Axegf = (UInt32)Dem.SizeG.F;
-		Don.AxeG = (Dem.SizeG.Max + Dem.SizeG.Min) / 2d;
-		Don.AxeGText = Dem.LabelG;
-		Don.AxeHMax = Dem.SizeH.Max;
-		Don.AxeHMin = Dem.SizeH.Min;
-		Don.Axehf = (UInt32)Dem.SizeH.F;
-		Don.AxeH = (Dem.SizeH.Max + Dem.SizeH.Min) / 2d;
-		Don.AxeHText = Dem.LabelH;
-		Don.DTip = (UInt32)Dem.DTip;
+		Don.B1 = (Dem.SizeA.Max + Dem.SizeA.Min) / 2d;
+		Don.B1T = Dem.LabelA;
+		Don.B2max = Dem.SizeB.Max;
+		Don.B2min = Dem.SizeB.Min;
+		Don.B2F = (UInt32)Dem.SizeB.Multiplier;
+		Don.B2 = (Dem.SizeB.Max + Dem.SizeB.Min) / 2d;
+		Don.B2T = Dem.LabelB;
+		Don.B3max = Dem.SizeC.Max;
+		Don.B3min = Dem.SizeC.Min;
+		Don.B3F = (UInt32)Dem.SizeC.Multiplier;
+		Don.B3 = (Dem.SizeC.Max + Dem.SizeC.Min) / 2d;
+		Don.B3T = Dem.LabelC;
+		Don.B4max = Dem.SizeD.Max;
+		Don.B4min = Dem.SizeD.Min;
+		Don.B4F = (UInt32)Dem.SizeD.Multiplier;
+		Don.B4 = (Dem.SizeD.Max + Dem.SizeD.Min) / 2d;
+		Don.B4T = Dem.LabelD;
+		Don.B5max = Dem.SizeE.Max;
+		Don.B5min = Dem.SizeE.Min;
+		Don.B5F = (UInt32)Dem.SizeE.Multiplier;
+		Don.B5 = (Dem.SizeE.Max + Dem.SizeE.Min) / 2d;
+		Don.B5T = Dem.LabelE;
+		Don.B6max = Dem.SizeF.Max;
+		Don.B6min = Dem.SizeF.Min;
+		Don.B6F = (UInt32)Dem.SizeF.Multiplier;
+		Don.B6 = (Dem.SizeF.Max + Dem.SizeF.Min) / 2d;
+		Don.B6T = Dem.LabelF;
+		Don.B7max = Dem.SizeG.Max;
+		Don.B7min = Dem.SizeG.Min;
+		Don.B7F = (UInt32)Dem.SizeG.Multiplier;
+		Don.B7 = (Dem.SizeG.Max + Dem.SizeG.Min) / 2d;
+		Don.B7T = Dem.LabelG;
+		Don.B8max = Dem.SizeH.Max;
+		Don.B8min = Dem.SizeH.Min;
+		Don.B8F = (UInt32)Dem.SizeH.Multiplier;
+		Don.B8 = (Dem.SizeH.Max + Dem.SizeH.Min) / 2d;
+		Don.B8T = Dem.LabelH;
+		Don.DemType = (UInt32)Dem.DTip;
 		Don.Dia = (UInt32)Dem.Dia;
-		Don.DemirIsmi = Dem.DemIsmi;
-		Don.IncBOM = Dem.IncludeBOM;
+		Don.DemIsmi = Dem.DemIsmi;
+		Don.InclBom = Dem.IncludeBOM;
 		Don.Note = Dem.Note;
 		Don.PozNo = (UInt32)Dem.PozNo;
 		// PozLblLev and PozLblPos are written further down; the three values read next to them in
-		// dmrFromDonati (PozTip, BkmSay, MaxHt/MaxWd) have no write-back here.
+		// dmrFromDonati (LblType, BkmSay, MaxHt/MaxWd) have no write-back here.
 		Don.PozType = Dem.PozType;
 
 		Don.UseBalon = Dem.UseBalon;

@@ -68,8 +68,8 @@ public partial class Utils
 				result = false;
 				return result;
 			}
-			balon[0] = A.ToString();
-			balon[1] = B.ToString();
+			balon.set_GonTxt(0, A.ToString());
+			balon.set_GonTxt(1, B.ToString());
 			transaction.Commit();
 		}
 		catch (Autodesk.AutoCAD.Runtime.Exception ex)
@@ -99,8 +99,8 @@ public partial class Utils
 				result = false;
 				return result;
 			}
-			balon[2] = Kanca.ToString();
-			balon[3] = Kanca.ToString();
+			balon.set_GonTxt(2, Kanca.ToString());
+			balon.set_GonTxt(3, Kanca.ToString());
 			transaction.Commit();
 		}
 		catch (Autodesk.AutoCAD.Runtime.Exception ex)
@@ -190,9 +190,9 @@ public partial class Utils
 				if (fDemirTip.ReadDonatiMaxValue(donati, '˸', 723) != Gap.UnitLen)
 				{
 					fProject.SetBlockBounds(donati, Gap.UnitLen, 878, 892);
-					donati.YontemAciklama = Gap._text;
-					donati.Min = Gap.Min;
-					donati.Max = Gap.Max;
+					donati.GapExText = Gap._text;
+					donati.AraMin = Gap.Min;
+					donati.AraMax = Gap.Max;
 				}
 			}
 			if (IsBalonEntity(Id))
@@ -228,8 +228,7 @@ public partial class Utils
 		Point2dCollection point2dCollection = new Point2dCollection();
 		point2dCollection.Add(P1);
 		point2dCollection.Add(P2);
-		// The chain leaves the polyline open; the false passed here is the Closed argument of the
-		// collection overload.
+		// A straight bar has no corners, so the collection overload's RoundCorners is false.
 		return addPlineEx(Dem, point2dCollection, Lay, Cmf, false, useDemIsmi, Role, useDbText);
 	}
 

@@ -15,46 +15,18 @@ using acApp = Autodesk.AutoCAD.ApplicationServices;
 using acDb = Autodesk.AutoCAD.DatabaseServices;
 using acGi = Autodesk.AutoCAD.GraphicsInterface;
 
-using acSys = Autodesk.AutoCAD.Runtime.SystemObjects;
 using Autodesk.AutoCAD.Geometry;
 
 
-public class Utils {
+public partial class Utils {
 
 #region dll
 
-    [DllImport("DpHelper.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-    static extern uint GetNetProv();
-    [DllImport("DpHelper.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-    static extern uint GetArxProv(uint ran, uint rev);
-    [DllImport("DpHelper.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-    static extern uint GetDayProv(uint ran, uint rev);
 
-    [DllImport("DpHelper.dll", EntryPoint = "GetName", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-    [return: MarshalAs(UnmanagedType.BStr)]
-    internal static extern string GetName();
 
-    [DllImport("DpHelper.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-    static extern bool _hChk();
-    [DllImport("DpHelper.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-    static extern bool SetValue(int index, byte data);
-    [DllImport("DpHelper.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-    internal static extern long GetDate(uint dti, uint lic);
-    [DllImport("DpHelper.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-    internal static extern bool SetDate(ulong date);
 
-    [DllImport("TRebarArx.arx", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-    static extern bool _updChildQty(long id);
-    [DllImport("TRebarArx.arx", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-    static extern bool _updateChildPozNo(long id);
 
-    [DllImport("TRebarArx.arx", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-    internal static extern bool _dntChangeGapArrorw(int regenEntity);
-    [DllImport("TRebarArx.arx", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-    internal static extern bool _dntShowGonyeText(bool showGonyeText);
 
-    [DllImport("Balon.arx", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-    internal static extern bool _balRegenGap();
 
 #endregion
 

@@ -242,7 +242,7 @@ public partial class Utils
 					}
 					else
 					{
-						Pt = Pt * dpDimStyle.ParseInt(Txts[P], 859, 'ʹ');
+						Pt = Pt * dpDimStyle.ParseInt(Txts[P], 859, '\u0374');
 					}
 					P = P + 1;
 				}

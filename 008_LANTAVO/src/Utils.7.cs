@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Balon;
 using LANTAVO.Main;
 using LANTAVO.Main;
-using TalACLib2010;
-using TRebarNetW;
 
 public partial class Utils
 {

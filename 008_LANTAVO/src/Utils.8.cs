@@ -36,14 +36,14 @@ public partial class Utils
         }
         catch (Autodesk.AutoCAD.Runtime.Exception ex)
         {
-            StringTables.ShowMessage(DimensionTranslator.GetExceptionMessage(ex));
+            StringTables.ShowMessage(DimensionTranslator.GetExceptionMessage(ex, 229, 197), '\u0352', 790);
             xdb.Dispose();
             return false;
         }
 
         // Project settings live in a dictionary inside the template drawing, not in the current
         // drawing.
-        Prj = EtikTip.ReadDictionaryData(xdb, RebarNative.DecodeString(2, 6, 312221277, 28), EtikTip.DecodeString(4L, 0, 1548110447, typeof(AxisPairFilter)), dpTextStyle.GetAssemblyName()) as CProject;
+        Prj = EtikTip.ReadDictionaryData(xdb, RebarNative.DecodeString(2, 6, 312221277, 28), EtikTip.DecodeString(4L, 0, 1548110447, typeof(AxisPairFilter)), dpTextStyle.GetAssemblyName('\u02C3', '\u0284')) as CProject;
         xdb.Dispose();
         // A missing record or an object of another type both come back as null here.
         if (Prj == null)
@@ -67,12 +67,12 @@ public partial class Utils
         }
         catch (Autodesk.AutoCAD.Runtime.Exception ex)
         {
-            ed.WriteMessage(StringTables.DecodeString(1776710744, '2', 3, null), DimensionTranslator.GetExceptionMessage(ex));
+            ed.WriteMessage(StringTables.DecodeString(1776710744, '2', 3, null), DimensionTranslator.GetExceptionMessage(ex, 229, 197));
             xdb.Dispose();
             return false;
         }
 
-        Prj = EtikTip.ReadDictionaryData(xdb, RebarNative.DecodeString(8, 7, 312221276, 8), EtikTip.DecodeString(5L, 0, 1548110447, typeof(LANTAVO.Main.SBoyut)), dpTextStyle.GetAssemblyName()) as LANTAVO.Main.CProject;
+        Prj = EtikTip.ReadDictionaryData(xdb, RebarNative.DecodeString(8, 7, 312221276, 8), EtikTip.DecodeString(5L, 0, 1548110447, typeof(LANTAVO.Main.SBoyut)), dpTextStyle.GetAssemblyName('\u02C3', '\u0284')) as LANTAVO.Main.CProject;
         xdb.Dispose();
         if (Prj == null)
         {
@@ -89,12 +89,12 @@ public partial class Utils
         Kirs.Clear();
         StringCollection KeyList = new StringCollection();
         // False only when the key list cannot be loaded; an empty key list still returns true.
-        if (!DicHelpers.LoadDicListItems(Db, RebarNative.DecodeString(26, 4, 312221279, 0), LANTAVO.Main.EtikTip.DecodeString(4L, 2, 1548110434, typeof(LANTAVO.Main.StringTables)), ref KeyList))
+        if (!DicHelpers.LoadDicListItems(Db, RebarNative.DecodeString(26, 4, 312221279, 0), LANTAVO.Main.EtikTip.DecodeString(4L, 2, 1548110434, typeof(LANTAVO.Main.StringTables)), ref KeyList, 640, 722))
             return false;
 
         for (int i = 0; i < KeyList.Count; i++)
         {
-            CKiris krs = TableTemplate.LookupDictionaryElement(Db, RebarNative.DecodeString(27, 6, 312221277, 3), EtikTip.DecodeString(9L, 5, 1548110437, typeof(PozTools)), KeyList[i], IconResources.GetAssemblyName()) as CKiris;
+            CKiris krs = TableTemplate.LookupDictionaryElement(Db, RebarNative.DecodeString(27, 6, 312221277, 3), EtikTip.DecodeString(9L, 5, 1548110437, typeof(Poz)), KeyList[i], IconResources.GetAssemblyName(331, '\u0144'), 854, 891) as CKiris;
             // Entries that are missing or of another type are skipped rather than failing the
             // whole read.
             if (!(krs is CKiris)) continue;
@@ -110,12 +110,12 @@ public partial class Utils
     {
         Kirs.Clear();
         StringCollection KeyList = new StringCollection();
-        if (!DicHelpers.LoadDicListItems(Db, RebarNative.DecodeString(9, 4, 312221279, 8), LANTAVO.Main.EtikTip.DecodeString(7L, 0, 1548110432, typeof(LANTAVO.Main.ProjectGlobals)), ref KeyList))
+        if (!DicHelpers.LoadDicListItems(Db, RebarNative.DecodeString(9, 4, 312221279, 8), LANTAVO.Main.EtikTip.DecodeString(7L, 0, 1548110432, typeof(LANTAVO.Main.ProjectGlobals)), ref KeyList, 640, 722))
             return false;
 
         for (int i = 0; i < KeyList.Count; i++)
         {
-            CKiris krs = TableTemplate.LookupDictionaryElement(Db, RebarNative.DecodeString(13, 8, 312221267, 20), EtikTip.DecodeString(3L, 4, 1548110436, typeof(PositionFinderForm.NameFilter)), KeyList[i], IconResources.GetAssemblyName()) as CKiris;
+            CKiris krs = TableTemplate.LookupDictionaryElement(Db, RebarNative.DecodeString(13, 8, 312221267, 20), EtikTip.DecodeString(3L, 4, 1548110436, typeof(PositionFinderForm.NameFilter)), KeyList[i], IconResources.GetAssemblyName(331, '\u0144'), 854, 891) as CKiris;
             if (!(krs is CKiris)) continue;
             Kirs.Add(krs);
         }
@@ -165,15 +165,15 @@ public partial class Utils
         }
         catch (Autodesk.AutoCAD.Runtime.Exception ex)
         {
-            acApp.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTables.DecodeString(1776710750, '6', 5, null), DimensionTranslator.GetExceptionMessage(ex));
+            acApp.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTables.DecodeString(1776710750, '6', 5, null), DimensionTranslator.GetExceptionMessage(ex, 229, 197));
             (STLDB as DisposableWrapper).Dispose();
             return false;
         }
 
         // Layers are copied first so the styles imported next can refer to them.
         ABlock.ImportLayer(STLDB, Db);
-        EnglishHeaders.ApplyControlState(STLDB, Db);
-        dpDimStyle.ImportDimStyle(STLDB, Db);
+        EnglishHeaders.ApplyControlState(STLDB, Db, 482, '\u01A7');
+        dpDimStyle.ImportDimStyle(STLDB, Db, 421, 402);
         SymTbl.importTableStyle(STLDB, Db);
         STLDB.Dispose();
 
@@ -181,7 +181,7 @@ public partial class Utils
         // ProjectGlobals.LAYS for later callers.
         if (!styleGetLayers(LANTAVO.Main.ProjectGlobals.LAYS, Db))
         {
-            acApp.DocumentManager.MdiActiveDocument.Editor.WriteMessage(string.Format(EtikTip.DecodeString(4L, 5, 1548110358, typeof(PozTools.PozComparers)), ProjectGlobals.STILDWG));
+            acApp.DocumentManager.MdiActiveDocument.Editor.WriteMessage(string.Format(EtikTip.DecodeString(4L, 5, 1548110358, typeof(Poz.PozComparers)), ProjectGlobals.STILDWG));
             return false;
         }
 

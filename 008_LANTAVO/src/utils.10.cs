@@ -37,7 +37,7 @@ public partial class Utils {
 	/// <param name="XlFile">Excel dosyasının yolu</param>
 	/// <param name="Akss">Akslar</param>
 	/// <returns>Başarıyla tamamlanırsa değer dönderir</returns>
-	public static bool xlGetAkses(string XlFile, List<AxisItem> Akss) {
+	public static bool xlGetAkses(string XlFile, List<CAks> Akss) {
 		DbDataReader reader = null;
 		object address = null;
 		ICloneable aks = null;
@@ -52,41 +52,41 @@ public partial class Utils {
 
 		// A default axis with Index 1 and zero spacings is always the first entry, even if the
 		// sheet cannot be opened.
-		aks = new AxisItem();
-		(aks as AxisItem).Name = EtikTip.DecodeString(12L, 4, 1548110842, typeof(DPObjectType));
-		(aks as AxisItem).Desc = EtikTip.DecodeString(0L, 0, 1548110133, typeof(FormulaType));
-		(aks as AxisItem).MainAxis = RebarNative.DecodeString(6, 2, 312221246, 4);
-		(aks as AxisItem).Index = 1;
-		(aks as AxisItem).S2U = (aks as AxisItem).S1U = 0.0;
-		(aks as AxisItem).S2A = (aks as AxisItem).S1A = 0.0;
+		aks = new CAks();
+		(aks as CAks).Name = EtikTip.DecodeString(12L, 4, 1548110842, typeof(DPObjectType));
+		(aks as CAks).Desc = EtikTip.DecodeString(0L, 0, 1548110133, typeof(FormulaType));
+		(aks as CAks).MainAxis = RebarNative.DecodeString(6, 2, 312221246, 4);
+		(aks as CAks).Index = 1;
+		(aks as CAks).S2U = (aks as CAks).S1U = 0.0;
+		(aks as CAks).S2A = (aks as CAks).S1A = 0.0;
 
-		Akss.Add(aks as AxisItem);
+		Akss.Add(aks as CAks);
 		try {
 			connection.Open();
 			reader = new OleDbCommand(address as string, connection as OleDbConnection).ExecuteReader();
 
 			while (reader.Read()) {
-				aks = new AxisItem();
+				aks = new CAks();
 
-				(aks as AxisItem).MainAxis = reader[EtikTip.DecodeString(11L, 5, 1548110492, typeof(ProductKind))].ToString();
+				(aks as CAks).MainAxis = reader[EtikTip.DecodeString(11L, 5, 1548110492, typeof(ProductKind))].ToString();
 				address = reader[TableTemplate.DecodeString(963051607, null, 3)].ToString();
-				(aks as AxisItem).Index = (int)PlineSeg.GetNumericValue<string>(address as string, 'ʪ', '˖');
-				(aks as AxisItem).Name = reader[RebarNative.DecodeString(28, 6, 312221650, 9)].ToString();
-				(aks as AxisItem).Desc = reader[StringTables.DecodeString(1776710898, 'Ø', 3, null)].ToString();
+				(aks as CAks).Index = (int)PlineSeg.GetNumericValue<string>(address as string, 'ʪ', '˖');
+				(aks as CAks).Name = reader[RebarNative.DecodeString(28, 6, 312221650, 9)].ToString();
+				(aks as CAks).Desc = reader[StringTables.DecodeString(1776710898, 'Ø', 3, null)].ToString();
 				address = reader[EtikTip.DecodeString(11L, 3, 1548110299, typeof(CStyle))].ToString();
-				(aks as AxisItem).S1A = PlineSeg.GetNumericValue<string>(address as string, '˵', 'ʉ');
+				(aks as CAks).S1A = PlineSeg.GetNumericValue<string>(address as string, '˵', 'ʉ');
 				address = reader[RebarNative.DecodeString(5, 8, 312221670, 1)].ToString();
-				(aks as AxisItem).S2A = PlineSeg.GetNumericValue<string>(address as string, '?', 'C');
+				(aks as CAks).S2A = PlineSeg.GetNumericValue<string>(address as string, '?', 'C');
 				address = reader[TableTemplate.DecodeString(963051596, null, 1)].ToString();
-				(aks as AxisItem).S1U = XStr.getNumeric(address as string);
+				(aks as CAks).S1U = XStr.getNumeric(address as string);
 				address = reader[StringTables.DecodeString(1776710907, 'l', 7, null)].ToString();
-				(aks as AxisItem).S2U = XStr.getNumeric(address as string);
+				(aks as CAks).S2U = XStr.getNumeric(address as string);
 
 				// A row whose Name equals the marker value ends reading, and that row is not
 				// added. Rows after it are ignored.
-				if ((aks as AxisItem).Name == RebarNative.DecodeString(16, 5, 312221388, 23)) break;
+				if ((aks as CAks).Name == RebarNative.DecodeString(16, 5, 312221388, 23)) break;
 
-				Akss.Add(aks as AxisItem);
+				Akss.Add(aks as CAks);
 			}
 
 			connection.Close();
@@ -110,9 +110,9 @@ public partial class Utils {
 	/// <param name="Db">Çalışma ortamı Database</param>
 	/// <param name="Akss">Akslar</param>
 	/// <returns>Başarıyla tamamlanırsa değer dönderir</returns>
-	public static bool dicGetAkses(Database Db, List<AxisItem> Akss) {
+	public static bool dicGetAkses(Database Db, List<CAks> Akss) {
 		int n;
-		AxisItem aks = new AxisItem();
+		CAks aks = new CAks();
 		Akss.Clear();
 
 		aks.Name = EtikTip.DecodeString(5L, 4, 1548110842, typeof(DatabaseHelper));
@@ -121,7 +121,7 @@ public partial class Utils {
 		aks.Index = 1;
 		aks.S2U = aks.S1U = 0;
 		aks.S2A = aks.S1A = 0;
-		Akss.Add(aks as AxisItem);
+		Akss.Add(aks as CAks);
 
 		StringCollection ids = new StringCollection();
 		// If the list cannot be loaded, the method still returns true, and Akss holds only the
@@ -129,7 +129,7 @@ public partial class Utils {
 		if (!DicHelpers.LoadDicListItems<Database, string, string>(Db, RebarNative.DecodeString(31, 0, 312221275, 16), EtikTip.DecodeString(15L, 6, 1548110315, typeof(CLabel)), ref ids, 640, 722)) return true;
 
 		for (n = 0; n < ids.Count; n++) {
-			aks = (AxisItem)TableTemplate.LookupDictionaryElement<string, string, string, Database, string>(Db, RebarNative.DecodeString(26, 3, 312221272, 4), EtikTip.DecodeString(11L, 4, 1548110313, typeof(DelegateCache)), ids[n], EnglishHeaders.GetAssemblyName(1012, 965), 854, 891);
+			aks = (CAks)TableTemplate.LookupDictionaryElement<string, string, string, Database, string>(Db, RebarNative.DecodeString(26, 3, 312221272, 4), EtikTip.DecodeString(11L, 4, 1548110313, typeof(DelegateCache)), ids[n], EnglishHeaders.GetAssemblyName(1012, 965), 854, 891);
 
 			if (aks == null) continue;
 
@@ -141,13 +141,13 @@ public partial class Utils {
 			// default axis cannot be added twice.
 			if (containsAks(Akss, aks.MainAxis, aks.Name)) continue;
 
-			Akss.Add(aks as AxisItem);
+			Akss.Add(aks as CAks);
 		}
 
 		// Sorting by Index keeps the default first axis (Index 1) ahead of every stored axis that
 		// has an index above 1. LINQ orderby is stable, so axes sharing an Index stay in load
 		// order.
-		List<AxisItem> sorted = (from item in Akss orderby item.Index select item).ToList();
+		List<CAks> sorted = (from item in Akss orderby item.Index select item).ToList();
 		Akss.Clear();
 		Akss.AddRange(sorted);
 

@@ -7,7 +7,6 @@ using LANTAVO.Main;
 using System;
 using System.Collections.Generic;
 using Braviro.Rebar;
-using Braviro.Tools;
 
 public partial class Utils
 {

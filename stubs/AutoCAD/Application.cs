@@ -179,7 +179,7 @@ namespace Autodesk.AutoCAD.Colors
 {
     public enum ColorMethod { ByLayer = 192, ByBlock = 193, ByColor = 194, ByAci = 195, ByPen = 196, Foreground = 197, None = 200 }
 
-    public sealed class Color
+    public class Color
     {
         Color(ColorMethod method, short index, byte r, byte g, byte b)
         {

@@ -294,6 +294,37 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public UnitsValue Units { get; set; }
         public bool Explodable { get; set; } = true;
 
+        public bool HasAttributeDefinitions { get { return entities.Any(id => !id.IsErased && id.Object is AttributeDefinition); } }
+
+        internal readonly List<KeyValuePair<string, object>> DynamicProperties = new List<KeyValuePair<string, object>>();
+        public bool IsDynamicBlock { get { return DynamicProperties.Count > 0; } }
+
+        /// <summary>
+        /// Stand-in only (AutoCAD defines these in the block editor): declares a dynamic property with
+        /// its default value, which makes the block dynamic; its references then list the property.
+        /// </summary>
+        public void DefineDynamicProperty(string name, object defaultValue)
+        {
+            DynamicProperties.RemoveAll(p => string.Equals(p.Key, name, StringComparison.OrdinalIgnoreCase));
+            DynamicProperties.Add(new KeyValuePair<string, object>(name, defaultValue));
+        }
+
+        /// <summary>The live block references that insert this block; unless directOnly, also those inserting a block that nests it.</summary>
+        public ObjectIdCollection GetBlockReferenceIds(bool directOnly, bool forceValidity)
+        {
+            var result = new ObjectIdCollection();
+            if (Database == null) return result;
+            var refs = Database.AllIds.Where(id => !id.IsErased).Select(id => id.Object).OfType<BlockReference>().ToList();
+            var blocks = new List<ObjectId> { ObjectId };
+            for (int i = 0; i < blocks.Count; i++)
+                foreach (var br in refs.Where(r => r.BlockTableRecord == blocks[i]))
+                {
+                    if (!result.Contains(br.ObjectId)) result.Add(br.ObjectId);
+                    if (!directOnly && br.OwnerId.Object is BlockTableRecord && !blocks.Contains(br.OwnerId)) blocks.Add(br.OwnerId);
+                }
+            return result;
+        }
+
         public ObjectId AppendEntity(Entity entity)
         {
             if (Database == null) throw new Runtime.Exception(ErrorStatus.NotApplicable, "eNoDatabase");
@@ -313,11 +344,38 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public static string RepairSymbolName(string name, bool verifyOnly) { return name; }
     }
 
+    public enum RowType { UnknownRow = 0, DataRow = 1, TitleRow = 2, HeaderRow = 4 }
+
+    /// <summary>A table style with the metric Standard style's defaults: text 6 for titles and 4.5 otherwise, margins 1.5.</summary>
     public class TableStyle : DBObject
     {
+        static readonly RowType[] rowTypes = { RowType.DataRow, RowType.TitleRow, RowType.HeaderRow };
+        readonly Dictionary<RowType, double> textHeights = new Dictionary<RowType, double> { { RowType.DataRow, 4.5 }, { RowType.TitleRow, 6 }, { RowType.HeaderRow, 4.5 } };
+        readonly Dictionary<RowType, ObjectId> textStyles = new Dictionary<RowType, ObjectId>();
+
         public string Name { get; set; } = "";
         public double HorizontalCellMargin { get; set; } = 1.5;
         public double VerticalCellMargin { get; set; } = 1.5;
+
+        public double TextHeight(RowType rowType) { return textHeights[rowType == RowType.UnknownRow ? RowType.DataRow : rowType]; }
+
+        /// <summary>Sets the text height of every row type named in rowTypes (RowType values or-ed together).</summary>
+        public void SetTextHeight(double height, int rowTypes)
+        {
+            if (height <= 0) throw new Runtime.Exception(ErrorStatus.InvalidInput, "eInvalidInput");
+            foreach (var t in TableStyle.rowTypes) if ((rowTypes & (int)t) != 0) textHeights[t] = height;
+        }
+
+        public ObjectId TextStyle(RowType rowType)
+        {
+            ObjectId id;
+            return textStyles.TryGetValue(rowType == RowType.UnknownRow ? RowType.DataRow : rowType, out id) ? id : ObjectId.Null;
+        }
+
+        public void SetTextStyle(ObjectId id, int rowTypes)
+        {
+            foreach (var t in TableStyle.rowTypes) if ((rowTypes & (int)t) != 0) textStyles[t] = id;
+        }
     }
 
     public enum LineWeight

@@ -237,7 +237,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
             AddObject(new LinetypeTableRecord { Name = "ByLayer" }, LinetypeTableId, null);
             AddObject(new LinetypeTableRecord { Name = "ByBlock" }, LinetypeTableId, null);
             AddObject(new RegAppTableRecord { Name = "ACAD" }, RegAppTableId, null);
-            Tablestyle = AddObject(new TableStyle { Name = "Standard" }, TableStyleDictionaryId, "Standard");
+            var tableStyle = new TableStyle { Name = "Standard" };
+            tableStyle.SetTextStyle(Textstyle, (int)(RowType.DataRow | RowType.TitleRow | RowType.HeaderRow));
+            Tablestyle = AddObject(tableStyle, TableStyleDictionaryId, "Standard");
         }
 
         /// <summary>Makes obj resident: gives it an id and a handle and, when an owner is named, files it there.</summary>

@@ -211,6 +211,14 @@ namespace Autodesk.AutoCAD.Geometry
 
         Matrix3d(double[,] m) { this.m = m; }
 
+        /// <summary>The 16 elements row by row; the translation is in the last column.</summary>
+        public Matrix3d(double[] data)
+        {
+            if (data == null || data.Length != 16) throw new ArgumentException("Sixteen elements expected.", "data");
+            m = new double[4, 4];
+            for (int i = 0; i < 16; i++) m[i / 4, i % 4] = data[i];
+        }
+
         public static Matrix3d Identity { get { return new Matrix3d(); } }
 
         public double this[int row, int column] { get { return m == null ? (row == column ? 1 : 0) : m[row, column]; } }
@@ -374,6 +382,21 @@ namespace Autodesk.AutoCAD.Geometry
 
         // A positive distance offsets to the LEFT of the curve's direction (direction turned +90 degrees).
         public abstract Curve2d[] GetTrimmedOffset(double distance, OffsetCurveExtensionType extensionType);
+
+        // Parameter of the curve's point nearest to point.
+        public abstract double GetParameterOf(Point2d point);
+        // Length along the curve between two parameters, in either order.
+        public abstract double GetLength(double fromParameter, double toParameter);
+
+        internal abstract double StartParam { get; }
+        internal abstract double EndParam { get; }
+        internal abstract Point2d PointAtParam(double param);
+
+        // Parameter of the nearest point, kept within the curve's parameter range.
+        internal double ClampedParameterOf(Point2d point)
+        {
+            return Math.Max(StartParam, Math.Min(EndParam, GetParameterOf(point)));
+        }
     }
 
     public abstract class LinearEntity2d : Curve2d
@@ -396,6 +419,13 @@ namespace Autodesk.AutoCAD.Geometry
         }
 
         bool InRange(double t, double eps) { return !Bounded || (t >= -eps && t <= 1 + eps); }
+
+        // Parameters run 0 at the first point to 1 at the second, on along the line beyond them.
+        public override double GetParameterOf(Point2d point) { return ParamOf(point); }
+        public override double GetLength(double fromParameter, double toParameter) { return Math.Abs(toParameter - fromParameter) * P0.GetDistanceTo(P1); }
+        internal override double StartParam { get { return 0; } }
+        internal override double EndParam { get { return 1; } }
+        internal override Point2d PointAtParam(double param) { return P0 + (P1 - P0) * param; }
 
         public bool IsOn(Point2d p, Tolerance tol)
         {
@@ -492,6 +522,21 @@ namespace Autodesk.AutoCAD.Geometry
         }
 
         Point2d PointAt(double angle) { return center + refVec.RotateBy(isClockWise ? -angle : angle) * radius; }
+
+        // The parameter is the angle; a point off the arc takes the angle of the nearer end's side.
+        public override double GetParameterOf(Point2d point)
+        {
+            double a = AngleOf(point);
+            while (a < startAngle) a += Num.TwoPi;
+            while (a >= startAngle + Num.TwoPi) a -= Num.TwoPi;
+            if (a > endAngle && a - endAngle > startAngle + Num.TwoPi - a) a -= Num.TwoPi;
+            return a;
+        }
+
+        public override double GetLength(double fromParameter, double toParameter) { return radius * Math.Abs(toParameter - fromParameter); }
+        internal override double StartParam { get { return startAngle; } }
+        internal override double EndParam { get { return endAngle; } }
+        internal override Point2d PointAtParam(double param) { return PointAt(param); }
         public Point2d EvaluatePoint(double param) { return PointAt(param); }
 
         public Point2d Center { get { return center; } }
@@ -523,6 +568,50 @@ namespace Autodesk.AutoCAD.Geometry
         }
 
         public Curve2d[] GetCurves() { return (Curve2d[])curves.Clone(); }
+
+        // Piece i covers parameters i to i + 1; within it the piece's own parameter range is scaled
+        // to that unit interval (for line segments the local parameter itself).
+        internal override double StartParam { get { return 0; } }
+        internal override double EndParam { get { return curves.Length; } }
+
+        double ToLocal(int i, double param)
+        {
+            Curve2d c = curves[i];
+            return c.StartParam + (param - i) * (c.EndParam - c.StartParam);
+        }
+
+        internal override Point2d PointAtParam(double param)
+        {
+            int i = Math.Max(0, Math.Min(curves.Length - 1, (int)Math.Floor(param)));
+            return curves[i].PointAtParam(ToLocal(i, param));
+        }
+
+        public override double GetParameterOf(Point2d point)
+        {
+            int best = 0;
+            double bestLocal = 0, bestDistance = double.MaxValue;
+            for (int i = 0; i < curves.Length; i++)
+            {
+                double t = curves[i].ClampedParameterOf(point);
+                double d = curves[i].PointAtParam(t).GetDistanceTo(point);
+                if (d < bestDistance) { best = i; bestLocal = t; bestDistance = d; }
+            }
+            Curve2d c = curves[best];
+            double span = c.EndParam - c.StartParam;
+            return best + (span == 0 ? 0 : (bestLocal - c.StartParam) / span);
+        }
+
+        public override double GetLength(double fromParameter, double toParameter)
+        {
+            double lo = Math.Max(0, Math.Min(fromParameter, toParameter)), hi = Math.Min(curves.Length, Math.Max(fromParameter, toParameter));
+            double length = 0;
+            for (int i = 0; i < curves.Length; i++)
+            {
+                double a = Math.Max(lo, i), b = Math.Min(hi, i + 1);
+                if (b > a) length += curves[i].GetLength(ToLocal(i, a), ToLocal(i, b));
+            }
+            return length;
+        }
         public override Point2d StartPoint { get { return curves[0].StartPoint; } }
         public override Point2d EndPoint { get { return curves[curves.Length - 1].EndPoint; } }
 

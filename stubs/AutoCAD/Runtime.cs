@@ -101,16 +101,28 @@ namespace Autodesk.AutoCAD.Runtime
             get
             {
                 var w = (WrapperAttribute)Attribute.GetCustomAttribute(type, typeof(WrapperAttribute), false);
-                return w != null ? w.WrappedClass : "AcDb" + type.Name;
+                string name;
+                return w != null ? w.WrappedClass : IsApiType && classNames.TryGetValue(type.Name, out name) ? name : "AcDb" + type.Name;
             }
         }
+
+        bool IsApiType { get { return type.Namespace != null && type.Namespace.StartsWith("Autodesk.AutoCAD", StringComparison.Ordinal); } }
+
+        // AutoCAD's names where they are not "AcDb" + the managed name, or the upper-cased managed name.
+        static readonly Dictionary<string, string> classNames = new Dictionary<string, string> { { "DBText", "AcDbText" }, { "AttributeReference", "AcDbAttribute" } };
+        static readonly Dictionary<string, string> dxfNames = new Dictionary<string, string>
+        {
+            { "Polyline", "LWPOLYLINE" }, { "BlockReference", "INSERT" }, { "DBText", "TEXT" }, { "Table", "ACAD_TABLE" },
+            { "RotatedDimension", "DIMENSION" }, { "AttributeDefinition", "ATTDEF" }, { "AttributeReference", "ATTRIB" }
+        };
 
         public string DxfName
         {
             get
             {
                 var w = (WrapperAttribute)Attribute.GetCustomAttribute(type, typeof(WrapperAttribute), false);
-                return w != null ? w.WrappedClass.ToUpperInvariant() : (type.Name == "Polyline" ? "LWPOLYLINE" : type.Name.ToUpperInvariant());
+                string name;
+                return w != null ? w.WrappedClass.ToUpperInvariant() : IsApiType && dxfNames.TryGetValue(type.Name, out name) ? name : type.Name.ToUpperInvariant();
             }
         }
 

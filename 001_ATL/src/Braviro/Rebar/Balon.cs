@@ -12,7 +12,7 @@ namespace Braviro.Rebar
     /// creates a Balon whenever it meets one in a drawing.
     /// </summary>
     [Wrapper("TBalon")]
-    public class Balon : Circle
+    public partial class Balon : Circle
     {
         /// <summary>
         /// Only the wrapper layer constructs instances, around a native object it already holds;

@@ -13,7 +13,7 @@ namespace App.Icons
     using Autodesk.AutoCAD.Geometry;
 
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
-    internal class IconResources
+    internal partial class IconResources
     {
         private static ResourceManager resourceMan;
         private static CultureInfo resourceCulture;
@@ -34,7 +34,7 @@ namespace App.Icons
             {
                 if (resourceMan == null)
                 {
-                    resourceMan = new ResourceManager("Ⴗ.ႤႼ", BlockPlacementJig.GetAssembly(typeof(IconResources), 833, 'ͪ'));
+                    resourceMan = new BlankImages("Ⴗ.ႤႼ", BlockPlacementJig.GetAssembly(typeof(IconResources), 833, 'ͪ'));
                 }
                 return resourceMan;
             }

@@ -125,7 +125,7 @@ namespace App.Icons
 		/// Removing a handler that was never added leaves the event unchanged.
 		/// </summary>
 		[SecuritySafeCritical]
-		internal static void UnsubscribeDocumentBecameCurrent<T0, T1>(T0 documents, T1 handler, char key, short state) where T0 : DocumentCollection where T1 : DocumentCollectionEventHandler
+		internal static void UnsubscribeDocumentBecameCurrent<T0>(T0 documents, DocumentCollectionEventHandler handler, char key, short state) where T0 : DocumentCollection
 		{
 			((DocumentCollection)documents).DocumentBecameCurrent -= (DocumentCollectionEventHandler)handler;
 		}

@@ -29,7 +29,7 @@ namespace App.Icons
       endPoint = new Point2d(RebarNative.GetPointX(ref end, '\u02E3', '\u029B'), DbReacKir.ReadPointY(ref end, 799, 815));
 
       Vector2d axis = fLisans.GetAxisVector(208, 140);
-      Vector2d span = MET_EN.PointDifference(endPoint, startPoint, 51, 84);
+      Vector2d span = EnglishHeaders.PointDifference(endPoint, startPoint, 51, 84);
       direction = LayProp.RotateVector(ref axis, CLabel.ComputeAngle(ref span, 206, 214), '\u00BC', '\u00F7');
 
       // A quarter turn of the line direction gives the side axis the zigzag peaks are offset
@@ -40,7 +40,7 @@ namespace App.Icons
 
       endPoint = DocReac.OffsetPoint(endPoint, 10d * unitScale * direction, 950, 915);
 
-      breakStart = MET.ComputeMidpoint(startPoint, endPoint, 868, '\u0364');
+      breakStart = TableTemplate.ComputeMidpoint(startPoint, endPoint, 868, '\u0364');
       breakStart = BlockPlacementJig.OffsetPoint2d(breakStart, 4d * unitScale * direction, '\u0224', '\u0228');
 
       breakUpper = DocReac.OffsetPoint(breakStart, 2d * unitScale * direction, 281, 316);

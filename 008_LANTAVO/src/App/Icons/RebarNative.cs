@@ -15,46 +15,102 @@ namespace App.Icons
     using Autodesk.AutoCAD.Geometry;
     using LANTAVO.Main;
 
-    internal class RebarNative
+    internal partial class RebarNative
     {
         private static readonly object Key;
         private static readonly Array StringTable;
         private static readonly Array StringCache;
 
+        // The product's own ARX/DBX entry points (TRebarARX.arx, TRebarDBX.dbx, Balon.arx,
+        // Balon.dbx), done in managed code on the drawing's Donati and Balon entities and on the
+        // settings those entities' module keeps.
+
+        /// <summary>The revision (number, date, note) that new bars take.</summary>
+        internal static void DntSetRevision(uint handle, long id, string revision)
+        {
+            Braviro.Rebar.Donati.SetNewRevision(handle, id, revision);
+        }
+
+        /// <summary>The revision (number, date, note) that new balloons take.</summary>
+        internal static void BalSetRevision(uint handle, long id, string revision)
+        {
+            Braviro.Rebar.Balon.SetNewRevision(handle, id, revision);
+        }
+
+        /// <summary>Every balloon of the working drawing takes the unit factors (Cmf, Uf) and recomputes its lengths.</summary>
+        internal static void _balUpdateAllUnits(double first, double second)
+        {
+            global::Utils.ForEachEntity<Braviro.Rebar.Balon>(HostApplicationServices.WorkingDatabase, b =>
+            {
+                b.Cmf = first;
+                b.Uf = second;
+                b.recalculateLen();
+            });
+        }
+
+        /// <summary>The diameter sign format the balloons' labels use.</summary>
+        internal static void setSignBalon(int sign)
+        {
+            Braviro.Rebar.Balon.Sign = sign;
+        }
+
         /// <summary>
-        /// The native entry points use the Cdecl convention and UTF-16 strings. The long id
-        /// arguments are passed as 64-bit values, so the native side must take a 64-bit id.
+        /// Rounds the corners of the polyline whose id pointer is id with the given radius (see
+        /// Utils.filletPline); false when it is no polyline or the rounding fails.
         /// </summary>
-        [DllImport("TRebarARX.arx", EntryPoint = "DntSetRevision", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern void DntSetRevision(uint handle, long id, [MarshalAs(UnmanagedType.LPWStr)] string revision);
+        internal static bool _filletPline(long id, double radius)
+        {
+            ObjectId objId = global::Utils.IdFromPointer(id);
+            if (!objId.IsValid || objId.IsErased) return false;
+            using (Transaction tr = objId.Database.TransactionManager.StartTransaction())
+            {
+                Polyline pl = tr.GetObject(objId, OpenMode.ForWrite) as Polyline;
+                Polyline round = new Polyline();
+                if (pl == null || !global::Utils.filletPline(pl, ref round, radius))
+                {
+                    round.Dispose();
+                    tr.Abort();
+                    return false;
+                }
+                // The new vertices go after the old ones, which are then taken off the front.
+                int old = pl.NumberOfVertices;
+                for (int i = 0; i < round.NumberOfVertices; i++) pl.AddVertexAt(old + i, round.GetPoint2dAt(i), round.GetBulgeAt(i), 0, 0);
+                for (int i = 0; i < old; i++) pl.RemoveVertexAt(0);
+                round.Dispose();
+                tr.Commit();
+            }
+            return true;
+        }
 
-        [DllImport("Balon.arx", EntryPoint = "BalSetRevision", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern void BalSetRevision(uint handle, long id, [MarshalAs(UnmanagedType.LPWStr)] string revision);
-
-        [DllImport("Balon.arx", EntryPoint = "_balUpdateAllUnits", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern void _balUpdateAllUnits(double first, double second);
-
-        [DllImport("Balon.dbx", EntryPoint = "setSignBalon", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern void setSignBalon(int sign);
-
-        [DllImport("TRebarArx.arx", EntryPoint = "_filletPline", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern bool _filletPline(long id, double radius);
+        /// <summary>Rounds the corners of the bar whose id pointer is id, as _filletPline; data is not read.</summary>
+        internal static unsafe bool _filletBar(long id, void* data, double radius)
+        {
+            return _filletPline(id, radius);
+        }
 
         /// <summary>
-        /// The data pointer is handed to native code as it is; the caller must keep the memory it
-        /// points to valid for the duration of the call.
+        /// Every gap bar (IsGap) of the working drawing takes as its spacing (Ara) the middle of
+        /// its spacing range (AraMin to AraMax), as Utils.updGap sets it.
         /// </summary>
-        [DllImport("TRebarArx.arx", EntryPoint = "_filletBar", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern unsafe bool _filletBar(long id, void* data, double radius);
+        internal static bool _dntRegenGap()
+        {
+            return global::Utils.ForEachEntity<Braviro.Rebar.Donati>(HostApplicationServices.WorkingDatabase, d =>
+            {
+                if (d.IsGap && d.AraMax > 0) d.Ara = (d.AraMin + d.AraMax) / 2;
+            });
+        }
 
-        [DllImport("TRebarArx.arx", EntryPoint = "_dntRegenGap", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern bool _dntRegenGap();
+        /// <summary>The unit factor (Cmf) that new bars take.</summary>
+        internal static void setCMF(double value)
+        {
+            Braviro.Rebar.Donati.SetNewCmf(value);
+        }
 
-        [DllImport("TRebarDBX.dbx", EntryPoint = "setCMF", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern void setCMF(double value);
-
-        [DllImport("TRebarDBX.dbx", EntryPoint = "setSign", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern void setSign(int sign);
+        /// <summary>The diameter sign format the bars' labels use.</summary>
+        internal static void setSign(int sign)
+        {
+            Braviro.Rebar.Donati.Sign = sign;
+        }
 
         public RebarNative()
         {

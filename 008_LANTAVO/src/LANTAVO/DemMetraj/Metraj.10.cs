@@ -106,12 +106,12 @@ namespace LANTAVO.DemMetraj
             for (int s = 0; s < 9; s++)
             { b.Cells[1, s].TextString = Placement.Template.EXTHDR[s]; }
 
-            for (int s = 0; s < Placement.ExtraValues.Count; s++)
+            for (int s = 0; s < Placement.Diameters.Count; s++)
             {
                 // Extra values start at column 8 and are written twice, to row 2 and to row h. The
                 // table needs 8 + ExtraValues.Count columns.
-                b.Cells[2, 8 + s].TextString = string.Format(Placement.ValueFormat, (object)Placement.ExtraValues[s]);
-                b.Cells[h, 8 + s].TextString = string.Format(Placement.ValueFormat, (object)Placement.ExtraValues[s]);
+                b.Cells[2, 8 + s].TextString = string.Format(Placement.SignText, (object)Placement.Diameters[s]);
+                b.Cells[h, 8 + s].TextString = string.Format(Placement.SignText, (object)Placement.Diameters[s]);
             }
         }
 

@@ -19,15 +19,15 @@ namespace LANTAVO.DemMetraj
         private void PopulateTable(Table b, bool h = false)
         {
             fLisans.SetCellText(b.Cells[0, 0], this.TableHeader, 432, 'ƾ');
-            fLisans.SetCellText(b.Cells[0, 6], this.Placement.Headers.HDR2, 15, '\u0001');
+            fLisans.SetCellText(b.Cells[0, 6], this.Placement.Template.Header2, 15, '\u0001');
             int diaColumn = 6;
             for (int i = 0; i < diaColumn; i++)
             {
-                fLisans.SetCellText(b.Cells[1, i], this.Placement.Headers.GAPHDR[i], 654, 'ʀ');
+                fLisans.SetCellText(b.Cells[1, i], this.Placement.Template.GAPHDR[i], 654, 'ʀ');
             }
-            for (int k = 0; k < this.Placement.DiaList.Count; k++)
+            for (int k = 0; k < this.Placement.Diameters.Count; k++)
             {
-                fLisans.SetCellText(b.Cells[1, diaColumn + k], "{\\OΣA=" + this.Placement.DiaList[k] + "}", 747, '˥');
+                fLisans.SetCellText(b.Cells[1, diaColumn + k], "{\\OΣA=" + this.Placement.Diameters[k] + "}", 747, '˥');
             }
             // The "Standard" text style is looked up first and replaced by another style id when
             // the check succeeds; the chosen id is applied to every summary cell.
@@ -44,10 +44,10 @@ namespace LANTAVO.DemMetraj
                 b.Cells[summaryRow + row, 0].TextStyleId = objectId;
                 b.Cells[summaryRow + row, 0].Alignment = CellAlignment.MiddleRight;
                 LayName.GetRightBorder(RebarNative.GetCellBorders(b.Cells[summaryRow + row, 0], 987, 1007), 925, 'ϥ').Margin = 5.0;
-                fLisans.SetCellText(b.Cells[summaryRow + row, 0], this.Placement.Headers.SUMMRY[row], 77, 'C');
+                fLisans.SetCellText(b.Cells[summaryRow + row, 0], this.Placement.Template.SUMMRY[row], 77, 'C');
                 // Only diameter columns are styled here; the columns before diaColumn in summary
                 // rows keep their defaults except column 0.
-                for (int col = diaColumn; col < this.Placement.DiaList.Count + diaColumn; col++)
+                for (int col = diaColumn; col < this.Placement.Diameters.Count + diaColumn; col++)
                 {
                     b.Cells[summaryRow + row, col].TextStyleId = objectId;
                     b.Cells[summaryRow + row, col].Alignment = CellAlignment.MiddleRight;
@@ -57,7 +57,7 @@ namespace LANTAVO.DemMetraj
             // table so the gap stays proportional, e.g. scale 2 gives a spacing of 6.
             b.Rows[summaryRow].Borders.Top.DoubleLineSpacing = 3.0 * this.scale;
             b.Rows[summaryRow].Borders.Top.LineStyle = GridLineStyle.Double;
-            if (this.Placement.DiaList.Count > 1)
+            if (this.Placement.Diameters.Count > 1)
             {
                 // The last summary row spans the first two diameter columns so a single total can
                 // be shown; with only one diameter there is no second column to merge into.
@@ -69,7 +69,7 @@ namespace LANTAVO.DemMetraj
         private void PopulateNormTable(Table b, bool h = false)
         {
             fLisans.SetCellText(b.Cells[0, 0], this.TableHeader, 24, '\u0016');
-            fLisans.SetCellText(b.Cells[0, 5], this.Placement.Headers.HDR2, 728, '˖');
+            fLisans.SetCellText(b.Cells[0, 5], this.Placement.Template.Header2, 728, '˖');
             // In the norm table the diameter columns begin at 5 when h is set and at 6 otherwise,
             // so NORHDR must supply at least six entries for the default case.
             int diaColumn = 5;
@@ -79,11 +79,11 @@ namespace LANTAVO.DemMetraj
             }
             for (int i = 0; i < diaColumn; i++)
             {
-                fLisans.SetCellText(b.Cells[1, i], this.Placement.Headers.NORHDR[i], 913, 'Ο');
+                fLisans.SetCellText(b.Cells[1, i], this.Placement.Template.NormalHeaders[i], 913, 'Ο');
             }
-            for (int j = 0; j < this.Placement.DiaList.Count; j++)
+            for (int j = 0; j < this.Placement.Diameters.Count; j++)
             {
-                fLisans.SetCellText(b.Cells[1, diaColumn + j], "{\\OΣth=" + this.Placement.DiaList[j] + "}", 899, 'ύ');
+                fLisans.SetCellText(b.Cells[1, diaColumn + j], "{\\OΣth=" + this.Placement.Diameters[j] + "}", 899, 'ύ');
             }
             ObjectId objectId = Messages.GetTextStyleObjectId(fChangeProp.GetWorkingDatabase('ɷ', 549), "Standard", 740, 'ʎ');
             if (Messages.IsEntityUsable(ref objectId, 372, 'ŏ'))
@@ -95,8 +95,8 @@ namespace LANTAVO.DemMetraj
             {
                 b.Cells[summaryRow + row, 0].TextStyleId = objectId;
                 b.Cells[summaryRow + row, 0].Alignment = CellAlignment.MiddleLeft;
-                fLisans.SetCellText(b.Cells[summaryRow + row, 0], this.Placement.Headers.SUMMRY[row], 292, 'Ī');
-                for (int col = diaColumn; col < this.Placement.DiaList.Count + diaColumn; col++)
+                fLisans.SetCellText(b.Cells[summaryRow + row, 0], this.Placement.Template.SUMMRY[row], 292, 'Ī');
+                for (int col = diaColumn; col < this.Placement.Diameters.Count + diaColumn; col++)
                 {
                     b.Cells[summaryRow + row, col].TextStyleId = objectId;
                     b.Cells[summaryRow + row, col].Alignment = CellAlignment.MiddleRight;
@@ -104,7 +104,7 @@ namespace LANTAVO.DemMetraj
             }
             b.Rows[summaryRow].Borders.Top.DoubleLineSpacing = 3.0 * this.scale;
             b.Rows[summaryRow].Borders.Top.LineStyle = GridLineStyle.Double;
-            if (this.Placement.DiaList.Count > 1)
+            if (this.Placement.Diameters.Count > 1)
             {
                 CellRange range = CellRange.Create(b, summaryRow + 3, diaColumn, summaryRow + 3, diaColumn + 1);
                 b.MergeCells(range);
@@ -114,31 +114,31 @@ namespace LANTAVO.DemMetraj
 
         private void RebuildDiaList()
         {
-            this.Placement.DiaList.Clear();
+            this.Placement.Diameters.Clear();
             // Keeps first-seen order of diameters across Items, skipping duplicates; an empty
             // Items leaves the list empty and no diameter columns are written.
             foreach (var b in this.Placement.Items)
             {
-                if (!this.Placement.DiaList.Contains(b.Dia))
+                if (!this.Placement.Diameters.Contains(b.Dia))
                 {
-                    this.Placement.DiaList.Add(b.Dia);
+                    this.Placement.Diameters.Add(b.Dia);
                 }
             }
         }
 
         private void RebuildSortedDiaList()
         {
-            this.Placement.DiaList.Clear();
+            this.Placement.Diameters.Clear();
             foreach (var b in this.BlockMap)
             {
-                if (!this.Placement.DiaList.Contains(b.Value.Dia))
+                if (!this.Placement.Diameters.Contains(b.Value.Dia))
                 {
-                    this.Placement.DiaList.Add(b.Value.Dia);
+                    this.Placement.Diameters.Add(b.Value.Dia);
                 }
             }
             // Unlike RebuildDiaList, the result here is sorted, so diameter columns appear in
             // ascending order regardless of BlockMap enumeration order.
-            this.Placement.DiaList.Sort();
+            this.Placement.Diameters.Sort();
         }
     }
 }

@@ -21,7 +21,7 @@ namespace LANTAVO.DemMetraj
 			// kept even if the user cancels the pick.
 			CStyle.SaveXdData<string, Database, XdBase, string>(ProjectGlobals.CurrentProject, fChangeProp.GetWorkingDatabase('Ɓ', 467), RebarNative.DecodeString(7, 1, 312221274, 3), EtikTip.DecodeString(13L, 2, 1548110445, typeof(CDemir)), 862, 804);
 			Dictionary<ObjectId, CDemir> Demirler = new Dictionary<ObjectId, CDemir>();
-			if (!PozTools.PickPozCollection(Demirler, true))
+			if (!Poz.PickPozCollection(Demirler, true))
 			{
 				return false;
 			}

@@ -14,8 +14,6 @@ namespace LANTAVO.DemMetraj
 {
     public partial class Metraj
     {
-        [DllImport("DpHelper.dll", EntryPoint = "GetArxProv", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        static extern uint GetArxProv(uint uint1, uint uint2);
         static int PromptForPieceId()
         {
 
@@ -83,7 +81,7 @@ namespace LANTAVO.DemMetraj
             }
             int s;
             // Continues from the last position number in use rather than restarting at 1.
-            s = PozTools.getLast();
+            s = Poz.getLast();
             AssignPositionNumbers(ItemsById, ref s);
             return true;
         }
@@ -117,16 +115,16 @@ namespace LANTAVO.DemMetraj
                     labels.Add(sit);
                 }
 
-                // Bars longer than MINBAR are skipped and left unnumbered; one warning is shown
+                // Bars longer than TamBoyCm are skipped and left unnumbered; one warning is shown
                 // after all bars are handled.
-                if (dt.AvLen > ProjectGlobals.CurrentProject.MINBAR)
+                if (dt.AvLen > ProjectGlobals.CurrentProject.TamBoyCm)
                 {
                     isNotPoz = true;
                     continue;
                 }
                 // Matching is limited to the current system, so identical bars in two systems may
                 // carry different numbers.
-                pozNo = PozTools.FindPozNoBySystem(ItemsById, dt, sit, true);
+                pozNo = Poz.FindPozNoBySystem(ItemsById, dt, sit, true);
                 if (pozNo > 0)
                 {
                     dt.PozNo = pozNo;
@@ -158,19 +156,19 @@ namespace LANTAVO.DemMetraj
 
             bool isNotPoz = false;
             List<KeyValuePair<ObjectId, CDemir>> order;
-            // The expanded table also sorts by diameter, so within a revision numbers rise by
+            // The Russian table also sorts by diameter, so within a revision numbers rise by
             // diameter first, then length.
-            if (RebarNative.GetTableType<CProject>(ProjectGlobals.CurrentProject, 'τ', 'Ο') == TableType.Expanded)
+            if (RebarNative.GetTableType<CProject>(ProjectGlobals.CurrentProject, 'τ', 'Ο') == TableType.Russian)
             {
                 order = (from v in items
-                         where v.Value.IncludeBom
+                         where v.Value.IncludeBOM
                          orderby v.Value.RevNo, v.Value.Dia, v.Value.AvLen
                          select v).ToList();
             }
             else
             {
                 order = (from v in items
-                         where v.Value.IncludeBom
+                         where v.Value.IncludeBOM
                          orderby v.Value.RevNo, v.Value.AvLen
                          select v).ToList();
             }
@@ -181,16 +179,16 @@ namespace LANTAVO.DemMetraj
             {
                 id = v.Key;
                 dt = v.Value;
-                // Bars longer than MINBAR get no number and keep whatever PozNo they had; the user
+                // Bars longer than TamBoyCm get no number and keep whatever PozNo they had; the user
                 // is warned once after the loop.
-                if (dt.AvLen > ProjectGlobals.CurrentProject.MINBAR)
+                if (dt.AvLen > ProjectGlobals.CurrentProject.TamBoyCm)
                 {
                     isNotPoz = true;
                     continue;
                 }
                 // A bar matching one already numbered reuses that number; only unmatched bars
                 // consume a new one, e.g. lastPoz 12 and three new shapes give 13, 14, 15.
-                int pozNo = PozTools.FindPozNo(items, dt, true);
+                int pozNo = Poz.FindPozNo(items, dt, true);
                 if (pozNo > 0)
                 {
                     dt.PozNo = pozNo;

@@ -12,7 +12,7 @@ namespace LANTAVO.DemMetraj
     {
         /// <summary>
         /// Returns ids of BOM-included items that share a position number with an earlier item but
-        /// fail PozTools.IsSamePoz, so both sides of each clash are listed; returns false only when
+        /// fail Poz.IsSamePoz, so both sides of each clash are listed; returns false only when
         /// picking is cancelled or fails.
         /// </summary>
         internal static bool CollectBomIds(List<ObjectId> obim)
@@ -22,7 +22,7 @@ namespace LANTAVO.DemMetraj
             // The caller's list is emptied first, so a false return leaves it empty rather than
             // holding stale ids.
             obim.Clear();
-            if (!PozTools.PickPozObjects(allgrups, -1))
+            if (!Poz.PickPozObjects(allgrups, -1))
             {
                 return false;
             }
@@ -38,7 +38,7 @@ namespace LANTAVO.DemMetraj
                 if (pozdictionar.ContainsKey(grup.PozNo))
                 {
                     CDemir first = pozdictionar[grup.PozNo];
-                    if (!PozTools.IsSamePoz(first, grup))
+                    if (!Poz.IsSamePoz(first, grup))
                     {
                         obim.Add(grup.Id);
                         // The reference is added once even when several items clash with it, so
@@ -59,7 +59,7 @@ namespace LANTAVO.DemMetraj
 
         private bool BuildBomList()
         {
-            if (!PozTools.PickPozCollection(this.ItemsById, false))
+            if (!Poz.PickPozCollection(this.ItemsById, false))
             {
                 return false;
             }
@@ -67,22 +67,22 @@ namespace LANTAVO.DemMetraj
             {
                 return false;
             }
-            this.Placement.Ⴅ.Clear();
+            this.Placement.Items.Clear();
             List<CDemir> bomList = new List<CDemir>();
             for (int i = 0; i < this.ItemsById.Count; i++)
             {
                 ItemMatcher matcher = new ItemMatcher();
                 matcher.Reference = Enumerable.ElementAt(this.ItemsById, i).Value;
                 // The quantity is computed before the IncludeBOM check, so excluded items also get
-                // _bomqty overwritten. Example: TotQty 4, Placement.Ⴀ 2, GrpAdet 3 gives 24.
-                matcher.Reference._bomqty = matcher.Reference.TotQty * this.Placement.Ⴀ * matcher.Reference.GrpAdet;
+                // _bomqty overwritten. Example: TotQty 4, Placement.StartNumber 2, GrpAdet 3 gives 24.
+                matcher.Reference._bomqty = matcher.Reference.TotQty * this.Placement.StartNumber * matcher.Reference.GrpAdet;
                 if (!matcher.Reference.IncludeBOM)
                 {
                     continue;
                 }
                 // Matching items fold into the first one already in the list, so that item's
                 // _bomqty and TotLen end up as totals for the whole group.
-                if (Enumerable.Count(bomList, new Func<CDemir, bool>(matcher.Matches)) > 0)
+                if (Enumerable.Count(bomList, new Func<CDemir, bool>(matcher.IsSamePosition)) > 0)
                 {
                     CDemir existing = bomList.Find(new Predicate<CDemir>(matcher.IsSamePosition));
                     existing._bomqty += matcher.Reference._bomqty;
@@ -99,7 +99,7 @@ namespace LANTAVO.DemMetraj
             }
             Metraj metraj = this;
             // Sorted by Sistem, then by position number within each Sistem.
-            metraj.Placement.Ⴅ = Enumerable.ToList<CDemir>(Enumerable.ThenBy<CDemir, int>(Enumerable.OrderBy<CDemir, string>(bomList, new Func<CDemir, string>(ColumnHeaders.Instance.GetItemSistem)), new Func<CDemir, int>(ColumnHeaders.Instance.GetItemPozNo)));
+            metraj.Placement.Items = Enumerable.ToList<CDemir>(Enumerable.ThenBy<CDemir, int>(Enumerable.OrderBy<CDemir, string>(bomList, new Func<CDemir, string>(ColumnHeaders.Instance.GetItemSistem)), new Func<CDemir, int>(ColumnHeaders.Instance.GetItemPozNo)));
             return true;
         }
 
@@ -117,7 +117,7 @@ namespace LANTAVO.DemMetraj
 
         private bool GroupByPozNo()
         {
-            if (!PozTools.PickPozCollection(this.ItemsById, false))
+            if (!Poz.PickPozCollection(this.ItemsById, false))
             {
                 return false;
             }
@@ -132,7 +132,7 @@ namespace LANTAVO.DemMetraj
             {
                 KeyValuePair<ObjectId, CDemir> item = Enumerable.ElementAt(this.ItemsById, i);
                 CDemir cdem = item.Value;
-                cdem._bomqty = this.Placement.Ⴀ * cdem.GrpAdet * cdem.TotQty;
+                cdem._bomqty = this.Placement.StartNumber * cdem.GrpAdet * cdem.TotQty;
                 if (cdem.IncludeBOM)
                 {
                     if (dictionary.ContainsKey(cdem.PozNo))
@@ -173,13 +173,13 @@ namespace LANTAVO.DemMetraj
 
         private bool AggregateItems()
         {
-            if (!PozTools.PickPozCollection(this.ItemsById, false))
+            if (!Poz.PickPozCollection(this.ItemsById, false))
             {
                 return false;
             }
             // The name prompt runs only when position entries exist, and cancelling it aborts
             // without clearing BlockMap.
-            if (PozTools.HasPozEntries(this.ItemsById) && !PromptForPieceName())
+            if (Poz.HasPozEntries(this.ItemsById) && !PromptForPieceName())
             {
                 return false;
             }
@@ -191,7 +191,7 @@ namespace LANTAVO.DemMetraj
                 CDemir shortdumb = item.Value;
                 // Same merge as GroupByPozNo, but keeps the existing position numbers instead of
                 // renumbering.
-                shortdumb._bomqty = this.Placement.Ⴀ * shortdumb.GrpAdet * shortdumb.TotQty;
+                shortdumb._bomqty = this.Placement.StartNumber * shortdumb.GrpAdet * shortdumb.TotQty;
                 if (shortdumb.IncludeBOM)
                 {
                     if (DripDrip.ContainsKey(shortdumb.PozNo))
@@ -234,7 +234,7 @@ namespace LANTAVO.DemMetraj
             if (promptPointResult.Status == PromptStatus.OK)
             {
                 Metraj metraj = this;
-                metraj.Placement.Ⴐ = promptPointResult.Value;
+                metraj.Placement.InsertionPoint = promptPointResult.Value;
                 return true;
             }
             return false;

@@ -11,8 +11,6 @@ namespace LANTAVO.DemMetraj
 {
     public partial class Metraj
     {
-        [DllImport("DpHelper.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl, EntryPoint = "GetArxProv")]
-        private static extern uint GetArxProv(uint arg1, uint arg2);
         /// <summary>
         /// When no table style id is passed, the drawing's current table style is used.
         /// </summary>
@@ -22,7 +20,7 @@ namespace LANTAVO.DemMetraj
             Table tbl = new Table();
             tbl.TableStyle = arxdwgId.IsNull ? objDwg.Tablestyle : arxdwgId;
             tbl.Layer = ProjectGlobals.LAYS[14];
-            int cnt = Placement.BomRow.Count;
+            int cnt = Placement.Diameters.Count;
             double l = 16 * scale;
             tbl.Rows[0].Height = l;
             tbl.Columns[0].Width = 80 * scale;
@@ -43,7 +41,7 @@ namespace LANTAVO.DemMetraj
             tbl.MergeCells(CellRange.Create(tbl, 2, cnt + 2, 5, cnt + 2));
             WriteHeaders(tbl);
             FillTotals2(tbl);
-            (tbl as BlockReference).Position = new Point3d(Placement.Bnd.X + (584 * scale), Placement.Bnd.Y, 0);
+            (tbl as BlockReference).Position = new Point3d(Placement.InsertionPoint.X + (584 * scale), Placement.InsertionPoint.Y, 0);
             // GenerateLayout is called after all cells are filled and merged, so the cell sizes
             // are final before the table is added to the space.
             tbl.GenerateLayout();
@@ -51,12 +49,12 @@ namespace LANTAVO.DemMetraj
         }
         void FillTotals2(Table tbl)
         {
-            int cnt = Placement.BomRow.Count;
+            int cnt = Placement.Diameters.Count;
             double l = 0;
             int i = 0;
             for (i = 0; i < cnt; i++)
             {
-                int dia = Placement.BomRow[i];
+                int dia = Placement.Diameters[i];
                 tbl.Cells[5, i + 1].TextString = string.Format(TableTemplate.DecodeString(963054313, null, 7), dia);
                 // Total length is divided by scale and then by 100, so a length of 5000 drawing
                 // units at scale 2 gives 25 before it is multiplied by the unit weight.
@@ -107,13 +105,13 @@ namespace LANTAVO.DemMetraj
             tbl.MergeCells(cr);
             FillHeaders(tbl);
             FillRows(tbl);
-            (tbl as BlockReference).Position = new Point3d(Placement.Bnd.X + (184 * scale), Placement.Bnd.Y, 0);
+            (tbl as BlockReference).Position = new Point3d(Placement.InsertionPoint.X + (184 * scale), Placement.InsertionPoint.Y, 0);
             tbl.GenerateLayout();
             tableId = SymTbl.AddToCurrentSpaceAndClose(tbl, objDwg);
         }
         void WriteHeaders(Table tbl)
         {
-            int cnt = Placement.BomRow.Count;
+            int cnt = Placement.Diameters.Count;
             tbl.Cells[0, 0].TextString = StringTables.DecodeString(1776713080, '«', 1, null);
             tbl.Cells[1, 0].TextString = RebarNative.DecodeString(7, 4, 312218854, 26);
             tbl.Cells[1, 1].TextString = StringTables.DecodeString(1776712976, '_', 7, null);

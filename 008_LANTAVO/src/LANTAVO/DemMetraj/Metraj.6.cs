@@ -15,15 +15,8 @@ namespace LANTAVO.DemMetraj
     public partial class Metraj
     {
         //Sınıf parametreleri
-        Dictionary<int, CDemir> BlockMap; //Belirtme bilgileri (sıra no, belirtme)
-        List<string> labels; //Grup ismi listesi
-        double scale; //Ölçek çarpanı
-        ObjectId tableId; //Tablonun ID'si
-        DatabaseHelper.MetrajState Placement; //Tablo parametreleri
 
         //Arx fonksiyonlar
-        [DllImport("DpHelper.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-        static extern uint GetArxProv(uint a, uint b);
 
 
         /// <summary>
@@ -124,8 +117,8 @@ namespace LANTAVO.DemMetraj
             //Tabloyu tanımla
             var entit = new Table();
             //Grup ve donatı sayıları
-            int gruupSayi = Placement.Groups.Count;
-            int barCount = Placement.Bars.Count;
+            int gruupSayi = Placement.Diameters.Count;
+            int barCount = Placement.Items.Count;
             int belirtmeSayi = labels.Count;
             //Sabit yükseklik ve genişlik parametreleri
             double titlesatirHeight = 24 * scale;
@@ -190,7 +183,7 @@ namespace LANTAVO.DemMetraj
                 // lenge is the number of bars counted for this label. The label cell is merged
                 // over that many rows starting at cuw, so the bars for one label are expected to
                 // sit in consecutive rows, in label order.
-                int lenge = Placement.Bars.Count(filter.Matches);
+                int lenge = Placement.Items.Count(filter.Matches);
                 range = RebarMessages.CreateCellRange<Table>(entit, cuw, 0, cuw + lenge - 1, 0, 773, '\u0333');
                 StringTables.MergeTableCells<CellRange, Table>(entit, range, 'Ŀ', 286);
                 fDemirTip.GetCellFromRange<CellRange>(CLabel.GetCells<Table>(entit, 152, 155), cuw, 0, 1006, 1017).Contents.Add();

@@ -116,7 +116,7 @@ namespace LANTAVO.DemMetraj
             if (groupCount > 1)
             {
                 range = RebarMessages.CreateCellRange<Table>(table, 0, 5, 0, 4 + groupCount, 79, 'y') as CellRange;
-                StringTables.MergeTableCells<CellRange, Table>(table, range, 'ʹ', 853);
+                StringTables.MergeTableCells<CellRange, Table>(table, range, '\u0374', 853);
             }
 
             for (int i = 0; i < 4; i++)

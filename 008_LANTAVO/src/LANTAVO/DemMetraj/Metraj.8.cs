@@ -13,8 +13,6 @@ namespace LANTAVO.DemMetraj
     /// </summary>
     public partial class Metraj
     {
-        [DllImport("DpHelper.dll", EntryPoint = "GetArxProv", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        private static extern uint GetArxProv(uint procId, uint projectType);
 
         /// <summary>
         /// Demir metrajı tablosunu oluştuyuruluyor
@@ -95,7 +93,7 @@ namespace LANTAVO.DemMetraj
             // summary rows, so the first diameter row sits at BlockMap.Count + 4.
             hKg = BlockMap.Count + 4;
             for (decCount =  0.0, i = 0; i < Placement.Diameters.Count; i++) {
-                b.Cells[hKg + i, 0].TextString = string.Format(Placement.LabelFormat, Placement.Diameters[i]);
+                b.Cells[hKg + i, 0].TextString = string.Format(Placement.SignText, Placement.Diameters[i]);
                 // The total length is divided by scale and then by 100, so 1500 drawing units at
                 // scale 1 become 15.
                 uzLen = GetTotalLength(Placement.Diameters[i]) / scale / 100.0;
@@ -129,7 +127,7 @@ namespace LANTAVO.DemMetraj
             int hKg ,i;
             double decCount, uzLen, weight;
             int columnIndex;
-            bool flag = ProjectGlobals.CurrentProject.T_TYPE == TableType.Standard;
+            bool flag = ProjectGlobals.CurrentProject.MetTablo == TableType.Normal;
             // The column where the diameters start depends on the project table type: 5 for
             // Standard, 6 for the others.
             columnIndex = flag ? 5 : 6;
@@ -157,9 +155,9 @@ namespace LANTAVO.DemMetraj
             int i;
             ColumnContext context = new ColumnContext();
             context.owner = this;
-            b.Cells[row + 1, 0].TextString = Placement.Summary.SUMMRY[0];
+            b.Cells[row + 1, 0].TextString = Placement.Template.SUMMRY[0];
             b.Cells[row + 1, 0].Alignment = CellAlignment.MiddleRight;
-            b.Cells[row + 2, 0].TextString = Placement.Summary.SUMMRY[3];
+            b.Cells[row + 2, 0].TextString = Placement.Template.SUMMRY[3];
             b.Cells[row + 2, 0].Alignment = CellAlignment.MiddleRight;
             i = row + 1;
             // context.index is the diameter being matched. context.Matches reads it, so it must be

@@ -24,7 +24,7 @@ namespace LANTAVO.DemMetraj
             for (filter.index = 0; filter.index < labels.Count; filter.index++)
             {
                 int numara = num.NextNumber1;
-                var blListes = Placement.Demirler.Where(filter.Matches).ToList();
+                var blListes = Placement.Items.Where(filter.Matches).ToList();
 
                 for (int i = 0; i < blListes.Count; i++)
                 {
@@ -48,10 +48,10 @@ namespace LANTAVO.DemMetraj
                     tb.Cells[row, 6].Alignment = CellAlignment.MiddleRight;
 
                     // Each diameter has its own weight column. The column is found from the
-                    // diameter's position in Placement.Çaplar plus 8, so a diameter missing from
+                    // diameter's position in Placement.Diameters plus 8, so a diameter missing from
                     // the list gives IndexOf -1 and lands in column 7, the column FillCells
                     // writes.
-                    var kop = 8 + Placement.Çaplar.IndexOf(bl.Dia);
+                    var kop = 8 + Placement.Diameters.IndexOf(bl.Dia);
                     // TotLen is divided by the table scale and then by 100; with a TotLen of 5000
                     // and a scale of 1 this gives 50.
                     var qty = bl.TotLen / scale / 100;
@@ -79,7 +79,7 @@ namespace LANTAVO.DemMetraj
 
                 tb.Cells[row, 0].TextString = bl.PozNo.ToString();
 
-                tb.Cells[row, 1].TextString = string.Format(Placement.CapFormat, bl.Dia);
+                tb.Cells[row, 1].TextString = string.Format(Placement.SignText, bl.Dia);
                 tb.Cells[row, 1].Alignment = CellAlignment.MiddleCenter;
 
                 // The spacing text comes from GapTeX when it is not empty; otherwise GapEx.Text is
@@ -101,7 +101,7 @@ namespace LANTAVO.DemMetraj
 
                 // The diameter columns start at 6 in this layout; an unknown diameter gives column
                 // 5 and overwrites the quantity.
-                int kop = Placement.Çaplar.IndexOf(bl.Dia) + 6;
+                int kop = Placement.Diameters.IndexOf(bl.Dia) + 6;
                 var qty = bl.TotLen / scale / 100;
                 tb.Cells[row, kop].TextString = qty.ToString(RebarNative.DecodeString(3, 0, 312219699, 8));
                 tb.Cells[row, kop].Alignment = CellAlignment.MiddleRight;
@@ -121,15 +121,15 @@ namespace LANTAVO.DemMetraj
 
             switch (ProjectGlobals.CurrentProject.MetTablo)
             {
-                case TableType.KısaBeton:
+                case TableType.Normal:
                     col = 4;
                     extra = 0;
                     break;
-                case TableType.ŞartDöşeme:
+                case TableType.TGType:
                     col = 5;
                     extra = 0;
                     break;
-                case TableType.UzunBeton:
+                case TableType.WithDesc:
                     col = 4;
                     extra = 1;
                     break;
@@ -149,7 +149,7 @@ namespace LANTAVO.DemMetraj
 
                 tb.Cells[row, 0].TextString = bl.PozNo.ToString();
 
-                tb.Cells[row, 1].TextString = string.Format(Placement.CapFormat, bl.Dia);
+                tb.Cells[row, 1].TextString = string.Format(Placement.SignText, bl.Dia);
                 tb.Cells[row, 1].Alignment = CellAlignment.MiddleRight;
 
 
@@ -167,7 +167,7 @@ namespace LANTAVO.DemMetraj
 
                 // Only the long layout gets the bar name in column 5, which is why its diameter
                 // columns are moved one to the right.
-                if (ProjectGlobals.CurrentProject.MetTablo == TableType.UzunBeton)
+                if (ProjectGlobals.CurrentProject.MetTablo == TableType.WithDesc)
                 {
                     tb.Cells[row, 5].TextString = bl.DemIsmi;
                 }
@@ -177,13 +177,13 @@ namespace LANTAVO.DemMetraj
                 try
                 {
                     // The slab layout has a single weight column at 4, whatever the diameter.
-                    if (ProjectGlobals.CurrentProject.MetTablo == TableType.ŞartDöşeme)
+                    if (ProjectGlobals.CurrentProject.MetTablo == TableType.TGType)
                     {
                         kop = 4;
                     }
                     else
                     {
-                        kop = Placement.Çaplar.IndexOf(bl.Dia) + 5 + extra;
+                        kop = Placement.Diameters.IndexOf(bl.Dia) + 5 + extra;
                     }
 
                     var qty = bl.TotLen / scale / 100;
@@ -200,7 +200,7 @@ namespace LANTAVO.DemMetraj
         #region DonatiWhichType
 
         /// <summary>
-        /// Pah and Etriye bars get a block built from the bar and return its record id.
+        /// Ciroz and Etriye bars get a block built from the bar and return its record id.
         /// SerbestEtriye only sets the symbol name and scale and returns ObjectId.Null. All other
         /// types load a block by PozType and return its record, or ObjectId.Null if preparing the
         /// block fails.
@@ -211,7 +211,7 @@ namespace LANTAVO.DemMetraj
             ObjectId ret = ObjectId.Null;
 
             var tip = b.ObjType;
-            if (tip == DPObjectType.Pah || tip == DPObjectType.Etriye)
+            if (tip == DPObjectType.Ciroz || tip == DPObjectType.Etriye)
             {
                 ABlock bl1 = new ABlock()
                 {

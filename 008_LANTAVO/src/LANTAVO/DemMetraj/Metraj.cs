@@ -56,8 +56,8 @@ namespace LANTAVO.DemMetraj
             BalloonPlacementJig.SetTableMargins<string, Database>(fChangeProp.GetWorkingDatabase('\u0086', 212), RebarNative.DecodeString(31, 3, 312219493, 2), 2d * this.scale, 'ϫ', 914);
             dpDimStyle.SetTextHeight<string, Database>(fChangeProp.GetWorkingDatabase('Ȕ', 582), RebarNative.DecodeString(6, 4, 312219490, 3), 6d * this.scale, 6d * this.scale, 6d * this.scale, 115, 24);
 
-            // Any language other than Türkçe or English falls through to the third template.
-            if (ProjectGlobals.CurrentProject.MetrajDili == MetLang.Türkçe)
+            // Any language other than Turkish or English falls through to the third template.
+            if (ProjectGlobals.CurrentProject.MetrajDili == MetLang.Turkish)
             {
                 this.Placement.Template = CreateMetInstance(TableTemplate.DecodeString(963054337, null, 1));
             }
@@ -168,17 +168,17 @@ namespace LANTAVO.DemMetraj
             // returns true without building a table.
             switch (RebarNative.GetTableType<CProject>(ProjectGlobals.CurrentProject, '·', 'ì'))
             {
-                case TableType.Detailed:
+                case TableType.WithDesc:
                     return this.BuildDetailTable();
-                case TableType.Header:
+                case TableType.TGType:
                     return this.BuildHeaderTable();
-                case TableType.Standard:
+                case TableType.Russian:
                     return this.PopulateTable();
-                case TableType.Simple:
+                case TableType.Normal:
                     return this.BuildTable();
-                case TableType.Summary:
+                case TableType.GapInfo:
                     return this.BuildSummaryTable();
-                case TableType.Complete:
+                case TableType.Compact:
                     return this.RunMetraj();
                 default:
                     return true;
@@ -186,7 +186,7 @@ namespace LANTAVO.DemMetraj
         }
 
         /// <summary>
-        /// Same flow as InitializeData, except that the Standard table type gets the list and
+        /// Same flow as InitializeData, except that the Russian table type gets the list and
         /// diameter preparation it needs instead of aggregation.
         /// </summary>
         public bool cmdMetraj()
@@ -201,9 +201,9 @@ namespace LANTAVO.DemMetraj
             {
                 return false;
             }
-            // The Standard table uses BuildBomList and RebuildDiaList, which report no failure, so
+            // The Russian table uses BuildBomList and RebuildDiaList, which report no failure, so
             // only the other table types can stop at this point.
-            if (RebarNative.GetTableType<CProject>(ProjectGlobals.CurrentProject, 'Ŋ', 'đ') == TableType.Standard)
+            if (RebarNative.GetTableType<CProject>(ProjectGlobals.CurrentProject, 'Ŋ', 'đ') == TableType.Russian)
             {
                 this.BuildBomList();
                 this.RebuildDiaList();
@@ -223,17 +223,17 @@ namespace LANTAVO.DemMetraj
 
             switch (RebarNative.GetTableType<CProject>(ProjectGlobals.CurrentProject, 'Ǚ', 'Ƃ'))
             {
-                case TableType.Detailed:
+                case TableType.WithDesc:
                     return this.BuildDetailTable();
-                case TableType.Header:
+                case TableType.TGType:
                     return this.BuildHeaderTable();
-                case TableType.Standard:
+                case TableType.Russian:
                     return this.PopulateTable();
-                case TableType.Simple:
+                case TableType.Normal:
                     return this.BuildTable();
-                case TableType.Summary:
+                case TableType.GapInfo:
                     return this.BuildSummaryTable();
-                case TableType.Complete:
+                case TableType.Compact:
                     return this.RunMetraj();
                 default:
                     return true;
@@ -249,7 +249,7 @@ namespace LANTAVO.DemMetraj
             GetArxProv(23768u, 41890u);
             GetArxProv(23768u, 41890u);
             Dictionary<ObjectId, CDemir> demirObjects = new Dictionary<ObjectId, CDemir>();
-            if (!PozTools.PickPozCollection(demirObjects, true))
+            if (!Poz.PickPozCollection(demirObjects, true))
             {
                 return false;
             }
@@ -276,7 +276,7 @@ namespace LANTAVO.DemMetraj
         internal static bool ResetPozNumbers2()
         {
             Dictionary<ObjectId, CDemir> demirObjects = new Dictionary<ObjectId, CDemir>();
-            if (!PozTools.PickPozCollection(demirObjects, true))
+            if (!Poz.PickPozCollection(demirObjects, true))
             {
                 return false;
             }
@@ -297,12 +297,12 @@ namespace LANTAVO.DemMetraj
 
         /// <summary>
         /// Picks only bars of the current revision, then continues numbering from the value
-        /// returned by PozTools.getLast, so earlier revisions keep their numbers.
+        /// returned by Poz.getLast, so earlier revisions keep their numbers.
         /// </summary>
         internal static bool ResetPozNumbersByRevision()
         {
             Dictionary<ObjectId, CDemir> cdemirObjects = new Dictionary<ObjectId, CDemir>();
-            if (!PozTools.PickPozObjectsByRevision(cdemirObjects, ProjectGlobals.CurrentProject.RevNo))
+            if (!Poz.PickPozObjectsByRevision(cdemirObjects, ProjectGlobals.CurrentProject.RevNo))
             {
                 return false;
             }
@@ -315,7 +315,7 @@ namespace LANTAVO.DemMetraj
 
             // Passed by ref, so AssignPositionNumbers can advance the counter as it numbers the
             // bars.
-            int revNo = PozTools.getLast();
+            int revNo = Poz.getLast();
             AssignPositionNumbers(cdemirObjects, ref revNo);
 
             return true;

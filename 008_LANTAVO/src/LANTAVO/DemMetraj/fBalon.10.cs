@@ -187,7 +187,7 @@ namespace LANTAVO.DemMetraj {
             // The crosshair marks the first outline point, so it is drawn before a is cleared and
             // reused for the bracket.
             DrawCrosshair(b, a[0]);
-            pn = new Pen(LANTAVO.Main.MET_EN.GetDefaultColor(446, 420), 1);
+            pn = new Pen(LANTAVO.Main.EnglishHeaders.GetDefaultColor(446, 420), 1);
 
             // The bracket spans y = 40 to 80, the same rise as the slanted leg, so Y1 labels that
             // height.

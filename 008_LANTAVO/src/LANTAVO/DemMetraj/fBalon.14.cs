@@ -41,7 +41,7 @@ namespace LANTAVO.DemMetraj
 			{
 				return;
 			}
-			if (!IconResources.AreTextsDifferent<string, string>(Source.AvLent, RebarNative.DecodeString(2, 4, 312221389, 3), '·', 'ϩ'))
+			if (!IconResources.AreTextsDifferent<string, string>(Source.AvLent, RebarNative.DecodeString(2, 4, 312221389, 3), '\u0387', 'ϩ'))
 			{
 				return;
 			}

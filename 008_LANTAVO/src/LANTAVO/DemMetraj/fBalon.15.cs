@@ -38,7 +38,7 @@ void DrawWatermark(Bitmap b)
 
                     // This is read once, so every comparison below tests the same snapshot even if
                     // the shared state changes while drawing.
-                    string pozType = FormulaState.PozType;
+                    string pozType = Source.PozType;
 
                     // The chain compares the shape name as ordinal strings, and the first match
                     // wins, so each branch must test a distinct decoded name. The string ==

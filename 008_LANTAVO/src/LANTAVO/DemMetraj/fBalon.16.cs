@@ -61,7 +61,7 @@ namespace LANTAVO.DemMetraj
 			// stays a blank 220 by 119 bitmap.
 			if (IsReady)
 			{
-				if (Controls.MultipleRadio.Checked)
+				if (placement.MultipleRadio.Checked)
 				{
 					DrawDiagram(bitmap);
 				}
@@ -70,65 +70,65 @@ namespace LANTAVO.DemMetraj
 			{
 				DrawWatermark(bitmap);
 			}
-			Controls.PreviewPicture.Image = (Image)bitmap;
+			placement.PreviewPicture.Image = (Image)bitmap;
 		}
 		private void ResetIndex(object b, EventArgs h)
 		{
-			// Proposes the number after the last one returned by PozTools.getLast, e.g. 14 gives
+			// Proposes the number after the last one returned by Poz.getLast, e.g. 14 gives
 			// 15.
-			int next = PozTools.getLast() + 1;
-			Controls.DescriptionBox.Text = next.ToString();
-			Controls.DescriptionBox.Focus();
+			int next = Poz.getLast() + 1;
+			placement.DescriptionBox.Text = next.ToString();
+			placement.DescriptionBox.Focus();
 		}
 		private void SetButtonImages()
 		{
-			Bitmap iconImage = (Bitmap)Controls.IconPicture.Image;
+			Bitmap iconImage = (Bitmap)placement.IconPicture.Image;
 			// Uses the top-left pixel as the background colour, so each image must have its
 			// background colour in that corner; this changes the shared button bitmap itself.
 			iconImage.MakeTransparent(iconImage.GetPixel(0, 0));
-			Bitmap previewImage = (Bitmap)PreviewBox.BackgroundImage;
+			Bitmap previewImage = (Bitmap)pictureBoxShape.BackgroundImage;
 			previewImage.MakeTransparent(previewImage.GetPixel(0, 0));
-			Bitmap deleteImage = (Bitmap)Controls.DeleteButton.BackgroundImage;
+			Bitmap deleteImage = (Bitmap)placement.DeleteButton.BackgroundImage;
 			deleteImage.MakeTransparent(deleteImage.GetPixel(0, 0));
-			Bitmap moveDownImage = (Bitmap)Controls.MoveDownButton.BackgroundImage;
+			Bitmap moveDownImage = (Bitmap)placement.MoveDownButton.BackgroundImage;
 			moveDownImage.MakeTransparent(moveDownImage.GetPixel(0, 0));
-			Bitmap confirmImage = (Bitmap)ButtonConfirm.BackgroundImage;
+			Bitmap confirmImage = (Bitmap)buttonSizeC.BackgroundImage;
 			confirmImage.MakeTransparent(confirmImage.GetPixel(0, 0));
-			Bitmap moveUpImage = (Bitmap)Controls.MoveUpButton.BackgroundImage;
+			Bitmap moveUpImage = (Bitmap)placement.MoveUpButton.BackgroundImage;
 			moveUpImage.MakeTransparent(moveUpImage.GetPixel(0, 0));
-			Bitmap formClearImage = (Bitmap)Controls.ClearButton.BackgroundImage;
+			Bitmap formClearImage = (Bitmap)placement.ClearButton.BackgroundImage;
 			formClearImage.MakeTransparent(formClearImage.GetPixel(0, 0));
-			Bitmap previewButtonImage = (Bitmap)Controls.PreviewButton.BackgroundImage;
+			Bitmap previewButtonImage = (Bitmap)placement.PreviewButton.BackgroundImage;
 			previewButtonImage.MakeTransparent(previewButtonImage.GetPixel(0, 0));
-			Bitmap styleImage = (Bitmap)Controls.StyleButton.BackgroundImage;
+			Bitmap styleImage = (Bitmap)placement.StyleButton.BackgroundImage;
 			styleImage.MakeTransparent(styleImage.GetPixel(0, 0));
-			Bitmap secondSideImage = (Bitmap)SecondSideButton.BackgroundImage;
+			Bitmap secondSideImage = (Bitmap)buttonSizeH.BackgroundImage;
 			secondSideImage.MakeTransparent(secondSideImage.GetPixel(0, 0));
-			Bitmap secondActionImage = (Bitmap)SecondActionButton.BackgroundImage;
+			Bitmap secondActionImage = (Bitmap)buttonY1.BackgroundImage;
 			secondActionImage.MakeTransparent(secondActionImage.GetPixel(0, 0));
-			Bitmap closeImage = (Bitmap)Controls.CloseButton.BackgroundImage;
+			Bitmap closeImage = (Bitmap)placement.CloseButton.BackgroundImage;
 			closeImage.MakeTransparent(closeImage.GetPixel(0, 0));
-			Bitmap image = (Bitmap)Controls.ResetButton.BackgroundImage;
+			Bitmap image = (Bitmap)placement.ResetButton.BackgroundImage;
 			image.MakeTransparent(image.GetPixel(0, 0));
-			Bitmap otherImage = (Bitmap)Controls.ApplyButton.BackgroundImage;
+			Bitmap otherImage = (Bitmap)placement.ApplyButton.BackgroundImage;
 			otherImage.MakeTransparent(otherImage.GetPixel(0, 0));
-			Bitmap browseImage = (Bitmap)Controls.BrowseButton.BackgroundImage;
+			Bitmap browseImage = (Bitmap)placement.BrowseButton.BackgroundImage;
 			browseImage.MakeTransparent(browseImage.GetPixel(0, 0));
-			image = (Bitmap)ClearButton.BackgroundImage;
+			image = (Bitmap)buttonSizeD.BackgroundImage;
 			image.MakeTransparent(image.GetPixel(0, 0));
-			otherImage = (Bitmap)SecondPileButton.BackgroundImage;
+			otherImage = (Bitmap)buttonSizeE.BackgroundImage;
 			otherImage.MakeTransparent(otherImage.GetPixel(0, 0));
-			image = (Bitmap)FirstPileButton.BackgroundImage;
+			image = (Bitmap)buttonSizeF.BackgroundImage;
 			image.MakeTransparent(image.GetPixel(0, 0));
-			image = (Bitmap)ApplyButton.BackgroundImage;
+			image = (Bitmap)buttonSizeG.BackgroundImage;
 			image.MakeTransparent(image.GetPixel(0, 0));
-			image = (Bitmap)Controls.HelpButton.BackgroundImage;
+			image = (Bitmap)placement.HelpButton.BackgroundImage;
 			image.MakeTransparent(image.GetPixel(0, 0));
-			image = (Bitmap)FirstActionButton.BackgroundImage;
+			image = (Bitmap)buttonY1Extra.BackgroundImage;
 			image.MakeTransparent(image.GetPixel(0, 0));
-			image = (Bitmap)LastButton.BackgroundImage;
+			image = (Bitmap)buttonY2.BackgroundImage;
 			image.MakeTransparent(image.GetPixel(0, 0));
-			image = (Bitmap)BackButton.BackgroundImage;
+			image = (Bitmap)buttonAux1.BackgroundImage;
 			image.MakeTransparent(image.GetPixel(0, 0));
 		}
 		private void FillComboBox()
@@ -136,18 +136,18 @@ namespace LANTAVO.DemMetraj
 			String[] labels = LocalizedLabels.METBAL;
 			for (int index = 0; index<labels.Length; index++)
 			{
-				PozsComboBox.Items.Add(labels[index]);
+				comboBoxPozs.Items.Add(labels[index]);
 			}
 		}
 		private void RefreshList()
 		{
-			Controls.StyleCombo.Items.Clear();
+			placement.StyleCombo.Items.Clear();
 			// One combo entry per key of ProjectGlobals.DDIAS, in the dictionary's enumeration
 			// order; the list is cleared first so repeated calls do not duplicate entries.
 			foreach (var entry  in ProjectGlobals.DDIAS)
 			{
 				var text = string.Format(EtikTip.DecodeString(6L, 1, 1548111478, typeof(RebarNative)), entry.Key);
-				Controls.StyleCombo.Items.Add((string)text);
+				placement.StyleCombo.Items.Add((string)text);
 			}
 		}		
 		private bool IsSupportedEntity(ref ObjectId b)
@@ -206,35 +206,35 @@ namespace LANTAVO.DemMetraj
 			// were.
 			if (demir.BkmSay>=1)
 			{
-				Controls.NoteBox.Text =demir.LabelA;
+				placement.NoteBox.Text =demir.LabelA;
 			}
 			if(demir.BkmSay>=2)
 			{
-				Controls.RotationBox.Text = demir.LabelB;
+				placement.RotationBox.Text = demir.LabelB;
 			}
 			if (demir.BkmSay>=3)
 			{
-				Controls.ScaleBox.Text = demir.LabelC;
+				placement.ScaleBox.Text = demir.LabelC;
 			}
 			if (demir.BkmSay>=4)
 			{
-				DTextBox.Text = demir.LabelD;
+				textBoxLabelD.Text = demir.LabelD;
 			}
 			if (demir.BkmSay>=5)
 			{
-				ETextBox.Text = demir.LabelE;
+				textBoxLabelE.Text = demir.LabelE;
 			}
 			if (demir.BkmSay>=6)
 			{
-				Controls.LayerBox.Text = demir.LabelF;
+				placement.LayerBox.Text = demir.LabelF;
 			}
 			if (demir.BkmSay>=7)
 			{
-				inputBox.Text = demir.LabelG;
+				textBoxLabelG.Text = demir.LabelG;
 			}
 			if (demir.BkmSay>=8)
 			{
-				Controls.StyleBox.Text = demir.LabelH;
+				placement.StyleBox.Text = demir.LabelH;
 			}
 
 			return true;

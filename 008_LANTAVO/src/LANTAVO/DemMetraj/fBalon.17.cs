@@ -50,28 +50,28 @@ namespace LANTAVO.DemMetraj
                 switch (i)
                 {
                     case 0:
-                        Controls.NoteBox.Text = len.ToString();
+                        placement.NoteBox.Text = len.ToString();
                         break;
                     case 1:
-                        Controls.RotationBox.Text = len.ToString();
+                        placement.RotationBox.Text = len.ToString();
                         break;
                     case 2:
-                        Controls.ScaleBox.Text = len.ToString();
+                        placement.ScaleBox.Text = len.ToString();
                         break;
                     case 3:
-                        DTextBox.Text = len.ToString();
+                        textBoxLabelD.Text = len.ToString();
                         break;
                     case 4:
-                        ETextBox.Text = len.ToString();
+                        textBoxLabelE.Text = len.ToString();
                         break;
                     case 5:
-                        Controls.LayerBox.Text = len.ToString();
+                        placement.LayerBox.Text = len.ToString();
                         break;
                     case 6:
-                        inputBox.Text = len.ToString();
+                        textBoxLabelG.Text = len.ToString();
                         break;
                     case 7:
-                        Controls.StyleBox.Text = len.ToString();
+                        placement.StyleBox.Text = len.ToString();
                         break;
                     default:
                         break;
@@ -107,7 +107,7 @@ namespace LANTAVO.DemMetraj
             // When the cast or the read throws, the catch swallows the error and len stays 0, so
             // the box shows 0 and the method still returns true.
             len = Math.Round(len, 3, MidpointRounding.ToEven);
-            Controls.NoteBox.Text = len.ToString();
+            placement.NoteBox.Text = len.ToString();
 
             return true;
         }
@@ -154,8 +154,8 @@ namespace LANTAVO.DemMetraj
         {
             ClassifyCommand(Source.PozType);
             ClassifyFormula(Source.PozType);
-            UpdateControls();
-            UpdateCanvas();
+            UpdateControlStates();
+            ShowPreview();
         }
         private void ReadTextBoxes()
         {
@@ -163,9 +163,9 @@ namespace LANTAVO.DemMetraj
             List<string> vals = new List<string>();
             for (int i = 0; i < bkmSay; i++)
             {
-                if (TextBoxes[i].Text != null && TextBoxes[i].Text.Length != 0)
+                if (labelBoxes[i].Text != null && labelBoxes[i].Text.Length != 0)
                 {
-                    vals.Add(TextBoxes[i].Text);
+                    vals.Add(labelBoxes[i].Text);
                 }
             }
 
@@ -178,12 +178,12 @@ namespace LANTAVO.DemMetraj
             // with three boxes "a","b","c" become "c","b","a".
             for (int i = bkmSay - 1; i >= 0; i--)
             {
-                TextBoxes[(bkmSay - i) - 1].Text = vals[i];
+                labelBoxes[(bkmSay - i) - 1].Text = vals[i];
             }
 
             if (ReadInputs())
             {
-                PozTools.calcLen(ref Source);
+                Poz.calcLen(ref Source);
                 ShowDisplayValues();
             }
             else
@@ -193,16 +193,16 @@ namespace LANTAVO.DemMetraj
         }
         private void UpdateTitle()
         {
-            Controls.UnitLabel.Text = string.Format(EtikTip.DecodeString(12L, 3, 1548111565, typeof(BalloonPlacementJig)), Controls.DisplayText, labelText);
-            titleLabel.Text = labelText;
-            Controls.NoteLabel.Text = labelText;
+            placement.UnitLabel.Text = string.Format(EtikTip.DecodeString(12L, 3, 1548111565, typeof(BalloonPlacementJig)), placement.DisplayText, unitText);
+            placement.TitleLabel.Text = unitText;
+            placement.NoteLabel.Text = unitText;
         }
         #endregion
         //======================================================================================
         #region parsers
         private bool ParseSlashText()
         {
-            string txt = gapTextBox.Text;
+            string txt = textBoxGap.Text;
             if (txt == null) return false;
             if (dpTextStyle.StringMatches(txt, RebarNative.DecodeString(25, 1, 312221384, 8), 'ˍ', 'ʎ')) return false;
 
@@ -219,7 +219,7 @@ namespace LANTAVO.DemMetraj
             Edt.Editor ed = IconResources.GetEditor('˥', 650);
             string input = RebarNative.DecodeString(18, 4, 312221389, 27);
             ObjectId oid = ObjectId.Null;
-            if (!DatabaseHelper.PromptTextOrEntity(ed, EtikTip.DecodeString(12L, 7, 1548111516, typeof(PositionFinderForm.QuantityRepeatFilter)), ref input, ref oid, 631, 'ȹ'))
+            if (!DatabaseHelper.PickText(ed, EtikTip.DecodeString(12L, 7, 1548111516, typeof(PositionFinderForm.QuantityRepeatFilter)), ref input, ref oid, 631, 'ȹ'))
                 return false;
 
             string txt = ModifyEx.NormalizeString(input, 62, 'd');
@@ -272,21 +272,21 @@ namespace LANTAVO.DemMetraj
                 part = RebarNative.DecodeString(26, 0, 312221385, 10);
             }
 
-            Controls.WidthBox.Text = qty._text;
+            placement.WidthBox.Text = qty._text;
 
             // The combo is moved only for diameters listed in DDIAS; FindString returns -1 when no
             // item matches, which clears the selection.
             if (ProjectGlobals.DDIAS.ContainsKey(dia))
             {
                 string item = string.Format(EtikTip.DecodeString(3L, 7, 1548111472, typeof(DicHelpers)), dia);
-                index = Controls.StyleCombo.FindString(item);
-                Controls.StyleCombo.SelectedIndex = index;
+                index = placement.StyleCombo.FindString(item);
+                placement.StyleCombo.SelectedIndex = index;
             }
 
-            gapTextBox.Text = part;
-            gapTextBox.Focus();
+            textBoxGap.Text = part;
+            textBoxGap.Focus();
             Source.Dia = dia;
-            Source.Qtyt = qty._text;
+            Source.QtyLabel = qty._text;
             // Max is truncated towards zero, so a value of 12.9 gives 12.
             Source.Qty = (int)qty.Max;
             ShowPreview();
@@ -304,11 +304,11 @@ namespace LANTAVO.DemMetraj
             // kept.
             if (!_hasPoz)
             {
-                SetDefaults();
+                ResetSource();
             }
             RefreshList();
             FillComboBox();
-            UpdateControls();
+            UpdateControlStates();
             // Classification and displayed values are filled in on load only for an existing
             // position with gap enabled; every other case waits for OnFormShown.
             if (GapEnabled && _hasPoz)
@@ -317,7 +317,7 @@ namespace LANTAVO.DemMetraj
                 ClassifyFormula(Source.PozType);
                 ShowDisplayValues();
             }
-            UpdateCanvas();
+            ShowPreview();
         }
         private void OnFormShown(object sender, EventArgs e)
         {
@@ -325,7 +325,7 @@ namespace LANTAVO.DemMetraj
             // the preview from the current state.
             if (ReadInputs())
             {
-                PozTools.calcLen(ref Source);
+                Poz.calcLen(ref Source);
                 ShowDisplayValues();
             }
             else
@@ -341,7 +341,7 @@ namespace LANTAVO.DemMetraj
         {
             if (ReadInputs())
             {
-                PozTools.calcLen(ref Source);
+                Poz.calcLen(ref Source);
                 ShowDisplayValues();
             }
             else
@@ -353,7 +353,7 @@ namespace LANTAVO.DemMetraj
         {
             if (ReadInputs())
             {
-                PozTools.calcLen(ref Source);
+                Poz.calcLen(ref Source);
                 ShowDisplayValues();
             }
             else
@@ -365,7 +365,7 @@ namespace LANTAVO.DemMetraj
         {
             if (ReadInputs())
             {
-                PozTools.calcLen(ref Source);
+                Poz.calcLen(ref Source);
                 ShowDisplayValues();
             }
             else
@@ -377,7 +377,7 @@ namespace LANTAVO.DemMetraj
         {
             if (ReadInputs())
             {
-                PozTools.calcLen(ref Source);
+                Poz.calcLen(ref Source);
                 ShowDisplayValues();
             }
             else

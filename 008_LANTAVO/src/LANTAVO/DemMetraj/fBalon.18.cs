@@ -18,7 +18,7 @@ namespace LANTAVO.DemMetraj
 			}
 			else
 			{
-				PozTools.calcLen(ref Source);
+				Poz.calcLen(ref Source);
 				ShowDisplayValues();
 			}
 		}
@@ -31,7 +31,7 @@ namespace LANTAVO.DemMetraj
 			}
 			else
 			{
-				PozTools.calcLen(ref Source);
+				Poz.calcLen(ref Source);
 				ShowDisplayValues();
 			}
 		}
@@ -44,7 +44,7 @@ namespace LANTAVO.DemMetraj
 			}
 			else
 			{
-				PozTools.calcLen(ref Source);
+				Poz.calcLen(ref Source);
 				ShowDisplayValues();
 			}
 		}
@@ -72,8 +72,8 @@ namespace LANTAVO.DemMetraj
 			}
 			// The preview box is hidden only after the inputs are validated. If validation fails
 			// it stays visible.
-			BalloonPlacementJig.SetControlVisible(PreviewBox, false, 677, 720);
-			PozTools.calcLen(ref Source);
+			BalloonPlacementJig.SetControlVisible(pictureBoxShape, false, 677, 720);
+			Poz.calcLen(ref Source);
 			ShowDisplayValues();
 		}
 
@@ -81,16 +81,16 @@ namespace LANTAVO.DemMetraj
 		{
 			SBoyut gap = default(SBoyut);
 			gap.Multiplier = 1;
-			BalloonPlacementJig.SetControlVisible(PreviewBox, false, 496, 389);
+			BalloonPlacementJig.SetControlVisible(pictureBoxShape, false, 496, 389);
 			// Dirty is cleared here and only set again after the count is written and the inputs
 			// parse, so a failed pick leaves it false.
 			Dirty = false;
 			// When the gap text does not parse, the method reports it, marks the form not ready
 			// and stops before any picking in the drawing.
-			if (!Utils.evalGapText(gapTextBox, ref gap))
+			if (!Utils.evalGapText(textBoxGap, ref gap))
 			{
 				StringTables.ShowMessage(EtikTip.DecodeString(11L, 3, 1548111526, typeof(FlagState)), 'ˀ', 644);
-				PlaceBesideControl(gapTextBox);
+				PlaceBesideControl(textBoxGap);
 				IsReady = false;
 				UpdateGapState();
 				return;
@@ -126,7 +126,7 @@ namespace LANTAVO.DemMetraj
 			// cast then yields an undefined integer.
 			int count = (int)(length / spacing + 0.5);
 			count++;
-			Controls.WidthBox.Text = count.ToString();
+			placement.WidthBox.Text = count.ToString();
 			// The points and the length calculation are committed only if the new count makes all
 			// inputs valid.
 			if (!ReadInputs())
@@ -134,9 +134,9 @@ namespace LANTAVO.DemMetraj
 				return;
 			}
 			Dirty = true;
-			Controls.StartPoint = startPoint;
-			Controls.EndPoint = endPoint;
-			PozTools.calcLen(ref Source);
+			placement.StartPoint = startPoint;
+			placement.EndPoint = endPoint;
+			Poz.calcLen(ref Source);
 			ShowDisplayValues();
 		}
 
@@ -147,7 +147,7 @@ namespace LANTAVO.DemMetraj
 			{
 				// Values are reset before the new type is assigned, so entries from the previous
 				// type do not carry over into it.
-				ResetValues();
+				ResetSource();
 				Source.PozType = (dialog as fDemirTip).TIP;
 				RefreshAll();
 			}
@@ -165,10 +165,10 @@ namespace LANTAVO.DemMetraj
 			IconResources.SetControlVisible(this, 'Ď', 356);
 			// The picked length is truncated toward zero, so a pick of 249.9 is written as 249.
 			int rounded = (int)value;
-			Controls.NoteBox.Text = rounded.ToString();
+			placement.NoteBox.Text = rounded.ToString();
 			if (ReadInputs())
 			{
-				PozTools.calcLen(ref Source);
+				Poz.calcLen(ref Source);
 				ShowDisplayValues();
 			}
 		}
@@ -184,10 +184,10 @@ namespace LANTAVO.DemMetraj
 			}
 			IconResources.SetControlVisible(this, 'c', 9);
 			int rounded = (int)value;
-			Controls.RotationBox.Text = rounded.ToString();
+			placement.RotationBox.Text = rounded.ToString();
 			if (ReadInputs())
 			{
-				PozTools.calcLen(ref Source);
+				Poz.calcLen(ref Source);
 				ShowDisplayValues();
 			}
 		}
@@ -203,10 +203,10 @@ namespace LANTAVO.DemMetraj
 			}
 			IconResources.SetControlVisible(this, 'ɂ', 552);
 			int rounded = (int)value;
-			DTextBox.Text = rounded.ToString();
+			textBoxLabelD.Text = rounded.ToString();
 			if (ReadInputs())
 			{
-				PozTools.calcLen(ref Source);
+				Poz.calcLen(ref Source);
 				ShowDisplayValues();
 			}
 		}
@@ -222,10 +222,10 @@ namespace LANTAVO.DemMetraj
 			}
 			IconResources.SetControlVisible(this, 'Ä', 174);
 			int rounded = (int)value;
-			ETextBox.Text = rounded.ToString();
+			textBoxLabelE.Text = rounded.ToString();
 			if (ReadInputs())
 			{
-				PozTools.calcLen(ref Source);
+				Poz.calcLen(ref Source);
 				ShowDisplayValues();
 			}
 		}
@@ -241,10 +241,10 @@ namespace LANTAVO.DemMetraj
 			}
 			IconResources.SetControlVisible(this, 'Ĳ', 344);
 			int rounded = (int)value;
-			Controls.LayerBox.Text = rounded.ToString();
+			placement.LayerBox.Text = rounded.ToString();
 			if (ReadInputs())
 			{
-				PozTools.calcLen(ref Source);
+				Poz.calcLen(ref Source);
 				ShowDisplayValues();
 			}
 		}
@@ -260,10 +260,10 @@ namespace LANTAVO.DemMetraj
 			}
 			IconResources.SetControlVisible(this, '\u034B', 801);
 			int rounded = (int)value;
-			inputBox.Text = rounded.ToString();
+			textBoxLabelG.Text = rounded.ToString();
 			if (ReadInputs())
 			{
-				PozTools.calcLen(ref Source);
+				Poz.calcLen(ref Source);
 				ShowDisplayValues();
 			}
 		}
@@ -279,10 +279,10 @@ namespace LANTAVO.DemMetraj
 			}
 			IconResources.SetControlVisible(this, '˛', 689);
 			int rounded = (int)value;
-			Controls.StyleBox.Text = rounded.ToString();
+			placement.StyleBox.Text = rounded.ToString();
 			if (ReadInputs())
 			{
-				PozTools.calcLen(ref Source);
+				Poz.calcLen(ref Source);
 				ShowDisplayValues();
 			}
 		}
@@ -300,7 +300,7 @@ namespace LANTAVO.DemMetraj
 			// Unlike the other pick handlers, this one refreshes the display without recalculating
 			// the length.
 			int rounded = (int)value;
-			Y1TextBox.Text = rounded.ToString();
+			textBoxY1.Text = rounded.ToString();
 			if (ReadInputs())
 			{
 				ShowDisplayValues();
@@ -319,7 +319,7 @@ namespace LANTAVO.DemMetraj
 			IconResources.SetControlVisible(this, '˄', 686);
 			int rounded = (int)value;
 			// Like the handler above, this does not call calcLen.
-			Y2TextBox.Text = rounded.ToString();
+			textBoxY2.Text = rounded.ToString();
 			if (ReadInputs())
 			{
 				ShowDisplayValues();
@@ -337,7 +337,7 @@ namespace LANTAVO.DemMetraj
 			}
 			// The first distance is passed to the second pick, and any non-positive result cancels
 			// the whole entry.
-			double second = Utils.dwgGetLength(EtikTip.DecodeString(10L, 8, 1548111126, typeof(PozComparers)), first);
+			double second = Utils.dwgGetLength(EtikTip.DecodeString(10L, 8, 1548111126, typeof(Poz.PozComparers)), first);
 			if (second <= 0.0)
 			{
 				IconResources.SetControlVisible(this, 'ϊ', 928);
@@ -352,10 +352,10 @@ namespace LANTAVO.DemMetraj
 				text = EtikTip.ConcatStrings(text, RebarNative.DecodeString(6, 0, 312221284, 8), '$', 125);
 				text = text + fLisans.FormatValue<string>(ref second, StringTables.DecodeString(1776711298, 'h', 2, null), 388, 429);
 			}
-			Controls.NoteBox.Text = text;
+			placement.NoteBox.Text = text;
 			if (ReadInputs())
 			{
-				PozTools.calcLen(ref Source);
+				Poz.calcLen(ref Source);
 				ShowDisplayValues();
 			}
 		}

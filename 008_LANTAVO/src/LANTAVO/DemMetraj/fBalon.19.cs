@@ -45,14 +45,14 @@ namespace LANTAVO.DemMetraj
                 str = str + num2.ToString(LANTAVO.Main.StringTables.DecodeString(1776711299, 'J', 3, sender));
             }
 
-            this.RotationBox.Text = str;
+            this.placement.RotationBox.Text = str;
             // calcLen runs only when every input field parses. A range written into one field must
             // still be something ReadInputs accepts, or nothing is recalculated.
             if (ReadInputs())
             {
                 // Source is passed by ref, so calcLen may replace the instance rather than only
                 // change it. ShowDisplayValues must run after this call to show the new state.
-                LANTAVO.Main.PozTools.calcLen(ref Source);
+                LANTAVO.Main.Poz.calcLen(ref Source);
                 ShowDisplayValues();
             }
         }
@@ -82,10 +82,10 @@ namespace LANTAVO.DemMetraj
                 str = str + num2.ToString(LANTAVO.Main.StringTables.DecodeString(1776711301, '\u008C', 5, sender));
             }
 
-            this.ScaleBox.Text = str;
+            this.placement.ScaleBox.Text = str;
             if (ReadInputs())
             {
-                LANTAVO.Main.PozTools.calcLen(ref Source);
+                LANTAVO.Main.Poz.calcLen(ref Source);
                 ShowDisplayValues();
             }
         }
@@ -115,10 +115,10 @@ namespace LANTAVO.DemMetraj
                 str = str + num2.ToString(LANTAVO.Main.StringTables.DecodeString(1776711302, '\u009B', 6, null));
             }
 
-            this.DTextBox.Text = str;
+            this.textBoxLabelD.Text = str;
             if (ReadInputs())
             {
-                LANTAVO.Main.PozTools.calcLen(ref Source);
+                LANTAVO.Main.Poz.calcLen(ref Source);
                 ShowDisplayValues();
             }
         }
@@ -147,10 +147,10 @@ namespace LANTAVO.DemMetraj
                 str = str + num2.ToString(LANTAVO.Main.StringTables.DecodeString(1776711302, '*', 6, sender));
             }
 
-            this.ETextBox.Text = str;
+            this.textBoxLabelE.Text = str;
             if (ReadInputs())
             {
-                LANTAVO.Main.PozTools.calcLen(ref Source);
+                LANTAVO.Main.Poz.calcLen(ref Source);
                 ShowDisplayValues();
             }
         }
@@ -179,10 +179,10 @@ namespace LANTAVO.DemMetraj
                 str = str + num2.ToString(LANTAVO.Main.StringTables.DecodeString(1776711303, '\u007F', 7, sender));
             }
 
-            this.LayerBox.Text = str;
+            this.placement.LayerBox.Text = str;
             if (ReadInputs())
             {
-                LANTAVO.Main.PozTools.calcLen(ref Source);
+                LANTAVO.Main.Poz.calcLen(ref Source);
                 ShowDisplayValues();
             }
         }
@@ -211,10 +211,10 @@ namespace LANTAVO.DemMetraj
                 str = str + num2.ToString(LANTAVO.Main.StringTables.DecodeString(1776711298, 'I', 2, null));
             }
 
-            this.inputBox.Text = str;
+            this.textBoxLabelG.Text = str;
             if (ReadInputs())
             {
-                LANTAVO.Main.PozTools.calcLen(ref Source);
+                LANTAVO.Main.Poz.calcLen(ref Source);
                 ShowDisplayValues();
             }
         }
@@ -245,10 +245,10 @@ namespace LANTAVO.DemMetraj
                 str = str + num2.ToString(LANTAVO.Main.StringTables.DecodeString(1776711300, 'û', 4, null));
             }
 
-            this.StyleBox.Text = str;
+            this.placement.StyleBox.Text = str;
             if (ReadInputs())
             {
-                LANTAVO.Main.PozTools.calcLen(ref Source);
+                LANTAVO.Main.Poz.calcLen(ref Source);
                 ShowDisplayValues();
             }
         }
@@ -278,7 +278,7 @@ namespace LANTAVO.DemMetraj
                 str = str + num2.ToString(LANTAVO.Main.StringTables.DecodeString(1776711296, 'Î', 0, sender));
             }
 
-            this.Y1TextBox.Text = str;
+            this.textBoxY1.Text = str;
             if (ReadInputs())
             {
                 // Unlike the other handlers, this one refreshes the display without calling

@@ -46,7 +46,7 @@ namespace LANTAVO.DemMetraj
                 msg = (msg as string) + Len11.ToString(StringTables.DecodeString(1776711298, '+', 2, sender));
             }
 
-            Y2TextBox.Text = msg as string;
+            textBoxY2.Text = msg as string;
             if (!ReadInputs())
                 return;
             ShowDisplayValues();
@@ -68,7 +68,7 @@ namespace LANTAVO.DemMetraj
         {
             int i;
 
-            i = CStyle.GetSelectedIndex<ListControl>(StyleCombo, 490, 403);
+            i = CStyle.GetSelectedIndex<ListControl>(placement.StyleCombo, 490, 403);
             // No selection gives -1; returning here leaves Dia unchanged.
             if (i < 0)
             {
@@ -79,7 +79,7 @@ namespace LANTAVO.DemMetraj
             Source.Dia = ProjectGlobals.DDIAS.ElementAt(i).Key;
             ShowDisplayValues();
             // The preview is hidden because it was built for the previous diameter.
-            PreviewBox.Visible = false;
+            pictureBoxShape.Visible = false;
         }
 
         void OnCalcClicked(object sender, EventArgs e)
@@ -92,7 +92,7 @@ namespace LANTAVO.DemMetraj
             {
                 if (!ReadInputs())
                     return;
-                PozTools.calcLen(ref Source);
+                Poz.calcLen(ref Source);
                 ShowDisplayValues();
             }
         }
@@ -115,7 +115,7 @@ namespace LANTAVO.DemMetraj
 
         void OnShowTotalChanged(object sender, EventArgs e)
         {
-            Source.ShowTotal = DatabaseHelper.GetChecked<CheckBox>(PreviewCheckBox, 723, 'ʉ');
+            Source.ShowTotal = DatabaseHelper.IsChecked<CheckBox>(checkBoxShowTotal, 723, 'ʉ');
             ShowPreview();
         }
 
@@ -140,11 +140,11 @@ namespace LANTAVO.DemMetraj
             SBoyut v = new SBoyut();
             // The multiplier starts at 1 so a gap text without a count keeps one unit.
             v.Multiplier = 1;
-            BalloonPlacementJig.SetControlVisible<Control>(PreviewBox, false, 732, 681);
-            if (!Utils.evalGapText(gapTextBox, ref v))
+            BalloonPlacementJig.SetControlVisible<Control>(pictureBoxShape, false, 732, 681);
+            if (!Utils.evalGapText(textBoxGap, ref v))
             {
                 StringTables.ShowMessage<string>(EtikTip.DecodeString(8L, 2, 1548111527, typeof(Utils.KirGroupFilter)), '͒', 790);
-                PlaceBesideControl(gapTextBox);
+                PlaceBesideControl(textBoxGap);
                 RefreshState();
                 return;
             }
@@ -154,8 +154,8 @@ namespace LANTAVO.DemMetraj
             if (v.UnitLen <= 0)
             {
                 IsReady = false;
-                CStyle.SetControlText<string, Control>(gapTextBox, RebarNative.DecodeString(16, 4, 312221389, 1), 797, 874);
-                Source.GapTeX = StringTables.GetControlText<Control>(gapTextBox, 386, 462);
+                CStyle.SetControlText<string, Control>(textBoxGap, RebarNative.DecodeString(16, 4, 312221389, 1), 797, 874);
+                Source.GapTeX = StringTables.GetControlText<Control>(textBoxGap, 386, 462);
                 return;
             }
 

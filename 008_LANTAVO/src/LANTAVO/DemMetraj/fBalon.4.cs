@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Linq;
 using Autodesk.AutoCAD.EditorInput;
 using LANTAVO.Main;
-using LANTAVO.Def.RebarData_;
 using LANTAVO.Main;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -24,13 +23,13 @@ namespace LANTAVO.DemMetraj
 
             // The bar outline uses a 2px pen. The label bracket uses a 1px pen, which keeps the
             // two apart.
-            Pen ip; ip = new Pen(Ç.SHAPE_L, 2); //bakışlı ve görünen ok çiziliyor
+            Pen ip; ip = new Pen(LayName.PickColor(546, 545), 2); //bakışlı ve görünen ok çiziliyor
             List<Point> pt = new List<Point>();
             pt.Add(new Point(20 + 0, 90)); //ilk arrow
             pt.Add(new Point(60 + 0, 70));
             pt.Add(new Point(60 + 0, 50));
-            CDRAW.dLINEps(g, ip, pt.ToArray());
-            ip = new Pen(Ç.BALLO_L, 1);
+            g.DrawLines(ip, pt.ToArray());
+            ip = new Pen(EnglishHeaders.GetDefaultColor(998, 1020), 1);
             pt.Clear();
             // The bracket starts at x=140, the same x where the C text is centred against, and
             // ends in a box from y=30 to y=50.
@@ -40,7 +39,7 @@ namespace LANTAVO.DemMetraj
             pt.Add(new Point(190, 30));
             pt.Add(new Point(190, 50));
             pt.Add(new Point(185, 50));
-            CDRAW.dLINEps(g, ip, pt.ToArray());
+            g.DrawLines(ip, pt.ToArray());
             sf = new StringFormat();
 
             ((StringFormat)sf).Alignment = StringAlignment.Near;
@@ -53,7 +52,7 @@ namespace LANTAVO.DemMetraj
             string strY = "";
             // Adding "" turns a null Text into "", so both null and empty fall back to "03".
             if ((Source.Y1.Text + "") != ("")) { strY = Source.Y1.Text; } else { strY = "03"; };
-            drawStr(g, strY, mf, txt, nx, ny, (StringFormat)sf);
+            g.DrawString(strY, mf, txt, nx, ny, (StringFormat)sf);
 
             sf = new StringFormat();
             ((StringFormat)sf).Alignment = StringAlignment.Center;
@@ -65,7 +64,7 @@ namespace LANTAVO.DemMetraj
             ny = 78;
             string strA = "";
             if ((Source.SizeA.Text + "") != ("")) { strA = Source.SizeA.Text; } else { strA = "A'"; };
-            drawStr(g, strA, mf, txt, nx, ny, (StringFormat)sf);
+            g.DrawString(strA, mf, txt, nx, ny, (StringFormat)sf);
             sf = new StringFormat();
             ((StringFormat)sf).Alignment = StringAlignment.Near;
             ((StringFormat)sf).LineAlignment = StringAlignment.Center;
@@ -76,7 +75,7 @@ namespace LANTAVO.DemMetraj
             ny = 60;
             string strB = "";
             if ((Source.SizeB.Text + "") != ("")) { strB = Source.SizeB.Text; } else { strB = "B'"; };
-            drawStr(g, strB, mf, txt, nx, ny, (StringFormat)sf);
+            g.DrawString(strB, mf, txt, nx, ny, (StringFormat)sf);
 
             sf = new StringFormat();
             ((StringFormat)sf).Alignment = StringAlignment.Center;
@@ -119,21 +118,21 @@ namespace LANTAVO.DemMetraj
 
             object sf;
 
-            Pen ip; ip = new Pen(Ç.SHAPE_L, 2); //bakışlı ve görünen ok çiziliyor
+            Pen ip; ip = new Pen(LayName.PickColor(546, 545), 2); //bakışlı ve görünen ok çiziliyor
             List<Point> pt = new List<Point>();
             pt.Add(new Point(20 + 0, 80)); //ilk arrow
             pt.Add(new Point(20, 40));
             pt.Add(new Point(180, 40));
             pt.Add(new Point(180, 60));
             pt.Add(new Point(140, 80));
-            CDRAW.dLINEps(g, ip, pt.ToArray());
-            ip = new Pen(Ç.BALLO_L, 1);
+            g.DrawLines(ip, pt.ToArray());
+            ip = new Pen(EnglishHeaders.GetDefaultColor(998, 1020), 1);
             pt.Clear();
             pt.Add(new Point(185, 60)); //balon için line
             pt.Add(new Point(190, 60));
             pt.Add(new Point(190, 80));
             pt.Add(new Point(185, 80));
-            CDRAW.dLINEps(g, ip, pt.ToArray());
+            g.DrawLines(ip, pt.ToArray());
             sf = new StringFormat();
 
             ((StringFormat)sf).Alignment = StringAlignment.Near;
@@ -146,7 +145,7 @@ namespace LANTAVO.DemMetraj
             ny = 70;
             string strY = "";
             if ((Source.Y1.Text + "") != ("")) { strY = Source.Y1.Text; } else { strY = "03"; };
-            drawStr(g, strY, mf, txt, nx, ny, (StringFormat)sf);
+            g.DrawString(strY, mf, txt, nx, ny, (StringFormat)sf);
 
             sf = new StringFormat();
             ((StringFormat)sf).Alignment = StringAlignment.Near;
@@ -156,7 +155,7 @@ namespace LANTAVO.DemMetraj
             ny = 60;
             string strA = "";
             if ((Source.SizeA.Text + "") != ("")) { strA = Source.SizeA.Text; } else { strA = "A"; };
-            drawStr(g, strA as string, mf, txt, nx, ny, (StringFormat)sf);
+            g.DrawString(strA as string, mf, txt, nx, ny, (StringFormat)sf);
 
             sf = new StringFormat();
             ((StringFormat)sf).Alignment = StringAlignment.Center;
@@ -168,7 +167,7 @@ namespace LANTAVO.DemMetraj
             ny = 40;
             string strB = "";
             if ((Source.SizeB.Text + "") != ("")) { strB = Source.SizeB.Text; } else { strB = "B"; };
-            drawStr(g, strB, mf, txt, nx, ny, (StringFormat)sf);
+            g.DrawString(strB, mf, txt, nx, ny, (StringFormat)sf);
 
             sf = new StringFormat();
             ((StringFormat)sf).Alignment = StringAlignment.Far;

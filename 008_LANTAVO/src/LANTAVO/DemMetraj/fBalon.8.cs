@@ -23,7 +23,7 @@ namespace LANTAVO.DemMetraj
 			list.Add(new Point(120, 75));
 			list.Add(new Point(150, 45));
 			list.Add(new Point(180, 45));
-			TableTemplate.DrawPolyline(graphics, pen, list.ToArray(), 474, 'Ɖ');
+			TableTemplate.DrawLines(graphics, pen, list.ToArray(), 474, 'Ɖ');
 			pen = new Pen(EnglishHeaders.GetDefaultColor(772, 798), 1f);
 			list.Clear();
 			// Bracket sits just right of the bar end at x 180 and spans the same y 45 to 75 as the
@@ -32,7 +32,7 @@ namespace LANTAVO.DemMetraj
 			list.Add(new Point(190, 75));
 			list.Add(new Point(190, 45));
 			list.Add(new Point(185, 45));
-			TableTemplate.DrawPolyline(graphics, pen, list.ToArray(), 322, 'đ');
+			TableTemplate.DrawLines(graphics, pen, list.ToArray(), 322, 'đ');
 			StringFormat stringFormat = new StringFormat();
 			SecDntJig.SetAlignment(stringFormat, StringAlignment.Near, 164, 188);
 			BalonJig.SetLineAlignment(stringFormat, StringAlignment.Center, 'ɩ', 573);
@@ -101,7 +101,7 @@ namespace LANTAVO.DemMetraj
 			list.Add(new Point(20, 80));
 			list.Add(new Point(200, 80));
 			list.Add(new Point(200, 50));
-			TableTemplate.DrawPolyline(graphics, pen, list.ToArray(), 299, 'Ÿ');
+			TableTemplate.DrawLines(graphics, pen, list.ToArray(), 299, 'Ÿ');
 			StringFormat stringFormat = new StringFormat();
 			SecDntJig.SetAlignment(stringFormat, StringAlignment.Center, 498, 490);
 			BalonJig.SetLineAlignment(stringFormat, StringAlignment.Far, '͇', 787);
@@ -146,7 +146,7 @@ namespace LANTAVO.DemMetraj
 			list.Add(new Point(20, 60));
 			list.Add(new Point(200, 60));
 			list.Add(new Point(200, 80));
-			TableTemplate.DrawPolyline(graphics, pen, list.ToArray(), 331, 'Ę');
+			TableTemplate.DrawLines(graphics, pen, list.ToArray(), 331, 'Ę');
 			StringFormat stringFormat = new StringFormat();
 			SecDntJig.SetAlignment(stringFormat, StringAlignment.Center, 82, 74);
 			BalonJig.SetLineAlignment(stringFormat, StringAlignment.Far, 'ͱ', 805);

@@ -24,7 +24,7 @@ namespace LANTAVO.DemMetraj
       source.Add(new Point(20, 80));
       source.Add(new Point(20, 40));
       source.Add(new Point(200, 40));
-      TableTemplate.Draw_Polyline<Pen, Graphics>(xg, pen, source.ToArray(), 991, '\u038C');
+      TableTemplate.DrawLines<Pen, Graphics>(xg, pen, source.ToArray(), 991, '\u038C');
       DrawCrosshair(xg, source[0]);
       // This call receives the bitmap and rotate/flip type passed in; the second and third shapes
       // do not use them.
@@ -63,7 +63,7 @@ namespace LANTAVO.DemMetraj
       source1.Add(new Point(20, 80));
       source1.Add(new Point(160, 80));
       source1.Add(new Point(100, 40));
-      TableTemplate.Draw_Polyline<Pen, Graphics>(xg, pen1, source1.ToArray(), 543, '\u024C');
+      TableTemplate.DrawLines<Pen, Graphics>(xg, pen1, source1.ToArray(), 543, '\u024C');
       DrawCrosshair(xg, source1[0]);
       Pen pen2 = new Pen(EnglishHeaders.GetDefaultColor(791, 781), 1f);
       // The list is cleared and reused for the bracket. The bracket runs from x=165 to x=170 and
@@ -73,7 +73,7 @@ namespace LANTAVO.DemMetraj
       source1.Add(new Point(170, 80));
       source1.Add(new Point(170, 40));
       source1.Add(new Point(165, 40));
-      TableTemplate.Draw_Polyline<Pen, Graphics>(xg, pen2, source1.ToArray(), 867, '\u0330');
+      TableTemplate.DrawLines<Pen, Graphics>(xg, pen2, source1.ToArray(), 867, '\u0330');
       StringFormat format = new StringFormat();
       SecDntJig.SetAlignment<StringFormat>(format, StringAlignment.Near, 327, 351);
       BalonJig.SetLineAlignment<StringFormat>(format, StringAlignment.Center, '\u01F7', 419);
@@ -116,7 +116,7 @@ namespace LANTAVO.DemMetraj
       source1.Add(new Point(155, 40));
       source1.Add(new Point(200, 40));
       source1.Add(new Point(200, 80));
-      TableTemplate.Draw_Polyline<Pen, Graphics>(xg, pen1, source1.ToArray(), 178, 'á');
+      TableTemplate.DrawLines<Pen, Graphics>(xg, pen1, source1.ToArray(), 178, 'á');
       StringFormat format = new StringFormat();
       SecDntJig.SetAlignment<StringFormat>(format, StringAlignment.Near, 256, 280);
       BalonJig.SetLineAlignment<StringFormat>(format, StringAlignment.Center, 'È', 156);

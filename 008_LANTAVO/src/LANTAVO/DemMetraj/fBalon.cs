@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.EditorInput;
-using LANTAVO.DemMetraj.Properties;
 using LANTAVO.Main;
 using Braviro.Acad;
 
@@ -23,7 +22,7 @@ namespace LANTAVO.DemMetraj
 
             while (true)
             {
-                pr = Acade.doc.Editor.Drag(jp);
+                pr = Dbase.Editor.Drag(jp);
                 switch (pr.Status)
                 {
                     case PromptStatus.OK:
@@ -58,7 +57,7 @@ namespace LANTAVO.DemMetraj
         {
             string yazi;
 
-            yazi = PozTools.getPozText(Source);
+            yazi = Poz.getPozText(Source);
             IDREF.modifyAttrib("POZTEXT", yazi, false);
 
             if (Source.ShowTotal)
@@ -84,24 +83,24 @@ namespace LANTAVO.DemMetraj
 
         /// <summary>
         /// Copies the form fields into Source in order and stops at the first field that fails,
-        /// marking it with PreviewBox. Fields read before the failing one stay written to Source.
+        /// marking it with pictureBoxShape. Fields read before the failing one stay written to Source.
         /// Returns true only when every field evaluates.
         /// </summary>
         bool ReadInputs()
         {
             SBoyut sboyut = new SBoyut();
 
-            PreviewBox.Visible = false;
+            pictureBoxShape.Visible = false;
             // If the position number does not parse, a message is shown but reading goes on, so
             // PozNo and any later assignments in this block keep their previous values.
             try
             {
-                Source.PozNo = int.Parse(Controls.DescriptionBox.Text);
-                Source.Note = NoteTextBox.Text;
-                Source.DemIsmi = Controls.SuffixBox.Text;
-                Source.UseDemIsmi = UseDemIsmiCheck.Checked;
-                Source.IncludeBOM = Controls.EnableCheck.Checked;
-                Source.ShowTotal = PreviewCheckBox.Checked;
+                Source.PozNo = int.Parse(placement.DescriptionBox.Text);
+                Source.Note = textBoxNote.Text;
+                Source.DemIsmi = placement.SuffixBox.Text;
+                Source.UseDemIsmi = checkBoxUseName.Checked;
+                Source.IncludeBOM = placement.EnableCheck.Checked;
+                Source.ShowTotal = checkBoxShowTotal.Checked;
             }
             catch
             {
@@ -109,7 +108,7 @@ namespace LANTAVO.DemMetraj
             }
 
             // Rejects a bad quantity text without marking a field, unlike the size fields below.
-            if (!Utils.evalQtyText(Controls.WidthBox.Text, ref sboyut))
+            if (!Utils.evalQtyText(placement.WidthBox.Text, ref sboyut))
             {
                 return false;
             }
@@ -119,92 +118,92 @@ namespace LANTAVO.DemMetraj
                 // Qty keeps only the integer part of the evaluated maximum, for example 12.7
                 // becomes 12.
                 Source.Qty = (int)sboyut.Max;
-                Source.Qtyt = Controls.WidthBox.Text;
+                Source.QtyLabel = placement.WidthBox.Text;
             }
 
-            if (!Utils.evalText(Controls.NoteBox, ref Source.SizeA))
+            if (!Utils.evalText(placement.NoteBox, ref Source.SizeA))
             {
-                PlaceBesideControl(Controls.NoteBox);
+                PlaceBesideControl(placement.NoteBox);
                 return false;
             }
             else
-                Source.LabelA = Controls.NoteBox.Text;
+                Source.LabelA = placement.NoteBox.Text;
 
-            if (!Utils.evalText(Controls.RotationBox, ref Source.SizeB))
+            if (!Utils.evalText(placement.RotationBox, ref Source.SizeB))
             {
-                PlaceBesideControl(Controls.RotationBox);
+                PlaceBesideControl(placement.RotationBox);
                 return false;
             }
             else
-                Source.LabelB = Controls.RotationBox.Text;
+                Source.LabelB = placement.RotationBox.Text;
 
-            if (!Utils.evalText(Controls.ScaleBox, ref Source.SizeC))
+            if (!Utils.evalText(placement.ScaleBox, ref Source.SizeC))
             {
-                PlaceBesideControl(Controls.ScaleBox);
+                PlaceBesideControl(placement.ScaleBox);
                 return false;
             }
             else
-                Source.LabelC = Controls.ScaleBox.Text;
+                Source.LabelC = placement.ScaleBox.Text;
 
-            if (!Utils.evalText(DTextBox, ref Source.SizeD))
+            if (!Utils.evalText(textBoxLabelD, ref Source.SizeD))
             {
-                PlaceBesideControl(DTextBox);
+                PlaceBesideControl(textBoxLabelD);
                 return false;
             }
-            else Source.LabelD = DTextBox.Text;
+            else Source.LabelD = textBoxLabelD.Text;
 
-            if (!Utils.evalText(ETextBox, ref Source.SizeE))
+            if (!Utils.evalText(textBoxLabelE, ref Source.SizeE))
             {
-                PlaceBesideControl(ETextBox);
+                PlaceBesideControl(textBoxLabelE);
                 return false;
             }
-            else Source.LabelE = ETextBox.Text;
+            else Source.LabelE = textBoxLabelE.Text;
 
-            if (!Utils.evalText(Controls.LayerBox, ref Source.SizeF))
+            if (!Utils.evalText(placement.LayerBox, ref Source.SizeF))
             {
-                PlaceBesideControl(Controls.LayerBox);
+                PlaceBesideControl(placement.LayerBox);
                 return false;
             }
-            else Source.LabelF = Controls.LayerBox.Text;
+            else Source.LabelF = placement.LayerBox.Text;
 
-            if (!Utils.evalText(inputBox, ref Source.SizeG))
+            if (!Utils.evalText(textBoxLabelG, ref Source.SizeG))
             {
-                PlaceBesideControl(inputBox);
+                PlaceBesideControl(textBoxLabelG);
                 return false;
             }
-            else Source.LabelG = inputBox.Text;
+            else Source.LabelG = textBoxLabelG.Text;
 
-            if (!Utils.evalText(Controls.StyleBox, ref Source.SizeH))
+            if (!Utils.evalText(placement.StyleBox, ref Source.SizeH))
             {
-                PlaceBesideControl(Controls.StyleBox);
+                PlaceBesideControl(placement.StyleBox);
                 return false;
             }
             else
-                Source.LabelH = Controls.StyleBox.Text;
+                Source.LabelH = placement.StyleBox.Text;
 
-            if (!Utils.evalText(Y1TextBox, ref Source.Y1))
+            if (!Utils.evalText(textBoxY1, ref Source.Y1))
             {
-                PlaceBesideControl(Y1TextBox);
+                PlaceBesideControl(textBoxY1);
                 return false;
             }
-            else Source.Y1Txt = Y1TextBox.Text;
+            else Source.Y1Txt = textBoxY1.Text;
 
-            if (!Utils.evalText(Y2TextBox, ref Source.Y2))
+            if (!Utils.evalText(textBoxY2, ref Source.Y2))
             {
-                PlaceBesideControl(Y2TextBox);
+                PlaceBesideControl(textBoxY2);
                 return false;
             }
-            else Source.Y2Txt = Y2TextBox.Text;
+            else Source.Y2Txt = textBoxY2.Text;
 
             // A bad gap value also returns false without marking the field.
-            if (!Utils.evalText(gapTextBox, ref Source.GapEx))
+            if (!Utils.evalText(textBoxGap, ref Source.GapEx))
             {
                 return false;
             }
 
-            Source.IsGap = Controls.MultipleRadio.Checked;
+            Source.IsGap = placement.MultipleRadio.Checked;
 
-            int i2 = PozsComboBox.SelectedIndex;
+            int i2 = comboBoxPozs.SelectedIndex;
             // With no selection (index -1) the label type falls back to the first value, 0.
             Source.Pozs = (EtiketTipi)(i2 < 0 ? 0 : i2);
             return true;
@@ -214,9 +213,9 @@ namespace LANTAVO.DemMetraj
         {
             double mass;
 
-            PozTypeBox.Text = Source.PozType;
-            AvLengthBox.Text = Source.ALenT;
-            TotalLengthBox.Text = Source.TLenT;
+            textBoxAux1.Text = Source.PozType;
+            textBoxAux2.Text = Source.ALenT;
+            textBoxAux3.Text = Source.TLenT;
             // Weight is shown only for diameters present in DDIAS; otherwise the weight box keeps
             // its old text.
             if (ProjectGlobals.DDIAS.ContainsKey(Source.Dia))
@@ -224,7 +223,7 @@ namespace LANTAVO.DemMetraj
                 // Weight = total length × project unit factor × per-diameter factor, for example
                 // 10 × 1 × 0.617 = 6.17.
                 mass = Source.TotLen * ProjectGlobals.CurrentProject.UF * ProjectGlobals.DDIAS[Source.Dia];
-                Controls.ColorBox.Text = mass.ToString("F2");
+                placement.ColorBox.Text = mass.ToString("F2");
             }
             ShowPreview();
         }
@@ -235,15 +234,15 @@ namespace LANTAVO.DemMetraj
         /// </summary>
         bool ValidateInput()
         {
-            PreviewBox.Visible = false;
+            pictureBoxShape.Visible = false;
 
-            if (Source.AvLen > ProjectGlobals.CurrentProject.MaxBarLen)
+            if (Source.AvLen > ProjectGlobals.CurrentProject.TamBoyCm)
             {
                 MessageBox.Show(
                     string.Format("Bar length exceeds the maximum of {0} {1}.",
-                        ProjectGlobals.CurrentProject.MaxBarLen,
-                        LocalizedLabels.UNTSHORT[(int)ProjectGlobals.CurrentProject.Unit]),
-                    Resources.fDemSiniri_FLB_Warn, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        ProjectGlobals.CurrentProject.TamBoyCm,
+                        LocalizedLabels.UNTSHORT[(int)ProjectGlobals.CurrentProject.Units]),
+                    Properties.Resources.fDemSiniri_FLB_Warn, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
             // Bars left out of the bill of materials pass with any quantity, diameter or length.
@@ -252,45 +251,45 @@ namespace LANTAVO.DemMetraj
 
             if (Source.Qty < 1)
             {
-                Controls.WidthBox.SelectAll();
-                Controls.WidthBox.Focus();
-                PlaceBesideControl(Controls.WidthBox);
+                placement.WidthBox.SelectAll();
+                placement.WidthBox.Focus();
+                PlaceBesideControl(placement.WidthBox);
                 return false;
             }
 
             if (Source.Dia <= 0)
             {
-                Controls.StyleCombo.Focus();
-                PlaceBesideControl(Controls.StyleCombo);
+                placement.StyleCombo.Focus();
+                PlaceBesideControl(placement.StyleCombo);
                 return false;
             }
 
             if (Source.TotLen <= 0)
             {
                 MessageBox.Show("Total length must be greater than zero.",
-                    Resources.fDemSiniri_FLB_Warn, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    Properties.Resources.fDemSiniri_FLB_Warn, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
             return true;
         }
 
         /// <summary>
-        /// Moves PreviewBox into the control's parent so the coordinates match. It is placed
+        /// Moves pictureBoxShape into the control's parent so the coordinates match. It is placed
         /// right-aligned inside the control with a 2-pixel margin and centred vertically, for
         /// example control at Y 40 with height 20 and box height 16 gives Y 42.
         /// </summary>
         void PlaceBesideControl(Control c)
         {
-            int h = PreviewBox.Size.Height;
+            int h = pictureBoxShape.Size.Height;
             int h2 = c.Size.Height;
-            int width = c.Location.X + c.Width - PreviewBox.Size.Width - 2;
+            int width = c.Location.X + c.Width - pictureBoxShape.Size.Width - 2;
             // When the box is taller than the control, (h2 - h) / 2 is negative and the box starts
             // above the control.
             int _y = c.Location.Y + (h2 - h) / 2;
-            PreviewBox.Parent = c.Parent;
-            PreviewBox.Location = new Point(width, _y);
-            PreviewBox.Visible = true;
-            PreviewBox.BringToFront();
+            pictureBoxShape.Parent = c.Parent;
+            pictureBoxShape.Location = new Point(width, _y);
+            pictureBoxShape.Visible = true;
+            pictureBoxShape.BringToFront();
         }
 
         #endregion

@@ -1,14 +1,11 @@
 using System;
 using LANTAVO.Main;
-using LANTAVO.Para;
-using Procurios.Public;
-using LANTAVO.Veri;
 
 namespace LANTAVO.DemMetraj
 {
     public partial class Metraj
     {
-        private sealed partial class ItemMatcher
+        internal sealed partial class ItemMatcher
         {
             /// <summary>
             /// A bar counts as the same position only when both its system and its position number
@@ -25,7 +22,7 @@ namespace LANTAVO.DemMetraj
             }
         }
 
-        private sealed class IndexedPredicateFilter
+        internal sealed class IndexedPredicateFilter
         {
             public Metraj owner;
             public int index;
@@ -39,7 +36,7 @@ namespace LANTAVO.DemMetraj
             }
         }
 
-        private sealed class ColumnContext
+        internal sealed class ColumnContext
         {
             public Metraj owner;
             public int index;
@@ -52,7 +49,7 @@ namespace LANTAVO.DemMetraj
             }
         }
 
-        private sealed class LoopState
+        internal sealed class LoopState
         {
             public Metraj owner;
             public int index;

@@ -8,7 +8,7 @@ using App.Icons;
 
 namespace LANTAVO.Main
 {
-    public class ABlock
+    public partial class ABlock
     {
         private List<Point2d> points = new List<Point2d>();
 

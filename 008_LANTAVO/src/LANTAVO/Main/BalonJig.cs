@@ -6,7 +6,7 @@ using Braviro.Rebar;
 
 namespace LANTAVO.Main
 {
-    public class BalonJig : EntityJig
+    public partial class BalonJig : EntityJig
     {
         Point3d mousePoint;
         public bool useOffset = false;

@@ -5,7 +5,7 @@ namespace LANTAVO.Main
     using Autodesk.AutoCAD.Geometry;
     using DP54;
 
-    public class CDemir : ICloneable
+    public partial class CDemir : ICloneable
     {
         public int PozNo;
         int _qty;
@@ -84,14 +84,14 @@ namespace LANTAVO.Main
             // Defaults: label flip sign 1, label shows only the mark number, quantity repeat 1,
             // and each new mark gets a freshly generated Code.
             LblFlipY = 1;
-            Pozs = EtiketTipi.OnlyPozNo;
+            Pozs = EtiketTipi.Normal;
             UseDbText = true;
             UseBalon = true;
-            ObjType = DPObjectType.ND;
+            ObjType = DPObjectType.NotDefined;
             ParentCode = string.Empty;
             Code = strUtil.CreateCode();
             DbUnitFactor = 1.0;
-            StrRole = StructuralRole.ND;
+            StrRole = StructuralRole.NotDefined;
             QtyDec = 0;
             QtyRep = 1;
             IsEtriye = false;

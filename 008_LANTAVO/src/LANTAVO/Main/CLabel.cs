@@ -10,7 +10,7 @@ namespace LANTAVO.Main
 	/// <summary>
 	/// Holds one rebar label: its drawing object, the described bar, and placement point.
 	/// </summary>
-	public class CLabel
+	public partial class CLabel
 	{
 		public ObjectId IdRef;
 		public CDemir Demir;

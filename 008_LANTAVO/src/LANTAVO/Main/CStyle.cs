@@ -7,7 +7,7 @@ namespace LANTAVO.Main
     /// <summary>
     /// Pairs a drawing style name with an integer value.
     /// </summary>
-    public class CStyle
+    public partial class CStyle
     {
         public string Name;
         public int IVal;

@@ -13,7 +13,7 @@ using Braviro.Rebar;
 
 namespace LANTAVO.Main
 {
-	public static class DicHelpers
+	public static partial class DicHelpers
 	{
 		public const string ROOT = "DIC_TALIASCP";
 

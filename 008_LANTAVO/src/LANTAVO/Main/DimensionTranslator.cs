@@ -12,7 +12,7 @@ namespace LANTAVO.Main {
 	using Autodesk.AutoCAD.Geometry;
 	using System.Windows.Forms;
 
-	public class DimensionTranslator : TableTemplate {
+	public partial class DimensionTranslator : TableTemplate {
 		public string Name {
 			get { return "MET_TR"; }
 		}

@@ -8,7 +8,7 @@ using Autodesk.AutoCAD.EditorInput;
 
 namespace LANTAVO.Main
 {
-    public class DocReac
+    public partial class DocReac
     {
         DocumentCollection dm;
         bool SınırlıDocumentReactor = false;
@@ -72,9 +72,9 @@ namespace LANTAVO.Main
                 // lock; the using block releases it even if setDicData throws.
                 using (DocumentLock LockDocument0 = e.Document.LockDocument())
                 {
-                    ProjectGlobals.CurrentProject.FirstDrawingVersion = DateTime.Today;
-                    ProjectGlobals.CurrentProject.LastDrawingVersion = DateTime.Today;
-                    ProjectGlobals.CurrentProject.setDicData(db, PRJ.Values.dicKeyProject, typeof(CProject));
+                    ProjectGlobals.CurrentProject.FirstDrawingVersion = DateTime.Today.ToShortDateString();
+                    ProjectGlobals.CurrentProject.LastDrawingVersion = DateTime.Today.ToShortDateString();
+                    ProjectGlobals.CurrentProject.setDicData(db, global::App.Icons.RebarNative.DecodeString(3, 5, 312221278, 8), EtikTip.DecodeString(8L, 0, 1548110447, typeof(CProject)));
                 }
             }
             catch { }

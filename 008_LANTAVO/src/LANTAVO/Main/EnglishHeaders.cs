@@ -194,7 +194,7 @@ namespace LANTAVO.Main
 
     internal static string GetAssemblyName(int key1, int key2)
     {
-      return AxisItem.AssmName;
+      return CAks.AssmName;
     }
 
     internal static bool TryGetMacAddress(ref string st, char key1, char key2)

@@ -66,7 +66,7 @@ namespace LANTAVO.Main
 		{
 			get
 			{
-				return EnglishHeaders.NORHDR;
+				return EnglishLabels.NormalHeaders;
 			}
 		}
 
@@ -74,7 +74,7 @@ namespace LANTAVO.Main
 		{
 			get
 			{
-				return EnglishHeaders.CMPHDR;
+				return EnglishLabels.ComponentHeaders;
 			}
 		}
 
@@ -82,7 +82,7 @@ namespace LANTAVO.Main
 		{
 			get
 			{
-				return EnglishHeaders.SUMMRY;
+				return EnglishLabels.SUMMRY;
 			}
 		}
 
@@ -90,7 +90,7 @@ namespace LANTAVO.Main
 		{
 			get
 			{
-				return EnglishHeaders.EXTHDR;
+				return EnglishLabels.EXTHDR;
 			}
 		}
 
@@ -98,7 +98,7 @@ namespace LANTAVO.Main
 		{
 			get
 			{
-				return EnglishHeaders.GAPHDR;
+				return EnglishLabels.GAPHDR;
 			}
 		}
 
@@ -106,7 +106,7 @@ namespace LANTAVO.Main
 		{
 			get
 			{
-				return global::Ⴀ.FormatHelper.Ⴈ(1180219695, 3, null, 1);
+				return global::FormatHelper.GetString(1180219695, 3, null, 1);
 			}
 		}
 
@@ -114,7 +114,7 @@ namespace LANTAVO.Main
 		{
 			get
 			{
-				return global::Ⴀ.StringDecoder.ႳႤ(1, 11, 1855802839, null);
+				return global::StringDecoder.Decode(1, 11, 1855802839, null);
 			}
 		}
 
@@ -127,11 +127,11 @@ namespace LANTAVO.Main
 		}
 
 		/// <summary>
-		/// Runs StartupHelper before any static member of this report type is first used.
+		/// Runs fProject.RegisterResolvers before any static member of this report type is first used.
 		/// </summary>
 		static EnglishMetrajReport()
 		{
-			StartupHelper.Ⴃ();
+			fProject.RegisterResolvers();
 		}
 
 		/// <summary>

@@ -12,7 +12,7 @@ namespace LANTAVO.Main
 {
 	public class EnglishSettings : ResourceBase
 	{
-		public string DisplayName
+		public override string DisplayName
 		{
 			get {
 				return LANTAVO.DemMetraj.fBalon.ResolveLabel(1, typeof(Position.Coordinate), 966128331);
@@ -22,35 +22,35 @@ namespace LANTAVO.Main
 		public override string[] METBAL
 		{
 			get {
-				return EnglishStrings.METBAL;
+				return LocalizedLabels.METBAL;
 			}
 		}
 
 		public override string[] METTABLOS
 		{
 			get {
-				return EnglishStrings.METTABLOS;
+				return LocalizedLabels.METTABLOS;
 			}
 		}
 
 		public override string[] METLANG
 		{
 			get {
-				return EnglishStrings.METLANG;
+				return LocalizedLabels.METLANG;
 			}
 		}
 
 		public override string[] UNTNAMES
 		{
 			get {
-				return EnglishStrings.UNTNAMES;
+				return LocalizedLabels.UNTNAMES;
 			}
 		}
 
 		public override string[] UNTSHORT
 		{
 			get {
-				string[] names = EnglishStrings.UNTSHORT;
+				string[] names = LocalizedLabels.UNTSHORT;
 				return names;
 			}
 		}
@@ -58,7 +58,7 @@ namespace LANTAVO.Main
 		public override string PASPAY
 		{
 			get {
-				return global::FormatHelper.GetText(1180219898, 6, null, 0);
+				return global::FormatHelper.GetString(1180219898, 6, null, 0);
 			}
 		}
 
@@ -80,7 +80,7 @@ namespace LANTAVO.Main
 		public override string MINGON
 		{
 			get {
-				string text = Numerator.GetText(4, typeof(global::TextFormatter), null, 8285206);
+				string text = Numerator.DecodeText(4, typeof(global::TextFormatter), null, 8285206);
 				return text;
 			}
 		}
@@ -95,14 +95,14 @@ namespace LANTAVO.Main
 		public override string[] PROPNAMES
 		{
 			get {
-				return EnglishStrings.PROPNAMES;
+				return LocalizedLabels.PROPNAMES;
 			}
 		}
 
 		public override string[] OBJPROPS
 		{
 			get {
-				return EnglishStrings.OBJPROPS;
+				return LocalizedLabels.OBJPROPS;
 			}
 		}
 
@@ -116,7 +116,7 @@ namespace LANTAVO.Main
 		public override string RSTLBLPOS
 		{
 			get {
-				string text = Numerator.GetText(8, typeof(GlobalTranslator), null, 8285175);
+				string text = Numerator.DecodeText(8, typeof(LocalizedLabels), null, 8285175);
 				return text;
 			}
 		}
@@ -131,7 +131,7 @@ namespace LANTAVO.Main
 		public override string RSTISMPOS
 		{
 			get {
-				return global::FormatHelper.GetText(1180219785, 19, null, 7);
+				return global::FormatHelper.GetString(1180219785, 19, null, 7);
 			}
 		}
 
@@ -152,7 +152,7 @@ namespace LANTAVO.Main
 		public override string INSERT
 		{
 			get {
-				string text = Numerator.GetText(4, typeof(global::Utils.TextUtility), null, 8285126);
+				string text = Numerator.DecodeText(4, typeof(global::Utils.TextUtility), null, 8285126);
 				return text;
 			}
 		}
@@ -167,7 +167,7 @@ namespace LANTAVO.Main
 		public override string BALSCLD
 		{
 			get {
-				return global::FormatHelper.GetText(1180219819, 5, null, 4);
+				return global::FormatHelper.GetString(1180219819, 5, null, 4);
 			}
 		}
 
@@ -189,7 +189,7 @@ namespace LANTAVO.Main
 		public override string[] KOLBIR
 		{
 			get {
-				string[] names = EnglishStrings.KOLBIR;
+				string[] names = LocalizedLabels.KOLBIR;
 				return names;
 			}
 		}
@@ -203,12 +203,12 @@ namespace LANTAVO.Main
 		}
 
 		/// <summary>
-		/// Runs StartupHelper.Initialize once, before the first use of any member of this type.
+		/// Runs fProject.RegisterResolvers once, before the first use of any member of this type.
 		/// </summary>
 		[SecuritySafeCritical]
 		static EnglishSettings()
 		{
-			StartupHelper.Initialize();
+			fProject.RegisterResolvers();
 		}
 
 		/// <summary>
@@ -360,7 +360,7 @@ namespace LANTAVO.Main
 		internal static string GetDonatiText<T0>(T0 rebar, int keyA, int keyB) where T0 : Braviro.Rebar.Donati
 		{
 			object text;
-			// XOR results 127 to 130 select Sistem, B5T, AraTeX and B6T. The "as string"
+			// XOR results 127 to 130 select Sistem, B5T, GapTex and B6T. The "as string"
 			// conversion yields null both for an unmatched key and for a member that holds no
 			// string.
 			switch ((keyA ^ keyB) - 127)
@@ -372,7 +372,7 @@ namespace LANTAVO.Main
 				text = rebar.B5T;
 				break;
 			case 2:
-				text = rebar.AraTeX;
+				text = rebar.GapTex;
 				break;
 			case 3:
 				text = rebar.B6T;

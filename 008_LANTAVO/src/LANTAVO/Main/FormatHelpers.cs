@@ -16,7 +16,6 @@ using Autodesk.AutoCAD.Windows;
 using DS = Autodesk.AutoCAD.DatabaseServices;
 using ACOND = Autodesk.AutoCAD.DatabaseServices.OpenCloseTransaction;
 using ObjectIdCollection =  Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection;
-using LTM = Autodesk.AutoCAD.LayerManager;
 using AGE = Autodesk.AutoCAD.GraphicsInterface;
 
 using System.Windows.Forms;
@@ -34,7 +33,7 @@ namespace LANTAVO.Main {
     public const int Nine = 9, Eleven = 11,
           Seventeen = 17, FiftyOne = 51;
     //
-    internal static string SliceText(string text, int start, int length) {
+    internal static string SliceText(string text, int start, int length, int key1, int key2) {
       // Substring does no clamping. A start or length that runs past the end of text throws
       // ArgumentOutOfRangeException, and a null text throws NullReferenceException.
       return text.Substring(start, length);
@@ -45,13 +44,13 @@ namespace LANTAVO.Main {
       donati.UseDemIsmi = useName;
     }
     //
-    internal static PromptDoubleResult PromptAngle(Editor editor, PromptAngleOptions options) {
+    internal static PromptDoubleResult PromptAngle<T0, T1>(T0 editor, T1 options, int key1, int key2) where T0 : Editor where T1 : PromptAngleOptions {
       // The result comes back as is. Check Status before reading Value, because a cancelled prompt
       // returns a status other than OK.
       return editor.GetAngle(options);
     }
     //
-    internal static Row GetRow(RowsCollection rows, int index) {
+    internal static Row GetRow<T0>(T0 rows, int index, int key1, int key2) where T0 : RowsCollection {
       // The "as" cast gives null instead of throwing when the item is not a Row, so check the
       // result for null. An index out of range still throws.
       return rows[index] as Row;
@@ -63,7 +62,7 @@ namespace LANTAVO.Main {
       return client.OpenRead(address);
     }
     //
-    internal static double GetAvailableLength(Braviro.Rebar.Balon balon) {
+    internal static double GetAvailableLength(Braviro.Rebar.Balon balon, int key1, int key2) {
       // Returns AvLen unchanged, with no unit conversion.
       return balon.AvLen;
     }

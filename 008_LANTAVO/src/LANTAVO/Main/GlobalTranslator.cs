@@ -7,7 +7,6 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 
 using Braviro.Rebar;
-using Utils;
 
 namespace LANTAVO.Main
 {

@@ -7,7 +7,6 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 
 using Braviro.Rebar;
-using Utils;
 
 namespace LANTAVO.Main
 {
@@ -17,14 +16,14 @@ namespace LANTAVO.Main
     public class LabelResources : ResourceBase
     {
         /// <summary>
-        /// List-valued labels come from GlobalTranslator rather than from Lang.T.
+        /// List-valued labels come from LocalizedLabels rather than from Lang.T.
         /// </summary>
-        public override string[] METBAL { get { return GlobalTranslator.METBAL; } }
-        public override string[] METTABLOS { get { return GlobalTranslator.METTABLOS; } }
-        public override string[] METLANG { get { return GlobalTranslator.METLANG; } }
+        public override string[] METBAL { get { return LocalizedLabels.METBAL; } }
+        public override string[] METTABLOS { get { return LocalizedLabels.METTABLOS; } }
+        public override string[] METLANG { get { return LocalizedLabels.METLANG; } }
         
-        public override string[] UNTNAMES { get { return GlobalTranslator.UNTNAMES; } }
-        public override string[] UNTSHORT { get { return GlobalTranslator.UNTSHORT; } }
+        public override string[] UNTNAMES { get { return LocalizedLabels.UNTNAMES; } }
+        public override string[] UNTSHORT { get { return LocalizedLabels.UNTSHORT; } }
 
         /// <summary>
         /// Each getter calls Lang.T on every read and caches nothing, so the text follows whatever
@@ -40,8 +39,8 @@ namespace LANTAVO.Main
         public override string MINGON { get { return Langs.Lang.T(Langs.TR.T_MINGON); } }
         public override string DisplayName { get { return Langs.Lang.T("T_nTR"); } }
         public override string LBTEXT { get { return Langs.Lang.T("T_LBTEXT"); } }
-        public override string[] PROPNAMES { get { return GlobalTranslator.PROPNAMES; } }
-        public override string[] OBJPROPS { get { return GlobalTranslator.OBJPROPS; } }
+        public override string[] PROPNAMES { get { return LocalizedLabels.PROPNAMES; } }
+        public override string[] OBJPROPS { get { return LocalizedLabels.OBJPROPS; } }
 
         // CetDonFrm ---------------------------
         public override string RSTDONATI { get { return Langs.Lang.T("T_RSTDONATI"); } }
@@ -65,7 +64,7 @@ namespace LANTAVO.Main
         public override string BALSCLD { get { return Langs.Lang.T(Langs.TR.T_BALSCLD); } }
         public override string STILDWG { get { return Langs.Lang.T(Langs.TR.STILDWG); } }
         public override string UNTLBL { get { return Langs.Lang.T("T_UNTLBL"); } }
-        public override string[] KOLBIR { get { return GlobalTranslator.KOLBIR; } }
+        public override string[] KOLBIR { get { return LocalizedLabels.KOLBIR; } }
         public override string SELREP { get { return Langs.Lang.T("T_SELREP"); } }
 
 

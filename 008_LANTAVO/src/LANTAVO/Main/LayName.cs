@@ -4,7 +4,7 @@ namespace LANTAVO.Main
 	/// Fixed indexes for the add-in's drawing layers, numbered 0 to 25 with no gaps, so each value
 	/// can also serve as an array position.
 	/// </summary>
-	public static class LayName
+	public static partial class LayName
 	{
 		public const int Aks = 0;
 

@@ -20,19 +20,19 @@ namespace LANTAVO.Main
         public Transparency trns;
         public string desc;
 
-        internal static TransactionManager GetTransactionManager<T>(T db) where T : Database
+        internal static TransactionManager GetTransactionManager<T>(T db, int key1, int key2) where T : Database
         {
             TransactionManager tm = db.TransactionManager;
 
             return tm;
         }
 
-        internal static void SetChildGap<T>(T b, long value) where T : Donati
+        internal static void SetChildGap<T>(T b, long value, int key1, int key2) where T : Donati
         {
             b.ChildGap = value;
         }
 
-        internal static Vector2d RotateVector(ref Vector2d Vec, double angle)
+        internal static Vector2d RotateVector(ref Vector2d Vec, double angle, int key1, int key2)
         {
             Vector2d vec = Vec.RotateBy(angle);
 
@@ -42,7 +42,7 @@ namespace LANTAVO.Main
         /// <summary>
         /// Returns the index at which the id was added to the collection.
         /// </summary>
-        internal static int AddObjectId<T>(T lst, ObjectId id) where T : ObjectIdCollection
+        internal static int AddObjectId<T>(T lst, ObjectId id, int key1, int key2) where T : ObjectIdCollection
         {
             int i = lst.Add(id);
 
@@ -54,7 +54,7 @@ namespace LANTAVO.Main
         /// fills {0}. The format string is cast with "as", so a T0 that is not a string becomes
         /// null.
         /// </summary>
-        internal static string FormatText<T0, T1, T2, T3>(T0 str, T2 arg0, T3 arg1, T1 arg2) where T0 : class
+        internal static string FormatText<T0, T1, T2, T3>(T0 str, T2 arg0, T3 arg1, T1 arg2, int key1, int key2) where T0 : class
         {
             string _str = string.Format(str as string, arg0, arg1, arg2);
 
@@ -66,7 +66,7 @@ namespace LANTAVO.Main
             lbl.ImageAlign = image;
         }
 
-        internal static string GetQtyText<T>(T b) where T : Balon
+        internal static string GetQtyText<T>(T b, int key1, int key2) where T : Balon
         {
             string qty = b.QtyText;
 
@@ -77,7 +77,7 @@ namespace LANTAVO.Main
         /// Uses System.Convert with the current culture, so the decimal separator depends on the
         /// machine. A null argument returns 0, and text that is not a number throws.
         /// </summary>
-        internal static double ParseDouble<T>(T str) where T : class
+        internal static double ParseDouble<T>(T str, int key1, int key2) where T : class
         {
             double val = System.Convert.ToDouble(str);
 
@@ -88,7 +88,7 @@ namespace LANTAVO.Main
         /// Key and value go in through "as string", so arguments of any other type arrive as null.
         /// The found string is written back through str.
         /// </summary>
-        internal static bool ReadDicString<T, T1, T2>(T2 db, T1 key, T val, ref string str) where T : class
+        internal static bool ReadDicString<T, T1, T2>(T2 db, T1 key, T val, ref string str, int key1, int key2) where T : class
                                                         where T1 : class
                                                         where T2 : Database
         {
@@ -96,12 +96,12 @@ namespace LANTAVO.Main
             return TF;
         }
 
-        internal static void AddCellContents<T>(T cc) where T : CellContentsCollection
+        internal static void AddCellContents<T>(T cc, int key1, int key2) where T : CellContentsCollection
         {
             cc.Add();
         }
 
-        internal static void SetQtyRep<T>(T b, uint value) where T : Balon
+        internal static void SetQtyRep<T>(T b, uint value, int key1, int key2) where T : Balon
         {
             b.QtyRep = value;
         }

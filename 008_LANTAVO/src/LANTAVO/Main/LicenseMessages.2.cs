@@ -9,7 +9,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 
 namespace LANTAVO.Main
 {
-    public static class LicenseMessages
+    public static partial class LicenseMessages
     {
         internal const string     LicenseFileUnreachableMessage       = "Couldn't reach your license file!\nCannot load FineRebar due to expired licenses.\n\nPlease check your internet connection and try again.\nPlease contact with Lordevan if problem persists.";
         /// <summary>

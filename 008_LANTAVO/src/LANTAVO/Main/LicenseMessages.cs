@@ -4,7 +4,7 @@ using App.Icons;
 
 namespace LANTAVO.Main
 {
-    public static class LicenseMessages
+    public static partial class LicenseMessages
     {
         internal static char[] CharBuffer;
 

@@ -18,14 +18,14 @@ namespace LANTAVO.Main
         /// Each derived layout supplies its own header, summary and title text, and this base only
         /// declares them.
         /// </summary>
-        public abstract string[] NormalHeader { get; }
-        public abstract string[] CompareHeader { get; }
+        public abstract string[] NORHDR { get; }
+        public abstract string[] CMPHDR { get; }
         public abstract string[] SUMMRY { get; }
         public abstract string[] EXTHDR { get; }
         public abstract string[] GAPHDR { get; }
         
-        public abstract string SecondHeader     { get; }
-        public abstract string ThirdHeader     { get; }       
+        public abstract string HDR2     { get; }
+        public abstract string HDR3     { get; }       
         public abstract string TITLE    { get; }
 
         /// <summary>

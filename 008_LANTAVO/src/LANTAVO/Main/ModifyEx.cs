@@ -48,7 +48,7 @@ namespace LANTAVO.Main
             Editor editor = Application.DocumentManager.MdiActiveDocument.Editor;
             ObjectId db = ObjectId.Null;
             string text = RebarNative.DecodeString(22, 5, 312221388, 31);
-            if (!global::DatabaseHelper.GetTextOrEntity<string, Editor>(editor, EtikTip.DecodeString(0L, 6, 1548111517, typeof(BalloonPlacementJig)), ref text, ref db, 1014, 'θ'))
+            if (!global::DatabaseHelper.PickText(editor, EtikTip.DecodeString(0L, 6, 1548111517, typeof(BalloonPlacementJig)), ref text, ref db, 1014, 'θ'))
             {
                 return false;
             }
@@ -207,7 +207,7 @@ namespace LANTAVO.Main
         public static bool updateOlcek()
         {
             List<CDemir> items = new List<CDemir>();
-            if (!PozTools.PickDimensionEntities(items))
+            if (!Poz.PickDimensionEntities(items))
             {
                 return false;
             }

@@ -15,7 +15,7 @@ namespace LANTAVO.Main
     /// Holds the next-number counter, kept in the drawing's "ColumnOrder" dictionary, and key-gated
     /// helpers that each act only when their two keys match.
     /// </summary>
-    public class Numerator
+    public partial class Numerator
     {
         /// <summary>
         /// Runs once, before any member of this type is used, so the resolvers are in place before
@@ -40,7 +40,7 @@ namespace LANTAVO.Main
                 // line must stay ahead of the loop.
                 this.keyName = BalonJig.FormatString<string, object>(RebarNative.DecodeString(4, 6, 312217675, 24), TableTemplate.DecodeString(963055352, null, 6), 528, 593);
                 int num = -1;
-                object data = DatabaseHelper.GetDicListItem(fChangeProp.GetWorkingDatabase('è', 186), "ColumnOrder", this.keyName, 'ϥ', 1009);
+                object data = DatabaseHelper.GetDictionaryItem(fChangeProp.GetWorkingDatabase('è', 186), "ColumnOrder", this.keyName, 'ϥ', 1009);
                 bool flag = !((ResultBuffer)data == null);
                 if (flag)
                 {

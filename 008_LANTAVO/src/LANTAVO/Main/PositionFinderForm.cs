@@ -353,7 +353,7 @@ namespace LANTAVO.Main
             CStyle.SetControlText<string, Control>(lblStatus, RebarNative.DecodeString(26, 8, 312221236, 3), 607, 552);
             // The pick helper fills Demirs itself, so a true return means the list now holds the
             // chosen entries.
-            if (PozTools.PickDimensionEntities(Demirs))
+            if (Poz.PickDimensionEntities(Demirs))
             {
                 lblStatus.Text = BalonJig.FormatString(EtikTip.DecodeString(10L, 1, 1548108363, typeof(LocalizedLabels)), (object)Demirs.Count, 1000, 937);
                 return true;
@@ -367,7 +367,7 @@ namespace LANTAVO.Main
         private Boolean pickPozByType()
         {
             CStyle.SetControlText<string, Control>(lblStatus, RebarNative.DecodeString(25, 6, 312221242, 22), 842, 829);
-            if (PozTools.PickPozByType(Demirs))
+            if (Poz.PickPozByType(Demirs))
             {
                 lblStatus.Text = BalonJig.FormatString(EtikTip.DecodeString(13L, 2, 1548108360, typeof(PositionFinderForm)), (object)Demirs.Count, 719, 654);
                 return true;
@@ -622,7 +622,7 @@ namespace LANTAVO.Main
         /// <summary>
         /// The values are the indexes of the match mode combo and follow the order of matchTexts.
         /// </summary>
-        private enum MatchMode
+        internal enum MatchMode
         {
             Equal = 0,
             NotEqual = 1,
@@ -634,7 +634,7 @@ namespace LANTAVO.Main
         /// <summary>
         /// The values 0 to 9 are list box indexes, and -1 means no selection.
         /// </summary>
-        private enum SearchField : int
+        internal enum SearchField : int
         {
             None = -1,
             Revision = 0,

@@ -13,7 +13,7 @@ using Autodesk.AutoCAD.Geometry;
 
 namespace LANTAVO.Main
 {
-    public class Poz
+    public partial class Poz
     {
         /// <summary>
         /// Computed once, when the Poz class is first used, so a later change to the project's UF
@@ -204,7 +204,7 @@ namespace LANTAVO.Main
         /// <param name="Yon">Uzatma yönü</param>
         /// <returns>İşlem başarılı ise True</returns>
         public static bool roundBarLength(ref Point2dCollection Pts, double Cmf, bool UseFullLength = false,
-                Dir Yon = Dir.LR)
+                Dir Yon = Dir.LeftRight)
         {
             double Len;
             Point2d pt2;
@@ -241,25 +241,25 @@ namespace LANTAVO.Main
                     pt2 = fDemirTip.GetPoint2dAt(Pts, 1, 800, 'ͨ');
                     // Left keeps point 0 fixed and pushes point 1 by the whole gap in +X.
                     X = FlagState.ReadPointX(ref pt2, 529, 544) + Len;
-                    MET_EN.SetPoint(Pts, 1, new Point2d(X, Y), 608, 'Ȱ');
+                    EnglishHeaders.SetPoint(Pts, 1, new Point2d(X, Y), 608, 'Ȱ');
                 }
                 if (Yon == Dir.Right)
                 {
                     pt2 = fDemirTip.GetPoint2dAt(Pts, 0, 682, 'ˢ');
                     // Right keeps point 1 fixed and pulls point 0 by the whole gap in -X.
                     X = FlagState.ReadPointX(ref pt2, 556, 541) - Len;
-                    MET_EN.SetPoint(Pts, 0, new Point2d(X, Y), 937, 'Ϲ');
+                    EnglishHeaders.SetPoint(Pts, 0, new Point2d(X, Y), 937, 'Ϲ');
                 }
-                if (Yon == Dir.LR)
+                if (Yon == Dir.LeftRight)
                 {
                     pt2 = fDemirTip.GetPoint2dAt(Pts, 0, 160, 'è');
-                    // LR splits the gap evenly. For example, a gap of 4 moves point 0 by -2 and
+                    // LeftRight splits the gap evenly. For example, a gap of 4 moves point 0 by -2 and
                     // point 1 by +2.
                     X = FlagState.ReadPointX(ref pt2, 905, 952) - Len / 2;
-                    MET_EN.SetPoint(Pts, 0, new Point2d(X, Y), 52, 'd');
+                    EnglishHeaders.SetPoint(Pts, 0, new Point2d(X, Y), 52, 'd');
                     pt2 = fDemirTip.GetPoint2dAt(Pts, 1, 519, 'ɏ');
                     X = FlagState.ReadPointX(ref pt2, 539, 554) + Len / 2;
-                    MET_EN.SetPoint(Pts, 1, new Point2d(X, Y), 725, 'ʅ');
+                    EnglishHeaders.SetPoint(Pts, 1, new Point2d(X, Y), 725, 'ʅ');
                 }
                 return true;
             }
@@ -773,7 +773,7 @@ namespace LANTAVO.Main
             {
                 id = dbreff;
                 isDonati = dpTextStyle.StringMatches<string, string>(BlockPlacementJig.GetClassName<RXClass>(MarkerNames.GetObjectClass(ref id, 733, 'ˠ'), 702, 'ʻ'),
-                    BlockPlacementJig.GetClassName<RXClass>(fObjectProp.GetRXClass<Type>(typeof(Braviro.Rebar.Donati), 'ô', 217), 837, '̀'), '\u009F', 'Ü');
+                    BlockPlacementJig.GetClassName<RXClass>(fObjectProp.GetRXClass<Type>(typeof(Braviro.Rebar.Donati), 'ô', 217), 837, '\u0340'), '\u009F', 'Ü');
                 dem = new CDemir();
                 if (isDonati)
                     read = global::Utils.dmrFromDonati(id, ref dem);

@@ -84,9 +84,9 @@ namespace LANTAVO.Main
         }
         /// <summary>
         /// Needs an open project, because CurrentProject is dereferenced without a null check. The
-        /// UNIT value is used directly as an index into the label array.
+        /// Units value is used directly as an index into the label array.
         /// </summary>
-        public static string UnitShortName { get { return LocalizedLabels.UNTSHORT[(int)CurrentProject.UNIT]; } }
+        public static string UnitShortName { get { return LocalizedLabels.UNTSHORT[(int)CurrentProject.Units]; } }
         /// <summary>
         /// Parses with the current culture. An empty segment, from an empty string or a trailing
         /// ';', makes double.Parse throw. RoundValues is already cleared by then, so a failure

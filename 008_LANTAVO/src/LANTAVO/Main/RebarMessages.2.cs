@@ -12,30 +12,12 @@ namespace LANTAVO.Main
     /// <summary>
     /// This module is used to keep English globals used in the project.
     /// </summary>
-    public static class RebarMessages
+    public static partial class RebarMessages
     {
-        /// <summary>
-        /// Format string with two placeholders: {0} is the lower bound and {1} the upper bound of
-        /// the allowed bar length.
-        /// </summary>
-        public const string MAXRBLEN = "The allowed bar length ranges are between {0} and {1}!";
 
-        /// <summary>
-        /// Starts with a newline so it prints on its own line in the command line; {0} takes the
-        /// error detail.
-        /// </summary>
-        public const string LAYREADE = "\nUnable to read layer list from customization file ({0})!";
 
-        /// <summary>
-        /// Phrased as a yes/no question, so the caller is expected to show it in a prompt that
-        /// takes a yes or no answer.
-        /// </summary>
-        public const string LAYINSF = "\nThe layer names in your drawing are incompatible with your customization file!\nWould you like to load layer names from your customization file?\n(You will see additional layer names on layer table).";
 
-        public const string INVVAL = "Please correct the value entered!";
-        public const string STYLESNR = "\nCustomization file is not ready!";
 
-        public const string REGREADE = "\nUnable to read windows registry!";
 
         internal const string SpacingDistanceInvalid = "Please provide a proper spacing distance!";
 
@@ -47,7 +29,6 @@ namespace LANTAVO.Main
 
         internal const string ValidationFailed = "Can not validate one or more values!";
 
-        internal const string InitializeFailed = "\nCannot initialize...({0})";
 
         /// <summary>
         /// Contains a literal line break, so it shows as two lines in a message box.
@@ -62,7 +43,6 @@ namespace LANTAVO.Main
 
         internal const string InvalidBarNumbers = "\nOne or more bar numbers are invalid!";
 
-        internal const string InvalidValue = "Invalid value entered!";
         /// <summary>
         /// \nGiven rebar diameter is not standard!
         /// </summary>
@@ -101,11 +81,6 @@ namespace LANTAVO.Main
         /// </summary>
         internal const string LengthDisplayUnsupported = "\nUnable to show length value on this callout tag type!";
 
-        /// <summary>
-        /// The backslash and double quote are escaped, so the characters shown to the user are &lt;
-        /// &gt; / \ " : ; ? * | =.
-        /// </summary>
-        internal const string InvalidNameCharacters = "The <>/\\\":;?*|= characters cannot be used for naming elements!";
         /// <summary>
         /// \nSelected callout tag is not suitable for this process!
         /// </summary>

@@ -8,7 +8,7 @@ using Braviro.Acad;
 
 namespace LANTAVO.Main
 {
-    public static class RebarMessages
+    public static partial class RebarMessages
     {
         /// <summary>
         /// Format items {0} and {1} are filled by the caller; every placeholder must get an

@@ -13,7 +13,7 @@ namespace LANTAVO.Main
     /// </summary>
     public abstract class ResourceBase
     {
-        public string DisplayName
+        public virtual string DisplayName
         {
             get { return displayName; }
         }
@@ -156,7 +156,7 @@ namespace LANTAVO.Main
             // Step 9 is not listed, so the first pass goes through the default branch, which
             // resets the counter and moves to the key check.
             int step = 9;
-            char[] layChars = LayName.Ⴓ;
+            char[] layChars = LayName.CharTable;
             char[] charBuffer = EnglishMessages.CharBuffer;
             byte[] licenseBytes = LicenseBase.LicenseBytes;
 
@@ -242,7 +242,7 @@ namespace LANTAVO.Main
                     case 4:
                         // This step writes to a shared byte array with a bitwise AND each time it
                         // runs, so the call has a side effect beyond the rebar.
-                        CDemir.ႣႣ[108] = (byte)(CDemir.ႣႣ[108] & key1 & 0x5F);
+                        CDemir.ByteTable[108] = (byte)(CDemir.ByteTable[108] & key1 & 0x5F);
                         // The role is assigned in step 5 only when (key1 ^ key2) - 0x4B equals the
                         // counter. Otherwise the method goes through steps 8 and 0 and returns
                         // without changing the rebar.
@@ -295,8 +295,8 @@ namespace LANTAVO.Main
             int low, high;
             int step = 0;
             int[] barValues = TurkishMessages.BarValues;
-            byte[] demirBytes = CDemir.ႣႣ;
-            char[] layChars = LayName.Ⴓ;
+            byte[] demirBytes = CDemir.ByteTable;
+            char[] layChars = LayName.CharTable;
             char[] charBuffer = EnglishMessages.CharBuffer;
 
             while (true)
@@ -367,7 +367,7 @@ namespace LANTAVO.Main
             int low, high;
             // Step 2 resets the counter, and the next step is taken from a shared integer array.
             int step = 2;
-            char[] layChars = LayName.Ⴓ;
+            char[] layChars = LayName.CharTable;
             int[] barValues = TurkishMessages.BarValues;
             byte[] licenseBytes = LicenseBase.LicenseBytes;
             char[] charBuffer = EnglishMessages.CharBuffer;
@@ -442,8 +442,8 @@ namespace LANTAVO.Main
             // branch.
             int step = 8;
             int[] barValues = TurkishMessages.BarValues;
-            byte[] demirBytes = CDemir.ႣႣ;
-            char[] layChars = LayName.Ⴓ;
+            byte[] demirBytes = CDemir.ByteTable;
+            char[] layChars = LayName.CharTable;
             char[] charBuffer = EnglishMessages.CharBuffer;
             byte[] licenseBytes = LicenseBase.LicenseBytes;
 
@@ -521,9 +521,9 @@ namespace LANTAVO.Main
             // Step 2 is not listed, so the first pass resets the counter and goes straight to the
             // key check in step 8.
             int step = 2;
-            char[] layChars = LayName.Ⴓ;
+            char[] layChars = LayName.CharTable;
             int[] barValues = TurkishMessages.BarValues;
-            byte[] demirBytes = CDemir.ႣႣ;
+            byte[] demirBytes = CDemir.ByteTable;
 
             while (true)
             {

@@ -11,40 +11,40 @@ namespace LANTAVO.Main {
     /// </summary>
     public class ResourceStrings : LabelSourceBase {
         public string Name { get { return LANTAVO.DemMetraj.fBalon.ResolveLabel(1, typeof(global::Utils), 966130743); } }
-        internal override string TitleText { get { return FormatHelper.Decode(1180217689, 18, null, 5); } }
+        internal override string TitleText { get { return FormatHelper.GetString(1180217689, 18, null, 5); } }
         internal override string LabelText { get { return StringDecoder.Decode(5, 5, 1855799829, null); } }
         internal override string ValueText { get { return EnglishLicenseStrings.DecodeString(219709515, null, typeof(TrajectoryReportHeaders), 3); } }
-        internal override string NoteText { get { return Numerator.Decode(4, typeof(LabelSourceBase), null, 8283083); } }
+        internal override string NoteText { get { return Numerator.DecodeText(4, typeof(LabelSourceBase), null, 8283083); } }
         internal override string CaptionText { get { return LANTAVO.DemMetraj.fBalon.ResolveLabel(2, typeof(global::Utils.UtilityHelperA), 966130734); } }
-        internal override string DescriptionText { get { return FormatHelper.Decode(1180217721, 29, null, 8); } }
+        internal override string DescriptionText { get { return FormatHelper.GetString(1180217721, 29, null, 8); } }
         internal override string FooterText { get { return StringDecoder.Decode(5, 3, 1855799935, null); } }
         internal override string SubtitleText { get { return EnglishLicenseStrings.DecodeString(219711260, null, typeof(StringDecoder), 1); } }
-        internal override string PrefixText { get { return Numerator.Decode(3, typeof(Numerator), null, 8283050); } }
+        internal override string PrefixText { get { return Numerator.DecodeText(3, typeof(Numerator), null, 8283050); } }
         internal override string SuffixText { get { return LANTAVO.DemMetraj.fBalon.ResolveLabel(1, typeof(FormulaType), 966131696); } }
-        internal override string HeaderText { get { return FormatHelper.Decode(1180217644, 29, null, 1); } }
+        internal override string HeaderText { get { return FormatHelper.GetString(1180217644, 29, null, 1); } }
         internal override string TooltipText { get { return StringDecoder.Decode(1, 3, 1855799900, null); } }
         internal override string ErrorText { get { return EnglishLicenseStrings.DecodeString(219711351, null, typeof(PlineSeg), 2); } }
-        internal override string WarningText { get { return Numerator.Decode(2, typeof(PdsData), null, 8283039); } }
-        internal override string InfoText { get { return LANTAVO.DemMetraj.fBalon.ResolveLabel(7, typeof(EnglishStrings), 966130696); } }
-        internal override string HintText { get { return FormatHelper.Decode(1180217589, 23, null, 6); } }
+        internal override string WarningText { get { return Numerator.DecodeText(2, typeof(PdsData), null, 8283039); } }
+        internal override string InfoText { get { return LANTAVO.DemMetraj.fBalon.ResolveLabel(7, typeof(LocalizedLabels), 966130696); } }
+        internal override string HintText { get { return FormatHelper.GetString(1180217589, 23, null, 6); } }
         internal override string ExampleText { get { return StringDecoder.Decode(3, 0, 1855799995, null); } }
         internal override string PlaceholderText { get { return EnglishLicenseStrings.DecodeString(219711321, null, typeof(GlyphTable), 8); } }
-        internal override string ButtonText { get { return Numerator.Decode(3, typeof(global::Utils.UtilityHelperB), null, 8282999); } }
+        internal override string ButtonText { get { return Numerator.DecodeText(3, typeof(global::Utils.UtilityHelperB), null, 8282999); } }
         internal override string LinkText { get { return LANTAVO.DemMetraj.fBalon.ResolveLabel(6, typeof(PositionFinder.PositionEntry), 966130924); } }
-        internal override string StatusText { get { return FormatHelper.Decode(1180217517, 27, null, 1); } }
+        internal override string StatusText { get { return FormatHelper.GetString(1180217517, 27, null, 1); } }
         internal override string ReasonText { get { return StringDecoder.Decode(7, 11, 1855800039, null); } }
         internal override string ResultText { get { return EnglishLicenseStrings.DecodeString(219711405, null, typeof(fDemirTip.TipItem), 3); } }
-        internal override string OutcomeText { get { return Numerator.Decode(7, typeof(EtikTip), null, 8282911); } }
+        internal override string OutcomeText { get { return Numerator.DecodeText(7, typeof(EtikTip), null, 8282911); } }
         internal override string ModeText { get { return LANTAVO.DemMetraj.fBalon.ResolveLabel(2, typeof(Position.Coordinate), 966130878); } }
-        internal override string TypeText { get { return FormatHelper.Decode(1180217435, 5, null, 6); } }
+        internal override string TypeText { get { return FormatHelper.GetString(1180217435, 5, null, 6); } }
         internal override string KindText { get { return StringDecoder.Decode(4, 7, 1855800631, null); } }
         internal override string GroupText { get { return EnglishLicenseStrings.DecodeString(219711480, null, typeof(StructuralRole), 7); } }
-        internal override string ItemText { get { return Numerator.Decode(4, typeof(fLisans), null, 8282865); } }
+        internal override string ItemText { get { return Numerator.DecodeText(4, typeof(fLisans), null, 8282865); } }
         internal override string EntryText { get { return LANTAVO.DemMetraj.fBalon.ResolveLabel(0, typeof(PlineSeg), 966130836); } }
-        internal override string RowText { get { return FormatHelper.Decode(1180217376, 31, null, 3); } }
+        internal override string RowText { get { return FormatHelper.GetString(1180217376, 31, null, 3); } }
         internal override string ColumnText { get { return StringDecoder.Decode(6, 12, 1855800678, null); } }
         internal override string SectionText { get { return EnglishLicenseStrings.DecodeString(219711028, null, typeof(PositionFinder.PositionOption), 3); } }
-        internal override string ColorText { get { return Numerator.Decode(5, typeof(EnglishSettings), null, 8282785); } }
+        internal override string ColorText { get { return Numerator.DecodeText(5, typeof(EnglishSettings), null, 8282785); } }
 
         public ResourceStrings() {
         }
@@ -53,11 +53,11 @@ namespace LANTAVO.Main {
         static ResourceStrings() {
             // Runs once, before any member of this class is first used, so the label properties
             // and helpers below depend on this initialization having run.
-            StartupHelper.Initialize();
+            fProject.RegisterResolvers();
         }
 
         [SecuritySafeCritical]
-        internal static void ToggleDocumentHandlers<T0, T1>(T0 documents, T1 handler, char key, short selector) where T0 : DocumentCollection where T1 : DocumentCollectionEventHandler {
+        internal static void ToggleDocumentHandlers<T0>(T0 documents, DocumentCollectionEventHandler handler, char key, short selector) where T0 : DocumentCollection {
             // The handler is attached only when selector XOR key is 120 and detached only when it
             // is 121; any other pair leaves both events untouched. Attaching to
             // DocumentBecameCurrent and detaching from DocumentToBeDeactivated are separate

@@ -1,18 +1,14 @@
 using System.IO;
 using System.Text;
-using LANTAVO.Lisans;
 using System.Windows.Forms;
 using Braviro.Acad;
 using Autodesk.AutoCAD.EditorInput;
 using LANTAVO.DemMetraj;
 using System.Runtime.CompilerServices;
-using Utils;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Windows;
 using Braviro.Rebar;
-using MutliBloc;
 using Aladdin.HASP;
-using ACS;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.ApplicationServices;
@@ -30,37 +26,37 @@ namespace LANTAVO.Main
         internal override string TitleText { get { return FormatHelper.GetString(1180219164, 17, null, 8); } }
         internal override string LabelText { get { return StringDecoder.Decode(7, 7, 1855799440, null); } }
         internal override string ValueText { get { return EnglishLicenseStrings.DecodeString(219710137, null, typeof(ResourceBase), 6); } }
-        internal override string NoteText { get { return Numerator.GetString(1, typeof(fChangeProp), null, 8283478); } }
+        internal override string NoteText { get { return Numerator.DecodeText(1, typeof(fChangeProp), null, 8283478); } }
         internal override string CaptionText { get { return LANTAVO.DemMetraj.fBalon.ResolveLabel(4, typeof(LayProp), 966131481); } }
         internal override string DescriptionText { get { return FormatHelper.GetString(1180219096, 29, null, 7); } }
         internal override string FooterText { get { return StringDecoder.Decode(6, 7, 1855799501, null); } }
         internal override string SubtitleText { get { return EnglishLicenseStrings.DecodeString(219709793, null, typeof(EnglishStrings2), 5); } }
-        internal override string PrefixText { get { return Numerator.GetString(3, typeof(LANTAVO.DemMetraj.Metraj), null, 8283440); } }
+        internal override string PrefixText { get { return Numerator.DecodeText(3, typeof(LANTAVO.DemMetraj.Metraj), null, 8283440); } }
         internal override string SuffixText { get { return LANTAVO.DemMetraj.fBalon.ResolveLabel(7, typeof(LicenseBase), 966131702); } }
         internal override string HeaderText { get { return FormatHelper.GetString(1180219128, 9, null, 3); } }
         internal override string TooltipText { get { return StringDecoder.Decode(1, 12, 1855800126, null); } }
-        internal override string ErrorText { get { return EnglishLicenseStrings.DecodeString(219709764, null, typeof(GlobalTranslator), 6); } }
-        internal override string WarningText { get { return Numerator.GetString(3, typeof(LayProp), null, 8283371); } }
+        internal override string ErrorText { get { return EnglishLicenseStrings.DecodeString(219709764, null, typeof(LocalizedLabels), 6); } }
+        internal override string WarningText { get { return Numerator.DecodeText(3, typeof(LayProp), null, 8283371); } }
         internal override string InfoText { get { return LANTAVO.DemMetraj.fBalon.ResolveLabel(7, typeof(PositionFinder.LookupDetail), 966131675); } }
         internal override string HintText { get { return FormatHelper.GetString(1180218972, 25, null, 7); } }
         internal override string ExampleText { get { return StringDecoder.Decode(8, 15, 1855800160, null); } }
         internal override string PlaceholderText { get { return EnglishLicenseStrings.DecodeString(219709887, null, typeof(MetricSettings), 2); } }
-        internal override string ButtonText { get { return Numerator.GetString(8, typeof(SecDntJig), null, 8283336); } }
+        internal override string ButtonText { get { return Numerator.DecodeText(8, typeof(SecDntJig), null, 8283336); } }
         internal override string LinkText { get { return LANTAVO.DemMetraj.fBalon.ResolveLabel(4, typeof(TrialLicense), 966131647); } }
         internal override string StatusText { get { return FormatHelper.GetString(1180218995, 24, null, 1); } }
         internal override string ReasonText { get { return StringDecoder.Decode(7, 9, 1855800144, null); } }
         internal override string ResultText { get { return EnglishLicenseStrings.DecodeString(219709921, null, typeof(Dir), 4); } }
-        internal override string OutcomeText { get { return Numerator.GetString(4, typeof(PdsData), null, 8283289); } }
+        internal override string OutcomeText { get { return Numerator.DecodeText(4, typeof(PdsData), null, 8283289); } }
         internal override string ModeText { get { return LANTAVO.DemMetraj.fBalon.ResolveLabel(0, typeof(EnglishStrings2), 966130811); } }
         internal override string TypeText { get { return FormatHelper.GetString(1180218934, 29, null, 0); } }
         internal override string KindText { get { return StringDecoder.Decode(3, 0, 1855800318, null); } }
         internal override string GroupText { get { return EnglishLicenseStrings.DecodeString(219709502, null, typeof(ResourceBase), 7); } }
-        internal override string ItemText { get { return Numerator.GetString(3, typeof(UtilityHelperA), null, 8283248); } }
+        internal override string ItemText { get { return Numerator.DecodeText(3, typeof(global::Utils.UtilityHelperA), null, 8283248); } }
         internal override string EntryText { get { return LANTAVO.DemMetraj.fBalon.ResolveLabel(6, typeof(fDemirTip), 966130775); } }
         internal override string RowText { get { return FormatHelper.GetString(1180217751, 15, null, 2); } }
         internal override string ColumnText { get { return StringDecoder.Decode(4, 5, 1855799856, null); } }
-        internal override string SectionText { get { return EnglishLicenseStrings.DecodeString(219709561, null, typeof(UtilityHelperB), 7); } }
-        internal override string ColorText { get { return Numerator.GetString(0, typeof(Dir), null, 8283189); } }
+        internal override string SectionText { get { return EnglishLicenseStrings.DecodeString(219709561, null, typeof(global::Utils.UtilityHelperB), 7); } }
+        internal override string ColorText { get { return Numerator.DecodeText(0, typeof(Dir), null, 8283189); } }
         #endregion Literals
 
         public ResourceTextProvider()
@@ -71,7 +67,7 @@ namespace LANTAVO.Main
         {
             // This runs once before any member of the type is used, so every text getter sees the
             // initialized state.
-            StartupHelper.Initialize();
+            fProject.RegisterResolvers();
         }
 
         /// <summary>

@@ -36,11 +36,11 @@ namespace LANTAVO.Main
                 // Scales both ends into drawing units before formatting, whereas _text uses the
                 // raw values.
                 double factor = ProjectGlobals.CurrentProject.DbUnitFactor;
-                string str = BalonJig.FormatString("{0:0}", Max * factor);
-                if (dpTextStyle.StringMatches(str, RebarNative.DecodeString(6, 8, 312221381, 11))) str = RebarNative.DecodeString(4, 4, 312221389, 9);
+                string str = BalonJig.FormatString("{0:0}", Max * factor, 951, 1014);
+                if (dpTextStyle.StringMatches(str, RebarNative.DecodeString(6, 8, 312221381, 11), 'Ĕ', 'ŗ')) str = RebarNative.DecodeString(4, 4, 312221389, 9);
                 // A range replaces the single-value text, including the substitution just above,
                 // so that substitution only takes effect when Min equals Max.
-                if (Min != Max) str = DicHelpers.FormatText("{0:0}-{1:0}", Min * factor, Max * factor);
+                if (Min != Max) str = DicHelpers.FormatText("{0:0}-{1:0}", Min * factor, Max * factor, 628, 533);
                 return str;
             }
         }
@@ -49,8 +49,8 @@ namespace LANTAVO.Main
         {
             get
             {
-                string str = BalonJig.FormatString("{0:0}", Max);
-                if (Min != Max) str = DicHelpers.FormatText("{0:0}-{1:0}", Min, Max);
+                string str = BalonJig.FormatString("{0:0}", Max, 277, 340);
+                if (Min != Max) str = DicHelpers.FormatText("{0:0}-{1:0}", Min, Max, 950, 983);
 
                 return str;
             }

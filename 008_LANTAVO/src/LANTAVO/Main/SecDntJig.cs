@@ -3,12 +3,11 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using Braviro.Acad;
-using Braviro.AcadReinf;
 using Braviro.Rebar;
 
 namespace LANTAVO.Main
 {
-    public class SecDntJig : DrawJig
+    public partial class SecDntJig : DrawJig
     {
         private Point3d dragPt;
 

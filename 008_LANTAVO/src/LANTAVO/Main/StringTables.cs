@@ -4,9 +4,7 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using System.Windows.Forms;
 using Braviro.Acad;
-using Braviro.Hesap;
 using Braviro.Rebar;
-using Break = Braviro.Acad.Break;
 using Pick = Braviro.Acad.Pick;
 
 namespace LANTAVO.Main
@@ -14,7 +12,7 @@ namespace LANTAVO.Main
     /// <summary>
     /// Shared placeholder text, so every use shows the same value.
     /// </summary>
-    public static class StringTables
+    public static partial class StringTables
     {
         /// <summary>
         /// Const values are copied into calling assemblies at compile time, so changing this

@@ -4,7 +4,7 @@ namespace LANTAVO.Main
 	/// Every table kind must supply all headings, summary row and title, since each is abstract
 	/// with no default.
 	/// </summary>
-	public abstract class TableTemplate
+	public abstract partial class TableTemplate
 	{
 		/// <summary>
 		/// Readonly, so only a constructor of this class can set it.

@@ -1,12 +1,11 @@
 using Autodesk.AutoCAD.DatabaseServices;
 using Braviro.Acad;
-using Braviro.MetAdd;
 
 namespace LANTAVO.Main
 {
     /// <summary>
     /// Supplies the header and title strings for one report kind by overriding MetricSettings;
-    /// every override only forwards to TrReportData or Braviro.Const2, so changing a caption belongs
+    /// every override only forwards to TurkishLabels or Braviro.Const2, so changing a caption belongs
     /// there.
     /// </summary>
     public class TrajectoryReportHeaders:MetricSettings
@@ -26,14 +25,14 @@ namespace LANTAVO.Main
         {
             get
             {
-                return TrReportData.NORHDR;
+                return TurkishLabels.NormalHeaders;
             }
         }
         public override string[] CMPHDR
         {
             get
             {
-                return TrReportData.CMPHDR;
+                return TurkishLabels.ComponentHeaders;
                 
             }
         }
@@ -43,7 +42,7 @@ namespace LANTAVO.Main
         {
             get
             {
-                return TrReportData.SUMMRY;
+                return TurkishLabels.SUMMRY;
 
             }
         }
@@ -53,7 +52,7 @@ namespace LANTAVO.Main
         {
             get
             {
-                return TrReportData.EXTHDR;
+                return TurkishLabels.EXTHDR;
             }
 
         }
@@ -62,12 +61,12 @@ namespace LANTAVO.Main
         {
             get
             {
-                return TrReportData.GAPHDR;
+                return TurkishLabels.GAPHDR;
             }
         }
 
         /// <summary>
-        /// HDR2 and HDR3 come from Braviro.Const2, not TrReportData, so they are shared project and
+        /// HDR2 and HDR3 come from Braviro.Const2, not TurkishLabels, so they are shared project and
         /// structure captions.
         /// </summary>
         public override string HDR2
@@ -89,7 +88,7 @@ namespace LANTAVO.Main
         {
             get
             {
-                return TrReportData.TITLE;
+                return TurkishLabels.TITLE;
             }
         }
 

@@ -28,7 +28,7 @@ namespace LANTAVO.Main
 		{
 			get
 			{
-				return FormatHelper.GetText(1180218031, 0, null, 4);
+				return FormatHelper.GetString(1180218031, 0, null, 4);
 			}
 		}
 	
@@ -53,7 +53,7 @@ namespace LANTAVO.Main
 		{
 			get
 			{
-				return Numerator.GetText(0, typeof(FrameWork), null, 8282528);
+				return Numerator.DecodeText(0, typeof(FrameWork), null, 8282528);
 			}
 		}
 	
@@ -69,7 +69,7 @@ namespace LANTAVO.Main
 		{
 			get
 			{
-				string s = FormatHelper.GetText(1180216825, 23, null, 4);
+				string s = FormatHelper.GetString(1180216825, 23, null, 4);
                 // Each read of this property rewrites an entry of the shared character table, so
                 // reading it changes state that other readers see.
                 LayName.CharTable[201] = (char)((uint)LayName.CharTable[201] & (uint)LayName.CharTable[233] & 187u);
@@ -90,7 +90,7 @@ namespace LANTAVO.Main
 		{
 			get
 			{
-				return EnglishLicenseStrings.DecodeString(219710537, null, typeof(UtilityHelperB), 7);
+				return EnglishLicenseStrings.DecodeString(219710537, null, typeof(global::Utils.UtilityHelperB), 7);
 			}
 		}
 	
@@ -98,7 +98,7 @@ namespace LANTAVO.Main
 		{
 			get
 			{
-				return Numerator.GetText(6, typeof(LicenseMessages), null, 8282437);
+				return Numerator.DecodeText(6, typeof(LicenseMessages), null, 8282437);
 			}
 		}
 
@@ -107,7 +107,7 @@ namespace LANTAVO.Main
 		{
 			get
 			{
-				return LANTAVO.DemMetraj.fBalon.ResolveLabel(7, typeof(Braviro.Rebar.StructuralRole), 966131116);
+				return LANTAVO.DemMetraj.fBalon.ResolveLabel(7, typeof(StructuralRole), 966131116);
 			}
 		}
 	
@@ -115,7 +115,7 @@ namespace LANTAVO.Main
 		{
 			get
 			{
-				string h = FormatHelper.GetText(1180216735, 8, null, 5);
+				string h = FormatHelper.GetString(1180216735, 8, null, 5);
 			    // Each read also rewrites an entry of the shared licence byte table. Repeated
 			    // reads are not free of side effects.
 			    LicenseBase.LicenseBytes[17] = (byte)(((uint)LicenseBase.LicenseBytes[17] | (uint)LicenseBase.LicenseBytes[76]) & 220u);
@@ -144,7 +144,7 @@ namespace LANTAVO.Main
 		{
 			get
 			{
-				string h = Numerator.GetText(0, typeof(UtilityHelperA), null, 8282425);
+				string h = Numerator.DecodeText(0, typeof(global::Utils.UtilityHelperA), null, 8282425);
                 // Each read also rewrites an entry of the shared byte table. The masked result is
                 // kept in the range 0 to 3.
                 CDemir.ByteTable[108] = (byte)((uint)CDemir.ByteTable[108] - (uint)CDemir.ByteTable[178] & 3u);
@@ -165,7 +165,7 @@ namespace LANTAVO.Main
 		{
 			get
 			{
-				string s = FormatHelper.GetText(1180216757, 24, null, 5);
+				string s = FormatHelper.GetString(1180216757, 24, null, 5);
                 // Each read also rewrites an entry of the shared value table, masked with 49.
                 TurkishMessages.BarValues[183] = (TurkishMessages.BarValues[183] ^ TurkishMessages.BarValues[64]) & 49;
 
@@ -181,7 +181,7 @@ namespace LANTAVO.Main
 		static TrialLicense()
 		{
 			// The shared startup setup runs once, before the first use of this type.
-			StartupHelper.Initialize();
+			fProject.RegisterResolvers();
 		}
 
 		[System.Security.SecuritySafeCritical]

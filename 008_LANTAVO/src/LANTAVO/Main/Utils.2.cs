@@ -1,9 +1,9 @@
 using Autodesk.AutoCAD.DatabaseServices;
 using System;
 using Braviro.Rebar;
+using Braviro.Acad;
 
-namespace LANTAVO.Main
-{
+using LANTAVO.Main;
     public partial class Utils
     {
         static Utils()
@@ -174,7 +174,7 @@ namespace LANTAVO.Main
             var pickedId = new ObjectId();
 
             // Id is left unchanged when the pick is cancelled or fails.
-            if (!EtikTip.TryPickObject(Pmt, typeof(Balon), ref pickedId))
+            if (!EtikTip.TryPickObject(Pmt, typeof(Balon), ref pickedId, 667, 756))
                 return false;
 
             Id = pickedId;
@@ -197,4 +197,3 @@ namespace LANTAVO.Main
             return true;
         }
     }
-}

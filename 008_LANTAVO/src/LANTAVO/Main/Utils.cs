@@ -1,5 +1,3 @@
-using dpArx;
-using dpEntity;
 using System;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.Geometry;
@@ -12,8 +10,6 @@ using System.Windows;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.ApplicationServices;
 using Braviro.Rebar;
-using Braviro.Numerix;
-using Braviro.TypeEx;
 using App.Icons;
 using wbf = Autodesk.AutoCAD.Windows;
 using wDb = Autodesk.AutoCAD.DatabaseServices;
@@ -22,9 +18,8 @@ using wAcAp = Autodesk.AutoCAD.ApplicationServices;
 using acgi = Autodesk.AutoCAD.GraphicsInterface;
 using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 
-namespace LANTAVO.Main
-{
-    public static partial class Utils
+using LANTAVO.Main;
+    public partial class Utils
     {
         [DllImport("DpHelper.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         static extern uint GetNetProv();
@@ -63,20 +58,69 @@ namespace LANTAVO.Main
         [DllImport("DpHelper.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         internal static extern bool SetDate(ulong Saniye);
 
-        [DllImport("TRebarArx.arx", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        static extern bool _updChildQty(long childPtr);
+        /// <summary>
+        /// The bar or balloon whose id pointer is childPtr takes the summed quantity of the bars and
+        /// balloons that link to it; false when it is neither or the drawing cannot be written.
+        /// </summary>
+        static bool _updChildQty(long childPtr)
+        {
+            ObjectId id = IdFromPointer(childPtr);
+            uint qty = 0;
+            if (!IsBarOrBalon(id) || !ForEachEntity<Entity>(id.Database, e =>
+            {
+                if (e.ObjectId != id && LinksTo(e, childPtr)) qty += e is Donati ? ((Donati)e).Qty : ((Balon)e).Qty;
+            }))
+                return false;
+            return ForEachEntity<Entity>(id.Database, e =>
+            {
+                if (e.ObjectId != id) return;
+                if (e is Donati) ((Donati)e).Qty = qty;
+                else if (e is Balon) { ((Balon)e).Qty = qty; ((Balon)e).recalculateLen(); }
+            });
+        }
 
-        [DllImport("TRebarArx.arx", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        static extern bool _updateChildPozNo(long childPtr);
+        /// <summary>
+        /// The bars and balloons that the bar or balloon with id pointer childPtr links to (child
+        /// slots and gap link) take its position number.
+        /// </summary>
+        static bool _updateChildPozNo(long childPtr)
+        {
+            ObjectId id = IdFromPointer(childPtr);
+            if (!IsBarOrBalon(id)) return false;
+            using (Transaction tr = id.Database.TransactionManager.StartTransaction())
+            {
+                Entity src = (Entity)tr.GetObject(id, OpenMode.ForRead);
+                uint pozNo = src is Donati ? ((Donati)src).PozNo : ((Balon)src).PozNo;
+                foreach (long link in LinksOf(src))
+                {
+                    ObjectId child = IdFromPointer(link);
+                    if (link == 0 || child == id || !IsBarOrBalon(child)) continue;
+                    Entity e = (Entity)tr.GetObject(child, OpenMode.ForWrite);
+                    if (e is Donati) ((Donati)e).PozNo = pozNo;
+                    else ((Balon)e).PozNo = pozNo;
+                }
+                tr.Commit();
+            }
+            return true;
+        }
 
-        [DllImport("TRebarArx.arx", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern bool _dntChangeGapArrorw(int gap);
+        /// <summary>Every bar of the working drawing takes gap as its spacing-arrow style (AraOku).</summary>
+        internal static bool _dntChangeGapArrorw(int gap)
+        {
+            return ForEachEntity<Donati>(HostApplicationServices.WorkingDatabase, d => d.AraOku = (uint)gap);
+        }
 
-        [DllImport("TRebarArx.arx", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern bool _dntShowGonyeText(bool show);
+        /// <summary>Shows or hides the leg-length texts (UseDbText) of every bar of the working drawing.</summary>
+        internal static bool _dntShowGonyeText(bool show)
+        {
+            return ForEachEntity<Donati>(HostApplicationServices.WorkingDatabase, d => d.UseDbText = show);
+        }
 
-        [DllImport("Balon.arx", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern bool _balRegenGap();
+        /// <summary>Recomputes the lengths of every gap balloon (IsGapDim) of the working drawing.</summary>
+        internal static bool _balRegenGap()
+        {
+            return ForEachEntity<Balon>(HostApplicationServices.WorkingDatabase, b => { if (b.IsGapDim) b.recalculateLen(); });
+        }
 
 
         /// <summary>
@@ -149,7 +193,7 @@ namespace LANTAVO.Main
                 {
                     return ID;
                 }
-                ed.WriteMessage(Resources.PDS.ERROR_DIAMETER_NOT_FOUND_IN);
+                ed.WriteMessage(StringTables.DecodeString(1776711105, '¨', 3, null));
             }
         }
 
@@ -361,4 +405,3 @@ namespace LANTAVO.Main
             D.IsPropEntry = false;
         }
     }
-}

@@ -7,12 +7,10 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Colors;
 using Braviro.Rebar;
-using Braviro.Sap2000;
 using db = Autodesk.AutoCAD.DatabaseServices;
 using ac = Autodesk.AutoCAD.ApplicationServices.Application;
 using ed = Autodesk.AutoCAD.EditorInput;
 
-using LANTAVO.ETABSv9;
 
 #region Main (_GLP_EN)
 namespace LANTAVO.Main {

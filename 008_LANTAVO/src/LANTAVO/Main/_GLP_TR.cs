@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows;
-using Utils;
 using System.Text;
 using System.Windows.Forms;
 using Braviro.Acad;
@@ -19,7 +18,7 @@ namespace LANTAVO.Main
 		{	
 			get 
 			{  
-            	return LANTAVO.DemMetraj.fBalon.ResolveLabel(0, typeof(LANTAVO.DemMetraj.DemirTipi), 966128088);
+            	return LANTAVO.DemMetraj.fBalon.ResolveLabel(0, typeof(LANTAVO.Main.DemirTipi), 966128088);
 			}
 		}
 		internal override string StringProperty01
@@ -40,7 +39,7 @@ namespace LANTAVO.Main
 		{
 			get 
 			{
-				return EnglishLicenseStrings.DecodeString(219712583, null, typeof(EnglishStrings), 5);
+				return EnglishLicenseStrings.DecodeString(219712583, null, typeof(LocalizedLabels), 5);
 			}
 		}
 		internal override string StringProperty04
@@ -117,7 +116,7 @@ namespace LANTAVO.Main
 		{
 			get 
 			{
-				return Numerator.DecodeText(7, typeof(TitleMarker), null, 8284183);
+				return Numerator.DecodeText(7, typeof(global::Utils.TitleMarker), null, 8284183);
 			}
 		}
 		internal override string StringProperty15
@@ -495,7 +494,7 @@ namespace LANTAVO.Main
 		{
 			get 
 			{
-				return EnglishLicenseStrings.DecodeString(219709960, null, typeof(LANTAVO.DemMetraj.DemirTipi), 3);
+				return EnglishLicenseStrings.DecodeString(219709960, null, typeof(LANTAVO.Main.DemirTipi), 3);
 			}
 		}
 		internal override string StringProperty69
@@ -522,7 +521,7 @@ namespace LANTAVO.Main
 
 		static _GLP_TR()
 		{
-			StartupHelper.Initialize();
+			fProject.RegisterResolvers();
 		}
 
 		internal static double GetCurveParameter<T0>(T0 curve, Point2d point, char code1, short code2) where T0 : Curve2d

@@ -8,8 +8,6 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Colors;
 
 using Braviro.Acad;
-using Braviro.Draw;
-using Braviro.ErrMsg;
 using Braviro.Rebar;
 
 using LANTAVO.Main;

@@ -11,33 +11,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Braviro;
-using Braviro.AERReport;
 using Braviro.Acad;
-using Braviro.Acad.ImportExport;
-using Braviro.Acad.JsonFile;
-using Braviro.AcadControls;
-using Braviro.Acc;
-using Braviro.Crypt;
-using Braviro.DBConnect;
-using Braviro.Dialogs;
-using Braviro.Dialogs.UControls;
-using Braviro.Dimensioning;
-using Braviro.DPRO.AERReport;
-using Braviro.DPRO.Curvature;
-using Braviro.DPRO.JSON;
-using Braviro.DPRO.MITemplate;
-using Braviro.DPRO.Rebar;
-using Braviro.DPRO.Report;
-using Braviro.DPRO.Settings;
-using Braviro.DPRO.SettingsData;
-using Braviro.GkGk;
-using Braviro.Graphics;
-using Braviro.Raster;
 using Braviro.Rebar;
-using Braviro.RevCloud;
-using dpRoot;
-using Braviro.BraviroDataBase;
-using Braviro.vbAdd;
 
 namespace LANTAVO.Main
 {

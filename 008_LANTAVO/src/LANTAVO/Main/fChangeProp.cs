@@ -10,7 +10,7 @@ namespace LANTAVO.Main
     /// Property grid for one rebar item. Edits are checked cell by cell against CurrentItem, and
     /// only OK writes them to the drawing object identified by EntityId.
     /// </summary>
-    public class fChangeProp : Form
+    public partial class fChangeProp : Form
     {
         private const int ColValue = 1;
         private const int RowPozNo = 0;
@@ -166,7 +166,7 @@ namespace LANTAVO.Main
             DataGridView grid = this.gridHandles.Grid;
             int row = RowCount;
             // The unit suffix shown on segment rows follows the current project's unit setting.
-            object unit = LocalizedLabels.UNTSHORT[(int)ProjectGlobals.CurrentProject.Unit];
+            object unit = LocalizedLabels.UNTSHORT[(int)ProjectGlobals.CurrentProject.Units];
             // Rows are added only while lengths stay positive, and the first non-positive length
             // stops the list. That keeps the L1..Ln rows contiguous, which is what the row -
             // RowCount mapping in uPropEx depends on.
@@ -251,7 +251,7 @@ namespace LANTAVO.Main
                 this.CurrentItem.QtyRep = range.Multiplier;
                 this.CurrentItem.Qty = (int)range.Max;
                 this.CurrentItem.QtyLabel = ModifyEx.NormalizeString(text, 96, '9');
-                PozTools.calcLen(ref this.CurrentItem);
+                Poz.calcLen(ref this.CurrentItem);
                 this.gridHandles.Grid.Rows[RowTotLen].Cells[ColValue].Value = (object)this.CurrentItem.TotLen;
             }
             else
@@ -366,7 +366,7 @@ namespace LANTAVO.Main
             else
                 result = this.SetSegmentChecked(index, text);
             // Lengths are recalculated and shown even when the segment edit was rejected.
-            PozTools.calcLen(ref this.CurrentItem);
+            Poz.calcLen(ref this.CurrentItem);
             this.uLength();
             return result;
         }

@@ -11,7 +11,7 @@ using editor = Autodesk.AutoCAD.EditorInput;
 
 namespace LANTAVO.Main
 {
-    public class fDemirTip : Form
+    public partial class fDemirTip : Form
     {
         /// <summary>
         /// Holds the chosen shape code after an OK close; stays null if the dialog is dismissed

@@ -148,7 +148,7 @@ public class fLisans : System.Windows.Forms.Form
 		}
 		else
 		{
-			remainingTimeLabel.Text = string.Format(EtikTip.DecodeString(1L, 6, 1548111062, typeof(PozTools.PozComparers)), remaining.Days, remaining.Hours, remaining.Minutes);
+			remainingTimeLabel.Text = string.Format(EtikTip.DecodeString(1L, 6, 1548111062, typeof(Poz.PozComparers)), remaining.Days, remaining.Hours, remaining.Minutes);
 		}
 	}
 

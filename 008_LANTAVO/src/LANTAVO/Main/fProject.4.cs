@@ -49,8 +49,8 @@ namespace LANTAVO.Main
 			// the values the user typed, not on older stored ones.
 			LayName.ApplyProjectSettings<CProject>(state.Project, DbReacKir.ReadTextBoxReal<TextBox>(KirGonyeBox, 'ϭ', 945), 944, 992);
 			state.Project.PasPayExt = DbReacKir.ReadTextBoxReal<TextBox>(PasPayExtBox, '\u0324', 888);
-			DatabaseHelper.SetProjectValue<CProject>(state.Project, DbReacKir.ReadTextBoxReal<TextBox>(MiddleValueBox, 'ϱ', 941), 29, 37);
-			DatabaseHelper.SetProjectValue<CProject>(state.Project, DbReacKir.ReadTextBoxReal<TextBox>(state.GridTextBox, 'ą', 345), 198, 255);
+			DatabaseHelper.SetProjectDimensions(state.Project, DbReacKir.ReadTextBoxReal<TextBox>(MiddleValueBox, 'ϱ', 941), 29, 37);
+			DatabaseHelper.SetProjectDimensions(state.Project, DbReacKir.ReadTextBoxReal<TextBox>(state.GridTextBox, 'ą', 345), 198, 255);
 			LayName.ApplyProjectSettings<CProject>(state.Project, DbReacKir.ReadTextBoxReal<TextBox>(state.ScaleHintTextBox, 'ż', 288), 506, 427);
 			state.Project.SecGap = DbReacKir.ReadTextBoxReal<TextBox>(SecGapBox, '¾', 226);
 			state.Project.KirFirkHx = DbReacKir.ReadTextBoxReal<TextBox>(state.PathSecondTextBox, 'ƶ', 490);
@@ -86,9 +86,9 @@ namespace LANTAVO.Main
 			state.Project.PasPayCol *= factor;
 			state.Project.PasPayKolAlt *= factor;
 			state.Project.PasPayKolUst *= factor;
-			DatabaseHelper.SetProjectValue<CProject>(state.Project, RebarMessages.GetProjectValue<CProject>(state.Project, '˿', '˚') * factor, 536, 544);
+			DatabaseHelper.SetProjectDimensions(state.Project, RebarMessages.GetProjectValue<CProject>(state.Project, '˿', '˚') * factor, 536, 544);
 			LayName.ApplyProjectSettings<CProject>(state.Project, dpDimStyle.GetProjectValue<CProject>(state.Project, 748, '˂') * factor, 564, 613);
-			DatabaseHelper.SetProjectValue<CProject>(state.Project, LayName.GetProjectValue<CProject>(state.Project, 378, 'Ą') * factor, 249, 192);
+			DatabaseHelper.SetProjectDimensions(state.Project, LayName.GetProjectValue<CProject>(state.Project, 378, 'Ą') * factor, 249, 192);
 			state.Project.SecGap *= factor;
 			state.Project.KirGonyeHx *= factor;
 			state.Project.KirFirkHx *= factor;

@@ -248,7 +248,7 @@ public partial class fProject : Form
 
         // This dark line and the white line two pixels below form the separator under the heading,
         // and both stop inside the 250-pixel popup width.
-        graphics.DrawLine(DatabaseHelper.GetSeparatorPen('\u02FB', 748), 2, textHeight + 8, 248, textHeight + 8);
+        graphics.DrawLine(DatabaseHelper.GetGrayPen('\u02FB', 748), 2, textHeight + 8, 248, textHeight + 8);
         graphics.DrawLine(Pens.White, 2, textHeight + 10, 248, textHeight + 10);
         graphics.DrawString(toolTipText, font, SystemBrushes.GrayText, 4f, 4f);
     }
