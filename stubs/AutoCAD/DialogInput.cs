@@ -1,0 +1,173 @@
+// Part of the stand-in for the AutoCAD .NET API written for this project: the user's side of the
+// plug-in's dialogs. While a dialog is open, input lines that start with "!" act on it:
+//   !LIST                         the dialog's controls with their values
+//   !SET <control> <value>        text of a text box or combo box, state of a check box or radio
+//                                 button (true/false), value of a numeric box
+//   !PICK <control> <index>       selected index of a combo box, list box or tab control
+//   !CELL <grid> <row> <col> <v>  value of a grid cell (rows are added as needed)
+//   !CLICK <control>              clicks a button, a menu item or any control
+//   !CLOSE                        closes the dialog
+// A control is named by its Name or by the field that holds it. Inside a modal dialog every line
+// is read this way; a prompt that a click starts reads its own lines as usual.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Autodesk.AutoCAD.EditorInput;
+
+namespace Autodesk.AutoCAD.ApplicationServices
+{
+    public static class DialogInput
+    {
+        static bool installed;
+
+        /// <summary>Lets the input answer modal dialogs: each time a dialog's loop is idle it reads the next line.</summary>
+        public static void Install()
+        {
+            if (installed) return;
+            installed = true;
+            System.Windows.Forms.Application.Idle += OnIdle;
+        }
+
+        public static Form TopForm
+        {
+            get { return System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !f.IsDisposed); }
+        }
+
+        static void OnIdle(object sender, EventArgs e)
+        {
+            var form = TopForm;
+            if (form == null || !form.Modal) return;
+            var line = Application.DocumentManager.MdiActiveDocument.Editor.ReadLine();
+            if (line == null) { form.Close(); return; }
+            Execute(form, line);
+        }
+
+        static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (var d in All(child)) yield return d;
+            }
+        }
+
+        /// <summary>The control or menu item named so, searched among the controls and then the fields of the form and of the objects its fields hold.</summary>
+        static object Find(Form form, string name)
+        {
+            var c = All(form).FirstOrDefault(x => x.Name == name);
+            if (c != null) return c;
+            foreach (var strip in All(form).OfType<ToolStrip>().Concat(form.MainMenuStrip == null ? new ToolStrip[0] : new ToolStrip[] { form.MainMenuStrip }))
+            {
+                var item = strip.Items.Find(name, true).FirstOrDefault();
+                if (item != null) return item;
+            }
+            return FindField(form, name, 2);
+        }
+
+        static object FindField(object owner, string name, int depth)
+        {
+            const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            for (var t = owner.GetType(); t != null && t != typeof(Form); t = t.BaseType)
+            {
+                var f = t.GetField(name, all);
+                if (f != null && (f.GetValue(owner) is Control || f.GetValue(owner) is ToolStripItem)) return f.GetValue(owner);
+            }
+            if (depth == 0) return null;
+            for (var t = owner.GetType(); t != null && t != typeof(Form); t = t.BaseType)
+                foreach (var f in t.GetFields(all | BindingFlags.DeclaredOnly))
+                {
+                    var v = f.GetValue(owner);
+                    if (v == null || v is Control || v is string || f.FieldType.IsPrimitive || f.FieldType.IsEnum || f.FieldType.Namespace == "System") continue;
+                    var found = FindField(v, name, depth - 1);
+                    if (found != null) return found;
+                }
+            return null;
+        }
+
+        static string Value(Control c)
+        {
+            var check = c as CheckBox;
+            if (check != null) return check.Checked.ToString();
+            var radio = c as RadioButton;
+            if (radio != null) return radio.Checked.ToString();
+            var num = c as NumericUpDown;
+            if (num != null) return num.Value.ToString(CultureInfo.InvariantCulture);
+            var list = c as ListControl;
+            if (list != null) return "[" + list.SelectedIndex + "] " + c.Text;
+            var tabs = c as TabControl;
+            if (tabs != null) return "[" + tabs.SelectedIndex + "]";
+            var grid = c as DataGridView;
+            if (grid != null) return grid.Rows.Count + " rows";
+            return c.Text;
+        }
+
+        /// <summary>Carries out one dialog line; false when the line is no dialog command.</summary>
+        public static bool Execute(Form form, string line)
+        {
+            var output = Editor.Output;
+            if (!line.StartsWith("!")) { output.WriteLine("A dialog is open: use !LIST, !SET, !PICK, !CELL, !CLICK or !CLOSE."); return false; }
+            var parts = line.Substring(1).Split(new[] { ' ' }, 2);
+            var verb = parts[0].ToUpperInvariant();
+            var rest = parts.Length > 1 ? parts[1] : "";
+            try
+            {
+                if (verb == "LIST")
+                {
+                    output.WriteLine("[" + form.GetType().Name + "] " + form.Text);
+                    foreach (var c in All(form).Where(c => !string.IsNullOrEmpty(c.Name)))
+                        output.WriteLine("  " + c.Name + " (" + c.GetType().Name + ") = " + Value(c));
+                    return true;
+                }
+                if (verb == "CLOSE") { form.Close(); return true; }
+                var args = rest.Split(new[] { ' ' }, verb == "CELL" ? 4 : 2);
+                var target = Find(form, args[0]);
+                if (target == null) { output.WriteLine("No control " + args[0] + "."); return true; }
+                var value = args.Length > 1 ? args[args.Length - 1] : "";
+                switch (verb)
+                {
+                    case "SET": Set(target as Control, value); break;
+                    case "PICK":
+                        int index = int.Parse(value, CultureInfo.InvariantCulture);
+                        if (target is ListControl) ((ListControl)target).SelectedIndex = index;
+                        else if (target is TabControl) ((TabControl)target).SelectedIndex = index;
+                        break;
+                    case "CELL":
+                        var grid = (DataGridView)target;
+                        int row = int.Parse(args[1], CultureInfo.InvariantCulture), col = int.Parse(args[2], CultureInfo.InvariantCulture);
+                        while (grid.Rows.Count <= row + (grid.AllowUserToAddRows ? 1 : 0)) grid.Rows.Add();
+                        grid.CurrentCell = grid.Rows[row].Cells[col];
+                        grid.Rows[row].Cells[col].Value = args.Length > 3 ? args[3] : "";
+                        break;
+                    case "CLICK":
+                        if (target is ToolStripItem) ((ToolStripItem)target).PerformClick();
+                        else if (target is Button) ((Button)target).PerformClick();
+                        else typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { EventArgs.Empty });
+                        break;
+                    default: output.WriteLine("Unknown dialog command " + verb + "."); break;
+                }
+            }
+            catch (Exception e)
+            {
+                output.WriteLine((e is TargetInvocationException ? e.InnerException : e).GetType().Name + ": " + (e is TargetInvocationException ? e.InnerException : e).Message);
+            }
+            System.Windows.Forms.Application.DoEvents();
+            return true;
+        }
+
+        static void Set(Control c, string value)
+        {
+            if (c is CheckBox) ((CheckBox)c).Checked = bool.Parse(value);
+            else if (c is RadioButton) ((RadioButton)c).Checked = bool.Parse(value);
+            else if (c is NumericUpDown) ((NumericUpDown)c).Value = decimal.Parse(value, CultureInfo.InvariantCulture);
+            else if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDownList)
+            {
+                var combo = (ComboBox)c;
+                combo.SelectedIndex = combo.FindStringExact(value);
+            }
+            else c.Text = value;
+        }
+    }
+}
