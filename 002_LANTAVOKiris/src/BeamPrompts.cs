@@ -260,12 +260,12 @@ namespace LANTAVO.Kiris
 		}
 
 		/// <summary>
-		/// Yields null if Clone returns an object that is not an AksRecord, because "as" does not
+		/// Yields null if Clone returns an object that is not an CAks, because "as" does not
 		/// throw.
 		/// </summary>
-		internal static AksRecord CloneAxis<T0>(T0 axis, int keyA, short keyB) where T0 : AksRecord
+		internal static CAks CloneAxis<T0>(T0 axis, int keyA, short keyB) where T0 : CAks
 		{
-			return axis.Clone() as AksRecord;
+			return axis.Clone() as CAks;
 		}
 
 		/// <summary>

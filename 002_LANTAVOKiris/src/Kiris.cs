@@ -14,14 +14,14 @@ namespace LANTAVO.Kiris
             Editor editor = ControlHelpers.GetEditor(675, 754) as Editor;
             cmdKiris.InitSupportPath(590, 562);
             // Load runs only when HKE is null or empty, and its failure ends start-up.
-            if ((LicenseState.HKE == null || LicenseState.HKE.Length < 1) && Load() == false) return;
-            if (GlobalState.STILDWG == null || GlobalState.STILDWG.Length <= 4) Utils.Ⴀ();
+            if ((AcadLicenseState.HKE == null || AcadLicenseState.HKE.Length < 1) && Load() == false) return;
+            if (ProjectGlobals.STILDWG == null || ProjectGlobals.STILDWG.Length <= 4) Utils.Ⴀ();
             bool errShow = false;
             // With no days left, start-up continues only if the check matching whether LICPATH is
             // set passes.
-            if (LicenseState.LICDAYS <= 0)
+            if (AcadLicenseState.LICDAYS <= 0)
             {
-                if (GlobalState.LICPATH != null && GlobalState.LICPATH.Length > 0)
+                if (ProjectGlobals.LICPATH != null && ProjectGlobals.LICPATH.Length > 0)
                 {
                     if (!Utils.ႥႠ()) return;
                 }
@@ -33,17 +33,17 @@ namespace LANTAVO.Kiris
             }
             // errShow is set only where LICPATH is empty, so this extra check runs only on that
             // path and only when Slot is zero or below.
-            if (errShow == true && LicenseState.Slot <= 0 && !Utils.ႥႤ()) return;
+            if (errShow == true && AcadLicenseState.Slot <= 0 && !Utils.ႥႤ()) return;
             cmdKiris.CheckDatabaseProject<Database>(null, 577, 623);
-            KirisHelper.SetProjectRevision(GlobalState.PRJ, 'Ō', 'Ŋ');
+            KirisHelper.SetProjectRevision(ProjectGlobals.CurrentProject, 'Ō', 'Ŋ');
             Utils.ArxSetRevision(cmdKiris.GetDatabase(535, 'ȟ'));
-            if (GlobalState.stylesReady == false) Utils.importStyleDwg((Database)null);
-            Utils.ႥႭ(GlobalState.PRJ.UF);
+            if (ProjectGlobals.stylesReady == false) Utils.importStyleDwg((Database)null);
+            Utils.ႥႭ(ProjectGlobals.CurrentProject.UF);
             
             editor.WriteMessage(cmdKiris.DecodeString(null, '\u001C', 660538975, 4));
             // DocReac is created last, only after every check passes, and never twice.
-            if (GlobalState._DOCREAC != null) return;
-            GlobalState._DOCREAC = new DocReac();
+            if (ProjectGlobals._DOCREAC != null) return;
+            ProjectGlobals._DOCREAC = new DocReac();
         }
 
         public void Terminate()
@@ -51,7 +51,7 @@ namespace LANTAVO.Kiris
             try
             {
                 // Failures during unload are shown, not thrown.
-                if (GlobalState._DOCREAC != null) PointListHelper.ႷႠ(GlobalState._DOCREAC, 734, 701);
+                if (ProjectGlobals._DOCREAC != null) PointListHelper.ႷႠ(ProjectGlobals._DOCREAC, 734, 701);
             }
             catch (System.Exception ex)
             {

@@ -7,7 +7,7 @@ namespace LANTAVO.Kiris
 {
     public partial class KirisForm : Form
     {
-        void DrawSection(AksRecord b, CKiris h)
+        void DrawSection(CAks b, CKiris h)
         {
             bool s = KirisMessages.ContainsText<string, string>(h.AksL, LookupCachedString(26552968, typeof(KirisForm.ColumnTexts), 3), 954, 924);
             int @as;
@@ -76,7 +76,7 @@ namespace LANTAVO.Kiris
                     {
                         bo = new Point3d(bq - bt, bw, 0);
                         bp = new Point3d(bq - bt, bx, 0);
-                        DrawLine(bo, bp, GlobalState.LAYS[6]);
+                        DrawLine(bo, bp, ProjectGlobals.LAYS[6]);
                     }
                 }
 
@@ -122,7 +122,7 @@ namespace LANTAVO.Kiris
                     {
                         bo = new Point3d(bq + bt, bw, 0);
                         bp = new Point3d(bq + bt, bx, 0);
-                        DrawLine(bo, bp, GlobalState.LAYS[6]);
+                        DrawLine(bo, bp, ProjectGlobals.LAYS[6]);
                     }
                 }
 
@@ -149,7 +149,7 @@ namespace LANTAVO.Kiris
 
             bo = new Point3d(bq, bw, 0);
             bp = new Point3d(bq, bx, 0);
-            DrawLine(bo, bp, GlobalState.LAYS[4]);
+            DrawLine(bo, bp, ProjectGlobals.LAYS[4]);
         }
 
         void DrawDimensionLine(double b, double h, double s = -1)
@@ -166,11 +166,11 @@ namespace LANTAVO.Kiris
             if (s > 0)
             {
                 string bp = s.ToString();
-                addDim(LookupCachedString(26552943, typeof(KirisForm.ColumnTexts), 2), GlobalState.LAYS[13], bp, @as, bo,
+                addDim(LookupCachedString(26552943, typeof(KirisForm.ColumnTexts), 2), ProjectGlobals.LAYS[13], bp, @as, bo,
                     15 * axisSettings.Scale, false, false);
             }
             else
-                addDim(LookupCachedString(26552943, typeof(KirisForm.ColumnTexts), 2), GlobalState.LAYS[13], null, @as, bo,
+                addDim(LookupCachedString(26552943, typeof(KirisForm.ColumnTexts), 2), ProjectGlobals.LAYS[13], null, @as, bo,
                     15 * axisSettings.Scale, false, false);
         }
 
@@ -181,7 +181,7 @@ namespace LANTAVO.Kiris
             bo = new Point3d(b, h, 0);
             bp = new Point3d(b + s, h, 0);
 
-            addDim(cmdKiris.DecodeString(null, '\u008E', 660539869, 7), GlobalState.LAYS[13], null, bo, bp, 15 * axisSettings.Scale, @as, false);
+            addDim(cmdKiris.DecodeString(null, '\u008E', 660539869, 7), ProjectGlobals.LAYS[13], null, bo, bp, 15 * axisSettings.Scale, @as, false);
         }
 
         bool TryInsertBlock(double b, double h)
@@ -191,7 +191,7 @@ namespace LANTAVO.Kiris
             double @as = 10 * axisSettings.Scale / 5;
             Point3d bo = new Point3d(b, h, 0);
 
-            Braviro.Acad.Block br = new Braviro.Acad.Block(s, GlobalState.SUPTPATH,
+            Braviro.Acad.Block br = new Braviro.Acad.Block(s, ProjectGlobals.SUPTPATH,
                 LookupCachedString(26551001, typeof(ControlHelpers), 3), LookupCachedString(26550990, typeof(PointListHelper), 1));
             KirisHelper.SetBlockScale<Braviro.Acad.Block>(br, new Scale3d(@as, @as, 1), 307, 279);
             cmdKiris.SetInsertPoint<Braviro.Acad.Block>(br, bo, 305, 'Ļ');
@@ -250,7 +250,7 @@ namespace LANTAVO.Kiris
             bu.Sistem = axisSettings.Settings.Sistem;
             bu.QtyDec = bp;
             HasValidLength(ref bu, 'ʘ', 759);
-            AddBoundary(bt, bu, GlobalState.LAYS[15], false, true);
+            AddBoundary(bt, bu, ProjectGlobals.LAYS[15], false, true);
             // The Id is read from LastId right after AddBoundary, so this must stay directly after
             // that call. Otherwise it would pick up another entity's Id.
             @as.IdEtr1[bo] = bu.Id = axisSettings.LastId;
@@ -263,7 +263,7 @@ namespace LANTAVO.Kiris
                 bv.Sistem = axisSettings.Settings.Sistem;
                 bv.QtyDec = bp;
                 HasValidLength(ref bv, '̐', 895);
-                AddBoundary(bt, bv, GlobalState.LAYS[15], false, false);
+                AddBoundary(bt, bv, ProjectGlobals.LAYS[15], false, false);
                 @as.IdEtr2[bo] = bv.Id = axisSettings.LastId;
 
                 AssignEtrLinks(@as.Name, bv, true, false, true);
@@ -276,7 +276,7 @@ namespace LANTAVO.Kiris
                 bw.Sistem = axisSettings.Settings.Sistem;
                 bw.QtyDec = bp;
                 HasValidLength(ref bw, 'ľ', 337);
-                AddBoundary(bt, bw, GlobalState.LAYS[15], false, false);
+                AddBoundary(bt, bw, ProjectGlobals.LAYS[15], false, false);
                 @as.IdEtr3[bo] = bw.Id = axisSettings.LastId;
 
                 AssignEtrLinks(@as.Name, bw, false, true, true);
@@ -287,7 +287,7 @@ namespace LANTAVO.Kiris
         {
             // If the stirrup diameter matches the project default, the project hook length is
             // used. Otherwise the hook is the diameter times the scale.
-            double bo = b.EtrDia1 == GlobalState.PRJ.EtrDia1 ? GlobalState.PRJ.EtrKanca : b.EtrDia1 * axisSettings.Scale;
+            double bo = b.EtrDia1 == ProjectGlobals.CurrentProject.EtrDia1 ? ProjectGlobals.CurrentProject.EtrKanca : b.EtrDia1 * axisSettings.Scale;
             double bp;
 
             @as.A.F = 2;

@@ -40,13 +40,13 @@ namespace LANTAVO.Kiris
             B1 *= axisSettings.Scale;
             // A positive DblEtrMid replaces both computed spans, except when the project stirrup
             // type is 1.
-            if (pA.DblEtrMid > 0 && GlobalState.PRJ.DblEtrType != 1)
+            if (pA.DblEtrMid > 0 && ProjectGlobals.CurrentProject.DblEtrType != 1)
             {
                 B2 = B1 = pA.DblEtrMid;
             }
             // When the bar diameter equals the project default, the project hook length is used;
             // otherwise the hook is the diameter times Scale.
-            double ddsLoc = pA.EtrDia1 == GlobalState.PRJ.EtrDia1 ? GlobalState.PRJ.EtrKanca : pA.EtrDia1 * axisSettings.Scale;
+            double ddsLoc = pA.EtrDia1 == ProjectGlobals.CurrentProject.EtrDia1 ? ProjectGlobals.CurrentProject.EtrKanca : pA.EtrDia1 * axisSettings.Scale;
             ddA.A.F = 2;
             ddA.A.Min = ddA.A.Max = pA.h - 2 * axisSettings.Cover;
             ddA.At = GetTextValue(ref ddA.A, 188, 198);
@@ -70,7 +70,7 @@ namespace LANTAVO.Kiris
             ddS = CloneDemir(ddA, 396, 414);
             double Hmax = HaddeMax / axisSettings.Scale;
             double Gap = GapExt / axisSettings.Scale;
-            if (GlobalState.PRJ.DblEtrType != 1)
+            if (ProjectGlobals.CurrentProject.DblEtrType != 1)
             {
                 ddA.B.Min = ddA.B.Max = Wn;
                 ddS.B.Min = ddS.B.Max = B2;
@@ -119,7 +119,7 @@ namespace LANTAVO.Kiris
             // the diameter times Scale.
             double dia =
 
-            pA.EtrDia1 == GlobalState.PRJ.EtrDia1 ? GlobalState.PRJ.EtrKanca : pA.EtrDia1 * axisSettings.Scale;
+            pA.EtrDia1 == ProjectGlobals.CurrentProject.EtrDia1 ? ProjectGlobals.CurrentProject.EtrKanca : pA.EtrDia1 * axisSettings.Scale;
 
             Wn *= axisSettings.Scale;
             Hn *= axisSettings.Scale;
@@ -165,7 +165,7 @@ namespace LANTAVO.Kiris
                 if (dDem != null)
                 {
                     ObjectId idKsit = AddPolyline(dDem, PntCol, Sign
-                        , axisSettings.Scale, GetProjectFlag(GlobalState.PRJ, 406, 'Ƙ')
+                        , axisSettings.Scale, GetProjectFlag(ProjectGlobals.CurrentProject, 406, 'Ƙ')
                         , isDirectory, StructuralRole.None, isOlam, 506, 388); axisSettings.BoundaryId = idKsit;
                     return true;
                 }

@@ -2,14 +2,13 @@ using System;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.DatabaseServices;
-using Balon;
 using LANTAVO.Main;
 namespace LANTAVO.Kiris
 {
     public partial class KirisForm : Form
     {
         #region This sets Aks
-        private void DrawBeamDimensions(AksRecord b, AksRecord h, CKiris s)
+        private void DrawBeamDimensions(CAks b, CAks h, CKiris s)
         {
             #region Define
 
@@ -133,7 +132,7 @@ namespace LANTAVO.Kiris
                 {
                     p1 = new Point3d(Ofy + CurrStep, etrTop, 0);
                     p2 = new Point3d(Ofy + CurrStep, etrBottom, 0);
-                    DrawLine(p1, p2, GlobalState.LAYS[6]);
+                    DrawLine(p1, p2, ProjectGlobals.LAYS[6]);
                 }
                 CurrStep = CurrStep + s.EtrAra1;
                 i++;
@@ -171,7 +170,7 @@ namespace LANTAVO.Kiris
                 {
                     p1 = new Point3d(rowOfs - CurrStep, etrTop, 0);
                     p2 = new Point3d(rowOfs - CurrStep, etrBottom, 0);
-                    DrawLine(p1, p2, GlobalState.LAYS[6]);
+                    DrawLine(p1, p2, ProjectGlobals.LAYS[6]);
                 }
                 CurrStep = CurrStep + s.EtrAra1;
                 i++;
@@ -225,7 +224,7 @@ namespace LANTAVO.Kiris
             demir.IsGap = true;
 
             HasValidLength(ref demir, '\u032E', 833);
-            AddBoundary(pts, demir, GlobalState.LAYS[15], false, true);
+            AddBoundary(pts, demir, ProjectGlobals.LAYS[15], false, true);
             // The new entity id is read from LastId right after AddBoundary, so this order must be
             // kept.
             s.IdCirH = demir.Id = axisSettings.LastId;
@@ -326,7 +325,7 @@ namespace LANTAVO.Kiris
             #endregion
             #region coldil
             HasValidLength(ref demir, 'å', 138);
-            AddBoundary(pts, demir, GlobalState.LAYS[15], false, false);
+            AddBoundary(pts, demir, ProjectGlobals.LAYS[15], false, false);
             // dinx picks which IdCirV slot this bar fills: 0 on the first side, 2 on the mirrored
             // side.
             s.IdCirV[dinx] = demir.Id = axisSettings.LastId;

@@ -30,8 +30,8 @@ namespace LANTAVO.Kiris {
         }
 
         double AddBarOutline(CKiris kiris, CDemir demir, ref Point2dCollection points) {
-            double aderFactor = GlobalState.PRJ.AderU_1 * .1 * axisSettings.Scale;
-            double codeFactor = ControlHelpers.GetAderCode<CProject>(GlobalState.PRJ, 228, '\u00CA') * .1 * axisSettings.Scale;
+            double aderFactor = ProjectGlobals.CurrentProject.AderU_1 * .1 * axisSettings.Scale;
+            double codeFactor = ControlHelpers.GetAderCode<CProject>(ProjectGlobals.CurrentProject, 228, '\u00CA') * .1 * axisSettings.Scale;
             double codeLength = demir.Dia * codeFactor;
             double anchorage = demir.Dia * aderFactor;
 
@@ -94,17 +94,17 @@ namespace LANTAVO.Kiris {
             // The full rise is used as the leg only when the setting is on and the rise lies
             // between the anchorage and the code length. Otherwise the leg makes up the missing
             // anchorage.
-            if (GlobalState.PRJ.useKirGonyeHx && rise >= anchorage && rise <= codeLength) {
+            if (ProjectGlobals.CurrentProject.useKirGonyeHx && rise >= anchorage && rise <= codeLength) {
                 leg = rise - span;
             } else {
                 leg = anchorage - span;
                 leg = (int)(leg * axisSettings.Scale + .9) / axisSettings.Scale;
-                if (leg < fCopyMainAxis.ReadProjectParameter<CProject>(GlobalState.PRJ, 113, '\u000C'))
-                    leg = fCopyMainAxis.ReadProjectParameter<CProject>(GlobalState.PRJ, 975, '\u03B2');
+                if (leg < fCopyMainAxis.ReadProjectParameter<CProject>(ProjectGlobals.CurrentProject, 113, '\u000C'))
+                    leg = fCopyMainAxis.ReadProjectParameter<CProject>(ProjectGlobals.CurrentProject, 975, '\u03B2');
             }
 
-            if (leg < fCopyMainAxis.ReadProjectParameter<CProject>(GlobalState.PRJ, 11, 'v'))
-                leg = fCopyMainAxis.ReadProjectParameter<CProject>(GlobalState.PRJ, 809, '\u0354');
+            if (leg < fCopyMainAxis.ReadProjectParameter<CProject>(ProjectGlobals.CurrentProject, 11, 'v'))
+                leg = fCopyMainAxis.ReadProjectParameter<CProject>(ProjectGlobals.CurrentProject, 809, '\u0354');
 
             double offset = ComputeOffset(demir.Dia);
             bottom = top - leg;
@@ -122,8 +122,8 @@ namespace LANTAVO.Kiris {
 
         SectionOutcome BuildSectionOutline(CKiris kiris, CDemir demir, ref double length, ref Point2dCollection points) {
             double barX = 0;
-            double codeLength = demir.Dia * ControlHelpers.GetAderCode<CProject>(GlobalState.PRJ, 509, '\u01D3') * .1 * axisSettings.Scale;
-            double anchorage = demir.Dia * GlobalState.PRJ.AderU_1 * .1 * axisSettings.Scale;
+            double codeLength = demir.Dia * ControlHelpers.GetAderCode<CProject>(ProjectGlobals.CurrentProject, 509, '\u01D3') * .1 * axisSettings.Scale;
+            double anchorage = demir.Dia * ProjectGlobals.CurrentProject.AderU_1 * .1 * axisSettings.Scale;
 
             // neighbor is only dereferenced on the free-left path, where its elevation is
             // compared.
@@ -214,15 +214,15 @@ namespace LANTAVO.Kiris {
             barX = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 855, 804) + kiris.X + gap - kiris.S1BL;
 
             double leg;
-            if (GlobalState.PRJ.useKirGonyeHx && rise >= anchorage && rise <= codeLength) {
+            if (ProjectGlobals.CurrentProject.useKirGonyeHx && rise >= anchorage && rise <= codeLength) {
                 leg = rise - span;
             } else {
                 leg = anchorage - span;
                 leg = (int)(leg * axisSettings.Scale + .9) / axisSettings.Scale;
             }
 
-            if (leg < GlobalState.PRJ.MinGonBoy)
-                leg = GlobalState.PRJ.MinGonBoy;
+            if (leg < ProjectGlobals.CurrentProject.MinGonBoy)
+                leg = ProjectGlobals.CurrentProject.MinGonBoy;
 
             bottom = top - leg;
             double offset = ComputeOffset(demir.Dia);

@@ -11,7 +11,7 @@ namespace LANTAVO.Kiris
         bool BuildPlacementPoints()
         {
             double boy = 0;
-            double katsayi = ControlHelpers.GetAderCode<CProject>(GlobalState.PRJ, 712, '˧') * 0.1 * axisSettings.dcmYaz2;
+            double katsayi = ControlHelpers.GetAderCode<CProject>(ProjectGlobals.CurrentProject, 712, '˧') * 0.1 * axisSettings.dcmYaz2;
             double kirisSonu = 0;
             double ankraj;
             double sagMesnet;
@@ -231,9 +231,9 @@ namespace LANTAVO.Kiris
         void ApplyRebarPattern(Point2dCollection P1, CKiris item, ref CDemir shp)
         {
             // Bar spacing scales with this diameter in the same way the anchorage does.
-            double demArasi = ControlHelpers.GetAderCode<CProject>(GlobalState.PRJ, 55, '\u0019') * 0.1 * axisSettings.dcmYaz2 * shp.Dia;
+            double demArasi = ControlHelpers.GetAderCode<CProject>(ProjectGlobals.CurrentProject, 55, '\u0019') * 0.1 * axisSettings.dcmYaz2 * shp.Dia;
 
-            object katman = GlobalState.LAYS[5];
+            object katman = ProjectGlobals.LAYS[5];
             Placement.SetPoz(P1, ref shp);
             shp.Pozs = EtiketTipi.YatayText;
 
@@ -241,7 +241,7 @@ namespace LANTAVO.Kiris
             int adet = BeamPrompts.GetQuantity(shp, 6, 97);
             shp.Qtyt = adet.ToString();
 
-            AddBoundary(P1, shp, katman as string, GetProjectFlag(GlobalState.PRJ, 49, '>'), axisSettings.yaziGoster);
+            AddBoundary(P1, shp, katman as string, GetProjectFlag(ProjectGlobals.CurrentProject, 49, '>'), axisSettings.yaziGoster);
 
             DrawSectionLines(item, P1, DemirTipi.Ust, 0);
             // minX and maxX are the hook bar's horizontal extent, used to find the beams it

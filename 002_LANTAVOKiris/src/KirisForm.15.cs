@@ -13,7 +13,7 @@ namespace LANTAVO.Kiris {
         private void BuildBeamLayout(double x, double width, CKiris kiris, ref CDemir rebar) {
             var points = new Point2dCollection();
             var rebarName = LookupCachedString(26551017, typeof(KirisHelper), 0);
-            var layer = GlobalState.LAYS[5];
+            var layer = ProjectGlobals.LAYS[5];
             var count = kiris.govNOR;
             var topY = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 198, 178) - (axisSettings.TopOffset + baseOffset2) - baseY - axisSettings.MinOffset;
             if (axisSettings.ShowDimensions) { topY -= axisSettings.DimensionOffset; }
@@ -50,7 +50,7 @@ namespace LANTAVO.Kiris {
             } else {
                 rebar.Qtyt = fBar.FormatString(LookupCachedString(26553057, typeof(Resources2.ResourceKey), 1), count, BeamPrompts.GetQuantity(rebar, 498, 405), 373, 289);
             }
-            AddBoundary(points, rebar, layer, KirisHelper.ReadProjectFlags(GlobalState.PRJ, 51, 'n'), axisSettings.ShowBoundary);
+            AddBoundary(points, rebar, layer, KirisHelper.ReadProjectFlags(ProjectGlobals.CurrentProject, 51, 'n'), axisSettings.ShowBoundary);
             rebar.govRows = count;
             // Every selected beam gets the same entity id as the rebar, and the list is emptied
             // afterwards.
@@ -61,7 +61,7 @@ namespace LANTAVO.Kiris {
             var balloonX = x + width / 2d;
             var balloonY = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 974, 954) - spacing * count;
             if (balloonX > 0.1 * axisSettings.Scale || balloonX < 0.1 * axisSettings.Scale) {
-                var balloonScale = GlobalState.PRJ.BalonScale;
+                var balloonScale = ProjectGlobals.CurrentProject.BalonScale;
                 var balloonPoint = new Point3d(balloonX, balloonY - elevationOffset + balloonScale / 2d + baseOffset, 0d);
                 CreateBalloon(axisSettings.EntityId, balloonPoint);
             }

@@ -32,12 +32,12 @@ namespace LANTAVO.Kiris
       dimStartX = 0;
       // Per-diameter length factors scaled to the drawing; widthA and widthB below are these times
       // the chosen diameter.
-      unitA = ControlHelpers.GetAderCode<CProject>(GlobalState.PRJ, 522, 'Ȥ') * 0.1 * axisSettings.Scale;
-      unitB = GlobalState.PRJ.AderU_1 * 0.1 * axisSettings.Scale;
+      unitA = ControlHelpers.GetAderCode<CProject>(ProjectGlobals.CurrentProject, 522, 'Ȥ') * 0.1 * axisSettings.Scale;
+      unitB = ProjectGlobals.CurrentProject.AderU_1 * 0.1 * axisSettings.Scale;
       index = 2;
       anchor = GetOriginPoint(877, 804);
       dimText = cmdKiris.DecodeString(null, '\f', 660539858, 8);
-      layer = GlobalState.LAYS[13];
+      layer = ProjectGlobals.LAYS[13];
       TryAssignSystem(kiris, DemirTipi.Montaj, ref demir, Dir.None);
       diameter = ChooseDiameter(kiris, DemirTipi.Montaj);
       widthA = unitA * diameter;
@@ -179,7 +179,7 @@ namespace LANTAVO.Kiris
       }
       else
       {
-        if (KirisHelper.ReadProjectFlags<CProject>(GlobalState.PRJ, 232, '¶') == true)
+        if (KirisHelper.ReadProjectFlags<CProject>(ProjectGlobals.CurrentProject, 232, '¶') == true)
         {
           if (type == DemirTipi.Montaj)
           {
@@ -260,7 +260,7 @@ namespace LANTAVO.Kiris
       span = kiris.S1BL + kiris.S2BL - gap;
       height = span + kiris.h - axisSettings.TopCover;
       // With the option on, a height within maxHeight is used unrounded and skips the limit test.
-      if (GlobalState.PRJ.useKirGonyeHx == true)
+      if (ProjectGlobals.CurrentProject.useKirGonyeHx == true)
       {
         if (height <= maxHeight)
         {

@@ -17,11 +17,11 @@ namespace LANTAVO.Kiris
         {
             double x, y, yRebar, yStRebar, bs, br;
             int say = 3;
-            bs = ControlHelpers.GetAderCode(GlobalState.PRJ, 710, '˨') * 0.1 * axisSettings.Scale;
-            yStRebar = GlobalState.PRJ.AderU_1 * 0.1 * axisSettings.Scale;
+            bs = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 710, '˨') * 0.1 * axisSettings.Scale;
+            yStRebar = ProjectGlobals.CurrentProject.AderU_1 * 0.1 * axisSettings.Scale;
             Point2d anchor = GetOriginPoint(428, 485);
             string dimStyle = cmdKiris.DecodeString(null, '!', 660539867, 1);
-            string dimLayer = GlobalState.LAYS[13];
+            string dimLayer = ProjectGlobals.LAYS[13];
             TryAssignSystem(h, DemirTipi.Düz, ref s, default(Dir));
             yRebar = s.Dia * bs;
 
@@ -193,7 +193,7 @@ namespace LANTAVO.Kiris
 
             Point3d yayDP1 = new Point3d(xStart, yLine, 0d);
             Point3d yayDP2 = new Point3d(xEnd, yLine, 0d);
-            string LyDemir = GlobalState.LAYS[11];
+            string LyDemir = ProjectGlobals.LAYS[11];
             DrawLine(yayDP1, yayDP2, LyDemir);
             if (IsUst)
             {

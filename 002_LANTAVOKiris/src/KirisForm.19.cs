@@ -15,14 +15,14 @@ namespace LANTAVO.Kiris
     {
         void DrawBeamDimensions(CKiris beam, CKiris nextBeam, ref CDemir bar, double top, ref Point2dCollection points, bool isFirst = false, bool useOwnBeam = true)
         {
-            double barUnit = ControlHelpers.GetAderCode(LANTAVO.Main.GlobalState.PRJ, 364) * 0.1 * axisSettings.Scale;
-            double anchorUnit = LANTAVO.Main.GlobalState.PRJ.AderU_1 * 0.1 * axisSettings.Scale;
+            double barUnit = ControlHelpers.GetAderCode(LANTAVO.Main.ProjectGlobals.CurrentProject, 364) * 0.1 * axisSettings.Scale;
+            double anchorUnit = LANTAVO.Main.ProjectGlobals.CurrentProject.AderU_1 * 0.1 * axisSettings.Scale;
 
             int mode = 2;
             bool onSupport = false;
             Point2d anchor = GetOriginPoint();
             string dimStyleName = cmdKiris.DecodeString(null, '<', 660539866, 0);
-            string layerName = LANTAVO.Main.GlobalState.LAYS[13];
+            string layerName = LANTAVO.Main.ProjectGlobals.LAYS[13];
 
             TryAssignSystem(beam, DemirTipi.L, ref bar, Dir.None);
             int diameterCount = ChooseDiameter(beam, DemirTipi.L);
@@ -161,7 +161,7 @@ namespace LANTAVO.Kiris
 
             double halfWidth = (beam.S1BL + beam.S2BL) / 2d;
 
-            barUnit = ControlHelpers.GetAderCode(LANTAVO.Main.GlobalState.PRJ, 158) * 0.1 * axisSettings.Scale;
+            barUnit = ControlHelpers.GetAderCode(LANTAVO.Main.ProjectGlobals.CurrentProject, 158) * 0.1 * axisSettings.Scale;
 
             // With no first beam, the bar counts as unsupported.
             supported = (axisSettings.FirstBeam == null ? false : axisSettings.FirstBeam.MesnL == OturmaTipi.Ekse);
@@ -181,7 +181,7 @@ namespace LANTAVO.Kiris
         int DrawDimensionRow(CKiris previousBeam, CKiris beam, ref CDemir bar, double top, ref Point2dCollection points, bool isFirst = false, bool continues = false)
         {
             // This unit is halved, so the 2x and 4x multiples below are one and two full units.
-            double barUnit = ControlHelpers.GetAderCode(LANTAVO.Main.GlobalState.PRJ, 365) * 0.1 * axisSettings.Scale / 2d;
+            double barUnit = ControlHelpers.GetAderCode(LANTAVO.Main.ProjectGlobals.CurrentProject, 365) * 0.1 * axisSettings.Scale / 2d;
 
             Point3d start;
             Point3d end;
@@ -193,7 +193,7 @@ namespace LANTAVO.Kiris
 
             int result = 0;
             string dimStyleName = cmdKiris.DecodeString(null, 'j', 660539870, 4);
-            string layerName = LANTAVO.Main.GlobalState.LAYS[13];
+            string layerName = LANTAVO.Main.ProjectGlobals.LAYS[13];
 
             TryAssignSystem(beam, DemirTipi.L, ref bar, Dir.None);
 
@@ -311,10 +311,10 @@ namespace LANTAVO.Kiris
             CreateBalloon(axisSettings.BalloonBlockId, balloonPosition);
             leader = new Leader();
 
-            fBar.SetLeaderScale(leader, LANTAVO.Main.GlobalState.PRJ.BkmTxtHt);
+            fBar.SetLeaderScale(leader, LANTAVO.Main.ProjectGlobals.CurrentProject.BkmTxtHt);
             fBar.SetLeaderScale(leader, 1d);
 
-            fCopyMainAxis.SetEntityLayer(leader, LANTAVO.Main.GlobalState.LAYS[7]);
+            fCopyMainAxis.SetEntityLayer(leader, LANTAVO.Main.ProjectGlobals.LAYS[7]);
             enumerator = GetPointEnumerator(vertices) as IEnumerator;
             try
             {

@@ -16,7 +16,7 @@ namespace LANTAVO.Kiris
 			distanceList.Clear();
 			// If the stored spacing string cannot be split, the list stays empty because it was
 			// cleared first.
-			if (!cmdKiris.SplitStringList<string>(GlobalState.PRJ.MGYuv, ';', ref values, 348, 'ĺ'))
+			if (!cmdKiris.SplitStringList<string>(ProjectGlobals.CurrentProject.MGYuv, ';', ref values, 348, 'ĺ'))
 			{
 				return;
 			}
@@ -132,10 +132,10 @@ namespace LANTAVO.Kiris
 
 		private void UpdateColumnHeaders()
 		{
-			BeamPrompts.SetControlText<Control, string>(axisSettings.UnitLabel, fCopyMainAxis.FormatText<string, object>(LookupCachedString(26550567, typeof(ColumnTexts), 0), GLB.UNTSHORT[(int)ControlHelpers.GetProjectUnit<CProject>(GlobalState.PRJ, 802, 827)], 74, 'H'), 446, 'Ƕ');
-			string header = fCopyMainAxis.FormatText<string, object>(cmdKiris.DecodeString(null, '|', 660539713, 4), GLB.UNTSHORT[(int)ControlHelpers.GetProjectUnit<CProject>(GlobalState.PRJ, 927, 902)], 704, '˂');
+			BeamPrompts.SetControlText<Control, string>(axisSettings.UnitLabel, fCopyMainAxis.FormatText<string, object>(LookupCachedString(26550567, typeof(ColumnTexts), 0), LocalizedLabels.UNTSHORT[(int)ControlHelpers.GetProjectUnit<CProject>(ProjectGlobals.CurrentProject, 802, 827)], 74, 'H'), 446, 'Ƕ');
+			string header = fCopyMainAxis.FormatText<string, object>(cmdKiris.DecodeString(null, '|', 660539713, 4), LocalizedLabels.UNTSHORT[(int)ControlHelpers.GetProjectUnit<CProject>(ProjectGlobals.CurrentProject, 927, 902)], 704, '˂');
 			SetColumnHeader<DataGridViewColumn, string>(KirisHelper.FindColumnByName<DataGridViewColumnCollection, string>(Section.GetDataGridViewColumns<DataGridView>(axisSettings.Grid, 'Ő', 'Ę'), cmdKiris.DecodeString(null, '[', 660539742, 0), 'ȹ', 608), header, 'ʘ', 'ʦ');
-			header = string.Format(LookupCachedString(26550602, typeof(Resources2.CharTable), 3), GLB.UNTSHORT[(int)GlobalState.PRJ.Units]);
+			header = string.Format(LookupCachedString(26550602, typeof(Resources2.CharTable), 3), LocalizedLabels.UNTSHORT[(int)ProjectGlobals.CurrentProject.Units]);
 			axisSettings.Grid.Columns[LookupCachedString(26550640, typeof(AqTargetFilter), 2)].HeaderText = header;
 		}
 

@@ -29,7 +29,7 @@ namespace LANTAVO.Kiris {
 			//
 			// Draw label leader
 			//
-			scale = LANTAVO.Main.GlobalState.PRJ.BalonScale;
+			scale = LANTAVO.Main.ProjectGlobals.CurrentProject.BalonScale;
 
 			h1 = (h == LANTAVO.Main.Dir.Right) ? 1.0 : -1.0;
 			v1 = (v == LANTAVO.Main.Dir.Upward) ? 1.0 : -1.0;
@@ -67,9 +67,9 @@ namespace LANTAVO.Kiris {
 			// runs from (cx+1, cy+8.5) to (cx+3.5, cy+8.5).
 			l3d = Braviro.Acad.Ge.Midpoint(pts[2], pts[3]);
 
-			dx = LANTAVO.Main.GlobalState.PRJ.BalonScale / 2.0;
+			dx = LANTAVO.Main.ProjectGlobals.CurrentProject.BalonScale / 2.0;
 			// dy is reused here as the label lift above the leg, no longer the leader rise.
-			dy = LANTAVO.Main.GlobalState.PRJ.BalonScale / 2.0 + 1.0 * baseOffset;
+			dy = LANTAVO.Main.ProjectGlobals.CurrentProject.BalonScale / 2.0 + 1.0 * baseOffset;
 
 			l3d = new Autodesk.AutoCAD.Geometry.Point3d(l3d.X - dx, l3d.Y + dy, 0.0);
 
@@ -98,7 +98,7 @@ namespace LANTAVO.Kiris {
 			//
 			// Draw label leader
 			//
-			scale = LANTAVO.Main.GlobalState.PRJ.BalonScale;
+			scale = LANTAVO.Main.ProjectGlobals.CurrentProject.BalonScale;
 
 			h1 = (h == LANTAVO.Main.Dir.Right) ? 1.0 : -1.0;
 			// Same as h1 * 2.5 * scale.
@@ -126,8 +126,8 @@ namespace LANTAVO.Kiris {
 			// Here there is no offset point, so the horizontal leg is pts[1] to pts[2].
 			l3d = Braviro.Acad.Ge.Midpoint(pts[1], pts[2]);
 
-			dx = LANTAVO.Main.GlobalState.PRJ.BalonScale / 2.0;
-			dy = LANTAVO.Main.GlobalState.PRJ.BalonScale / 2.0 + 1.0 * baseOffset;
+			dx = LANTAVO.Main.ProjectGlobals.CurrentProject.BalonScale / 2.0;
+			dy = LANTAVO.Main.ProjectGlobals.CurrentProject.BalonScale / 2.0 + 1.0 * baseOffset;
 
 			l3d = new Autodesk.AutoCAD.Geometry.Point3d(l3d.X - dx, l3d.Y + dy, 0.0);
 

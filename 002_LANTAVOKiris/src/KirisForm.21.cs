@@ -215,7 +215,7 @@ namespace LANTAVO.Kiris
             // name before drawing.
             demir.Pozs = EtiketTipi.Uzunluk;
             demir.DemIsmi = "";
-            AddBoundary(points, demir, GlobalState.LAYS[5], KirisHelper.ReadProjectFlags<CProject>(GlobalState.PRJ, 338, 'č'), axisSettings.ShowBoundary);
+            AddBoundary(points, demir, ProjectGlobals.LAYS[5], KirisHelper.ReadProjectFlags<CProject>(ProjectGlobals.CurrentProject, 338, 'č'), axisSettings.ShowBoundary);
             foreach (CKiris beam in selectedBeams)
             {
                 beam.IdAck = axisSettings.AnnotationId;

@@ -14,10 +14,10 @@ namespace LANTAVO.Kiris
             Autodesk.AutoCAD.Geometry.Point2d point = GetOriginPoint(279, 350);
             bool b1 = false;
             object mesaj = cmdKiris.DecodeString(null, '\u0080', 660539869, 7);
-            object ybs = LANTAVO.Main.GlobalState.LAYS[13];
+            object ybs = LANTAVO.Main.ProjectGlobals.LAYS[13];
             TryAssignSystem(ara, LANTAVO.Main.DemirTipi.Filiz, ref demir, LANTAVO.Main.Dir.None);
-            double AderA1 = cmdKiris.GetAderA(LANTAVO.Main.GlobalState.PRJ, 87, 7) * 0.1 * axisSettings.ölçek;
-            double AderB1 = LANTAVO.Main.GlobalState.PRJ.AderA_1 * 0.1 * axisSettings.ölçek;
+            double AderA1 = cmdKiris.GetAderA(LANTAVO.Main.ProjectGlobals.CurrentProject, 87, 7) * 0.1 * axisSettings.ölçek;
+            double AderB1 = LANTAVO.Main.ProjectGlobals.CurrentProject.AderA_1 * 0.1 * axisSettings.ölçek;
             // The anchorage length is factor * 0.1 * ölçek * Dia. For example, with a factor of
             // 40, ölçek 1 and Dia 16, this gives 64.
             double AderA = AderA1 * demir.Dia;
@@ -46,7 +46,7 @@ namespace LANTAVO.Kiris
                 // 2.5, it gives 27.5.
                 double mesnet = ara.S1BL + ara.S2BL - gap;
                 double Dimx1 = mesnet + ara.h - axisSettings.AderC;
-                if (LANTAVO.Main.GlobalState.PRJ.useFirAlt && AderB2 > Dimx1)
+                if (LANTAVO.Main.ProjectGlobals.CurrentProject.useFirAlt && AderB2 > Dimx1)
                 {
                     // The extra horizontal leg makes up what support width plus bar height lacks
                     // of AderB2. It is never shorter than minKanca.
@@ -117,10 +117,10 @@ namespace LANTAVO.Kiris
             Autodesk.AutoCAD.Geometry.Point2d point = GetOriginPoint(192, 137);
             bool b1 = false;
             object mesaj = cmdKiris.DecodeString(null, 'æ', 660539868, 6);
-            object ybs = LANTAVO.Main.GlobalState.LAYS[13];
+            object ybs = LANTAVO.Main.ProjectGlobals.LAYS[13];
             TryAssignSystem(ara, LANTAVO.Main.DemirTipi.Filiz, ref demir, LANTAVO.Main.Dir.None);
-            double AderA = cmdKiris.GetAderA(LANTAVO.Main.GlobalState.PRJ, 191, 239) * 0.1 * axisSettings.ölçek * demir.Dia;
-            double AderB2 = LANTAVO.Main.GlobalState.PRJ.AderA_1 * 0.1 * axisSettings.ölçek * demir.Dia;
+            double AderA = cmdKiris.GetAderA(LANTAVO.Main.ProjectGlobals.CurrentProject, 191, 239) * 0.1 * axisSettings.ölçek * demir.Dia;
+            double AderB2 = LANTAVO.Main.ProjectGlobals.CurrentProject.AderA_1 * 0.1 * axisSettings.ölçek * demir.Dia;
             double x0;
             if (baz.MesnL == LANTAVO.Main.OturmaTipi.Serbest)
                 x0 = BeamPrompts.GetPointCoordinate(ref axisSettings.LOak, 351, 300) + axisSettings.AderA;
@@ -154,7 +154,7 @@ namespace LANTAVO.Kiris
                     addDim(mesaj as string, (string)ybs, null, p1, p2, 7.5 * axisSettings.ölçek, true, false);
                 }
                 Dimx1 = mesnet + baz.h - axisSettings.AderC;
-                if (LANTAVO.Main.GlobalState.PRJ.useFirAlt && Dimx1 < AderB2)
+                if (LANTAVO.Main.ProjectGlobals.CurrentProject.useFirAlt && Dimx1 < AderB2)
                 {
                     Dimx1 = AderB2 - mesnet - baz.h + axisSettings.AderB;
                     if (Dimx1 < minKanca)
@@ -201,7 +201,7 @@ namespace LANTAVO.Kiris
                     points.Add(new Autodesk.AutoCAD.Geometry.Point2d(xKanca, y1));
                 }
                 Dimx1 = mesnet + ara.h - axisSettings.AderC;
-                if (LANTAVO.Main.GlobalState.PRJ.useFirAlt && Dimx1 < AderB2)
+                if (LANTAVO.Main.ProjectGlobals.CurrentProject.useFirAlt && Dimx1 < AderB2)
                 {
                     Dimx1 = AderB2 - mesnet - ara.h + axisSettings.AderB;
                     if (Dimx1 < minKanca)

@@ -1,6 +1,6 @@
 using Autodesk.AutoCAD.Geometry;
 using LANTAVO.Main;
-using static LANTAVO.Main.GlobalState;
+using static LANTAVO.Main.ProjectGlobals;
 
 namespace LANTAVO.Kiris
 {

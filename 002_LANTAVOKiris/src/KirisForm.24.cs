@@ -147,14 +147,14 @@ namespace LANTAVO.Kiris
                 bp.Qtyt = BeamPrompts.GetQuantity<CLD>(bp, 884, 787).ToString();
             else
                 bp.Qtyt = fBar.FormatString<object, string, object>(LookupCachedString(26553064, typeof(KirisForm.AksClosure), 8), (object)bv, (object)BeamPrompts.GetQuantity<CLD>(bp, 266, 365), 143, 219);
-            AddBoundary(bx, bp, LANTAVO.Main.GlobalState.LAYS[5], KirisHelper.ReadProjectFlags<LANTAVO.Main.CProject>(LANTAVO.Main.GlobalState.PRJ, 1019, 'Φ'), axisSettings.ႣႥ);
+            AddBoundary(bx, bp, LANTAVO.Main.ProjectGlobals.LAYS[5], KirisHelper.ReadProjectFlags<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 1019, 'Φ'), axisSettings.ႣႥ);
             bp.govRows = bv;
             br = BeamPrompts.GetPointCoordinate(ref axisSettings.ႭႣ, 278, 354) - bs * bv;
 
             // A balloon x below 0.1 drawing units is treated as unset, and no balloon is drawn.
             if (!(bq < 0.1 * axisSettings.ႠႳ))
             {
-                ce = LANTAVO.Main.GlobalState.PRJ.BalonScale;
+                ce = LANTAVO.Main.ProjectGlobals.CurrentProject.BalonScale;
                 // The balloon is placed at the depth of the lowest row, shifted by the elevation
                 // offset ca, and raised by half the balloon size so that it centres on that point.
                 cf = new Point3d(bq, br - ca + ce / 2 + baseOffset, 0);
@@ -180,15 +180,15 @@ namespace LANTAVO.Kiris
 
             // Anchorage length in drawing units is the project factor times 0.1 times the scale,
             // then multiplied by the bar diameter below.
-            bs = ControlHelpers.GetAderCode<LANTAVO.Main.CProject>(LANTAVO.Main.GlobalState.PRJ, 589, 'ɢ') * 0.1 * axisSettings.ႠႳ;
+            bs = ControlHelpers.GetAderCode<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 589, 'ɢ') * 0.1 * axisSettings.ႠႳ;
             dimText = cmdKiris.DecodeString(null, 'ÿ', 660539869, 7);
-            dimLayer = LANTAVO.Main.GlobalState.LAYS[13];
+            dimLayer = LANTAVO.Main.ProjectGlobals.LAYS[13];
 
             TryAssignSystem(h, LANTAVO.Main.DemirTipi.Govde, ref s, LANTAVO.Main.Dir.negatif);
 
             // The project flag chooses whether the smaller or the larger of the two beams'
             // side-bar diameters sets the anchorage length.
-            if (KirisHelper.ReadProjectFlags<LANTAVO.Main.CProject>(LANTAVO.Main.GlobalState.PRJ, 50, 'l'))
+            if (KirisHelper.ReadProjectFlags<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 50, 'l'))
             {
                 bt = currentKiris.govDia;
                 if (h.govDia < currentKiris.govDia) bt = h.govDia;
@@ -232,10 +232,10 @@ namespace LANTAVO.Kiris
             int bu;
             double bw, bx;
 
-            bt = ControlHelpers.GetAderCode<LANTAVO.Main.CProject>(LANTAVO.Main.GlobalState.PRJ, 108, 'C') * 0.1 * axisSettings.ႠႳ;
+            bt = ControlHelpers.GetAderCode<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 108, 'C') * 0.1 * axisSettings.ႠႳ;
             TryAssignSystem(b, LANTAVO.Main.DemirTipi.Govde, ref s, LANTAVO.Main.Dir.negatif);
 
-            if (KirisHelper.ReadProjectFlags<LANTAVO.Main.CProject>(LANTAVO.Main.GlobalState.PRJ, 778, '͔'))
+            if (KirisHelper.ReadProjectFlags<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 778, '͔'))
             {
                 bu = currentKiris.govDia;
                 if (b.govDia < currentKiris.govDia) bu = b.govDia;
@@ -250,7 +250,7 @@ namespace LANTAVO.Kiris
             // For a short run whose left support is a cantilever, and only when a right beam
             // exists, the bar starts at the fixed default point instead of an anchorage from b's
             // left axis.
-            if (totalLength < fCopyMainAxis.ReadProjectParameter<LANTAVO.Main.CProject>(LANTAVO.Main.GlobalState.PRJ, 625, 'ȋ')
+            if (totalLength < fCopyMainAxis.ReadProjectParameter<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 625, 'ȋ')
                 && axisSettings.ႣႤ.MesnL == LANTAVO.Main.OturmaTipi.Konsol
                 && h != null)
             {

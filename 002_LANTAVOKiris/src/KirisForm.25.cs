@@ -23,9 +23,9 @@ namespace LANTAVO.Kiris
 
 			// Ad1 is the anchorage length per unit of bar diameter, so ad.Dia * Ad1 is the full
 			// anchorage in drawing units, scaled by döpme.
-			Ad1 = ControlHelpers.GetAderCode(GlobalState.PRJ, 804, '\u030B') * 0.1 * axisSettings.döpme;
+			Ad1 = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 804, '\u030B') * 0.1 * axisSettings.döpme;
 			adet = cmdKiris.DecodeString(null, '\u0019', 660539869, 7);
-			lyı = GlobalState.LAYS[13];
+			lyı = ProjectGlobals.LAYS[13];
 
 			TryAssignSystem(h, DemirTipi.Ilave, ref ad, Dir.Left);
 			py = h1;
@@ -89,7 +89,7 @@ namespace LANTAVO.Kiris
 			double px, py;
 			double Ad1;
 
-			Ad1 = ControlHelpers.GetAderCode(GlobalState.PRJ, 239, '\u00C0') * 0.1 * axisSettings.döpme;
+			Ad1 = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 239, '\u00C0') * 0.1 * axisSettings.döpme;
 
 			TryAssignSystem(h, DemirTipi.Ilave, ref ad, Dir.Left);
 
@@ -110,7 +110,7 @@ namespace LANTAVO.Kiris
 		/// label. ul is set to 1 when the bar is hooked at a formwork support and to 2 when it runs
 		/// through. ul is only written in the Lmnn branch. The method always returns true.
 		/// </summary>
-		private bool TryBuildDimensions(AksRecord b, CKiris h, CKiris s, bool Lmnn, bool Rmnn, ref int ul)
+		private bool TryBuildDimensions(CAks b, CKiris h, CKiris s, bool Lmnn, bool Rmnn, ref int ul)
 		{
 			double yy, br;
 			double elev, ustElev, altElev;
@@ -271,7 +271,7 @@ namespace LANTAVO.Kiris
 			d.Pozs = EtiketTipi.Normal;
 			d.DemIsmi = cmdKiris.DecodeString(null, '\u00ED', 660537921, 3);
 
-			AddBoundary(ps, d, GlobalState.LAYS[5], KirisHelper.ReadProjectFlags(GlobalState.PRJ, 788, '\u02B9'), axisSettings.Flag);
+			AddBoundary(ps, d, ProjectGlobals.LAYS[5], KirisHelper.ReadProjectFlags(ProjectGlobals.CurrentProject, 788, '\u02B9'), axisSettings.Flag);
 
 			// The leader is skipped when dBandan is within ±0.1·döpme of zero, which means no
 			// position was set.
@@ -298,10 +298,10 @@ namespace LANTAVO.Kiris
 			Point3d p1, p2;
 
 			d1 = axisSettings.KsLsm;
-			Ad1 = ControlHelpers.GetAderCode(GlobalState.PRJ, 98, 'L') * 0.1 * axisSettings.döpme;
+			Ad1 = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 98, 'L') * 0.1 * axisSettings.döpme;
 			gV = 3;
 			adet = cmdKiris.DecodeString(null, '\u00D1', 660539865, 3);
-			lyı = GlobalState.LAYS[13];
+			lyı = ProjectGlobals.LAYS[13];
 
 			TryAssignSystem(b, DemirTipi.Govde, ref h, Dir.Left);
 			py = s - (b.h - axisSettings.Kplm);

@@ -18,13 +18,13 @@ namespace LANTAVO.Kiris
             Point2d kesisim = default(Point2d);
             bool bitti = false, girintiVar = false;
             string dimStyle = cmdKiris.DecodeString(null, 't', 660539871, 5);
-            string dimLay = GlobalState.LAYS[13];
+            string dimLay = ProjectGlobals.LAYS[13];
             TryAssignSystem(k, DemirTipi.Tel, ref d, Dir.Left);
 
             // Lengths derived from bar diameter scale by 0.1 and axisSettings.Scale, so the
             // project factors act per diameter and the result lands in drawing units.
-            double girinti = d.Dia * ControlHelpers.GetAderCode(GlobalState.PRJ, 170, '\u0084') * 0.1 * axisSettings.Scale;
-            double kenetBoyu = d.Dia * GlobalState.PRJ.AderU_1 * 0.1 * axisSettings.Scale;
+            double girinti = d.Dia * ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 170, '\u0084') * 0.1 * axisSettings.Scale;
+            double kenetBoyu = d.Dia * ProjectGlobals.CurrentProject.AderU_1 * 0.1 * axisSettings.Scale;
             // Minimum bend length in whole units, truncated after adding 0.8. For a diameter of 12
             // this gives (int)(14.4 + 0.8) = 15.
             int minBoy = (int)(1.2 * d.Dia + 0.8);
@@ -117,14 +117,14 @@ namespace LANTAVO.Kiris
             Point2d kesisim = default(Point2d);
             bool bitti = false, girintiVar = false;
             string dimStyle = cmdKiris.DecodeString(null, 'ÿ', 660539869, 7);
-            string dimLay = GlobalState.LAYS[13];
+            string dimLay = ProjectGlobals.LAYS[13];
             // Cover is doubled when baseOffset2 is above the threshold, and every x on this path
             // is shifted by this allowance.
             double pay = baseOffset2 > axisSettings.Threshold ? axisSettings.Cover * 2d : axisSettings.Cover;
             TryAssignSystem(k, DemirTipi.Tel, ref d, Dir.Right);
 
-            double girinti = ControlHelpers.GetAderCode(GlobalState.PRJ, 434, 'Ɯ') * 0.1 * axisSettings.Scale * d.Dia;
-            double kenetBoyu = GlobalState.PRJ.AderU_1 * 0.1 * axisSettings.Scale * d.Dia;
+            double girinti = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 434, 'Ɯ') * 0.1 * axisSettings.Scale * d.Dia;
+            double kenetBoyu = ProjectGlobals.CurrentProject.AderU_1 * 0.1 * axisSettings.Scale * d.Dia;
             int minBoy = (int)(1.2 * d.Dia + 0.8);
             double minDirsek = minBoy * axisSettings.Scale;
 
@@ -210,9 +210,9 @@ namespace LANTAVO.Kiris
         private void BuildLowerPath(CKiris kAltta, CKiris kUstte, ref CDemir d, double ekleme, ref Point2dCollection pt2dc, bool ortadaDirsekKismi = false, bool menfezKismi = false)
         {
             bool solKenet = false;
-            double kenetKatsayi = ControlHelpers.GetAderCode(GlobalState.PRJ, 765, '˓') * 0.1 * axisSettings.Scale;
+            double kenetKatsayi = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 765, '˓') * 0.1 * axisSettings.Scale;
             string dimStyle = cmdKiris.DecodeString(null, '\u0001', 660539865, 3);
-            string dimLay = GlobalState.LAYS[13];
+            string dimLay = ProjectGlobals.LAYS[13];
             TryAssignSystem(kUstte, DemirTipi.Tel, ref d, Dir.Left);
             double y = ekleme + axisSettings.TopOffset - axisSettings.Offset;
 

@@ -12,7 +12,7 @@ namespace LANTAVO.Kiris
 	public partial class KirisForm : Form
 	{
 		// Rebar layout at the supports of the given axis
-		private bool CalculateRebarLayout(AksRecord axis, CKiris left, CKiris right, bool withRight, bool withLeft)
+		private bool CalculateRebarLayout(CAks axis, CKiris left, CKiris right, bool withRight, bool withLeft)
 		{
 			double offset = 0d;
 			Point2d point;
@@ -90,7 +90,7 @@ namespace LANTAVO.Kiris
 			rebar.Pozs = EtiketTipi.None;
 			rebar.DemIsmi = cmdKiris.DecodeString(null, 'o', 660537921, 3);
 
-			AddBoundary(points, rebar, GlobalState.LAYS[5], GlobalState.PRJ.useAilDesc, axisSettings.ShowBoundary);
+			AddBoundary(points, rebar, ProjectGlobals.LAYS[5], ProjectGlobals.CurrentProject.useAilDesc, axisSettings.ShowBoundary);
 
 			// Leader only when the label is shifted
 			if (labelX > 0.1 * axisSettings.Scale || labelX < -0.1 * axisSettings.Scale)
@@ -110,12 +110,12 @@ namespace LANTAVO.Kiris
 			bool continuous;
 			int radiusSteps;
 			string dimText = cmdKiris.DecodeString(null, '\u0017', 660539866, 0);
-			string layer = GlobalState.LAYS[13];
+			string layer = ProjectGlobals.LAYS[13];
 
 			TryAssignSystem(beam, DemirTipi.Rebar, ref rebar, Dir.Left);
 
-			anchorLength = rebar.Dia * ControlHelpers.GetAderCode(GlobalState.PRJ, 505, '\u01D7') * 0.1 * axisSettings.Scale;
-			bendLength = rebar.Dia * GlobalState.PRJ.AderU_1 * 0.1 * axisSettings.Scale;
+			anchorLength = rebar.Dia * ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 505, '\u01D7') * 0.1 * axisSettings.Scale;
+			bendLength = rebar.Dia * ProjectGlobals.CurrentProject.AderU_1 * 0.1 * axisSettings.Scale;
 
 			// Turning radius
 			radiusSteps = (int)(1.2 * rebar.Dia + 0.8);
@@ -210,15 +210,15 @@ namespace LANTAVO.Kiris
 			bool anchored = false;
 			int radiusSteps;
 			string dimText = cmdKiris.DecodeString(null, 'F', 660539865, 3);
-			string layer = GlobalState.LAYS[13];
+			string layer = ProjectGlobals.LAYS[13];
 
 			// Rebar cover adjustment value
 			cover = baseOffset2 > axisSettings.LayerSpacing ? axisSettings.Cover * 2d : axisSettings.Cover;
 
 			TryAssignSystem(beam, DemirTipi.Rebar, ref rebar, Dir.Right);
 
-			anchorLength = rebar.Dia * cmdKiris.GetAderA(GlobalState.PRJ, 257, 337) * 0.1 * axisSettings.Scale;
-			bendLength = rebar.Dia * GlobalState.PRJ.AderA_1 * 0.1 * axisSettings.Scale;
+			anchorLength = rebar.Dia * cmdKiris.GetAderA(ProjectGlobals.CurrentProject, 257, 337) * 0.1 * axisSettings.Scale;
+			bendLength = rebar.Dia * ProjectGlobals.CurrentProject.AderA_1 * 0.1 * axisSettings.Scale;
 
 			// Turning radius
 			radiusSteps = (int)(1.2 * rebar.Dia + 0.8);

@@ -58,7 +58,7 @@ namespace LANTAVO.Kiris
             // minus S1BL, not to the bar end.
             start = new Point3d(point.X, y - 5.0 * this.axisSettings.ႠႳ, 0.0);
             end = new Point3d(this.axisSettings.Ⴄ[right.AksL] - right.S1BL, y - 5.0 * this.axisSettings.ႠႳ, 0.0);
-            this.addDim(cmdKiris.DecodeString(null, 'ò', 660539869, 7), GlobalState.LAYS[13], null, start, end, 15.0 * this.axisSettings.ႠႳ, false, false);
+            this.addDim(cmdKiris.DecodeString(null, 'ò', 660539869, 7), ProjectGlobals.LAYS[13], null, start, end, 15.0 * this.axisSettings.ႠႳ, false, false);
         }
         /// <summary>
         /// Returns null both when no beam matches and when the matched beam's name is found in
@@ -86,14 +86,14 @@ namespace LANTAVO.Kiris
         /// Looks up the beam on the axis after the given one. On every false return, found has
         /// already been set to null.
         /// </summary>
-        private bool FindMatchingKiris(List<AksRecord> axes, AksRecord axis, List<CKiris> kirises, ref CKiris found)
+        private bool FindMatchingKiris(List<CAks> axes, CAks axis, List<CKiris> kirises, ref CKiris found)
         {
             KirisForm.AksFinder finder = new KirisForm.AksFinder();
             finder.Target = axis;
             finder.Items = axes;
             finder.Index = -1;
             found = null;
-            finder.Index = finder.Items.FindIndex(new Predicate<AksRecord>(finder.MatchesTarget));
+            finder.Index = finder.Items.FindIndex(new Predicate<CAks>(finder.MatchesTarget));
             if (finder.Index < 0)
             {
                 return false;
@@ -116,14 +116,14 @@ namespace LANTAVO.Kiris
         /// Mirror of FindMatchingKiris that looks at the axis before the given one. On every false
         /// return, found is null.
         /// </summary>
-        private bool FindPairedKiris(List<AksRecord> axes, AksRecord axis, List<CKiris> kirises, ref CKiris found)
+        private bool FindPairedKiris(List<CAks> axes, CAks axis, List<CKiris> kirises, ref CKiris found)
         {
             KirisForm.AksSearch search = new KirisForm.AksSearch();
             search.Target = axis;
             search.Items = axes;
             search.Index = -1;
             found = null;
-            search.Index = search.Items.FindIndex(new Predicate<AksRecord>(search.MatchesTargetName));
+            search.Index = search.Items.FindIndex(new Predicate<CAks>(search.MatchesTargetName));
             if (search.Index < 0)
             {
                 return false;
@@ -170,7 +170,7 @@ namespace LANTAVO.Kiris
                 return;
             }
             string name = cmdKiris.DecodeString(null, 'á', 660539870, 4);
-            string layerName = GlobalState.LAYS[13];
+            string layerName = ProjectGlobals.LAYS[13];
             // An odd count cannot be split into start/end pairs, so no dimensions are drawn at all
             // rather than dropping the extra point.
             if (this.endPoints.Count % 2 > 0)
@@ -198,7 +198,7 @@ namespace LANTAVO.Kiris
                 return;
             }
             string name = cmdKiris.DecodeString(null, '?', 660539865, 3);
-            string layerName = GlobalState.LAYS[13];
+            string layerName = ProjectGlobals.LAYS[13];
             double level = 0.0;
             // Same pairing rule as AddPointDimensions, but here points are taken in the stored
             // order, not sorted. Each pair uses the Y of its own first point.

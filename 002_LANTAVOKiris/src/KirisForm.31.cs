@@ -9,8 +9,6 @@ using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.GraphicsInterface;
-using Autodesk.AutoCAD.GraphicsSystem;
-using Autodesk.AutoCAD.BoundaryRepresentation;
 using Autodesk.AutoCAD.Windows;
 
 using System.Windows.Forms;
@@ -203,7 +201,7 @@ namespace LANTAVO.Kiris
         private bool LoadAxisData(Dir sol_sag)
         {
 
-            AksRecord akss;
+            CAks akss;
             string _name;
             OturmaTipi mesnet;
 
@@ -220,7 +218,7 @@ namespace LANTAVO.Kiris
 
 
             // Null also fails this type test, so a missing axis returns false here.
-            if (!(akss is AksRecord))
+            if (!(akss is CAks))
                 return false;
 
 

@@ -84,18 +84,18 @@ namespace LANTAVO.Kiris
 			SelectedKiris.MainAxis = axisSettings.Ⴈ;
 			SelectedKiris.Grup = GroupCode;
 			NameFilter = name;
-			SelectedKiris.EtrDia1 = GlobalState.PRJ.EtrDia1;
-			SelectedKiris.cirDia = GlobalState.PRJ.cirDia;
-			SelectedKiris.EtrBos = fCopyMainAxis.ReadProjectParameter<CProject>(GlobalState.PRJ, 251, '\u0085');
-			SelectedKiris.DblEtrWd = GlobalState.PRJ.DblEtrWd;
-			SelectedKiris.TrpEtrWd = GlobalState.PRJ.TrpEtrWd;
-			SelectedKiris.DblEtrType = GlobalState.PRJ.DblEtrType;
-			SelectedKiris.use2h4Lc = GlobalState.PRJ.use2h4Lc;
-			SelectedKiris.EtrAra1 = fCopyMainAxis.ReadProjectParameter<CProject>(GlobalState.PRJ, 188, 'Ã');
-			SelectedKiris.EtrAra2 = fBar.GetEtrAra2<CProject>(GlobalState.PRJ, 257, 'Ļ');
-			SelectedKiris.useCirH = GlobalState.PRJ.useCirH;
-			SelectedKiris.useCirV = GlobalState.PRJ.useCirV;
-			SelectedKiris.EtrAra2Min = GlobalState.PRJ.EtrAra2Min;
+			SelectedKiris.EtrDia1 = ProjectGlobals.CurrentProject.EtrDia1;
+			SelectedKiris.cirDia = ProjectGlobals.CurrentProject.cirDia;
+			SelectedKiris.EtrBos = fCopyMainAxis.ReadProjectParameter<CProject>(ProjectGlobals.CurrentProject, 251, '\u0085');
+			SelectedKiris.DblEtrWd = ProjectGlobals.CurrentProject.DblEtrWd;
+			SelectedKiris.TrpEtrWd = ProjectGlobals.CurrentProject.TrpEtrWd;
+			SelectedKiris.DblEtrType = ProjectGlobals.CurrentProject.DblEtrType;
+			SelectedKiris.use2h4Lc = ProjectGlobals.CurrentProject.use2h4Lc;
+			SelectedKiris.EtrAra1 = fCopyMainAxis.ReadProjectParameter<CProject>(ProjectGlobals.CurrentProject, 188, 'Ã');
+			SelectedKiris.EtrAra2 = fBar.GetEtrAra2<CProject>(ProjectGlobals.CurrentProject, 257, 'Ļ');
+			SelectedKiris.useCirH = ProjectGlobals.CurrentProject.useCirH;
+			SelectedKiris.useCirV = ProjectGlobals.CurrentProject.useCirV;
+			SelectedKiris.EtrAra2Min = ProjectGlobals.CurrentProject.EtrAra2Min;
 			// A positive rowIndex takes elevation and section from the grid row above it (rowIndex
 			// - 1). Otherwise the edited values are used only if the inputs validate.
 			if (rowIndex > 0)

@@ -175,7 +175,7 @@ namespace LANTAVO.Kiris
             string solDeğer = null;
             string sağDeğer = null;
 
-            List<AksRecord> aksVarliklar = aksList.Where(MatchesMainAxis).OrderBy(Selectors.Instance.AksIndexOf).ToList();
+            List<CAks> aksVarliklar = aksList.Where(MatchesMainAxis).OrderBy(Selectors.Instance.AksIndexOf).ToList();
 
             if (hGösterim == OturmaTipi.Konsol)
             {
@@ -237,7 +237,7 @@ namespace LANTAVO.Kiris
 
             string değer = null;
             var hGösterim = SelectedKiris.MesnR;
-            List<AksRecord> aksVarliklar = aksList.Where(MatchesMainAxisAlt).OrderBy(Selectors.Instance.AksIndexOfChecked).ToList();
+            List<CAks> aksVarliklar = aksList.Where(MatchesMainAxisAlt).OrderBy(Selectors.Instance.AksIndexOfChecked).ToList();
 
             if (hGösterim == OturmaTipi.SonAks)
             {

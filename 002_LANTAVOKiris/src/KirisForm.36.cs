@@ -75,8 +75,8 @@ namespace LANTAVO.Kiris
                 if (aksList[i].MainAxis == S1)
                 {
                     object o = aksList[i].Clone();
-                    (o as AksRecord).MainAxis = MainAxis;
-                    aksList.Add(o as AksRecord);
+                    (o as CAks).MainAxis = MainAxis;
+                    aksList.Add(o as CAks);
                 }
             }
         }
@@ -171,7 +171,7 @@ namespace LANTAVO.Kiris
             while (true)
             {
                 // A fresh record each pass keeps already added records from being overwritten.
-                axisSettings.aks = new AksRecord();
+                axisSettings.aks = new CAks();
                 if (!SelectAks(true))
                 {
                     return true;
@@ -212,7 +212,7 @@ namespace LANTAVO.Kiris
             aksList.RemoveAt(aksIndex);
             for (int i = 0; i < aksList.Count; i++)
             {
-                AksRecord aks = aksList[i];
+                CAks aks = aksList[i];
                 if (aks.MainAxis != axisSettings.mainAxis)
                 {
                     continue;
@@ -248,7 +248,7 @@ namespace LANTAVO.Kiris
                 MessageBox.Show(cmdKiris.DecodeString(null, 'S', 660537566, 2), cmdKiris.DecodeString(null, '\u0005', 660540265, 2), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
-            axisSettings.aks = new AksRecord();
+            axisSettings.aks = new CAks();
             axisSettings.aks.Name = instance.ExpectedName;
             axisSettings.aks.Index = Utils.getNextAksIndex(aksList, axisSettings.mainAxis);
             axisSettings.aks.MainAxis = axisSettings.mainAxis;

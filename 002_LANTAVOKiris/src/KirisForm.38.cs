@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using LANTAVO.Main;
 using LANTAVO.Main;
-using TalACLib2010;
 using acamdg = Autodesk.AutoCAD.ApplicationServices;
 using adb = Autodesk.AutoCAD.DatabaseServices;
 
@@ -21,17 +20,17 @@ namespace LANTAVO.Kiris
         /// Used as a predicate; true only when the record's MainAxis equals the main axis chosen in
         /// the form's settings.
         /// </summary>
-        private bool MatchesMainAxis(AksRecord b)
+        private bool MatchesMainAxis(CAks b)
         {
             return b.MainAxis == axisSettings.MainAxis;
         }
 
-        private bool MatchesMainAxisAlt(AksRecord b)
+        private bool MatchesMainAxisAlt(CAks b)
         {
             return b.MainAxis == axisSettings.MainAxis;
         }
 
-        private bool MatchesMainAxisOther(AksRecord b)
+        private bool MatchesMainAxisOther(CAks b)
         {
             return b.MainAxis == axisSettings.MainAxis;
         }

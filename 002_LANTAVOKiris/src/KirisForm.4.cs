@@ -93,7 +93,7 @@ namespace LANTAVO.Kiris
             this.DialogResult = System.Windows.Forms.DialogResult.Ignore;
             this.Close();
 
-            LANTAVO.Main.GlobalState.PRJ.LastDrawingVersion = cmdKiris.DecodeString(null, 'ô', 660539630, 3);
+            LANTAVO.Main.ProjectGlobals.CurrentProject.LastDrawingVersion = cmdKiris.DecodeString(null, 'ô', 660539630, 3);
 
             UpdateMainAxis();
             // Only the selected beams are written to the drawing dictionary.
@@ -129,20 +129,20 @@ namespace LANTAVO.Kiris
         {
             #region Calculated parameters
 
-            axisSettings.MFB = fCopyMainAxis.ReadProjectParameter(LANTAVO.Main.GlobalState.PRJ, 477, 'Ƥ');
-            gap = LANTAVO.Main.GlobalState.PRJ.PasPayExt;
-            axisSettings.MFB3 = fCopyMainAxis.ReadProjectParameter(LANTAVO.Main.GlobalState.PRJ, 941, 'ϗ');
+            axisSettings.MFB = fCopyMainAxis.ReadProjectParameter(LANTAVO.Main.ProjectGlobals.CurrentProject, 477, 'Ƥ');
+            gap = LANTAVO.Main.ProjectGlobals.CurrentProject.PasPayExt;
+            axisSettings.MFB3 = fCopyMainAxis.ReadProjectParameter(LANTAVO.Main.ProjectGlobals.CurrentProject, 941, 'ϗ');
 
             // With the project override off, both the MFB2 and MFH heights default to twice MFB,
             // e.g. MFB 25 gives 50.
-            axisSettings.MFB2 = (LANTAVO.Main.GlobalState.PRJ.useKirGonyeHx) ? LANTAVO.Main.GlobalState.PRJ.KirGonyeHx : 2 * axisSettings.MFB;
-            axisSettings.MFH = (LANTAVO.Main.GlobalState.PRJ.useKirFirHx) ? LANTAVO.Main.GlobalState.PRJ.KirFirkHx : 2 * axisSettings.MFB;
+            axisSettings.MFB2 = (LANTAVO.Main.ProjectGlobals.CurrentProject.useKirGonyeHx) ? LANTAVO.Main.ProjectGlobals.CurrentProject.KirGonyeHx : 2 * axisSettings.MFB;
+            axisSettings.MFH = (LANTAVO.Main.ProjectGlobals.CurrentProject.useKirFirHx) ? LANTAVO.Main.ProjectGlobals.CurrentProject.KirFirkHx : 2 * axisSettings.MFB;
 
-            ElevationFactor = LANTAVO.Main.GlobalState.PRJ.UF;
+            ElevationFactor = LANTAVO.Main.ProjectGlobals.CurrentProject.UF;
             axisSettings.MF = cmdKiris.GetCmfValue('+', 2);
 
-            altitudeIl = LANTAVO.Main.GlobalState.PRJ.AltIlAl;
-            scaleFactor = LANTAVO.Main.GlobalState.PRJ.UstIlAl;
+            altitudeIl = LANTAVO.Main.ProjectGlobals.CurrentProject.AltIlAl;
+            scaleFactor = LANTAVO.Main.ProjectGlobals.CurrentProject.UstIlAl;
 
             // These offsets scale with MF, e.g. MF 2 gives 540, 10, 60 and 10.
             axisSettings.UstAdvSabit = 270 * axisSettings.MF;
@@ -170,15 +170,15 @@ namespace LANTAVO.Kiris
 
             // The flag is set before the styles are fitted, so it is already true if a later call
             // here throws.
-            LANTAVO.Main.GlobalState.stylesReady = true;
+            LANTAVO.Main.ProjectGlobals.stylesReady = true;
 
             fBar.FitDimStyle(cmdKiris.GetDatabase(170, '¢'), cmdKiris.DecodeString(null, 'å', 660539858, 8), baseOffset, 'τ', 'κ');
 
             fBar.FitDimStyle(cmdKiris.GetDatabase(291, 'ī'), LookupCachedString(26552939, typeof(DimStyleSourceA), 6), baseOffset, 'ʞ', 'ˠ');
 
-            SymTbl.dimStyleSetDIMLFAC(cmdKiris.GetDatabase(814, '\u0326'), cmdKiris.DecodeString(null, '¯', 660539871, 5), LANTAVO.Main.GlobalState.PRJ.DIMLFAC);
+            SymTbl.dimStyleSetDIMLFAC(cmdKiris.GetDatabase(814, '\u0326'), cmdKiris.DecodeString(null, '¯', 660539871, 5), LANTAVO.Main.ProjectGlobals.CurrentProject.DIMLFAC);
 
-            SymTbl.dimStyleSetDIMLFAC(Dbase.Database, LookupCachedString(26552943, typeof(DimStyleSourceB), 2), LANTAVO.Main.GlobalState.PRJ.DIMLFAC);
+            SymTbl.dimStyleSetDIMLFAC(Dbase.Database, LookupCachedString(26552943, typeof(DimStyleSourceB), 2), LANTAVO.Main.ProjectGlobals.CurrentProject.DIMLFAC);
 
             #endregion
 

@@ -88,7 +88,7 @@ namespace LANTAVO.Kiris
         private void ReadAxisValues(string ak, ref double s1, ref double s2)
         {
             int indA = aksList.FindIndex(f => f.ad == ak);
-            AksRecord tempaks = indA >= 0 ? aksList[indA] : null;
+            CAks tempaks = indA >= 0 ? aksList[indA] : null;
             // A name that is not in the axis list gives zero for both offsets rather than failing.
             s1 = tempaks == null ? 0.0 : tempaks.S1A;
             s2 = tempaks == null ? 0.0 : tempaks.S2A;
@@ -140,7 +140,7 @@ namespace LANTAVO.Kiris
         {
             Database dbn = cmdKiris.GetDatabase(292, 'Ĭ');
             Braviro.Acad.Block ari2;
-            ari2 = new Braviro.Acad.Block(dbn, GlobalState.SUPTPATH, "", "YATAY BOY + PAFTA SIRASI");
+            ari2 = new Braviro.Acad.Block(dbn, ProjectGlobals.SUPTPATH, "", "YATAY BOY + PAFTA SIRASI");
 
             axisSettings.boolKrsTxt = selectedKirises.Count(e => e.useSection) > 0;
             flipSide = selectedKirises.Count(w => w.baslikHyprLnk) > 0;
@@ -239,14 +239,14 @@ namespace LANTAVO.Kiris
             sP = fEtriye.GetPolarPoint(pS, alintYuksekligi, 4.71238898038469, 71, 126);
             Line lin;
             lin = new Line(pS, sP);
-            fCopyMainAxis.SetEntityLayer(lin, GlobalState.LAYS[0], '½', '\u008B');
+            fCopyMainAxis.SetEntityLayer(lin, ProjectGlobals.LAYS[0], '½', '\u008B');
             fEtriye.AddEntityToSpace(lin, db, 'Ŏ', 280);
             // Record each axis name with its coordinate so later steps can find the cut positions
             // by name.
             axisSettings.ListBoxCutList.Add(alintAdi, BeamPrompts.GetPointCoordinate(ref pS, 693, 710));
             ObjectId aidref;
             aidref = ControlHelpers.GetEmptyObjectId('Ɉ', 596);
-            InsertBlock("DIM_103B", pS, GlobalState.LAYS[1], ref aidref);
+            InsertBlock("DIM_103B", pS, ProjectGlobals.LAYS[1], ref aidref);
             Braviro.Acad.Block.modifyAttrib(aidref, "NETBOYU", alintAdi, false);
         }
     }

@@ -17,7 +17,7 @@ namespace LANTAVO.Kiris
         /// </summary>
         internal bool InsertBlock(string stildBlockName, Autodesk.AutoCAD.Geometry.Point3d position, string layerName, ref Autodesk.AutoCAD.DatabaseServices.ObjectId id)
         {
-            System.IO.FileInfo styleFile = new System.IO.FileInfo(LANTAVO.Main.GlobalState.STILDWG);
+            System.IO.FileInfo styleFile = new System.IO.FileInfo(LANTAVO.Main.ProjectGlobals.STILDWG);
             // The block source name is the style file's name with the decoded characters trimmed
             // from both ends.
             string styleFileName = styleFile.Name.Trim(cmdKiris.DecodeString(null, 'H', 660537985, 2).ToCharArray());
@@ -59,8 +59,8 @@ namespace LANTAVO.Kiris
 
             double offsetX = 0;
 
-            string Laylar = LANTAVO.Main.GlobalState.LAYS[2];
-            string TempSecidAnoLayer = LANTAVO.Main.GlobalState.LAYS[18];
+            string Laylar = LANTAVO.Main.ProjectGlobals.LAYS[2];
+            string TempSecidAnoLayer = LANTAVO.Main.ProjectGlobals.LAYS[18];
 
             Autodesk.AutoCAD.Geometry.Point3d temlPosSag;
             Autodesk.AutoCAD.Geometry.Point3d temlPosSol = temlPosSag = Autodesk.AutoCAD.Geometry.Point3d.Origin;
@@ -87,7 +87,7 @@ namespace LANTAVO.Kiris
                     continue;
                 }
 
-                AksRecord aks = filter.Reference;
+                CAks aks = filter.Reference;
                 double scaler = axisSettings.Scale;
 
                 bool hasRight = selectedKirises.Count(filter.MatchesAksRight) > 0;
@@ -271,7 +271,7 @@ namespace LANTAVO.Kiris
             Autodesk.AutoCAD.Geometry.Point3d dimStart = new Autodesk.AutoCAD.Geometry.Point3d(baslangicX, dimY, 0);
             Autodesk.AutoCAD.Geometry.Point3d dimEnd = new Autodesk.AutoCAD.Geometry.Point3d(bitisX, dimY, 0);
 
-            addDim(cmdKiris.DecodeString(null, '¼', 660539858, 8), LANTAVO.Main.GlobalState.LAYS[13], null, dimStart, dimEnd, 15 * axisSettings.Scale, false, false);
+            addDim(cmdKiris.DecodeString(null, '¼', 660539858, 8), LANTAVO.Main.ProjectGlobals.LAYS[13], null, dimStart, dimEnd, 15 * axisSettings.Scale, false, false);
         }
         #endregion
     }

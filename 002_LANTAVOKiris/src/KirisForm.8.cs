@@ -23,15 +23,15 @@ namespace LANTAVO.Kiris
             CKiris left = null;
             right.Target = null;
             double edgeX = 0.0;
-            string lineLayer = GlobalState.LAYS[2] as string;
-            string textLayer = GlobalState.LAYS[3] as string;
+            string lineLayer = ProjectGlobals.LAYS[2] as string;
+            string textLayer = ProjectGlobals.LAYS[3] as string;
             string textStyle = cmdKiris.DecodeString(null, 'ë', 660539891, 7) as string;
-            double textHeight = GlobalState.PRJ.KirNameTxtHt;
+            double textHeight = ProjectGlobals.CurrentProject.KirNameTxtHt;
 
             // Reset before drawing so a later read of selectedIndex starts from the first beam of
             // this run.
             selectedIndex = 0;
-            List<AksRecord> group = null;
+            List<CAks> group = null;
             // The group spans the axes from the first to the last selected beam, so
             // selectedKirises is expected to be non-empty and ordered along the run; First()
             // throws on an empty list.
@@ -40,7 +40,7 @@ namespace LANTAVO.Kiris
                 return false;
             }
 
-            foreach (AksRecord aks in group)
+            foreach (CAks aks in group)
             {
                 AksClosure axis = new AksClosure();
                 axis.Target = aks;
@@ -51,14 +51,14 @@ namespace LANTAVO.Kiris
                 if (hasLeft)
                 {
                     left = selectedKirises.First(axis.MatchesAksRightNameChecked);
-                    left.DblEtrType = GlobalState.PRJ.DblEtrType;
+                    left.DblEtrType = ProjectGlobals.CurrentProject.DblEtrType;
                 }
 
                 bool hasRight = selectedKirises.Count(axis.MatchesAksLeftName) > 0;
                 if (hasRight)
                 {
                     right.Target = selectedKirises.First(axis.MatchesAksLeftNameChecked);
-                    right.Target.DblEtrType = GlobalState.PRJ.DblEtrType;
+                    right.Target.DblEtrType = ProjectGlobals.CurrentProject.DblEtrType;
                 }
 
                 if (!hasLeft && !hasRight)
@@ -75,7 +75,7 @@ namespace LANTAVO.Kiris
 
                 double upperWidth = aks.S1U + aks.S2U;
                 double axisX = axisSettings.AxisPositions[aks.Name];
-                double unitFactor = GlobalState.PRJ.DbUnitFactor;
+                double unitFactor = ProjectGlobals.CurrentProject.DbUnitFactor;
 
                 double topOffset;
                 if (hasRight && hasLeft)
@@ -140,7 +140,7 @@ namespace LANTAVO.Kiris
                         elevationOffset = (axisSettings.ReferenceElevation - right.Target.Elev) * 100.0 * axisSettings.Scale;
                         // The next axis is the one the right beam ends on. First() throws if that
                         // axis is not in the group.
-                        AksRecord nextAks = group.First(right.MatchesNameAgainstTarget);
+                        CAks nextAks = group.First(right.MatchesNameAgainstTarget);
                         double nextAxisX = axisSettings.AxisPositions[nextAks.Name];
                         double nextUpperWidth = nextAks.S1U + nextAks.S2U;
 

@@ -18,9 +18,9 @@ namespace LANTAVO.Kiris {
       double x = axisSettings.AxisX[b.AksL] + b.S2BL;
       Point3d pos = new Point3d(x, y, 0d);
 
-      Block blk = new Block(cmdKiris.GetDatabase(473, 'Ǒ') as Database, GlobalState.SUPTPATH,
+      Block blk = new Block(cmdKiris.GetDatabase(473, 'Ǒ') as Database, ProjectGlobals.SUPTPATH,
         cmdKiris.DecodeString(null, 'Ô', 660538013, 7), LookupCachedString(26550989, typeof(ElevationFontKey), 2));
-      KirisHelper.SetBlockScale(blk, new Scale3d(GlobalState.BlockScale * axisSettings.Scale), 126, 90);
+      KirisHelper.SetBlockScale(blk, new Scale3d(ProjectGlobals.UnitScale * axisSettings.Scale), 126, 90);
       cmdKiris.SetInsertPoint(blk, pos, 535, 'ȝ');
       // Insertion is skipped and false is returned when the block cannot be prepared.
       if (!blk.prepareExt())
@@ -30,13 +30,13 @@ namespace LANTAVO.Kiris {
     }
 
     private bool InsertKirisLabel(Point3d b, CKiris h) {
-      Block blk = new Block((Database)cmdKiris.GetDatabase(883, 'ͻ'), GlobalState.SUPTPATH,
+      Block blk = new Block((Database)cmdKiris.GetDatabase(883, 'ͻ'), ProjectGlobals.SUPTPATH,
         cmdKiris.DecodeString(null, 'I', 660537965, 2), LookupCachedString(26550983, typeof(DimStyleSourceB), 8));
-      KirisHelper.SetBlockScale(blk, new Scale3d(GlobalState.BlockScale * 0.4 * baseOffset), 645, 673);
+      KirisHelper.SetBlockScale(blk, new Scale3d(ProjectGlobals.UnitScale * 0.4 * baseOffset), 645, 673);
       // The label is shifted 25 scaled units to the right of the given point.
       cmdKiris.SetInsertPoint(blk, new Point3d(BeamPrompts.GetPointCoordinate(ref b, 655, 764) + 25d * axisSettings.Scale,
         BeamPrompts.GetPointCoordinate(ref b, 208, 164), 0d), 645, 'ʏ');
-      KirisHelper.SetBlockLayer(blk, GlobalState.LAYS[19], 'ǫ', 414);
+      KirisHelper.SetBlockLayer(blk, ProjectGlobals.LAYS[19], 'ǫ', 414);
       if (!Section.PrepareAndInsertBlock(blk, '̡', 815))
         return false;
       blk.insert();
@@ -51,7 +51,7 @@ namespace LANTAVO.Kiris {
       // Adding a quarter turn places the text perpendicular to the side; the rotation below
       // removes it again so the text runs along the side.
       double Ang = KirisHelper.GetAngleBetweenPoints(P1, P2, 'Ñ', 213) + Math.PI / 2; // txt angle for side
-      P0 = fEtriye.GetPolarPoint(P0, 0.05 / GlobalState.PRJ.UF, Ang, 719, 758); // txt pos
+      P0 = fEtriye.GetPolarPoint(P0, 0.05 / ProjectGlobals.CurrentProject.UF, Ang, 719, 758); // txt pos
       DBText t = new DBText();
       cmdKiris.SetJustify(t, AttachmentPoint.BaseCenter, 31, '}');
       KirisMessages.SetPosition(t, P0, 963, 935);
@@ -64,7 +64,7 @@ namespace LANTAVO.Kiris {
       return true;
     }
 
-    public bool addTxt(AksRecord Aks, string Txt, string Lay, string Style, double Ht) // pos of axis name is here
+    public bool addTxt(CAks Aks, string Txt, string Lay, string Style, double Ht) // pos of axis name is here
     {
       double x = axisSettings.AxisX[Aks.Name] + Aks.S2U + 0.2 / ElevationFactor; // inside left pos
       double y = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 522, 638) + axisSettings.BottomOffset + 0.5 / ElevationFactor; // bottom pos
@@ -84,7 +84,7 @@ namespace LANTAVO.Kiris {
       return true;
     }
 
-    private bool AddDimension(AksRecord b, AksRecord h, double s) {
+    private bool AddDimension(CAks b, CAks h, double s) {
       Point3d P1, P2; double y1, y2;
       double y = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 1015, 899) - baseOffset2 - 100d * axisSettings.Scale;
       // Without a left axis the dimension starts at the origin; without a right axis it spans s
@@ -101,7 +101,7 @@ namespace LANTAVO.Kiris {
       }
       P1 = new Point3d(y2, y, 0);
       P2 = new Point3d(y1, y, 0);
-      addDim(cmdKiris.DecodeString(null, 'O', 660539858, 8), GlobalState.LAYS[13], null, P1, P2, 15d * axisSettings.Scale, false, false);
+      addDim(cmdKiris.DecodeString(null, 'O', 660539858, 8), ProjectGlobals.LAYS[13], null, P1, P2, 15d * axisSettings.Scale, false, false);
       return true;
     }
 
@@ -112,7 +112,7 @@ namespace LANTAVO.Kiris {
       double height = ComputeSectionHeight(b);
       // Offset is half the bar diameter scaled (monDia * code * 0.1 * Scale / 2) plus a 5-unit
       // margin; e.g. code 1, monDia 20, Scale 1 gives 1 + 5 = 6.
-      double offset = b.monDia * ControlHelpers.GetAderCode(GlobalState.PRJ, 619, 'Ʌ') * 0.1 * axisSettings.Scale / 2d + 5d * axisSettings.Scale;
+      double offset = b.monDia * ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 619, 'Ʌ') * 0.1 * axisSettings.Scale / 2d + 5d * axisSettings.Scale;
       // If the offset would exceed half the section height, fall back to the plain 5-unit margin
       // so the section stays inside the span.
       if (offset > height / 2d)

@@ -21,7 +21,7 @@ namespace LANTAVO.Kiris
 {
     public partial class KirisForm : Form
     {
-        private void CreateAxisDimension(AksRecord b, AksRecord h, double s)
+        private void CreateAxisDimension(CAks b, CAks h, double s)
         {
             Point3d P1, P2;
             double X1, X2, Y;
@@ -50,7 +50,7 @@ namespace LANTAVO.Kiris
 
             P1 = new Point3d(X1, Y, 0);
             P2 = new Point3d(X2, Y, 0);
-            addDim(cmd.DecodeString(null, 'V', 660539867, 1), GlobalState.LAYS[13], null, P1, P2, 15.0 * axisSettings.LabelHeightFromBase, false, false);
+            addDim(cmd.DecodeString(null, 'V', 660539867, 1), ProjectGlobals.LAYS[13], null, P1, P2, 15.0 * axisSettings.LabelHeightFromBase, false, false);
         }
 
         /// <summary>

@@ -31,12 +31,12 @@ namespace LANTAVO.Kiris
 			XdBase aks = Utils.getAks(aksList, SelectedKiris.MainAxis, axisName);
 			// A missing record or one of another XdBase type is reported and left unapplied, and
 			// the side values on SelectedKiris stay unchanged.
-			if (!(aks is AksRecord)) {
+			if (!(aks is CAks)) {
 				KirisHelper.ShowMessageBox<string, string>(LookupCachedString(26552510, typeof(fEtriye), 3), cmdKiris.DecodeString(null, '\u0082', 660540270, 5), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, 530, 587);
 				axisName = LookupCachedString(26551022, typeof(KirisForm.DimStyleSourceA), 7);
 				return false;
 			}
-			AksRecord record = (AksRecord)aks;
+			CAks record = (CAks)aks;
 			if (side == Dir.Left) {
 				SelectedKiris.S2UL = record.S2U;
 				SelectedKiris.S1UL = record.S1U;
@@ -98,7 +98,7 @@ namespace LANTAVO.Kiris
 		private bool InsertBlockReference(string blockName, Point3d position, ref ObjectId blockId)
 		{
 			Database database = KirisMessages.GetCurrentDatabase('m', 92);
-			Block block = new Block(database, GlobalState.SUPTPATH, blockName);
+			Block block = new Block(database, ProjectGlobals.SUPTPATH, blockName);
 			// Units are left undefined so the block is not scaled for units on insertion.
 			block.UVAL = UnitsValue.Undefined;
 			if (!fEtriye.PrepareBlock<Block>(block, 'Ì', 'Ð'))
@@ -190,7 +190,7 @@ namespace LANTAVO.Kiris
 			return true;
 		}
 
-		private void UpdateKirisFromAks(string axisName, AksRecord aks)
+		private void UpdateKirisFromAks(string axisName, CAks aks)
 		{
 			for (int i = 0; i < KIRS.Count; i++) {
 				CKiris kiris = KIRS[i];
@@ -222,7 +222,7 @@ namespace LANTAVO.Kiris
 			int index = Utils.getAksIndex(aksList, axisSettings.MainAxis, axisSettings.AksIndex);
 			if (index < 0)
 				return;
-			AksRecord aks = aksList[index];
+			CAks aks = aksList[index];
 			// The neighbour is looked up under the record's own MainAxis, while MoveAksDown uses
 			// the settings' MainAxis.
 			int previous = Utils.getAksIndex(aksList, aks.MainAxis, aks.Index - 1);
@@ -240,7 +240,7 @@ namespace LANTAVO.Kiris
 			int index = Utils.getAksIndex(aksList, axisSettings.MainAxis, axisSettings.AksIndex);
 			if (index < 0)
 				return;
-			AksRecord aks = aksList[index];
+			CAks aks = aksList[index];
 			// Returns when the selected record is already last in its main axis, so no record
 			// takes an Index past the end.
 			int next = Utils.getAksIndex(aksList, axisSettings.MainAxis, aks.Index + 1);

@@ -19,17 +19,17 @@ namespace LANTAVO.Kiris
             double width = 5.0 * this.axisSettings.Scale;
             double leftX = this.axisSettings.AxisPositions[yd_.AksL] + yd_.S2BL + width;
             double rightX = this.axisSettings.AxisPositions[yd_.AksR] - yd_.S1BR - width;
-            this.DrawDimensionLine(leftX - width, leftX, 5.0 * this.axisSettings.Scale * fCopyMainAxis.ReadProjectParameter<CProject>(GlobalState.PRJ, 402, 'Ǯ'));
-            this.DrawDimensionLine(rightX, rightX + width, 5.0 * this.axisSettings.Scale * fCopyMainAxis.ReadProjectParameter<CProject>(GlobalState.PRJ, 948, 'ψ'));
+            this.DrawDimensionLine(leftX - width, leftX, 5.0 * this.axisSettings.Scale * fCopyMainAxis.ReadProjectParameter<CProject>(ProjectGlobals.CurrentProject, 402, 'Ǯ'));
+            this.DrawDimensionLine(rightX, rightX + width, 5.0 * this.axisSettings.Scale * fCopyMainAxis.ReadProjectParameter<CProject>(ProjectGlobals.CurrentProject, 948, 'ψ'));
             double offset = 0.0;
             for (int i = 0; i < 4; i++)
             {
                 Point3d p = new Point3d(leftX + offset, topY, 0.0);
                 Point3d p2 = new Point3d(leftX + offset, bottomY, 0.0);
-                this.DrawLine(p, p2, GlobalState.LAYS[6]);
+                this.DrawLine(p, p2, ProjectGlobals.LAYS[6]);
                 p = new Point3d(rightX - offset, topY, 0.0);
                 p2 = new Point3d(rightX - offset, bottomY, 0.0);
-                this.DrawLine(p, p2, GlobalState.LAYS[6]);
+                this.DrawLine(p, p2, ProjectGlobals.LAYS[6]);
                 offset += yd_.EtrAra1;
             }
             bool bash = yd_.govNOR < 2;
@@ -43,7 +43,7 @@ namespace LANTAVO.Kiris
             }
         }
 
-        private void DrawSpacedSegments(double margin, double startX, AksRecord aks1, AksRecord aks2, CKiris yd_)
+        private void DrawSpacedSegments(double margin, double startX, CAks aks1, CAks aks2, CKiris yd_)
         {
             double posX = startX;
             double posEL = (this.axisSettings.ReferenceElevation - yd_.Elev) * 100.0 * this.axisSettings.Scale;
@@ -81,30 +81,30 @@ namespace LANTAVO.Kiris
             this.DrawLinearDimension(posX, bottomY, yd_.EtrAra2, bash);
             Point3d p = new Point3d(posX, topY, 0.0);
             Point3d p2 = new Point3d(posX, bottomY, 0.0);
-            this.DrawLine(p, p2, GlobalState.LAYS[6]);
+            this.DrawLine(p, p2, ProjectGlobals.LAYS[6]);
             p = new Point3d(posX + yd_.EtrAra2, topY, 0.0);
             p2 = new Point3d(posX + yd_.EtrAra2, bottomY, 0.0);
-            this.DrawLine(p, p2, GlobalState.LAYS[6]);
+            this.DrawLine(p, p2, ProjectGlobals.LAYS[6]);
             this.DrawDimensionLine(lastX, lastX + edge, -1.0);
             lastX -= yd_.EtrAra2;
             this.DrawLinearDimension(lastX, bottomY, yd_.EtrAra2, bash);
             p = new Point3d(lastX, topY, 0.0);
             p2 = new Point3d(lastX, bottomY, 0.0);
-            this.DrawLine(p, p2, GlobalState.LAYS[6]);
+            this.DrawLine(p, p2, ProjectGlobals.LAYS[6]);
             p = new Point3d(lastX + yd_.EtrAra2, topY, 0.0);
             p2 = new Point3d(lastX + yd_.EtrAra2, bottomY, 0.0);
-            this.DrawLine(p, p2, GlobalState.LAYS[6]);
+            this.DrawLine(p, p2, ProjectGlobals.LAYS[6]);
         }
 
         private bool BuildAxisGroups()
         {
             double axisOffset = 0.0;
             double gap = 0.1 / this.ElevationFactor;
-            string layer = GlobalState.LAYS[18];
+            string layer = ProjectGlobals.LAYS[18];
             Point3d center;
             Point3d endPt;
             center = endPt = PointListHelper.GetStartPoint(360, 340);
-            List<AksRecord> list = null;
+            List<CAks> list = null;
             if (!Utils.getGrupAkses(this.aksList, this.selectedKirises.First(), this.selectedKirises.Last(), ref list))
             {
                 return false;
@@ -117,7 +117,7 @@ namespace LANTAVO.Kiris
                 {
                     break;
                 }
-                AksRecord item = list.First(matcher.MatchesEntryNameChecked);
+                CAks item = list.First(matcher.MatchesEntryNameChecked);
                 axisOffset = matcher.NameEntry.Value - BeamPrompts.GetPointCoordinate(ref this.axisSettings.Origin, 463, 444);
                 if (item.S1U + item.S2U >= 0.1 * this.axisSettings.Scale)
                 {
@@ -151,7 +151,7 @@ namespace LANTAVO.Kiris
                     mixed = true;
                 }
             }
-            if (mixed || this.totalLength + 2.0 * this.baseOffset2 < fCopyMainAxis.ReadProjectParameter<CProject>(GlobalState.PRJ, 347, 'ġ'))
+            if (mixed || this.totalLength + 2.0 * this.baseOffset2 < fCopyMainAxis.ReadProjectParameter<CProject>(ProjectGlobals.CurrentProject, 347, 'ġ'))
             {
                 this.TryBuildAxes();
             }

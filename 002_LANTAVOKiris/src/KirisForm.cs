@@ -6,7 +6,6 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using LANTAVO.Main;
 using LANTAVO.Main;
-using Balon;
 
 namespace LANTAVO.Kiris
 {
@@ -95,7 +94,7 @@ namespace LANTAVO.Kiris
         private bool flipSide;
         private bool hasRightItems;
         private List<CKiris> selectedKirises;
-        private List<AksRecord> axes;
+        private List<CAks> axes;
         private List<Point3d> startPoints;
         private List<Point3d> endPoints;
         private List<double> distanceList;
@@ -105,7 +104,7 @@ namespace LANTAVO.Kiris
         private string NameFilter;
         private string GroupCode;
         private string GroupFilter;
-        private List<AksRecord> aksList;
+        private List<CAks> aksList;
         private double aksOffset;
         private fCopyMainAxis.FormControls axisSettings;
 
@@ -124,13 +123,13 @@ namespace LANTAVO.Kiris
             axisSettings = new fCopyMainAxis.FormControls();
             axisSettings.mainAxisName = cmdKiris.DecodeString(null, 'z', 660539989, 2);
             selectedBeams = new List<CKiris>();
-            ElevationFactor = GlobalState.PRJ.UF;
+            ElevationFactor = ProjectGlobals.CurrentProject.UF;
             axisSettings.cmf = cmdKiris.GetCmfValue('/', 6);
             // The project parameter is scaled by 0.01 and then divided by UF. For example, a
             // parameter of 50 with UF 1 gives 0.5.
-            baseOffset = 0.01 * fCopyMainAxis.ReadProjectParameter<CProject>(GlobalState.PRJ, 840, '\u0333') / GlobalState.PRJ.UF;
+            baseOffset = 0.01 * fCopyMainAxis.ReadProjectParameter<CProject>(ProjectGlobals.CurrentProject, 840, '\u0333') / ProjectGlobals.CurrentProject.UF;
             axisSettings.jumpTo = -1;
-            axisSettings.showText = GlobalState.PRJ.ShowBkmTxt;
+            axisSettings.showText = ProjectGlobals.CurrentProject.ShowBkmTxt;
             NameFilter = LookupCachedString(26551023, typeof(PointListHelper), 6);
             GroupCode = LookupCachedString(26551023, typeof(Section.DemirPredicates), 6);
             GroupFilter = LookupCachedString(26551019, typeof(Section), 2);
@@ -141,10 +140,10 @@ namespace LANTAVO.Kiris
             // created only after it. Designer code must therefore not touch these lists.
             InitializeComponent();
 
-            axisSettings.mainAxis = new AksRecord();
+            axisSettings.mainAxis = new CAks();
             SelectedKiris = new CKiris();
             EditedItem = new CKiris();
-            aksList = new List<AksRecord>();
+            aksList = new List<CAks>();
             axisSettings.mainAxisStasList = new List<string>();
             axisSettings.mainAxisEndsList = new List<string>();
             KIRS = new List<CKiris>();

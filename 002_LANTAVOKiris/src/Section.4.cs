@@ -15,7 +15,7 @@ namespace LANTAVO.Kiris
             if (!(demir.Qty >= 4)) return false;
             // DblEtrType 1 takes half of the start member's maximum B as the inner span. Any other
             // value takes the end member's full maximum B.
-            if (GlobalState.PRJ.DblEtrType == 1)
+            if (ProjectGlobals.CurrentProject.DblEtrType == 1)
             {
                 maxWidth = context.StartMember.B.Max / 2;
             }

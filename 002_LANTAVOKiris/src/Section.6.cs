@@ -28,7 +28,7 @@ namespace LANTAVO.Kiris
 			{
 				num4 = this.kiris.EtrDia1 * this.context.Offset / 10.0;
 			}
-			string name = GlobalState.LAYS[5];
+			string name = ProjectGlobals.LAYS[5];
 			// Section origin x: the picked location shifted right by 10 drawing units, then inset
 			// by the cover (Angle) plus half a stirrup bar, so the outline runs along the bar
 			// centreline.
@@ -57,7 +57,7 @@ namespace LANTAVO.Kiris
 					double num7;
 					// The inner stirrup width comes from the end member's B.Max, except when
 					// DblEtrType is 1, where it is half of the start member's B.Max.
-					if (GlobalState.PRJ.DblEtrType != 1)
+					if (ProjectGlobals.CurrentProject.DblEtrType != 1)
 					{
 						num7 = this.context.EndMember.B.Max;
 					}
@@ -144,7 +144,7 @@ namespace LANTAVO.Kiris
 			double polar = this.kiris.h / (this.kiris.govNOR + 1);
 			double num4 = this.kiris.b - 2.0 * this.context.Angle - num;
 			double num6 = num3 / fCopyMainAxis.ApplyMathFunction(0.39269908169872414, '\u0318', 887) - num3;
-			string name = GlobalState.LAYS[5];
+			string name = ProjectGlobals.LAYS[5];
 			CDemir d;
 			this.TryResolveDemir(DemirTipi.D10, out d);
 			double num5 = d.Dia * this.context.Offset / 10.0;
@@ -172,7 +172,7 @@ namespace LANTAVO.Kiris
 		private void DrawCircleOutline()
 		{
 			Point2dCollection points = new Point2dCollection();
-			string name = GlobalState.LAYS[5];
+			string name = ProjectGlobals.LAYS[5];
 			CDemir cDemir;
 			this.TryResolveDemir(DemirTipi.D8, out cDemir);
 			// Half of a D8 bar diameter, used to place the vertical tie just right of the
@@ -232,8 +232,8 @@ namespace LANTAVO.Kiris
 
 		private void DrawLabels()
 		{
-			double height = GlobalState.PRJ.KirNameTxtHt;
-			string layer = GlobalState.LAYS[2];
+			double height = ProjectGlobals.CurrentProject.KirNameTxtHt;
+			string layer = ProjectGlobals.LAYS[2];
 			Point3d point3d = new Point3d(BeamPrompts.GetPointCoordinate(ref this.context.Location, 345, 298), BeamPrompts.GetPointCoordinate(ref this.context.Location, 463, 443), BeamPrompts.GetPointZ(ref this.context.Location, 830, '\u030A'));
 			// The name underline spans the beam width plus 20 units. The label sits 30 units above
 			// the midpoint of that line, bottom-centre attached.
@@ -269,14 +269,14 @@ namespace LANTAVO.Kiris
 			double x = BeamPrompts.GetPointCoordinate(ref this.context.Location, 41, 93) - this.kiris.h - 5.0 * this.context.Offset;
 			Point3d point3d = new Point3d(num, x, 0.0);
 			Point3d item = fEtriye.GetPolarPoint(point3d, this.kiris.b, 0.0, 335, 374);
-			KirisForm.addDim(cmdKiris.DecodeString(null, '\u00BD', 660539865, 3), GlobalState.LAYS[13], null, point3d, item, 25.0 * this.context.Offset, false, false);
+			KirisForm.addDim(cmdKiris.DecodeString(null, '\u00BD', 660539865, 3), ProjectGlobals.LAYS[13], null, point3d, item, 25.0 * this.context.Offset, false, false);
 			num = BeamPrompts.GetPointCoordinate(ref this.context.Location, 361, 282);
 			x = BeamPrompts.GetPointCoordinate(ref this.context.Location, 819, 839) - this.kiris.h;
 			point3d = new Point3d(num, x, 0.0);
 			// The height dimension runs upward from the section bottom through h, with the
 			// dimension line offset by 15.
 			item = fEtriye.GetPolarPoint(point3d, this.kiris.h, 1.5707963267948966, 1010, 971);
-			KirisForm.addDim(cmdKiris.DecodeString(null, '\u00FA', 660539858, 8), GlobalState.LAYS[13], null, point3d, item, 15.0 * this.context.Offset, true, false);
+			KirisForm.addDim(cmdKiris.DecodeString(null, '\u00FA', 660539858, 8), ProjectGlobals.LAYS[13], null, point3d, item, 15.0 * this.context.Offset, true, false);
 		}
 
 		private bool CreateLine(Point3d start, Point3d end, string layer)

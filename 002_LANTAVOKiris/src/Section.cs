@@ -23,22 +23,22 @@ namespace LANTAVO.Kiris
         {
             context = new KirisMessages.BeamDefinition();
             context.Members = new List<CDemir>();
-            double dblCizgiAraligi = fCopyMainAxis.ReadProjectParameter(GlobalState.PRJ, 44, 'U');
+            double dblCizgiAraligi = fCopyMainAxis.ReadProjectParameter(ProjectGlobals.CurrentProject, 44, 'U');
             context.Angle = dblCizgiAraligi;
 
-            double dblUF = GlobalState.PRJ.UF;
+            double dblUF = ProjectGlobals.CurrentProject.UF;
             context.Length = dblUF;
             // Offset is 0.01 divided by UF, so UF must be non-zero. For example, a UF of 0.01
             // gives an Offset of 1.
             double dblOFF = 0.01 / context.Length;
             context.Offset = dblOFF;
             // lineScale follows the same rule as Offset but with 0.1. A UF of 0.01 gives 10.
-            lineScale = 0.1 / GlobalState.PRJ.UF;
+            lineScale = 0.1 / ProjectGlobals.CurrentProject.UF;
         }
 
         private bool CheckStyles()
         {
-            if (GlobalState.stylesReady)
+            if (ProjectGlobals.stylesReady)
                 return true;
 
             cmdKiris.WriteEditorMessage(ControlHelpers.GetEditor(100, 53), cmdKiris.DecodeString(null, 'Y', 660539921, 6), 107, '3');
@@ -91,7 +91,7 @@ namespace LANTAVO.Kiris
 
             // EndMember is read only for beams wide enough for a double stirrup when DblEtrType is
             // 2. Otherwise it stays a new CDemir, and the label methods still read its B.Max.
-            if (owner.b >= owner.DblEtrWd && GlobalState.PRJ.DblEtrType == 2)
+            if (owner.b >= owner.DblEtrWd && ProjectGlobals.CurrentProject.DblEtrType == 2)
                 KirisHelper.ReadDemirFromEntity(kiris.IdEtr2[0], ref context.EndMember, 683, 'ʍ');
             // Only element 0 of IdEtr1 is read, so IdEtr1 must contain at least one id.
             KirisHelper.ReadDemirFromEntity(kiris.IdEtr1[0], ref context.StartMember, 400, 'ƶ');
@@ -135,7 +135,7 @@ namespace LANTAVO.Kiris
                 context.IsLocked = false;
                 hasLeader = false;
                 context.IsMirrored = true;
-                if (GlobalState.PRJ.DblEtrType == 1)
+                if (ProjectGlobals.CurrentProject.DblEtrType == 1)
                     DrawSideLabel();
                 else
                     DrawBottomLabel();
@@ -216,11 +216,11 @@ namespace LANTAVO.Kiris
             double dblKanca;
             // The project hook length is used only when this beam's stirrup diameter equals the
             // project default. Otherwise the hook is derived from the beam's own diameter.
-            if (kiris.EtrDia1 == GlobalState.PRJ.EtrDia1)
-                dblKanca = GlobalState.PRJ.EtrKanca;
+            if (kiris.EtrDia1 == ProjectGlobals.CurrentProject.EtrDia1)
+                dblKanca = ProjectGlobals.CurrentProject.EtrKanca;
             else
                 dblKanca = kiris.EtrDia1 * context.Offset;
-            double unitFactor = GlobalState.PRJ.DbUnitFactor;
+            double unitFactor = ProjectGlobals.CurrentProject.DbUnitFactor;
 
             double dblAci;
             // The ratio is clamped at 0.707 because anything larger is replaced by π/4 (45°). For
@@ -272,7 +272,7 @@ namespace LANTAVO.Kiris
                 dblKalinlik = 0;
             else
                 dblKalinlik = kiris.EtrDia1 * context.Offset / 5;
-            CreatePolyline(points, GlobalState.LAYS[5], false, dblKalinlik);
+            CreatePolyline(points, ProjectGlobals.LAYS[5], false, dblKalinlik);
 
             if (!drawBalloon)
                 return;

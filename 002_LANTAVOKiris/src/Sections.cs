@@ -115,7 +115,7 @@ namespace LANTAVO.Kiris
             double u3;
             // DblEtrType chooses the inner width M. When it is 1, half of the start member's B.Max
             // is used; otherwise the end member's full B.Max is used.
-            if (GlobalState.PRJ.DblEtrType == 1)
+            if (ProjectGlobals.CurrentProject.DblEtrType == 1)
                 u3 = context.StartMember.B.Max / 2.0;
             else
                 u3 = context.EndMember.B.Max;

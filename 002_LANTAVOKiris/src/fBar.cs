@@ -76,15 +76,15 @@ namespace LANTAVO.Kiris
 			inputs.BasePoint = PointListHelper.GetInitialPoint(343, 363);
 			inputs.TargetId = Autodesk.AutoCAD.DatabaseServices.ObjectId.Null;
 			// Scaled by the project's UF factor; with UF = 1 this is 0.01, with UF = 0.01 it is 1.
-			inputs.Distance = 0.01 / GlobalState.PRJ.UF;
+			inputs.Distance = 0.01 / ProjectGlobals.CurrentProject.UF;
 			InitializeComponent();
 			// PozType is set before ResetDimensions because the reset chooses which of B and C
 			// start at 1 from the shape type.
 			bar.PozType = cmdKiris.DecodeString(null, '\u0081', 660540450, 7);
 			bar.DTip = DemirTipi.Beam;
-			bar.RevNo = (uint)GlobalState.PRJ.RevNo;
-			bar.RevDate = GlobalState.PRJ.RevDate;
-			bar.RevNote = GlobalState.PRJ.RevNote;
+			bar.RevNo = (uint)ProjectGlobals.CurrentProject.RevNo;
+			bar.RevDate = ProjectGlobals.CurrentProject.RevDate;
+			bar.RevNote = ProjectGlobals.CurrentProject.RevNote;
 			ResetDimensions();
 		}
 
@@ -195,9 +195,9 @@ namespace LANTAVO.Kiris
 		/// </summary>
 		private bool ValidateInputs()
 		{
-			if (bar.AvLen > fCopyMainAxis.ReadProjectParameter<CProject>(GlobalState.PRJ, 435, 'ǉ'))
+			if (bar.AvLen > fCopyMainAxis.ReadProjectParameter<CProject>(ProjectGlobals.CurrentProject, 435, 'ǉ'))
 			{
-				string message = string.Format(KirisForm.LookupCachedString(26553174, typeof(ControlHelpers), 8), (object)fCopyMainAxis.ReadProjectParameter<CProject>(GlobalState.PRJ, 531, 'ɩ'), (object)GLB.UNTSHORT[(int)ControlHelpers.GetProjectUnit<CProject>(GlobalState.PRJ, 616, 625)]);
+				string message = string.Format(KirisForm.LookupCachedString(26553174, typeof(ControlHelpers), 8), (object)fCopyMainAxis.ReadProjectParameter<CProject>(ProjectGlobals.CurrentProject, 531, 'ɩ'), (object)LocalizedLabels.UNTSHORT[(int)ControlHelpers.GetProjectUnit<CProject>(ProjectGlobals.CurrentProject, 616, 625)]);
 				MessageBox.Show(message, cmdKiris.DecodeString(null, 'v', 660540264, 3), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 			if (!bar.IncludeBOM)
@@ -348,11 +348,11 @@ namespace LANTAVO.Kiris
 		private void DrawStraight()
 		{
 			Point2dCollection points = new Point2dCollection();
-			string layer = GlobalState.LAYS[5];
+			string layer = ProjectGlobals.LAYS[5];
 			points.Add(new Point2d(inputs.BasePoint.X, inputs.BasePoint.Y));
 			points.Add(new Point2d(inputs.BasePoint.X + bar.A.Max, inputs.BasePoint.Y));
-			bool projectFlag = KirisForm.GetProjectFlag<CProject>(GlobalState.PRJ, 507, 'ǵ');
-			inputs.TargetId = Utils.addPlineEx(bar, points, layer, inputs.Distance, projectFlag, GlobalState.PRJ.useGovDesc, StructuralRole.Beam, true);
+			bool projectFlag = KirisForm.GetProjectFlag<CProject>(ProjectGlobals.CurrentProject, 507, 'ǵ');
+			inputs.TargetId = Utils.addPlineEx(bar, points, layer, inputs.Distance, projectFlag, ProjectGlobals.CurrentProject.useGovDesc, StructuralRole.Beam, true);
 		}
 
 		/// <summary>
@@ -363,7 +363,7 @@ namespace LANTAVO.Kiris
 		private void DrawUShape()
 		{
 			Point2dCollection points = new Point2dCollection();
-			string layer = GlobalState.LAYS[5];
+			string layer = ProjectGlobals.LAYS[5];
 			points.Add(new Point2d(inputs.BasePoint.X, inputs.BasePoint.Y));
 			double x = inputs.BasePoint.X;
 			double y;
@@ -380,7 +380,7 @@ namespace LANTAVO.Kiris
 			points.Add(new Point2d(x, y));
 			y = inputs.BasePoint.Y;
 			points.Add(new Point2d(x, y));
-			inputs.TargetId = Utils.addPlineEx(bar, points, layer, inputs.Distance, GlobalState.PRJ.RoundCorners, true, StructuralRole.Beam, true);
+			inputs.TargetId = Utils.addPlineEx(bar, points, layer, inputs.Distance, ProjectGlobals.CurrentProject.RoundCorners, true, StructuralRole.Beam, true);
 		}
 
 		/// <summary>
@@ -390,7 +390,7 @@ namespace LANTAVO.Kiris
 		private void DrawLShape()
 		{
 			Point2dCollection points = new Point2dCollection();
-			string layer = GlobalState.LAYS[5];
+			string layer = ProjectGlobals.LAYS[5];
 			Point3d basePoint = inputs.BasePoint;
 			double x = 0.0;
 			double y = 0.0;
@@ -451,7 +451,7 @@ namespace LANTAVO.Kiris
 			}
 			points.Add(new Point2d(x, y));
 
-			inputs.TargetId = Utils.addPlineEx(bar, points, layer, inputs.Distance, GlobalState.PRJ.RoundCorners, true, StructuralRole.Beam, true);
+			inputs.TargetId = Utils.addPlineEx(bar, points, layer, inputs.Distance, ProjectGlobals.CurrentProject.RoundCorners, true, StructuralRole.Beam, true);
 		}
 
 		private void ShowComputedValues()

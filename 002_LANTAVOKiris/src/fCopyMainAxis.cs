@@ -16,7 +16,7 @@ namespace LANTAVO.Kiris
     public class fCopyMainAxis : Form
     {
         public string SOURCE;
-        public List<AksRecord> AKSS;
+        public List<CAks> AKSS;
         public List<string> MAINS;
         public List<string> DESTS;
 
@@ -511,7 +511,7 @@ namespace LANTAVO.Kiris
             internal CKirGrp beamGroup;
             internal bool flag3;
             internal bool flag4;
-            internal AksRecord axis;
+            internal CAks axis;
             internal string text;
             internal bool flag5;
             internal int index1;

@@ -59,7 +59,7 @@ namespace LANTAVO.Kiris
             this.useEtr2MinCheckBox.Checked = this.kiris.UseEtr2Min ;
             this.etrAra2MinTextBox.Text = this.kiris.EtrAra2Min.ToString();
             double da = this.controls.beam.L - 2 * this.controls.beam.h - this.controls.beam.S1BR - this.controls.beam.S2BL;
-            string u = LANTAVO.Main.GLB.UNTSHORT[(int)LANTAVO.Main.GlobalState.PRJ.UnitCod];
+            string u = LocalizedLabels.UNTSHORT[(int)ProjectGlobals.CurrentProject.Units];
             this.lengthLabel.Text = string.Format("{0} {1}", da, u) ;
             this.controls.secondTextBox.Text = this.kiris.DblEtrWd.ToString();
             this.dblEtrMidTextBox.Text = this.kiris.DblEtrMid.ToString();
@@ -123,7 +123,7 @@ namespace LANTAVO.Kiris
             }
 
             this.kiris.EtrAra1 = Braviro.Acad.XStr.getReal(this.etrAra1TextBox);
-            if (this.kiris.EtrAra1 * LANTAVO.Main.GlobalState.PRJ.UF < 0.05)
+            if (this.kiris.EtrAra1 * LANTAVO.Main.ProjectGlobals.CurrentProject.UF < 0.05)
             {
                 MessageBox.Show("Etriye birinci aralığı geçersiz", "Etriye");
                 this.etrAra1TextBox.SelectAll();
@@ -176,7 +176,7 @@ namespace LANTAVO.Kiris
 
         void refreshCounts()
         {
-            string u = LANTAVO.Main.GLB.UNTSHORT[(int)LANTAVO.Main.GlobalState.PRJ.UnitCod];
+            string u = LocalizedLabels.UNTSHORT[(int)ProjectGlobals.CurrentProject.Units];
             this.controls.thirdLabel.Text = string.Format("{0} ({1})", this.controls.thirdLabel.Text, u);
             this.unitLabel2.Text = string.Format("{0} ({1})", this.unitLabel2.Text, u);
             this.unitLabel1.Text = string.Format("{0} ({1})", this.unitLabel1.Text, u);

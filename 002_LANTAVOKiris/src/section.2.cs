@@ -41,7 +41,7 @@ namespace LANTAVO.Kiris
 
             // The label type and options differ depending on whether the project uses the kiris
             // stirrup option.
-            if (GlobalState.PRJ.useKirEtrL)
+            if (ProjectGlobals.CurrentProject.useKirEtrL)
             {
                 fBar.SetLabelType(balon, 0u, 431, 432);
                 ControlHelpers.ApplyBalonOptions(balon, true, 917, 1021);
@@ -103,7 +103,7 @@ namespace LANTAVO.Kiris
             var y = context.Location.Y - 2 * kiris.h - 70 * context.Offset + 2 * dd + 2 * context.Angle
                     - 55 * context.Offset ; 
 
-            var kSC = GlobalState.PRJ.DbUnitFactor;
+            var kSC = ProjectGlobals.CurrentProject.DbUnitFactor;
             var vPoints = new Point2dCollection();
             var vPoint = new Point2d(x, y - hh - ee);
 
@@ -129,7 +129,7 @@ namespace LANTAVO.Kiris
             vPoints.Add(vPoint);
             AddText(vPoint, AttachmentPoint.MiddleRight, hh * kSC);
 
-            var LayHch = GlobalState.LAYS[5];
+            var LayHch = ProjectGlobals.LAYS[5];
 
             // The polyline is opened, and ee is its width.
             CreatePolyline(vPoints, LayHch, false, ee);
@@ -156,7 +156,7 @@ namespace LANTAVO.Kiris
             var x = context.Location.X + kiris.b + 60 * context.Offset  - hh;
             var y = context.Location.Y - kiris.h - 70 * context.Offset  + dd;
 
-            var kSC = GlobalState.PRJ.DbUnitFactor;
+            var kSC = ProjectGlobals.CurrentProject.DbUnitFactor;
             var vPoints = new Point2dCollection();
             var vPoint = new Point2d(x, y);
 
@@ -178,7 +178,7 @@ namespace LANTAVO.Kiris
             AddText(vPoint + new Vector2d(context.Offset, 0),
                 AttachmentPoint.MiddleRight, hh * kSC);
 
-            var LayHch = GlobalState.LAYS[5];
+            var LayHch = ProjectGlobals.LAYS[5];
 
             CreatePolyline(vPoints, LayHch, false, ee);
 
@@ -193,16 +193,16 @@ namespace LANTAVO.Kiris
         void AddText(Point2d pnt2d, AttachmentPoint attachS, object value)
         {
             var point3d = new Point3d(pnt2d.X, pnt2d.Y, 0);
-            var bkmTxtHt = GlobalState.PRJ.BkmTxtHt;
+            var bkmTxtHt = ProjectGlobals.CurrentProject.BkmTxtHt;
 
-            Utils.addTxt(fCopyMainAxis.ToStringOrNull(value, 475, 463), GlobalState.LAYS[9],
+            Utils.addTxt(fCopyMainAxis.ToStringOrNull(value, 475, 463), ProjectGlobals.LAYS[9],
                 KirisForm.LookupCachedString(26550995, typeof(KirisForm.LabelFormat), 4),
                 bkmTxtHt, 0.7, 0, point3d, attachS);
         }
 
         void AddValueText(Point3d pnt, AttachmentPoint attachment, double LenBar, object vPnt)
         {
-            Utils.addTxt(fCopyMainAxis.ToStringOrNull(vPnt, 479, 459), GlobalState.LAYS[17],
+            Utils.addTxt(fCopyMainAxis.ToStringOrNull(vPnt, 479, 459), ProjectGlobals.LAYS[17],
                 cmdKiris.DecodeString(null, '\u00AD', 660539892, 0), LenBar,
                 0.7, 0.0, pnt, attachment);
         }
@@ -227,9 +227,9 @@ namespace LANTAVO.Kiris
             vPoint = KirisForm.ComputePolarPoint(vPoint, 3 * context.Offset, angle, 'ʑ', 674);
 
             var point3d = new Point3d(vPoint.X, vPoint.Y, 0);
-            var LenBar = GlobalState.PRJ.BkmTxtHt;
+            var LenBar = ProjectGlobals.CurrentProject.BkmTxtHt;
 
-            Utils.addTxt(bar1.ToString(), GlobalState.LAYS[9],
+            Utils.addTxt(bar1.ToString(), ProjectGlobals.LAYS[9],
                 KirisForm.LookupCachedString(26550997, typeof(KirisForm.AxisClosure), 2), LenBar,
                 0.7, 0, point3d, attachment);
         }

@@ -174,7 +174,7 @@ internal sealed class MetrajCommandHelpers
 
 		internal static void AssignProject(LANTAVO.Main.fProject form, LANTAVO.Main.CProject project, char keyA, int keyB)
 		{
-			form.PRJ = project;
+			form.Project = project;
 		}
 
 		internal static System.Windows.Forms.DialogResult ShowCommonDialog(System.Windows.Forms.CommonDialog dialog, char keyA, char keyB)
@@ -301,7 +301,7 @@ internal sealed class MetrajCommandHelpers
 
 			internal static void ChangeLanguage(string language, char keyA, int keyB)
 			{
-				Utils.changeLanguage(language);
+				LANTAVO.MetCmds.MetrajTexts.ChangeLanguage(language);
 			}
 
 			internal static void SetAsCmValue(Braviro.Acad.XUnits units, double value, char keyA, char keyB)
@@ -351,7 +351,7 @@ internal sealed class MetrajCommandHelpers
 
 			internal static string GetUntpfString(int keyA, int keyB)
 			{
-				return LANTAVO.Main.GL.UNTPF;
+				return LANTAVO.Main.ProjectGlobals.UnitShortName;
 			}
 
 			/// <summary>

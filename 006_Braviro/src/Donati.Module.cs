@@ -4,6 +4,13 @@ namespace Braviro.Rebar
 {
     public partial class Donati
     {
+        /// <summary>
+        /// The module registers TRebar under the class and DXF name the product knows it by. That
+        /// name is one of the product's hidden strings (StringTables key 1776711150 in 008), so
+        /// here it is that string's stand-in token.
+        /// </summary>
+        static Donati() { Autodesk.AutoCAD.Runtime.RXClass.Register(typeof(Donati), "$1776711150", "$1776711150"); }
+
         /// <summary>The unit factor (Cmf) that new bars take.</summary>
         public static void SetNewCmf(double cmf) { Module1.NewCmf = cmf; }
 

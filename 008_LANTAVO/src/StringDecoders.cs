@@ -4,12 +4,12 @@
 internal static class FormatHelper
 {
     /// <summary>
-    /// Decoder whose table is not in the tree. Returns a stable token "#n" with n = id ^ key
+    /// Decoder whose table is not in the tree. Returns a stable token "$n" with n = id ^ key
     /// (the entry index); the second and third arguments are never read.
     /// </summary>
     internal static string GetString(int id, int unused1, object unused2, int key)
     {
-        return "#" + (id ^ key);
+        return "$" + (id ^ key);
     }
 }
 
@@ -19,12 +19,12 @@ internal static class FormatHelper
 internal static class StringDecoder
 {
     /// <summary>
-    /// Decoder whose table is not in the tree. Returns a stable token "#n" with n = id ^ key
+    /// Decoder whose table is not in the tree. Returns a stable token "$n" with n = id ^ key
     /// (the entry index); the second and fourth arguments are never read.
     /// </summary>
     internal static string Decode(int key, int unused1, int id, object unused2)
     {
-        return "#" + (id ^ key);
+        return "$" + (id ^ key);
     }
 }
 

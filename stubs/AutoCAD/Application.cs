@@ -80,11 +80,16 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
         public Document CurrentDocument { get { return MdiActiveDocument; } }
 
-        /// <summary>A new empty drawing that becomes the current document.</summary>
+        /// <summary>A new empty drawing that becomes the current document; until it is saved its file name is the template's, as in AutoCAD.</summary>
         public Document Add(string templateFileName)
         {
-            var doc = new Document("Drawing" + (++created) + ".dwg", new Database(true, false));
+            var doc = new Document("Drawing" + (++created) + ".dwg", new Database(true, false) { Filename = templateFileName ?? "" });
             documents.Add(doc);
+            if (active == null)
+            {
+                active = doc;
+                HostApplicationServices.WorkingDatabase = doc.Database;
+            }
             if (DocumentCreated != null) DocumentCreated(this, new DocumentCollectionEventArgs(doc));
             MdiActiveDocument = doc;
             return doc;

@@ -197,6 +197,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
     }
     public delegate void ObjectEventHandler(object sender, ObjectEventArgs e);
 
+    public enum DwgVersion { Current = 29, AC1024 = 29, AC1027 = 31, AC1032 = 33 }
+
     public enum UnitsValue { Undefined = 0, Inches = 1, Feet = 2, Millimeters = 4, Centimeters = 5, Meters = 6, Kilometers = 7 }
 
     public enum FileOpenMode { OpenForReadAndReadShare = 1, OpenForReadAndWriteNoShare = 2, OpenForReadAndAllShare = 3, OpenTryForReadShare = 4 }
@@ -278,7 +280,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId Dimstyle { get; set; }
         public ObjectId Tablestyle { get; set; }
         public ObjectId Celtype { get; set; }
-        public string Filename { get; private set; } = "";
+        public string Filename { get; internal set; } = "";
         public int Dimassoc { get; set; } = 2;
         public UnitsValue Insunits { get; set; } = UnitsValue.Centimeters;
         public double Dimscale { get; set; } = 1;
@@ -310,6 +312,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             if (!File.Exists(fileName)) throw new Runtime.Exception(ErrorStatus.FileNotFound, "eFileNotFound: " + fileName);
             throw new Runtime.Exception(ErrorStatus.NotImplementedYet, "eDwgNeedsRecovery: the stand-in reads no DWG files");
+        }
+
+        /// <summary>Names the drawing and raises the save events; the stand-in keeps drawings in memory and writes no DWG file.</summary>
+        public void SaveAs(string fileName, DwgVersion version)
+        {
+            if (BeginSave != null) BeginSave(this, new DatabaseIOEventArgs(fileName));
+            Filename = fileName;
         }
 
         public void ReadDwgFile(string fileName, FileOpenMode mode, bool allowCPConversion, string password)

@@ -84,8 +84,31 @@ namespace Autodesk.AutoCAD.Runtime
 
         RXClass(Type type) { this.type = type; }
 
+        static readonly Dictionary<Type, string[]> registered = new Dictionary<Type, string[]>();
+
+        /// <summary>
+        /// What a native module's class registration does in AutoCAD: the runtime class of the
+        /// wrapped native class takes the given class and DXF names.
+        /// </summary>
+        public static void Register(Type wrapper, string name, string dxfName)
+        {
+            lock (registered) registered[wrapper] = new[] { name, dxfName };
+        }
+
+        string[] Registered
+        {
+            get
+            {
+                string[] names;
+                lock (registered) registered.TryGetValue(type, out names);
+                return names;
+            }
+        }
+
         internal static RXClass For(Type type)
         {
+            // A wrapper's static constructor is where its module registers the class.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(type.TypeHandle);
             lock (classes)
             {
                 RXClass c;
@@ -102,6 +125,7 @@ namespace Autodesk.AutoCAD.Runtime
             {
                 var w = (WrapperAttribute)Attribute.GetCustomAttribute(type, typeof(WrapperAttribute), false);
                 string name;
+                if (Registered != null) return Registered[0];
                 return w != null ? w.WrappedClass : IsApiType && classNames.TryGetValue(type.Name, out name) ? name : "AcDb" + type.Name;
             }
         }
@@ -122,6 +146,7 @@ namespace Autodesk.AutoCAD.Runtime
             {
                 var w = (WrapperAttribute)Attribute.GetCustomAttribute(type, typeof(WrapperAttribute), false);
                 string name;
+                if (Registered != null) return Registered[1];
                 return w != null ? w.WrappedClass.ToUpperInvariant() : IsApiType && dxfNames.TryGetValue(type.Name, out name) ? name : type.Name.ToUpperInvariant();
             }
         }

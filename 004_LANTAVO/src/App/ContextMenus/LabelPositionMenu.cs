@@ -6,6 +6,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using LANTAVO.Main;
+using LANTAVO.MetCmds;
 using Braviro.Rebar;
 using MessageBox = System.Windows.Forms.MessageBox;
 using TransactionManager = Autodesk.AutoCAD.DatabaseServices.TransactionManager;
@@ -30,7 +31,7 @@ namespace App.ContextMenus
         }
         public void BuildMenu()
         {
-            IMenuItem mi;
+            MenuItem mi;
 
             {
                 // Disposing the previous extension lets BuildMenu be called again without leaving
@@ -38,27 +39,27 @@ namespace App.ContextMenus
                 if (cme != null) cme.Dispose();
                 cme = new ContextMenuExtension();
                 {
-                    mi = new MenuItem(GL.Session.SHWDVLN);
+                    mi = new MenuItem(MetrajTexts.Session.RSTDONATI);
                     (mi as MenuItem).Click += LineSetPosition;
                     cme.MenuItems.Add(mi as MenuItem);
 
-                    mi = new MenuItem(GL.Session.CHLBLPOS);
+                    mi = new MenuItem(MetrajTexts.Session.RSTLBLPOS);
                     (mi as MenuItem).Click += PositionsN;
                     cme.MenuItems.Add(mi as MenuItem);
 
-                    mi = new MenuItem(GL.Session.CHMETLEN);
+                    mi = new MenuItem(MetrajTexts.Session.RSTLENPOS);
                     (mi as MenuItem).Click += Metraz;
                     cme.MenuItems.Add(mi as MenuItem);
 
-                    mi = new MenuItem(GL.Session.CHMENAME);
+                    mi = new MenuItem(MetrajTexts.Session.RSTISMPOS);
                     (mi as MenuItem).Click += Name;
                     cme.MenuItems.Add(mi as MenuItem);
 
-                    mi = new MenuItem(GL.Session.ALGLBLPOS);
+                    mi = new MenuItem(MetrajTexts.Session.ALGLBLPOS);
                     (mi as MenuItem).Click += NodeOff;
                     cme.MenuItems.Add(mi as MenuItem);
 
-                    mi = new MenuItem(GL.Session.RSTBKMPOS);
+                    mi = new MenuItem(MetrajTexts.Session.RSTBKMPOS);
                     (mi as MenuItem).Click += Gonye;
                     cme.MenuItems.Add(mi as MenuItem);
                 }
@@ -303,7 +304,7 @@ namespace App.ContextMenus
                 }
                 // Items are enabled or disabled together, since each handler works only on the id
                 // stored above.
-                foreach (IMenuItem item in cme.MenuItems)
+                foreach (MenuItem item in cme.MenuItems)
                 {
                     (item as MenuItem).Enabled = flag;
                 }

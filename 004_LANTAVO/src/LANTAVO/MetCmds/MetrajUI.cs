@@ -24,50 +24,50 @@ namespace LANTAVO.MetCmds
         {
             Autodesk.AutoCAD.EditorInput.Editor editor = Application.DocumentManager.MdiActiveDocument.Editor;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-            MetrajCommandHelpers.AcadOperations.EditorHelpers.ChangeLanguage(MetrajCommandHelpers.AcadOperations.StringTableReader.GetCachedString(6, 1265350265, null));
+            MetrajTexts.ChangeLanguage(MetrajCommandHelpers.AcadOperations.StringTableReader.GetCachedString(6, 1265350265, null));
             try
             {
-                CadHelpers.InitializeSession();
-                if ((Braviro.Acad.HK.HKE != null) && (Braviro.Acad.HK.HKE.Length >= 1))
+                Utils.setSupportPath();
+                if ((Braviro.Acad.AcadLicenseState.HKE != null) && (Braviro.Acad.AcadLicenseState.HKE.Length >= 1))
                 {
-                    if ((GL.STILDWG == null) || (GL.STILDWG.Length <= 4))
+                    if ((ProjectGlobals.STILDWG == null) || (ProjectGlobals.STILDWG.Length <= 4))
                     {
-                        Utils.setupPaths();
+                        Utils.LoadLicensePaths();
                     }
                 }
                 else if (!this.AddLicensePath())
                 {
-                    Utils.setupPaths();
+                    Utils.LoadLicensePaths();
                 }
-                if (Braviro.Acad.HK.LICDAYS <= 0L)
+                if (Braviro.Acad.AcadLicenseState.LICDAYS <= 0L)
                 {
-                    if ((GL.LICPATH != null) && (GL.LICPATH.Length > 0))
+                    if ((ProjectGlobals.LICPATH != null) && (ProjectGlobals.LICPATH.Length > 0))
                     {
-                        if (!Utils.licNetworkOk())
+                        if (!Utils.CheckHaspLicense())
                         {
                             throw new Autodesk.AutoCAD.Runtime.Exception(LicenseError);
                         }
                     }
-                    else if (Utils.licok())
+                    else if (!Utils.VerifyHaspLogin())
                     {
                         throw new Autodesk.AutoCAD.Runtime.Exception(LicenseError);
                     }
                 }
-                if ((Braviro.Acad.HK.Slot <= 0) && !Utils.licSlotOk())
+                if ((Braviro.Acad.AcadLicenseState.Slot <= 0) && !Utils.CheckLicense())
                 {
                     throw new Autodesk.AutoCAD.Runtime.Exception(LicenseError);
                 }
-                MetrajCommandHelpers.AcadOperations.EditorHelpers.CheckDatabaseProject<Database>(null);
-                CadHelpers.LoadProject(GL.PRJ);
-                Utils.ArxSetRevision(LANTAVO.Main.LicBraviro.gVERSIYON);
-                if (GL.stylesReady != true)
+                Utils.dicGetProject(null);
+                Utils.ArxSetRevision(ProjectGlobals.CurrentProject);
+                Utils.ArxSetRevision(Dbase.Database);
+                if (ProjectGlobals.stylesReady != true)
                 {
                     Utils.importStyleDwg(null);
                 }
-                Utils.setUnitFormat(GL.PRJ.UF);
-                if (GL._DOCREAC == null)
+                Utils.setUnitFormat(ProjectGlobals.CurrentProject.UF);
+                if (ProjectGlobals._DOCREAC == null)
                 {
-                    GL._DOCREAC = new DocReac();
+                    ProjectGlobals._DOCREAC = new DocReac();
                 }
             }
             catch (Autodesk.AutoCAD.Runtime.Exception exception)
@@ -76,16 +76,16 @@ namespace LANTAVO.MetCmds
             }
             Application.SetSystemVariable("SECURELOAD", 0);
             LabelPositionMenu.GetInstance().BuildMenu();
-            editor.WriteMessage(GL.localis.getCaption(0x1bb));
+            editor.WriteMessage(Messages.QuantityModuleLoaded);
         }
 
         public void Terminate()
         {
             try
             {
-                if (GL._DOCREAC != null)
+                if (ProjectGlobals._DOCREAC != null)
                 {
-                    MetrajCommandHelpers.AcadOperations.EditorHelpers.UndoTransaction(GL._DOCREAC);
+                    ProjectGlobals._DOCREAC.Undo();
                 }
                 return;
             }
@@ -99,10 +99,10 @@ namespace LANTAVO.MetCmds
         private bool AddLicensePath()
         {
             Autodesk.AutoCAD.EditorInput.Editor editor = Application.DocumentManager.MdiActiveDocument.Editor;
-            string issuedTo = GL.localis.getCaption(0xa9);
-            if (Utils.licpathAdd(ref issuedTo))
+            string issuedTo = MetrajTexts.getCaption(0xa9);
+            if (Utils.ReadHaspIdentifier(ref issuedTo))
             {
-                editor.WriteMessage(GL.localis.getCaption(0x1ca), new object[] { issuedTo });
+                editor.WriteMessage(MetrajTexts.getCaption(0x1ca), new object[] { issuedTo });
                 return true;
             }
             return false;
@@ -110,11 +110,11 @@ namespace LANTAVO.MetCmds
 
         public static bool getBalonPoint(ref Autodesk.AutoCAD.Geometry.Point3d Ipt, ref string Type)
         {
-            Autodesk.AutoCAD.EditorInput.PromptPointOptions options = new Autodesk.AutoCAD.EditorInput.PromptPointOptions(GL.localis.getCaption(0xf2));
+            Autodesk.AutoCAD.EditorInput.PromptPointOptions options = new Autodesk.AutoCAD.EditorInput.PromptPointOptions(Messages.PlacementPointPrompt);
             options.AppendKeywordsToMessage = true;
             options.AllowArbitraryInput = true;
             Autodesk.AutoCAD.EditorInput.Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;
-            Type = LANTAVO.Main.GL.PRJ.PozType;
+            Type = ProjectGlobals.CurrentProject.PozType;
             while (true)
             {
                 Autodesk.AutoCAD.EditorInput.KeywordCollection keywords = options.Keywords;
@@ -131,9 +131,9 @@ namespace LANTAVO.MetCmds
                 else if (result.Status == PromptStatus.OK)
                 {
                     Ipt = result.Value;
-                    LANTAVO.Main.GL.PRJ.PozType = Type;
-                    LANTAVO.Main.GL.PRJ.LastDrawingVersion = MetrajCommandHelpers.AcadOperations.StringTableReader.GetCachedString(1, 1265350234, null);
-                    LANTAVO.Main.GL.PRJ.setDicData(Dbase.Database, MetrajCommandHelpers.AcadOperations.StringTableReader.GetCachedString(7, 1265350230, null), MetrajCommandHelpers.AcadOperations.StringTableReader.GetCachedString(3, 1265350209, null));
+                    ProjectGlobals.CurrentProject.PozType = Type;
+                    ProjectGlobals.CurrentProject.LastDrawingVersion = MetrajCommandHelpers.AcadOperations.StringTableReader.GetCachedString(1, 1265350234, null);
+                    ProjectGlobals.CurrentProject.setDicData(Dbase.Database, MetrajCommandHelpers.AcadOperations.StringTableReader.GetCachedString(7, 1265350230, null), MetrajCommandHelpers.AcadOperations.StringTableReader.GetCachedString(3, 1265350209, null));
                     return true;
                 }
                 else if (result.Status == PromptStatus.Cancel)

@@ -9,7 +9,6 @@ using Autodesk.AutoCAD.Geometry;
 using LANTAVO.Main;
 using TA = Braviro.Acad;
 using Braviro.Acad;
-using Braviro.Handy;
 using Braviro.Rebar;
 
 using DMet = LANTAVO.DemMetraj.Metraj;
@@ -33,14 +32,14 @@ namespace LANTAVO.MetCmds
         {
             Editor ed = EditorHelpers.GetEditor('\u0301', '\u0310');
             Balon bal = new Balon();
-            Utils.initBalon(ref bal, true);
+            Utils.ApplyProjectSettings(ref bal, true);
 
             // entity veriler
             bool b;
             // A Donati source is read with its own reader. Any other source is read as an existing
             // balloon.
             if (fromDonati)
-                b = Utils.readFromDonati(sourceId, ref bal);
+                b = Utils.ReadBalloonData(sourceId, ref bal);
             else
                 b = MetrajCommandHelpers.ReadBalon(sourceId, ref bal, false, 414, 445);
             // Nothing has been prompted or added yet, so a failed read leaves the drawing
@@ -52,16 +51,16 @@ namespace LANTAVO.MetCmds
             EtiketTipi et = default(EtiketTipi);
             // The label type is asked before the jig starts, so the balloon is dragged with its
             // final label shape.
-            if (!CadHelpers.GetEtiketTipi(GL.EtiketKosePrompt(), ref et, 50, '\u001F'))
+            if (!Utils.getLblType(Messages.LabelTypePrompt, out et))
                 return false;
 
-            CadHelpers.SetEtiketTipi(bal, (uint)et, 'ƅ', 460);
+            bal.LblType = (uint)et;
             MetrajCommandHelpers.SetInclBom(bal, false, '\u0012', ';');
 
             // The balloon only goes into the database after the drag ends with OK. A cancelled
             // drag adds nothing.
             EntityJig balJig = new BalonJig(bal);
-            if (StringTableReader.GetPromptStatus(MetrajCommandHelpers.DragJig<Jig, Editor>(ed, balJig, 446, 'Ɖ'), 379, 316) != PromptStatus.OK)
+            if (StringTableReader.GetPromptStatus(MetrajCommandHelpers.DragJig(ed, balJig, 446, 'Ɖ'), 379, 316) != PromptStatus.OK)
                 return false;
 
             // Linking needs the new entity's ObjectId, so the balloon must be added to the current
@@ -69,9 +68,9 @@ namespace LANTAVO.MetCmds
             ObjectId OutID = SymTbl.AddToCurrentSpaceAndClose(bal, Dbase.Database);
             // pointerIndex is the free slot the caller found on the source. A failed link writes
             // the cancel message and returns false.
-            if (!Utils.copyProps(sourceId, OutID, pointerIndex))
+            if (!Utils.SetChildIds(sourceId, OutID, pointerIndex))
             {
-                ed.WriteMessage(GL.IptalBu());
+                ed.WriteMessage(MetrajTexts.IptalBu);
                 return false;
             }
             return true;
@@ -80,7 +79,7 @@ namespace LANTAVO.MetCmds
         [CommandMethod("TAL_LANTAVO", "LANTAVO_DENEME", CommandFlags.Modal)]
         public void lantavo_deneme()
         {
-            XUnits units = new XUnits(EDistanceUnits.Kilometers);
+            XUnits units = new XUnits(EDistanceUnits.eKilometers);
             EditorHelpers.SetAsCmValue(units, 20d, 'ƭ', 'Ƒ');
             EditorHelpers.GetEditor('\u0089', 'Ø').WriteMessage(StringTableReader.GetCachedString(0, 1265350399, null), new object[] { StringTableReader.GetCurrentUnitValue(units, 1003, 1020), units.AsCm });
         }
@@ -96,21 +95,21 @@ namespace LANTAVO.MetCmds
         {
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ƛ', 'Ǌ'), GL.CmdCheckFailed(), 244, 209);
+                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ƛ', 'Ǌ'), Messages.LockInvalidError, 244, 209);
                 return;
             }
 
             IsProjectReady();
             List<ObjectId> hataliIds = new List<ObjectId>();
             // A failed search or an empty result returns without touching the current selection.
-            if (!DMet.findHatali(hataliIds)) return;
+            if (!DMet.CollectBomIds(hataliIds)) return;
             if (hataliIds.Count == 0) return;
 
             Editor ed = EditorHelpers.GetEditor('\u0300', '\u0311');
             // The implied selection becomes the pickfirst set for whatever command the user runs
             // next.
             ed.SetImpliedSelection(hataliIds.ToArray());
-            ed.WriteMessage(GL.BununulEr());
+            ed.WriteMessage(MetrajTexts.BununulEr);
         }
 
         [CommandMethod("TAL_LANTAVO", "MET_GRUPLA", CommandFlags.Modal)]
@@ -118,20 +117,20 @@ namespace LANTAVO.MetCmds
         {
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ǵ', 'Ƥ'), GL.CmdCheckFailed(), 560, 533);
+                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ǵ', 'Ƥ'), Messages.LockInvalidError, 560, 533);
                 return;
             }
 
             if (!IsProjectReady()) return;
-            // Grouping runs only when the project has a metraj table type. With NONE, the user
-            // gets a warning and nothing runs.
-            if (StringTableReader.GetMetTable(GL.PRJ, 79, 104) == TableType.NONE)
+            // Grouping runs only when the project has a metraj table type. With none (a stored
+            // value no table builder knows), the user gets a warning and nothing runs.
+            if (!Enum.IsDefined(typeof(TableType), StringTableReader.GetMetTable(ProjectGlobals.CurrentProject, 79, 104)))
             {
-                Dbase.Editor.WriteMessage(GL.GruplaUyari());
+                Dbase.Editor.WriteMessage(MetrajTexts.GruplaUyari);
                 return;
             }
 
-            new DMet().run();
+            new DMet().InitializeData();
         }
 
         [CommandMethod("TAL_LANTAVO", "MET_HEPREN", CommandFlags.Modal)]
@@ -139,7 +138,7 @@ namespace LANTAVO.MetCmds
         {
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('Â', '\u0093'), GL.CmdCheckFailed(), 777, 812);
+                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('Â', '\u0093'), Messages.LockInvalidError, 777, 812);
                 return;
             }
 
@@ -147,13 +146,13 @@ namespace LANTAVO.MetCmds
 
             // The current revision number and note go into the confirmation text, so the user sees
             // which revision will be written.
-            string ouh = StringTableReader.FormatString<object, string, object>(GL.RevInfoFormat(), (object)GL.PRJ.RevNo, GL.PRJ.RevNote, 256, 'ţ');
+            string ouh = StringTableReader.FormatString(Messages.RevisionInfoFormat, (object)ProjectGlobals.CurrentProject.RevNo, ProjectGlobals.CurrentProject.RevNote, 256, 'ţ');
 
             // Only an explicit Yes continues. No or closing the box leaves every mark untouched.
-            if (MessageBox.Show(EditorHelpers.ConcatStrings<string, string, string>(GL.HeprenConfirm(), StringTableReader.GetCachedString(6, 1265350360, null), ouh, 17, ','), StringTableReader.GetCachedString(2, 1265350360, null), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
+            if (MessageBox.Show(EditorHelpers.ConcatStrings(Messages.RenumberDrawingWarning, StringTableReader.GetCachedString(6, 1265350360, null), ouh, 17, ','), StringTableReader.GetCachedString(2, 1265350360, null), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
                 return;
 
-            DMet.hepRen();
+            DMet.ResetPozNumbers2();
         }
 
         [CommandMethod("TAL_LANTAVO", "MET_REVREN", CommandFlags.Modal)]
@@ -161,19 +160,19 @@ namespace LANTAVO.MetCmds
         {
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('Ɯ', 'Ǎ'), GL.CmdCheckFailed(), 926, 955);
+                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('Ɯ', 'Ǎ'), Messages.LockInvalidError, 926, 955);
                 return;
             }
 
             if (!IsProjectReady()) return;
 
             // Same confirmation pattern as MET_HEPREN, with the revision-renumber wording.
-            string ouh = StringTableReader.FormatString<object, string, object>(GL.RevInfoFormat(), (object)GL.PRJ.RevNo, GL.PRJ.RevNote, 173, 'Î');
+            string ouh = StringTableReader.FormatString(Messages.RevisionInfoFormat, (object)ProjectGlobals.CurrentProject.RevNo, ProjectGlobals.CurrentProject.RevNote, 173, 'Î');
 
-            if (MessageBox.Show(EditorHelpers.ConcatStrings<string, string, string>(GL.RevrenConfirm(), StringTableReader.GetCachedString(7, 1265350361, null), ouh, 305, 'Č'), StringTableReader.GetCachedString(7, 1265350365, null), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
+            if (MessageBox.Show(EditorHelpers.ConcatStrings(Messages.RenumberRevisionWarning, StringTableReader.GetCachedString(7, 1265350361, null), ouh, 305, 'Č'), StringTableReader.GetCachedString(7, 1265350365, null), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
                 return;
 
-            DMet.revRen();
+            DMet.ResetPozNumbersByRevision();
         }
 
         [CommandMethod("TAL_LANTAVO", "MET_POZSIL", CommandFlags.Modal)]
@@ -181,7 +180,7 @@ namespace LANTAVO.MetCmds
         {
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('\u035A', '\u030B'), GL.CmdCheckFailed(), 671, 698);
+                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('\u035A', '\u030B'), Messages.LockInvalidError, 671, 698);
                 return;
             }
 
@@ -193,15 +192,15 @@ namespace LANTAVO.MetCmds
         {
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('Ĺ', 'Ũ'), GL.CmdCheckFailed(), 158, 187);
+                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('Ĺ', 'Ũ'), Messages.LockInvalidError, 158, 187);
                 return;
             }
 
             if (!IsProjectReady()) return;
 
             // Starts from a null id. SelectBalon fills it in only when the user picks a source.
-            ObjectId orjDenye = CadHelpers.GetNullId('ϖ', 919);
-            if (!MetrajCommandHelpers.SelectBalon(GL.SelectSourcePrompt(), ref orjDenye, 356, 366)) return;
+            ObjectId orjDenye = ObjectId.Null;
+            if (!MetrajCommandHelpers.SelectBalon(Messages.BalloonSelectPrompt, ref orjDenye, 356, 366)) return;
 
             // The free soft pointer index is looked up on the source before the balloon is picked.
             // A negative value means no slot is left, so the command stops before asking for more
@@ -209,24 +208,24 @@ namespace LANTAVO.MetCmds
             int off = StringTableReader.GetAvailableSoftPointerIndex(orjDenye, 41, 30);
             if (off < 0)
             {
-                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ǂ', 'Ɠ'), GL.NoFreeIndex(), 269, 296);
+                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ǂ', 'Ɠ'), MetrajTexts.NoFreeIndex, 269, 296);
                 return;
             }
 
-            ObjectId balonId = CadHelpers.GetNullId('\u0306', 839);
-            if (!Utils.selBalon(GL.SelectBalonPrompt(), ref balonId)) return;
+            ObjectId balonId = ObjectId.Null;
+            if (!Utils.selBalon(Messages.ConnectBalloonPrompt, ref balonId)) return;
 
             // Links the picked balloon to the source in the slot found above. On failure the
             // highlight is left as it is and the cancel message is shown.
-            if (!Utils.copyProps(orjDenye, balonId, off))
+            if (!Utils.SetChildIds(orjDenye, balonId, off))
             {
-                Dbase.Editor.WriteMessage(GL.IptalBu());
+                Dbase.Editor.WriteMessage(MetrajTexts.IptalBu);
                 return;
             }
 
             // Turns off the highlight left by the balloon selection once the link succeeds.
             Utils.highlight(balonId, false);
-            Dbase.Editor.WriteMessage(GL.BalonLinked());
+            Dbase.Editor.WriteMessage(Messages.ConnectedPozWarning);
         }
 
         [CommandMethod("TAL_LANTAVO", "MET_BALKOY", CommandFlags.Modal)]
@@ -235,12 +234,12 @@ namespace LANTAVO.MetCmds
             EditorHelpers.GetEditor('Τ', 'ϵ');
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('Ń', 'Ē'), GL.CmdCheckFailed(), 465, 500);
+                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('Ń', 'Ē'), Messages.LockInvalidError, 465, 500);
                 return;
             }
 
             if (!IsProjectReady()) return;
-            EditorHelpers.CheckDatabaseProject<Database>(null, 361, 337);
+            EditorHelpers.CheckDatabaseProject(null, 361, 337);
 
             // Starts from the origin and from a default text. getBalonPoint replaces both, and a
             // false result cancels before any entity is built.
@@ -252,27 +251,27 @@ namespace LANTAVO.MetCmds
             // data are copied from the project at placement time, so later project changes do not
             // update this balloon.
             Balon balon0 = new Balon();
-            StringTableReader.SetEntityLayer<Entity, string>(balon0, StringTableReader.GetCachedString(0, 1265350350, null), 568, 'ɷ');
+            StringTableReader.SetEntityLayer(balon0, StringTableReader.GetCachedString(0, 1265350350, null), 568, 'ɷ');
             // The size setter is called twice with 0.5 through two different helper paths.
             AcadOperations.SetBalonSize(balon0, 0.5, 247, 147);
             AcadOperations.SetBalonSize(balon0, 0.5, 888, 797);
             MetrajCommandHelpers.SetBalonLayers(balon0, balonyazisi, 'ű', 272);
             // The centre is set after the text layer and before the remaining layers. The point
             // comes from the user prompt above.
-            CadHelpers.SetCenter<Circle>(balon0, pBalonYeri, 433, 395);
-            MetrajCommandHelpers.SetBalonLayers(balon0, GL.LAYS[12], '\u0352', 816);
-            MetrajCommandHelpers.SetBalonLayers(balon0, GL.LAYS[12], 'ɪ', 521);
-            MetrajCommandHelpers.SetBalonLayers(balon0, GL.LAYS[8], 'ɚ', 574);
-            MetrajCommandHelpers.SetBalonLayers(balon0, GL.LAYS[10], 'ǰ', 403);
-            balon0.GreyOutLay = GL.LAYS[25];
-            balon0.DemIsmiLay = GL.LAYS[9];
+            balon0.Center = pBalonYeri;
+            MetrajCommandHelpers.SetBalonLayers(balon0, ProjectGlobals.LAYS[12], '\u0352', 816);
+            MetrajCommandHelpers.SetBalonLayers(balon0, ProjectGlobals.LAYS[12], 'ɪ', 521);
+            MetrajCommandHelpers.SetBalonLayers(balon0, ProjectGlobals.LAYS[8], 'ɚ', 574);
+            MetrajCommandHelpers.SetBalonLayers(balon0, ProjectGlobals.LAYS[10], 'ǰ', 403);
+            balon0.GreyOutLay = ProjectGlobals.LAYS[25];
+            balon0.DemIsmiLay = ProjectGlobals.LAYS[9];
             balon0.PozNo  = 0;
-            balon0.Scale  = GL.PRJ.BalonScale;
-            balon0.Cmf    = GL.CMF;
-            balon0.Uf     = GL.PRJ.DbUnitFactor;
-            balon0.RevNo  = (uint)GL.PRJ.RevNo;
-            balon0.RevDate = GL.PRJ.RevDate;
-            balon0.RevNote = GL.PRJ.RevNote;
+            balon0.Scale  = ProjectGlobals.CurrentProject.BalonScale;
+            balon0.Cmf    = ProjectGlobals.UnitScale;
+            balon0.Uf     = ProjectGlobals.CurrentProject.DbUnitFactor;
+            balon0.RevNo  = (uint)ProjectGlobals.CurrentProject.RevNo;
+            balon0.RevDate = ProjectGlobals.CurrentProject.RevDate;
+            balon0.RevNote = ProjectGlobals.CurrentProject.RevNote;
             SymTbl.AddToCurrentSpaceAndClose(balon0, Dbase.Database);
         }
 
@@ -291,14 +290,14 @@ namespace LANTAVO.MetCmds
         {
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('π', 'Α'), GL.CmdCheckFailed(), 874, 847);
+                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('π', 'Α'), Messages.LockInvalidError, 874, 847);
                 return;
             }
 
             if (!IsProjectReady()) return;
 
             // Revision reset runs only after an explicit Yes.
-            if (StringTableReader.ShowMessageBox<string, string>(GL.RevResetConfirm(), StringTableReader.GetCachedString(6, 1265350364, null), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, '\u0366', 768) != DialogResult.Yes)
+            if (StringTableReader.ShowMessageBox(Messages.ResetRevisionWarning, StringTableReader.GetCachedString(6, 1265350364, null), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, '\u0366', 768) != DialogResult.Yes)
                 return;
 
             DMet.cmdRevReset();
@@ -309,17 +308,17 @@ namespace LANTAVO.MetCmds
         {
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ƴ', 'ǥ'), GL.CmdCheckFailed(), 679, 642);
+                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ƴ', 'ǥ'), Messages.LockInvalidError, 679, 642);
                 return;
             }
 
             if (!IsProjectReady()) return;
 
             // The message shows the revision that the mark reset will run under.
-            string msg1 = StringTableReader.FormatString<object, string, object>(GL.RevInfoFormat(), (object)GL.PRJ.RevNo, GL.PRJ.RevNote, 305, 'Œ');
+            string msg1 = StringTableReader.FormatString(Messages.RevisionInfoFormat, (object)ProjectGlobals.CurrentProject.RevNo, ProjectGlobals.CurrentProject.RevNote, 305, 'Œ');
 
             // Only an explicit Yes continues. Any other answer returns without changes.
-            if (MessageBox.Show(EditorHelpers.ConcatStrings<string, string, string>(GL.PozResetConfirm(), StringTableReader.GetCachedString(5, 1265350363, null), msg1, 576, 'ɽ'), StringTableReader.GetCachedString(3, 1265350361, null), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
+            if (MessageBox.Show(EditorHelpers.ConcatStrings(Messages.DeleteAllPozWarning, StringTableReader.GetCachedString(5, 1265350363, null), msg1, 576, 'ɽ'), StringTableReader.GetCachedString(3, 1265350361, null), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
                 return;
 
             DMet.cmdPozReset();
@@ -330,7 +329,7 @@ namespace LANTAVO.MetCmds
         {
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ʊ', '˛'), GL.CmdCheckFailed(), 238, 203);
+                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ʊ', '˛'), Messages.LockInvalidError, 238, 203);
                 return;
             }
 
@@ -347,7 +346,7 @@ namespace LANTAVO.MetCmds
         {
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ˋ', 'ʚ'), GL.CmdCheckFailed(), 140, 169);
+                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ˋ', 'ʚ'), Messages.LockInvalidError, 140, 169);
                 return;
             }
 
@@ -361,38 +360,38 @@ namespace LANTAVO.MetCmds
         {
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ϼ', 'έ'), GL.CmdCheckFailed(), 693, 656);
+                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ϼ', 'έ'), Messages.LockInvalidError, 693, 656);
                 return;
             }
 
             if (!IsProjectReady()) return;
 
-            ObjectId orjDenye = CadHelpers.GetNullId('Š', 289);
-            if (!Utils.selectDenye(ref orjDenye)) return;
+            ObjectId orjDenye = ObjectId.Null;
+            if (!Utils.PickEntity(ref orjDenye)) return;
 
             // Compares the source's runtime class name with the Donati class name. The result
             // decides both the pointer lookup and how copyBalon reads the source.
-            bool ayniSinif = MetrajCommandHelpers.IsSameString<string, string>(
-                StringTableReader.GetClassName<RXClass>(CadHelpers.GetObjectClass(ref orjDenye, 'Â', 226), 922, 1009),
-                StringTableReader.GetClassName<RXClass>(StringTableReader.GetClassFromType<Type>(typeof(Donati), 404, 477), 573, 598),
+            bool ayniSinif = MetrajCommandHelpers.IsSameString(
+                StringTableReader.GetClassName(orjDenye.ObjectClass, 922, 1009),
+                StringTableReader.GetClassName(StringTableReader.GetClassFromType(typeof(Donati), 404, 477), 573, 598),
                 202, 166);
 
             // Each class uses its own lookup variant. Both return a negative value when no slot is
             // free.
             int secmsg = ayniSinif
-                ? StringTableReader.GetAvailableSoftPointerIndex(orjDenye, 280, 303)
-                : StringTableReader.GetAvailableSoftPointerIndex(orjDenye, 501, 461);
+                ? StringTableReader.GetAvailableSoftPointerIndex(orjDenye, 501, 461)
+                : StringTableReader.GetAvailableSoftPointerIndex(orjDenye, 280, 303);
             // Stops before any prompt, so no balloon is created that could not be linked.
             if (secmsg < 0)
             {
-                Dbase.Editor.WriteMessage(GL.NoFreeIndex());
+                Dbase.Editor.WriteMessage(MetrajTexts.NoFreeIndex);
                 return;
             }
 
-            copyBalon(orjDenye, secmsg, ayniSinif);
+            if (!copyBalon(orjDenye, secmsg, ayniSinif)) return;
 
             Editor ed = Dbase.Editor;
-            ed.WriteMessage(GL.BalonLinked());
+            ed.WriteMessage(Messages.ConnectedPozWarning);
             // Prints the slot index used, so the user can tell which link was made.
             ed.WriteMessage(StringTableReader.GetCachedString(5, 1265350351, null), new object[] { secmsg });
         }
@@ -402,7 +401,7 @@ namespace LANTAVO.MetCmds
         {
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('\u0086', '×'), GL.CmdCheckFailed(), 163, 134);
+                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('\u0086', '×'), Messages.LockInvalidError, 163, 134);
                 return;
             }
 
@@ -416,11 +415,11 @@ namespace LANTAVO.MetCmds
         {
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('\u009B', 'É'), GL.CmdCheckFailed(), 107, 78);
+                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('\u009B', 'É'), Messages.LockInvalidError, 107, 78);
                 return;
             }
 
-            if (IsProjectReady()) ModifyEx.sta2Dnt();
+            if (IsProjectReady()) ModifyEx.UpdateDimensionQuantity();
         }
 
         [CommandMethod("TAL_LANTAVO", "DP_CAPARADEG", CommandFlags.Modal)]
@@ -428,7 +427,7 @@ namespace LANTAVO.MetCmds
         {
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('\u001B', 'I'), GL.CmdCheckFailed(), 141, 168);
+                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('\u001B', 'I'), Messages.LockInvalidError, 141, 168);
                 return;
             }
 
@@ -436,10 +435,10 @@ namespace LANTAVO.MetCmds
 
             // A negative value means the prompt was cancelled or invalid. Each input is checked
             // before the next one is asked.
-            int eskiCap = Utils.getInt(GL.OldDiameterPrompt());
+            int eskiCap = Utils.PromptForInteger(Messages.SearchBarDiameterPrompt);
             if (eskiCap < 0) return;
 
-            int yeniCap = Utils.getInt(GL.NewDiameterPrompt());
+            int yeniCap = Utils.PromptForInteger(Messages.NewBarDiameterPrompt);
             if (yeniCap < 0) return;
 
             // Identical diameters would change nothing, so the bar selection is skipped.
@@ -448,9 +447,9 @@ namespace LANTAVO.MetCmds
             List<CDemir> demirler = new List<CDemir>();
             // Only bars with the old diameter are collected. A false result means the selection
             // was cancelled and nothing is changed.
-            if (Poz.selectCap(eskiCap, demirler) == false) return;
+            if (Poz.PickPozByDia(eskiCap, demirler) == false) return;
 
-            Poz.changeCap(yeniCap, demirler);
+            Poz.UpdateDia(yeniCap, demirler);
         }
 
         [CommandMethod("TAL_LANTAVO", "DP_CAPDEG", CommandFlags.Modal)]
@@ -458,20 +457,20 @@ namespace LANTAVO.MetCmds
         {
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ϣ', 'α'), GL.CmdCheckFailed(), 407, 434);
+                MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ϣ', 'α'), Messages.LockInvalidError, 407, 434);
                 return;
             }
 
             if (!IsProjectReady()) return;
 
-            int yeniCap = Utils.getInt(GL.NewDiameterPrompt());
+            int yeniCap = Utils.PromptForInteger(Messages.NewBarDiameterPrompt);
             if (yeniCap < 0) return;
 
             List<CDemir> demirler = new List<CDemir>();
             // Passes 0 instead of a specific old diameter.
-            if (Poz.selectCap(0, demirler) == false) return;
+            if (Poz.PickPozByDia(0, demirler) == false) return;
 
-            Poz.changeCap(yeniCap, demirler);
+            Poz.UpdateDia(yeniCap, demirler);
         }
 
         [CommandMethod("TAL_LANTAVO", "DP_ETRKANCA", CommandFlags.Modal)]
@@ -480,30 +479,30 @@ namespace LANTAVO.MetCmds
             Editor ed = EditorHelpers.GetEditor('Δ', 'υ');
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(ed, GL.CmdCheckFailed(), 1009, 980);
+                MetrajCommandHelpers.WriteEditorMessage(ed, Messages.LockInvalidError, 1009, 980);
                 return;
             }
 
             if (!IsProjectReady()) return;
 
-            int cap = Utils.getInt(GL.StirrupDiameterPrompt());
+            int cap = Utils.PromptForInteger(Messages.HookLengthChangePrompt);
             if (cap < 0) return;
 
             double kanca = 0d;
             // The hook-length prompt is formatted with the current unit text, so the user enters
             // the value in that unit.
-            if (!Utils.getDouble(StringTableReader.FormatMessage<object, string>(GL.HookLengthPrompt(), EditorHelpers.GetUntpfString(369, 285), '\u0352', 818), ref kanca, false, false))
+            if (!Utils.GetDoubleFromUser(StringTableReader.FormatMessage(Messages.NewHookLengthPrompt, ProjectGlobals.UnitShortName, '\u0352', 818), ref kanca, false, false))
                 return;
 
             List<CDemir> etriyeler = new List<CDemir>();
             // Candidate stirrups are filtered by the entered diameter and hook length. A false
             // result leaves the drawing unchanged.
-            if (Poz.selectEtriyeKanca(etriyeler, cap, kanca) == false)
+            if (Poz.PickPozEntitiesByDia(etriyeler, cap, kanca) == false)
                 return;
 
-            Poz.setKanca(kanca, etriyeler);
+            Poz.UpdateEtrKanca(kanca, etriyeler);
             // Reports the number of stirrups handed to setKanca.
-            ed.WriteMessage(GL.ChangedCountFormat(), new object[] { etriyeler.Count });
+            ed.WriteMessage(Messages.StirrupsChangedMessage, new object[] { etriyeler.Count });
         }
 
         [CommandMethod("TAL_LANTAVO", "DP_ETRBOYUT", CommandFlags.Modal)]
@@ -512,7 +511,7 @@ namespace LANTAVO.MetCmds
             Editor ed = EditorHelpers.GetEditor('ë', 'º');
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(ed, GL.CmdCheckFailed(), 440, 413);
+                MetrajCommandHelpers.WriteEditorMessage(ed, Messages.LockInvalidError, 440, 413);
                 return;
             }
 
@@ -520,19 +519,19 @@ namespace LANTAVO.MetCmds
 
             // The default of -1 makes an empty or cancelled input fall to the <= 0 check. A zero
             // size is rejected as well.
-            double en = MetrajCommandHelpers.GetDwgLength(GL.StirrupWidthPrompt(), -1d, 'ß', 248);
+            double en = MetrajCommandHelpers.GetDwgLength(Messages.NewStirrupWidthPrompt, -1d, 'ß', 248);
             if (en <= 0d) return;
 
-            double boy = MetrajCommandHelpers.GetDwgLength(GL.StirrupHeightPrompt(), -1d, 'ȓ', 564);
+            double boy = MetrajCommandHelpers.GetDwgLength(Messages.NewStirrupHeightPrompt, -1d, 'ȓ', 564);
             if (boy <= 0d) return;
 
             List<CDemir> etriyeler = new List<CDemir>();
-            if (Poz.selectEtriye(etriyeler) == false)
+            if (Poz.PickPozEntities(etriyeler) == false)
                 return;
 
             // Width and height are applied together to every selected stirrup.
-            Poz.setEtriyeBoyut(etriyeler, en, boy);
-            ed.WriteMessage(GL.ChangedCountFormat(), new object[] { etriyeler.Count });
+            Poz.UpdateEtrBoyut(etriyeler, en, boy);
+            ed.WriteMessage(Messages.StirrupsChangedMessage, new object[] { etriyeler.Count });
         }
 
         [CommandMethod("TAL_LANTAVO", "DP_STIL", CommandFlags.Modal)]
@@ -541,7 +540,7 @@ namespace LANTAVO.MetCmds
             Editor ed = EditorHelpers.GetEditor('Ƹ', 'ǩ');
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(ed, GL.CmdCheckFailed(), 395, 430);
+                MetrajCommandHelpers.WriteEditorMessage(ed, Messages.LockInvalidError, 395, 430);
                 return;
             }
 
@@ -549,23 +548,23 @@ namespace LANTAVO.MetCmds
 
             OpenFileDialog dialog = new OpenFileDialog();
             // The dialog text is set twice. The later label call sets the visible title.
-            CadHelpers.SetDialogText<FileDialog, string>(dialog, StringTableReader.GetCachedString(6, 1265350341, null), 369, 'Ĕ');
-            AcadOperations.SetMultiselect<OpenFileDialog>(dialog, false, 516, 523);
-            StringTableReader.SetFilterIndex<FileDialog>(dialog, 1, 'Ɗ', 457);
-            MetrajCommandHelpers.SetRestoreDirectory<FileDialog>(dialog, true, 418, 470);
-            CadHelpers.SetDialogText<FileDialog, string>(dialog, CadHelpers.GetLabel<_GLB>(GL.Labels, '\u034C', 823), 906, 'Ϭ');
-            if (AcadOperations.ShowCommonDialog<CommonDialog>(dialog, 'ε', 'ϲ') != DialogResult.OK)
+            dialog.Title = StringTableReader.GetCachedString(6, 1265350341, null);
+            dialog.Multiselect = false;
+            StringTableReader.SetFilterIndex(dialog, 1, 'Ɗ', 457);
+            MetrajCommandHelpers.SetRestoreDirectory(dialog, true, 418, 470);
+            dialog.Title = MetrajTexts.Session.STILDWG;
+            if (AcadOperations.ShowCommonDialog(dialog, 'ε', 'ϲ') != DialogResult.OK)
                 return;
 
             // Picking the style file already in use returns early, so the setting is not rewritten
             // and the drawing is not imported again.
-            if (GL.STILDWG == dialog.FileName)
+            if (ProjectGlobals.STILDWG == dialog.FileName)
                 return;
 
             // The new path is stored in GL and saved to settings before the import runs, so the
             // import reads the new path.
-            GL.STILDWG = dialog.FileName;
-            Utils.saveSetting(StringTableReader.GetCachedString(7, 1265350308, null), (object)GL.STILDWG);
+            ProjectGlobals.STILDWG = dialog.FileName;
+            Utils.ReadRegistryEntry(StringTableReader.GetCachedString(7, 1265350308, null), (object)ProjectGlobals.STILDWG);
             Utils.importStyleDwg((Database)null);
         }
 
@@ -575,17 +574,17 @@ namespace LANTAVO.MetCmds
             Editor ed = EditorHelpers.GetEditor('Ŧ', 'ķ');
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(ed, GL.CmdCheckFailed(), 271, 298);
+                MetrajCommandHelpers.WriteEditorMessage(ed, Messages.LockInvalidError, 271, 298);
                 return;
             }
 
             if (!IsProjectReady()) return;
 
-            PromptIntegerOptions pio = new PromptIntegerOptions(GL.ScalePrompt());
+            PromptIntegerOptions pio = new PromptIntegerOptions(Messages.NewDrawingScalePrompt);
             // Two numeric flags on the integer prompt are cleared before the prompt is shown.
-            CadHelpers.SetNumericFlag<PromptNumericalOptions>(pio, false, 937, 'ξ');
-            CadHelpers.SetNumericFlag<PromptNumericalOptions>(pio, false, 398, 'Ɩ');
-            PromptIntegerResult pir = MetrajCommandHelpers.GetIntegerInput<Editor, PromptIntegerOptions>(ed, pio, 'Ʋ', 431);
+            pio.AllowZero = false;
+            pio.AllowNegative = false;
+            PromptIntegerResult pir = MetrajCommandHelpers.GetIntegerInput(ed, pio, 'Ʋ', 431);
             if (pir.Status != PromptStatus.OK) return;
 
             // The annotative scale is updated first and the dependent objects second, so
@@ -600,7 +599,7 @@ namespace LANTAVO.MetCmds
             Editor ed = EditorHelpers.GetEditor('ª', 'û');
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(ed, GL.CmdCheckFailed(), 629, 592);
+                MetrajCommandHelpers.WriteEditorMessage(ed, Messages.LockInvalidError, 629, 592);
                 return;
             }
 
@@ -608,8 +607,8 @@ namespace LANTAVO.MetCmds
 
             // The project flag and the visible texts are set together, so the stored state matches
             // what is shown. MET_DBGIZLE keeps the same pairing for hiding.
-            GL.PRJ.ShowBkmTxt = true;
-            Utils.showBkmTexts(true);
+            ProjectGlobals.CurrentProject.ShowBkmTxt = true;
+            Utils._dntShowGonyeText(true);
         }
 
         [CommandMethod("TAL_LANTAVO", "DP_DBGIZLE", CommandFlags.Modal)]
@@ -618,14 +617,14 @@ namespace LANTAVO.MetCmds
             Editor ed = EditorHelpers.GetEditor('ɜ', 'ȍ');
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(ed, GL.CmdCheckFailed(), 684, 649);
+                MetrajCommandHelpers.WriteEditorMessage(ed, Messages.LockInvalidError, 684, 649);
                 return;
             }
 
             if (!IsProjectReady()) return;
 
-            GL.PRJ.ShowBkmTxt = false;
-            Utils.showBkmTexts(false);
+            ProjectGlobals.CurrentProject.ShowBkmTxt = false;
+            Utils._dntShowGonyeText(false);
         }
 
         [CommandMethod("TAL_LANTAVO", "DP_ARLOKU", CommandFlags.Modal)]
@@ -634,11 +633,11 @@ namespace LANTAVO.MetCmds
             Editor ed = EditorHelpers.GetEditor('ǣ', 'Ʋ');
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(ed, GL.CmdCheckFailed(), 258, 295);
+                MetrajCommandHelpers.WriteEditorMessage(ed, Messages.LockInvalidError, 258, 295);
                 return;
             }
 
-            if (IsProjectReady()) ModifyEx.araOku();
+            if (IsProjectReady()) ModifyEx.PromptAndSaveAraOku();
         }
 
         [CommandMethod("TAL_LANTAVO", "DP_ETKDEG", CommandFlags.Modal)]
@@ -647,11 +646,11 @@ namespace LANTAVO.MetCmds
             Editor ed = EditorHelpers.GetEditor('Ϭ', 'ν');
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(ed, GL.CmdCheckFailed(), 69, 96);
+                MetrajCommandHelpers.WriteEditorMessage(ed, Messages.LockInvalidError, 69, 96);
                 return;
             }
 
-            if (IsProjectReady()) ModifyEx.etiketDegistir();
+            if (IsProjectReady()) ModifyEx.PromptLabelTypeAndApply();
         }
 
         [CommandMethod("TAL_LANTAVO", "DP_ETKLGOS", CommandFlags.Modal)]
@@ -660,11 +659,11 @@ namespace LANTAVO.MetCmds
             Editor ed = EditorHelpers.GetEditor('ʏ', '˞');
             if (!Utils.doCmdChecks())
             {
-                MetrajCommandHelpers.WriteEditorMessage(ed, GL.CmdCheckFailed(), 647, 674);
+                MetrajCommandHelpers.WriteEditorMessage(ed, Messages.LockInvalidError, 647, 674);
                 return;
             }
 
-            if (IsProjectReady()) ModifyEx.etiketGoster();
+            if (IsProjectReady()) ModifyEx.ShowBalloonTotal();
         }
 
         [CommandMethod("TAL_LANTAVO", "DP_TR", CommandFlags.Modal)]

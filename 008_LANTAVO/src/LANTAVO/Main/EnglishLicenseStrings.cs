@@ -8,12 +8,12 @@ namespace LANTAVO.Main
     internal static class EnglishLicenseStrings
     {
         /// <summary>
-        /// Hidden-text decoder whose table is not in the tree. Returns a stable token "#n" with
+        /// Hidden-text decoder whose table is not in the tree. Returns a stable token "$n" with
         /// n = id ^ key (the entry index); the object and type arguments are never read.
         /// </summary>
         internal static string DecodeString(int id, object unused1, Type unused2, int key)
         {
-            return "#" + (id ^ key);
+            return "$" + (id ^ key);
         }
     }
 }

@@ -6,13 +6,13 @@ namespace LANTAVO.Main
     public partial class EtikTip : System.Windows.Forms.Form
     {
         /// <summary>
-        /// Hidden-text decoder whose table is not in the tree. Returns a stable token "#n" with
+        /// Hidden-text decoder whose table is not in the tree. Returns a stable token "$n" with
         /// n = id ^ key (the entry index), so a dictionary key saved and loaded under different
         /// argument pairs stays the same; the long and the type are never read.
         /// </summary>
         internal static string DecodeString(long unused1, int key, int id, Type unused2)
         {
-            return "#" + (id ^ key);
+            return "$" + (id ^ key);
         }
 
         /// <summary>

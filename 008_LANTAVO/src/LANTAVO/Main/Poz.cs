@@ -38,7 +38,7 @@ namespace LANTAVO.Main
             // 0, the same as when nothing is found.
             int last = 1;
             CDemir dem;
-            for (int i = 1; i < Dms.Count; i++)
+            for (int i = 0; i < Dms.Count; i++)
             {
                 dem = Dms.ElementAt(i).Value;
                 if (dem.PozNo > last)
