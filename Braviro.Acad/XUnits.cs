@@ -7,14 +7,14 @@ namespace Braviro.Acad
 {
     public enum EDistanceUnits { eMillimeters, eCentimeters, eMeters, eKilometers }
 
-    public class XUnits
+    public partial class XUnits
     {
         readonly EDistanceUnits units;
 
         public XUnits(EDistanceUnits units) { this.units = units; }
 
-        /// <summary>The length in the unit this object was made with.</summary>
-        public double CurrentValue { get; set; }
+        /// <summary>The length in the unit this object was made with; a new object holds one unit (CKolon reads a new one's AsCm as centimetres per unit).</summary>
+        public double CurrentValue { get; set; } = 1;
 
         /// <summary>Centimetres in one unit.</summary>
         double CmPerUnit

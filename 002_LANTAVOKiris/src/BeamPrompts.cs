@@ -17,7 +17,7 @@ namespace LANTAVO.Kiris
 	/// form, grid, text-entity and geometry members; most wrappers ignore their trailing key
 	/// arguments.
 	/// </summary>
-	public static class BeamPrompts
+	public static partial class BeamPrompts
 	{
 		public const string PMAXISNM = "\nBoyuna (ana) aks ismi için yazı gösterin (sanal aks için ENTER'e basın):";
 		public const string PKAXISNM = "\nKiriş ekseni ismi için bir yazı gösterin:";

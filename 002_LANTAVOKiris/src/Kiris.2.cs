@@ -10,4 +10,6 @@ using LANTAVO;
 
 namespace LANTAVO.Kiris
 {
+    /// <summary>Named only as a type argument of the decoders; has no members.</summary>
+    internal sealed class DLE { }
 }

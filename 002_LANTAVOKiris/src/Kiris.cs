@@ -15,7 +15,7 @@ namespace LANTAVO.Kiris
             cmdKiris.InitSupportPath(590, 562);
             // Load runs only when HKE is null or empty, and its failure ends start-up.
             if ((AcadLicenseState.HKE == null || AcadLicenseState.HKE.Length < 1) && Load() == false) return;
-            if (ProjectGlobals.STILDWG == null || ProjectGlobals.STILDWG.Length <= 4) Utils.Ⴀ();
+            if (ProjectGlobals.STILDWG == null || ProjectGlobals.STILDWG.Length <= 4) Utils.LoadLicensePaths();
             bool errShow = false;
             // With no days left, start-up continues only if the check matching whether LICPATH is
             // set passes.
@@ -23,22 +23,22 @@ namespace LANTAVO.Kiris
             {
                 if (ProjectGlobals.LICPATH != null && ProjectGlobals.LICPATH.Length > 0)
                 {
-                    if (!Utils.ႥႠ()) return;
+                    if (!Utils.CheckHaspLicense()) return;
                 }
                 else
                 {
-                    if (!Utils.ႥႨ()) return;
+                    if (!Utils.VerifyHaspLogin()) return;
                     errShow = true;
                 }
             }
             // errShow is set only where LICPATH is empty, so this extra check runs only on that
             // path and only when Slot is zero or below.
-            if (errShow == true && AcadLicenseState.Slot <= 0 && !Utils.ႥႤ()) return;
+            if (errShow == true && AcadLicenseState.Slot <= 0 && !Utils.CheckLicense()) return;
             cmdKiris.CheckDatabaseProject<Database>(null, 577, 623);
             KirisHelper.SetProjectRevision(ProjectGlobals.CurrentProject, 'Ō', 'Ŋ');
             Utils.ArxSetRevision(cmdKiris.GetDatabase(535, 'ȟ'));
             if (ProjectGlobals.stylesReady == false) Utils.importStyleDwg((Database)null);
-            Utils.ႥႭ(ProjectGlobals.CurrentProject.UF);
+            Utils.setUnitFormat(ProjectGlobals.CurrentProject.UF);
             
             editor.WriteMessage(cmdKiris.DecodeString(null, '\u001C', 660538975, 4));
             // DocReac is created last, only after every check passes, and never twice.
@@ -62,7 +62,7 @@ namespace LANTAVO.Kiris
         {
             Editor editor = KirisForm.GetActiveEditor('Ï', 197) as Editor;
             string settingPath = KirisForm.LookupCachedString(26551023, typeof(fEtriye), 6);
-            if (Utils.ႥႼ(ref settingPath)) return true;
+            if (Utils.ReadHaspIdentifier(ref settingPath)) return true;
             Section.PrintFormattedMessage(editor, KirisForm.LookupCachedString(26553898, typeof(Resources2.CharTable), 1), new object[1]
             {
                 cmdKiris.DecodeString(null, 'ç', 660538934, 7)

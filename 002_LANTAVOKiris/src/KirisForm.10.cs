@@ -17,11 +17,11 @@ namespace LANTAVO.Kiris
             bu = h.EtrAra2;
             // The elevation difference is multiplied by 100 and then by the drawing scale, so
             // every vertical coordinate below shifts with the level.
-            bv = (axisSettings.BaseElevation - h.Elev) * 100 * axisSettings.Scale;
-            bw = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 12, 120) - baseOffset3 / 2 - bv;
-            bx = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 180, 192) - h.h + baseOffset3 / 2 - bv;
+            bv = (axisSettings.TopElevation - h.Elev) * 100 * axisSettings.Scale;
+            bw = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 12, 120) - baseOffset3 / 2 - bv;
+            bx = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 180, 192) - h.h + baseOffset3 / 2 - bv;
             by = h.h / (h.govNOR + 1);
-            bz = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 404, 480) - by * h.govNOR - bv + 1 * axisSettings.Scale;
+            bz = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 404, 480) - by * h.govNOR - bv + 1 * axisSettings.Scale;
 
             bool ca;
             double cb, cc;
@@ -157,7 +157,7 @@ namespace LANTAVO.Kiris
             Point3d @as, bo;
             double bq;
 
-            bq = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 1005, 921) - baseOffset2 - 50 * axisSettings.Scale;
+            bq = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 1005, 921) - baseOffset2 - 50 * axisSettings.Scale;
             @as = new Point3d(b, bq, 0);
             bo = new Point3d(h, bq, 0);
 
@@ -212,7 +212,7 @@ namespace LANTAVO.Kiris
             Point2dCollection bt;
             CDemir bu, bv, bw;
             double bx;
-            bs = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 848, 804) - baseOffset2 - 65 * axisSettings.Scale;
+            bs = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 848, 804) - baseOffset2 - 65 * axisSettings.Scale;
             bt = new Point2dCollection();
             bq = new Point3d(b, bs, 0);
             br = new Point3d(h, bs, 0);
@@ -245,9 +245,9 @@ namespace LANTAVO.Kiris
                 PopulateRodSet(@as, bx, s, ref bu, ref bv, ref bw);
             }
 
-            bu.Pozs = EtiketTipi.Kesit;
+            bu.Pozs = EtiketTipi.EtrGorunus;
             bu.PozLblLev = 1;
-            bu.Sistem = axisSettings.Settings.Sistem;
+            bu.Sistem = axisSettings.KirGroup.Sistem;
             bu.QtyDec = bp;
             HasValidLength(ref bu, 'ʘ', 759);
             AddBoundary(bt, bu, ProjectGlobals.LAYS[15], false, true);
@@ -258,9 +258,9 @@ namespace LANTAVO.Kiris
             AssignEtrLinks(@as.Name, bu, false, false, true);
             if (bv != null)
             {
-                bv.Pozs = EtiketTipi.Kesit;
+                bv.Pozs = EtiketTipi.EtrGorunus;
                 bv.PozLblLev = 2;
-                bv.Sistem = axisSettings.Settings.Sistem;
+                bv.Sistem = axisSettings.KirGroup.Sistem;
                 bv.QtyDec = bp;
                 HasValidLength(ref bv, '̐', 895);
                 AddBoundary(bt, bv, ProjectGlobals.LAYS[15], false, false);
@@ -271,9 +271,9 @@ namespace LANTAVO.Kiris
 
             if (bw != null)
             {
-                bw.Pozs = EtiketTipi.Kesit;
+                bw.Pozs = EtiketTipi.EtrGorunus;
                 bw.PozLblLev = 3;
-                bw.Sistem = axisSettings.Settings.Sistem;
+                bw.Sistem = axisSettings.KirGroup.Sistem;
                 bw.QtyDec = bp;
                 HasValidLength(ref bw, 'ľ', 337);
                 AddBoundary(bt, bw, ProjectGlobals.LAYS[15], false, false);
@@ -290,31 +290,31 @@ namespace LANTAVO.Kiris
             double bo = b.EtrDia1 == ProjectGlobals.CurrentProject.EtrDia1 ? ProjectGlobals.CurrentProject.EtrKanca : b.EtrDia1 * axisSettings.Scale;
             double bp;
 
-            @as.A.F = 2;
+            @as.SizeA.Multiplier = 2;
             // Inner leg length is the section height less cover on both faces. Min and Max are
             // equal, so the size is fixed.
-            @as.A.Min = bp = b.h - 2 * axisSettings.Cover;
-            @as.A.Max = bp;
-            @as.At = PointListHelper.FormatSize(@as.A, 'Ϝ', 989);
-            @as.B.F = 2;
+            @as.SizeA.Min = bp = b.h - 2 * axisSettings.Cover;
+            @as.SizeA.Max = bp;
+            @as.LabelA = PointListHelper.FormatSize(@as.SizeA, 'Ϝ', 989);
+            @as.SizeB.Multiplier = 2;
             // Same as A, using the section width.
-            @as.B.Min = bp = b.b - 2 * axisSettings.Cover;
-            @as.B.Max = bp;
-            @as.Bt = PointListHelper.FormatSize(@as.B, '̸', 825);
+            @as.SizeB.Min = bp = b.b - 2 * axisSettings.Cover;
+            @as.SizeB.Max = bp;
+            @as.LabelB = PointListHelper.FormatSize(@as.SizeB, '̸', 825);
 
-            @as.C.F = 1;
-            @as.C.Min = bp = bo;
-            @as.C.Max = bp;
-            @as.Ct = PointListHelper.FormatSize(@as.C, 'ɶ', 631);
-            @as.D.F = 1;
-            @as.D.Min = bp = bo;
-            @as.D.Max = bp;
-            @as.Dt = PointListHelper.FormatSize(@as.D, 'Ƿ', 502);
+            @as.SizeC.Multiplier = 1;
+            @as.SizeC.Min = bp = bo;
+            @as.SizeC.Max = bp;
+            @as.LabelC = PointListHelper.FormatSize(@as.SizeC, 'ɶ', 631);
+            @as.SizeD.Multiplier = 1;
+            @as.SizeD.Min = bp = bo;
+            @as.SizeD.Max = bp;
+            @as.LabelD = PointListHelper.FormatSize(@as.SizeD, 'Ƿ', 502);
 
             @as.Dia = b.EtrDia1;
-            @as.DTip = DemirTipi.Coil;
-            @as.Formula = FormulaType.Closed;
-            @as.GapEx.F = 1;
+            @as.DTip = DemirTipi.Etriye;
+            @as.Formula = FormulaType.Normal;
+            @as.GapEx.Multiplier = 1;
             @as.GapEx.Min = bp = s;
             @as.GapEx.Max = bp;
             @as.IsGap = true;
@@ -328,7 +328,7 @@ namespace LANTAVO.Kiris
             // The quantity is whole spacings plus one, so that both ends carry a stirrup. A length
             // of 90 at spacing 15 gives 7. s must not be zero.
             BeamPrompts.SetQuantity<CDemir>(@as, (int)(h / s) + 1, 153, 229);
-            @as.Qtyt = @as.Qty.ToString();
+            @as.QtyLabel = @as.Qty.ToString();
             @as.ShowTotal = false;
         }
     }

@@ -47,20 +47,20 @@ namespace LANTAVO.Kiris
             // When the bar diameter equals the project default, the project hook length is used;
             // otherwise the hook is the diameter times Scale.
             double ddsLoc = pA.EtrDia1 == ProjectGlobals.CurrentProject.EtrDia1 ? ProjectGlobals.CurrentProject.EtrKanca : pA.EtrDia1 * axisSettings.Scale;
-            ddA.A.F = 2;
-            ddA.A.Min = ddA.A.Max = pA.h - 2 * axisSettings.Cover;
-            ddA.At = GetTextValue(ref ddA.A, 188, 198);
-            ddA.C.F = 1;
-            ddA.C.Min = ddA.C.Max = ddsLoc;
-            ddA.Ct = GetTextValue(ref ddA.C, 270, 372);
-            ddA.D.F = 1;
-            ddA.D.Min = ddA.D.Max = ddsLoc;
-            ddA.Dt = GetTextValue(ref ddA.D, 101, 31);
+            ddA.SizeA.Multiplier = 2;
+            ddA.SizeA.Min = ddA.SizeA.Max = pA.h - 2 * axisSettings.Cover;
+            ddA.LabelA = GetTextValue(ref ddA.SizeA, 188, 198);
+            ddA.SizeC.Multiplier = 1;
+            ddA.SizeC.Min = ddA.SizeC.Max = ddsLoc;
+            ddA.LabelC = GetTextValue(ref ddA.SizeC, 270, 372);
+            ddA.SizeD.Multiplier = 1;
+            ddA.SizeD.Min = ddA.SizeD.Max = ddsLoc;
+            ddA.LabelD = GetTextValue(ref ddA.SizeD, 101, 31);
             ddA.Dia = pA.EtrDia1;
-            ddA.GapEx.F = 1;
+            ddA.GapEx.Multiplier = 1;
             ddA.GapEx.Min = ddA.GapEx.Max = GapExt;
-            ddA.DTip = DemirTipi.AskıHadde;
-            ddA.Formula = FormulaType.GapEx_Ie; ddA.IncludeBOM = true;
+            ddA.DTip = DemirTipi.Etriye;
+            ddA.Formula = FormulaType.Normal; ddA.IncludeBOM = true;
             ddA.ShowTotal = false; ddA.Mult = 1;  ddA.GrpAdet = pA.BenzerAdet;
             ddA.Note = LookupCachedString(26551009, typeof(LabelColumnName), 8);
             ddA.PozType = cmdKiris.DecodeString(null, 'ü', 660537970, 7);
@@ -72,30 +72,30 @@ namespace LANTAVO.Kiris
             double Gap = GapExt / axisSettings.Scale;
             if (ProjectGlobals.CurrentProject.DblEtrType != 1)
             {
-                ddA.B.Min = ddA.B.Max = Wn;
-                ddS.B.Min = ddS.B.Max = B2;
-                ddS.B.F = 2;
-                ddS.Bt = GetTextValue(ref ddS.B, 952, 962);
+                ddA.SizeB.Min = ddA.SizeB.Max = Wn;
+                ddS.SizeB.Min = ddS.SizeB.Max = B2;
+                ddS.SizeB.Multiplier = 2;
+                ddS.LabelB = GetTextValue(ref ddS.SizeB, 952, 962);
                 // The count is floor(Hmax/Gap)+1, counting both ends. For example, Hmax=100 and
                 // Gap=15 give 7.
                 int qty = (int)(Hmax / Gap) + 1;
                 BeamPrompts.SetQuantity(ddS, qty, 831, 835);
                 BeamPrompts.SetQuantity(ddA, qty, 605, 545);
                 // Both labels show ddA's count, so ddS's label follows ddA's quantity.
-                ddS.Qtyt = ddA.Qtyt = ddA.Qty.ToString();
+                ddS.QtyLabel = ddA.QtyLabel = ddA.Qty.ToString();
             }
             else
             {
                 // With type 1 there is no second bar, so callers must expect ddS to be null.
                 ddS = null;
-                ddA.B.Min = ddA.B.Max = B1;
+                ddA.SizeB.Min = ddA.SizeB.Max = B1;
                 // QtyRep=2 makes the single bar stand for both sides.
                 ddA.QtyRep = 2;
                 BeamPrompts.SetQuantity(ddA, (int)(Hmax / Gap) + 1, 758, 650);
-                ddA.Qtyt = fCopyMainAxis.FormatText(LookupCachedString(26553082, typeof(LabelStrings), 2), BeamPrompts.GetQuantity(ddA, 963, 932), 940, 'ή');
+                ddA.QtyLabel = fCopyMainAxis.FormatText(LookupCachedString(26553082, typeof(LabelStrings), 2), BeamPrompts.GetQuantity(ddA, 963, 932), 940, 'ή');
             }
-            ddA.B.F = 2;
-            ddA.Bt = ddA.B.Text;
+            ddA.SizeB.Multiplier = 2;
+            ddA.LabelB = ddA.SizeB.Text;
         }
 
         #endregion
@@ -124,30 +124,35 @@ namespace LANTAVO.Kiris
             Wn *= axisSettings.Scale;
             Hn *= axisSettings.Scale;
             B1 *= axisSettings.Scale;
+            B2 *= axisSettings.Scale;
 
-            ddA.A.F = 2; ddA.A.Min = ddA.A.Max = Hn;
-            ddA.At = GetTextValue(ref ddA.A, 114, 8);
-            ddA.B.F = 2; ddA.B.Min = ddA.B.Max = Wn;
-            ddA.Bt = GetTextValue(ref ddA.B, 430, 468);
-            ddA.C.F = 1; ddA.C.Min = ddA.C.Max = dia;
-            ddA.Ct = GetTextValue(ref ddA.C, 984, 930);
-            ddA.D.F = 1; ddA.D.Min = ddA.D.Max = dia;
-            ddA.Dt = GetTextValue(ref ddA.D, 131, 249);
+            ddA.SizeA.Multiplier = 2; ddA.SizeA.Min = ddA.SizeA.Max = Hn;
+            ddA.LabelA = GetTextValue(ref ddA.SizeA, 114, 8);
+            ddA.SizeB.Multiplier = 2; ddA.SizeB.Min = ddA.SizeB.Max = Wn;
+            ddA.LabelB = GetTextValue(ref ddA.SizeB, 430, 468);
+            ddA.SizeC.Multiplier = 1; ddA.SizeC.Min = ddA.SizeC.Max = dia;
+            ddA.LabelC = GetTextValue(ref ddA.SizeC, 984, 930);
+            ddA.SizeD.Multiplier = 1; ddA.SizeD.Min = ddA.SizeD.Max = dia;
+            ddA.LabelD = GetTextValue(ref ddA.SizeD, 131, 249);
             ddA.Dia = pA.EtrDia1;
-            ddA.GapEx.F = 1; ddA.GapEx.Min = ddA.GapEx.Max = GapExt;
+            ddA.GapEx.Multiplier = 1; ddA.GapEx.Min = ddA.GapEx.Max = GapExt;
             BeamPrompts.SetQuantity(ddA, (int)(Hmax / Gap) + 1, 177, 205);
-            ddA.Qtyt = BeamPrompts.GetQuantity(ddA, 441, 478).ToString();
-            ddA.DTip = DemirTipi.AskıHadde;
-            ddA.Formula = FormulaType.GapEx_Ie; ddA.IncludeBOM = true;
+            ddA.QtyLabel = BeamPrompts.GetQuantity(ddA, 441, 478).ToString();
+            ddA.DTip = DemirTipi.Etriye;
+            ddA.Formula = FormulaType.Normal; ddA.IncludeBOM = true;
             ddA.ShowTotal = false; ddA.Mult = 1; ddA.GrpAdet = pA.BenzerAdet;
             ddA.Note = LookupCachedString(26551009, typeof(AxisNameChecker), 8);
             ddA.PozType = cmdKiris.DecodeString(null, '\u000E', 660537974, 3);
             ddA.IsGap = true;
             ddS = CloneDemir(ddA, 813, 831);
-            ddS.B.Min = ddS.B.Max = B1;
+            ddS.SizeB.Min = ddS.SizeB.Max = B1;
             ddS.QtyRep = 2;
             ddS.Qty = (int)(Hmax / Gap) + 1;
-            ddS.Qtyt = string.Format(LookupCachedString(26553072, typeof(LabelStrings), 8), ddS.Qty);
+            ddS.QtyLabel = string.Format(LookupCachedString(26553072, typeof(LabelStrings), 8), ddS.Qty);
+            // The third, middle stirrup spans the fifth of the clear width left between the two.
+            GmMk = CloneDemir(ddA, 813, 831);
+            GmMk.SizeB.Min = GmMk.SizeB.Max = B2;
+            GmMk.LabelB = GetTextValue(ref GmMk.SizeB, 430, 468);
         }
         #endregion
         #region AddBoundary
@@ -166,7 +171,7 @@ namespace LANTAVO.Kiris
                 {
                     ObjectId idKsit = AddPolyline(dDem, PntCol, Sign
                         , axisSettings.Scale, GetProjectFlag(ProjectGlobals.CurrentProject, 406, 'Ƙ')
-                        , isDirectory, StructuralRole.None, isOlam, 506, 388); axisSettings.BoundaryId = idKsit;
+                        , isDirectory, StructuralRole.NotDefined, isOlam, 506, 388); axisSettings.LastId = idKsit;
                     return true;
                 }
             }
@@ -191,10 +196,10 @@ namespace LANTAVO.Kiris
             LANTAVO.Main.DemirTipi dt = dd.DTip;
             switch (dt)
             {
-                case LANTAVO.Main.DemirTipi.AskıHaddeGrup:
+                case LANTAVO.Main.DemirTipi.Govde:
                     sections[etrInd].GovRows = dd.govRows;
                     break;
-                case LANTAVO.Main.DemirTipi.AskıHadde:
+                case LANTAVO.Main.DemirTipi.Etriye:
                     {
                         // is3 takes priority over the viewing side.
                         if (is3)

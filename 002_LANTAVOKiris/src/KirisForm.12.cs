@@ -48,7 +48,7 @@ namespace LANTAVO.Kiris
             #endregion
 
             #region EtrBw
-            etrBw = (axisSettings.BaseElevation - s.Elev) * 100 * axisSettings.Scale;
+            etrBw = (axisSettings.TopElevation - s.Elev) * 100 * axisSettings.Scale;
             #endregion
 
             #region EtrTp
@@ -219,8 +219,8 @@ namespace LANTAVO.Kiris
 
             demir = new CDemir();
             FillDemirProperties(s, numintv, LastIntv, ref demir);
-            demir.Pozs = EtiketTipi.Bottom;
-            demir.Sistem = axisSettings.Units.Sistem;
+            demir.Pozs = EtiketTipi.Gorunus;
+            demir.Sistem = axisSettings.KirGroup.Sistem;
             demir.IsGap = true;
 
             HasValidLength(ref demir, '\u032E', 833);
@@ -242,27 +242,27 @@ namespace LANTAVO.Kiris
 
             double cirdia = Eh / axisSettings.Scale;
 
-            demir.A.F = 1;
+            demir.SizeA.Multiplier = 1;
             // Legs A and C are both set to the bar diameter times Scale, giving a symmetric B2
             // shape.
-            demir.A.Max = demir.A.Min = b.cirDia * axisSettings.Scale;
-            demir.At = GetTextValue(ref demir.A, 482, 408);
+            demir.SizeA.Max = demir.SizeA.Min = b.cirDia * axisSettings.Scale;
+            demir.LabelA = GetTextValue(ref demir.SizeA, 482, 408);
 
-            demir.B.F = 1;
+            demir.SizeB.Multiplier = 1;
             // Straight length is the width less cover on both sides, e.g. b 30 with cover 2.5
             // gives 25.
-            demir.B.Max = demir.B.Min = b.b - 2 * axisSettings.Cover;
-            demir.Bt = GetTextValue(ref demir.B, 404, 494);
+            demir.SizeB.Max = demir.SizeB.Min = b.b - 2 * axisSettings.Cover;
+            demir.LabelB = GetTextValue(ref demir.SizeB, 404, 494);
 
-            demir.C.F = 1;
-            demir.C.Max = demir.C.Min = b.cirDia * axisSettings.Scale;
-            demir.Ct = GetTextValue(ref demir.C, 423, 477);
+            demir.SizeC.Multiplier = 1;
+            demir.SizeC.Max = demir.SizeC.Min = b.cirDia * axisSettings.Scale;
+            demir.LabelC = GetTextValue(ref demir.SizeC, 423, 477);
 
             demir.Dia = b.cirDia;
-            demir.DTip = DemirTipi.Düz;
+            demir.DTip = DemirTipi.Ciroz;
 
-            demir.Formula = FormulaType.B2;
-            demir.GapEx.F = 1;
+            demir.Formula = FormulaType.OmitD;
+            demir.GapEx.Multiplier = 1;
             demir.GapEx.Max = demir.GapEx.Min = Eh;
             demir.IncludeBOM = true;
             demir.Mult = 1;
@@ -275,9 +275,9 @@ namespace LANTAVO.Kiris
             // With more than one web row the quantity text shows rows and bars per row; otherwise
             // it shows the plain count.
             if (b.govNOR > 1)
-                demir.Qtyt = fBar.FormatString(LookupCachedString(26553060, typeof(Section.BlockHost), 4), b.govNOR, BeamPrompts.GetQuantity(demir, 749, 650), 800, 884);
+                demir.QtyLabel = fBar.FormatString(LookupCachedString(26553060, typeof(Section.BlockHost), 4), b.govNOR, BeamPrompts.GetQuantity(demir, 749, 650), 800, 884);
             else
-                demir.Qtyt = demir.Qty.ToString();
+                demir.QtyLabel = demir.Qty.ToString();
 
             demir.ShowTotal = false;
         }
@@ -316,10 +316,10 @@ namespace LANTAVO.Kiris
             FillVerticalDemir(s, p2Ofx - p1Ofx, LastIntv, ref demir);
             #endregion
             #region Properties ff
-            demir.Pozs = EtiketTipi.Bottom;
+            demir.Pozs = EtiketTipi.Gorunus;
             // Wide beams with double stirrups put the label one level lower, at 3 instead of 2.
             demir.PozLblLev = s.b >= s.DblEtrWd ? 3u : 2u;
-            demir.Sistem = axisSettings.Units.Sistem;
+            demir.Sistem = axisSettings.KirGroup.Sistem;
             demir.QtyDec = nod;
             demir.IsGap = true;
             #endregion
@@ -343,25 +343,25 @@ namespace LANTAVO.Kiris
             olcu = p1Ofx / axisSettings.Scale;
             cirdia = p2Ofx / axisSettings.Scale;
 
-            demir.A.F = 1;
-            demir.A.Max = demir.A.Min = b.cirDia * axisSettings.Scale;
-            demir.At = GetTextValue(ref demir.A, 552, 594);
+            demir.SizeA.Multiplier = 1;
+            demir.SizeA.Max = demir.SizeA.Min = b.cirDia * axisSettings.Scale;
+            demir.LabelA = GetTextValue(ref demir.SizeA, 552, 594);
 
-            demir.B.F = 1;
+            demir.SizeB.Multiplier = 1;
             // Vertical bar length is the height less cover top and bottom.
-            demir.B.Max = demir.B.Min = b.h - 2 * axisSettings.Cover;
-            demir.Bt = GetTextValue(ref demir.B, 44, 86);
+            demir.SizeB.Max = demir.SizeB.Min = b.h - 2 * axisSettings.Cover;
+            demir.LabelB = GetTextValue(ref demir.SizeB, 44, 86);
 
-            demir.C.F = 1;
-            demir.C.Max = demir.C.Min = b.cirDia * axisSettings.Scale;
-            demir.Ct = demir.C.Max.ToString();
+            demir.SizeC.Multiplier = 1;
+            demir.SizeC.Max = demir.SizeC.Min = b.cirDia * axisSettings.Scale;
+            demir.LabelC = demir.SizeC.Max.ToString();
 
             demir.Dia = b.cirDia;
 
-            demir.DTip = DemirTipi.Düz;
+            demir.DTip = DemirTipi.Ciroz;
 
-            demir.Formula = FormulaType.B2;
-            demir.GapEx.F = 1;
+            demir.Formula = FormulaType.OmitD;
+            demir.GapEx.Multiplier = 1;
             demir.GapEx.Max = demir.GapEx.Min = p2Ofx;
             demir.IncludeBOM = true;
             demir.Mult = 1;
@@ -373,7 +373,7 @@ namespace LANTAVO.Kiris
             // Here the count is not multiplied by rows; QtyRep is not set, unlike the horizontal
             // bar.
             BeamPrompts.SetQuantity(demir, (int)(olcu / cirdia) + 1, 353, 285);
-            demir.Qtyt = BeamPrompts.GetQuantity(demir, 238, 137).ToString();
+            demir.QtyLabel = BeamPrompts.GetQuantity(demir, 238, 137).ToString();
             demir.ShowTotal = false;
         }
         #endregion

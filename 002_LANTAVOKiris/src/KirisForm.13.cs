@@ -21,7 +21,7 @@ namespace LANTAVO.Kiris {
 
             // A non-positive minimum means no usable distance was found; the position then falls
             // back to mid-span plus half of dx.
-            ata = Utils.Min(distanceList, da, boy);
+            ata = Utils.FindValueInRange(distanceList, da, boy);
             if (ata <= 0) {
                 ata = x + kiris.L / 2 + dx / 2;
                 ata = KirisHelper.RoundLengthValue(ata, 674, 754) * axisSettings.Scale;
@@ -36,22 +36,22 @@ namespace LANTAVO.Kiris {
             double anchorage = demir.Dia * aderFactor;
 
             double endX = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 123, 8) + kiris.X + kiris.L;
-            double top = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 445, 457) - axisSettings.LevelOffset + axisSettings.TopOffset;
+            double top = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 445, 457) - axisSettings.LevelOffset + axisSettings.UstAdvSabit;
             // With a slab present, the top of the bar drops by the slab thickness.
             if (axisSettings.HasSlab)
                 top -= axisSettings.SlabThickness;
 
-            double bottom = top - kiris.h + axisSettings.BottomCover;
-            double inner = top - kiris.h + axisSettings.InnerCover;
+            double bottom = top - kiris.h + axisSettings.Cover;
+            double inner = top - kiris.h + axisSettings.Cover;
 
             double barX;
-            if (kiris.MesnR == OturmaTipi.Serbest) {
-                barX = endX - axisSettings.SupportOffset;
+            if (kiris.MesnR == OturmaTipi.Console) {
+                barX = endX - axisSettings.Cover;
                 PointListHelper.AddPoint<Point2dCollection>(points, new Point2d(barX, top), 261, 323);
                 PointListHelper.AddPoint<Point2dCollection>(points, new Point2d(barX, bottom), 847, 777);
                 // The free right end's length covers span, left support, beam depth and three
                 // support offsets.
-                return kiris.L + kiris.S1BL + kiris.h - 3 * axisSettings.SupportOffset;
+                return kiris.L + kiris.S1BL + kiris.h - 3 * axisSettings.Cover;
             }
 
             double span = kiris.S1BR + kiris.S2BR - gap;
@@ -63,9 +63,9 @@ namespace LANTAVO.Kiris {
                 return codeLength;
             }
 
-            double rise = span + kiris.h - axisSettings.BottomCover;
+            double rise = span + kiris.h - axisSettings.Cover;
             if (anchorage > rise) {
-                rise = span + kiris.h - axisSettings.InnerCover;
+                rise = span + kiris.h - axisSettings.Cover;
                 barX = endX + kiris.S2BR - gap;
 
                 double hook;
@@ -128,15 +128,15 @@ namespace LANTAVO.Kiris {
             // neighbor is only dereferenced on the free-left path, where its elevation is
             // compared.
             CKiris neighbor = FindKirisByName(kiris);
-            double top = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 722, 678) - axisSettings.LevelOffset + axisSettings.TopOffset;
+            double top = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 722, 678) - axisSettings.LevelOffset + axisSettings.UstAdvSabit;
             if (axisSettings.HasSlab)
                 top -= axisSettings.SlabThickness;
 
-            double bottom = top - kiris.h + axisSettings.BottomCover;
-            double inner = top - kiris.h + axisSettings.InnerCover;
+            double bottom = top - kiris.h + axisSettings.Cover;
+            double inner = top - kiris.h + axisSettings.Cover;
 
-            if (kiris.MesnL == OturmaTipi.Serbest) {
-                barX = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 96, 19) + axisSettings.SupportOffset;
+            if (kiris.MesnL == OturmaTipi.Console) {
+                barX = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 96, 19) + axisSettings.Cover;
                 PointListHelper.AddPoint<Point2dCollection>(points, new Point2d(barX, bottom), 422, 480);
                 PointListHelper.AddPoint<Point2dCollection>(points, new Point2d(barX, top), 779, 845);
 
@@ -160,7 +160,7 @@ namespace LANTAVO.Kiris {
                     PointListHelper.AddPoint<Point2dCollection>(points, new Point2d(barX, top), 278, 336);
                     // The second point is read after TryRoundBarLength runs, so endPoints follow
                     // the rounded position.
-                    KirisHelper.TryRoundBarLength(ref points, axisSettings.Scale, false, Dir.SOL, 4, 1);
+                    KirisHelper.TryRoundBarLength(ref points, axisSettings.Scale, false, Dir.Left, 4, 1);
 
                     Point2d second = fBar.GetPoint<Point2dCollection>(points, 1, 69, 94);
                     barX = KirisMessages.GetPointCoordinate(ref second, '\u01CE', '\u01F0');
@@ -171,13 +171,13 @@ namespace LANTAVO.Kiris {
 
                 // length is only assigned on this Level path; the Stepped and Continued outcomes
                 // leave the caller's value as it was.
-                length = kiris.h + kiris.L + kiris.S2BR - 3 * axisSettings.SupportOffset;
+                length = kiris.h + kiris.L + kiris.S2BR - 3 * axisSettings.Cover;
                 return SectionOutcome.Level;
             }
 
             double span = kiris.S1BL + kiris.S2BL - gap;
             // level is only used for the end markers, two bar spacings below the unshifted top.
-            double level = top - axisSettings.TopOffset + 2 * axisSettings.BarSpacing;
+            double level = top - axisSettings.UstAdvSabit + 2 * axisSettings.BarSpacing;
 
             if (span > codeLength) {
                 barX = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 121, 10) + kiris.X + kiris.S2BL - codeLength;
@@ -189,10 +189,10 @@ namespace LANTAVO.Kiris {
                 return SectionOutcome.Completed;
             }
 
-            double rise = span + kiris.h - axisSettings.BottomCover;
+            double rise = span + kiris.h - axisSettings.Cover;
             if (anchorage > rise) {
                 barX = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 951, 964) + kiris.X - kiris.S1BL + gap;
-                rise = span + kiris.h - axisSettings.InnerCover;
+                rise = span + kiris.h - axisSettings.Cover;
 
                 double hook;
                 if (anchorage - rise < 1.2 * demir.Dia * axisSettings.Scale)

@@ -11,7 +11,7 @@ namespace LANTAVO.Kiris
         bool BuildPlacementPoints()
         {
             double boy = 0;
-            double katsayi = ControlHelpers.GetAderCode<CProject>(ProjectGlobals.CurrentProject, 712, '˧') * 0.1 * axisSettings.dcmYaz2;
+            double katsayi = ControlHelpers.GetAderCode<CProject>(ProjectGlobals.CurrentProject, 712, '˧') * 0.1 * axisSettings.Scale;
             double kirisSonu = 0;
             double ankraj;
             double sagMesnet;
@@ -24,8 +24,8 @@ namespace LANTAVO.Kiris
             CDemir sonrakiDemir = new CDemir();
             // Start x and the drawing row y are set once, and bas carries over from one beam to
             // the next, so a bar runs across beams until a support or a split resets it.
-            double y = BeamPrompts.GetPointCoordinate(ref axisSettings.genislik, 370, 262) - (axisSettings.uzanmaMesafesi + baseOffset2) - 2 * axisSettings.ozelMesafe;
-            double bas = BeamPrompts.GetPointCoordinate(ref axisSettings.genislik, 859, 808) + axisSettings.sabitCerceve;
+            double y = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 370, 262) - (axisSettings.UstAdvSabit + baseOffset2) - 2 * axisSettings.MinOffset;
+            double bas = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 859, 808) + axisSettings.Cover;
 
             // Rebuilt on every call; BuildBeamLayout and the later marking read the beams
             // collected here.
@@ -35,9 +35,9 @@ namespace LANTAVO.Kiris
             {
                 CKiris kiris = eleman;
                 var sonraki = FindKirisByName(kiris);
-                kirisSonu = BeamPrompts.GetPointCoordinate(ref axisSettings.genislik, 947, 960) + kiris.X + kiris.L;
+                kirisSonu = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 947, 960) + kiris.X + kiris.L;
 
-                TryAssignSystem(kiris, DemirTipi.Govde, ref demir, Dir.Sol);
+                TryAssignSystem(kiris, DemirTipi.Govde, ref demir, Dir.Left);
                 // Beams without web-bar rows draw nothing and leave bas unchanged, so the next
                 // beam's bar starts from the same point.
                 if (demir.govRows == 0)
@@ -53,9 +53,9 @@ namespace LANTAVO.Kiris
                 double solMesnet = kiris.S1BL + kiris.S2BL;
                 // Only the axis' main beam resets the start, pulling it back by one anchorage from
                 // the left support when that support is a wall or wider than the anchorage.
-                if (ReferenceEquals(kiris, axisSettings.aksMainKiris) && (kiris.MesnL == OturmaTipi.Perde || solMesnet > ankraj))
+                if (ReferenceEquals(kiris, axisSettings.FirstBeam) && (kiris.MesnL == OturmaTipi.Yari_Rijit_Dar || solMesnet > ankraj))
                 {
-                    bas = BeamPrompts.GetPointCoordinate(ref axisSettings.genislik, 687, 732) + kiris.X + kiris.S2BL - ankraj;
+                    bas = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 687, 732) + kiris.X + kiris.S2BL - ankraj;
                     // startPoints always receive pairs of points: one where the bar ends and one
                     // for its hook mark an anchorage away.
                     kancaX = bas + ankraj;
@@ -66,17 +66,17 @@ namespace LANTAVO.Kiris
                 // The last beam on the axis closes the bar and ends the whole walk with true.
                 if (!(sonraki is CKiris))
                 {
-                    sagMesnet = kiris.S1BR + kiris.S2BR - axisSettings.sabitCerceve;
+                    sagMesnet = kiris.S1BR + kiris.S2BR - axisSettings.Cover;
                     // A right support wider than the anchorage lets the bar stop one anchorage
                     // past the inner face; otherwise it runs to the outer face less the frame
                     // offset.
                     son = sagMesnet > ankraj
                         ? kirisSonu - kiris.S1BR + ankraj
-                        : kirisSonu + kiris.S2BR - axisSettings.sabitCerceve;
+                        : kirisSonu + kiris.S2BR - axisSettings.Cover;
                     boy = son - bas;
                     if (sagMesnet > ankraj)
                     {
-                        boy = KirisHelper.RoundLengthValue(son - bas, 7, 87) * axisSettings.dcmYaz2;
+                        boy = KirisHelper.RoundLengthValue(son - bas, 7, 87) * axisSettings.Scale;
                         kancaX = son - ankraj;
                         startPoints.Add(new Point3d(kancaX, y, 0));
                         startPoints.Add(new Point3d(bas + boy, y, 0));
@@ -85,16 +85,16 @@ namespace LANTAVO.Kiris
                     // An over-long bar is cut at maxBoy and the next piece starts one anchorage
                     // back so the two overlap. With bas 0, maxBoy 1200 and ankraj 50, the second
                     // piece starts at 1150.
-                    if (boy > axisSettings.maxBoy)
+                    if (boy > axisSettings.MaxLength)
                     {
                         selectedBeams.Add(kiris);
-                        BuildBeamLayout(bas, axisSettings.maxBoy, kiris, ref demir);
-                        bas = bas + axisSettings.maxBoy - ankraj;
+                        BuildBeamLayout(bas, axisSettings.MaxLength, kiris, ref demir);
+                        bas = bas + axisSettings.MaxLength - ankraj;
                         startPoints.Add(new Point3d(bas, y, 0));
                         startPoints.Add(new Point3d(bas + ankraj, y, 0));
                         if (sagMesnet > ankraj)
                         {
-                            boy = KirisHelper.RoundLengthValue(son - bas, 494, 446) * axisSettings.dcmYaz2;
+                            boy = KirisHelper.RoundLengthValue(son - bas, 494, 446) * axisSettings.Scale;
                             kancaX = son - ankraj;
                             startPoints.Add(new Point3d(kancaX, y, 0));
                             startPoints.Add(new Point3d(bas + boy, y, 0));
@@ -116,13 +116,13 @@ namespace LANTAVO.Kiris
                 if (sagMesnet > 2 * ankraj)
                 {
                     son = kirisSonu - kiris.S1BR + ankraj;
-                    boy = KirisHelper.RoundLengthValue(son - bas, 27, 75) * axisSettings.dcmYaz2;
-                    if (boy > axisSettings.maxBoy)
+                    boy = KirisHelper.RoundLengthValue(son - bas, 27, 75) * axisSettings.Scale;
+                    if (boy > axisSettings.MaxLength)
                     {
                         selectedBeams.Add(kiris);
-                        BuildBeamLayout(bas, axisSettings.maxBoy, kiris, ref demir);
-                        bas = bas + axisSettings.maxBoy - ankraj;
-                        boy = KirisHelper.RoundLengthValue(son - bas, 735, 655) * axisSettings.dcmYaz2;
+                        BuildBeamLayout(bas, axisSettings.MaxLength, kiris, ref demir);
+                        bas = bas + axisSettings.MaxLength - ankraj;
+                        boy = KirisHelper.RoundLengthValue(son - bas, 735, 655) * axisSettings.Scale;
                         startPoints.Add(new Point3d(bas, y, 0));
                         startPoints.Add(new Point3d(bas + ankraj, y, 0));
                     }
@@ -136,7 +136,7 @@ namespace LANTAVO.Kiris
                 }
 
                 CKiris sonrakiKiris = sonraki as CKiris;
-                TryAssignSystem(sonrakiKiris, DemirTipi.Govde, ref sonrakiDemir, Dir.Sol);
+                TryAssignSystem(sonrakiKiris, DemirTipi.Govde, ref sonrakiDemir, Dir.Left);
                 // Diameter, row count and quantity must all match for the bar to continue into the
                 // next beam.
                 demirFarkli = demir.Dia != sonrakiDemir.Dia
@@ -155,7 +155,7 @@ namespace LANTAVO.Kiris
                 {
                     son = sagMesnet > gerekliMesnet
                         ? kirisSonu - kiris.S1BR + ankraj
-                        : kirisSonu + kiris.S2BR - axisSettings.sabitCerceve;
+                        : kirisSonu + kiris.S2BR - axisSettings.Cover;
                     boy = son - bas;
                     if (sagMesnet > gerekliMesnet)
                     {
@@ -164,8 +164,8 @@ namespace LANTAVO.Kiris
                         // order is swapped compared with the unshifted case.
                         if (axisSettings.kaydirma > 0)
                         {
-                            startPoints.Add(new Point3d(son, y + axisSettings.ozelMesafe, 0));
-                            startPoints.Add(new Point3d(kancaX, y + axisSettings.ozelMesafe, 0));
+                            startPoints.Add(new Point3d(son, y + axisSettings.MinOffset, 0));
+                            startPoints.Add(new Point3d(kancaX, y + axisSettings.MinOffset, 0));
                         }
                         else
                         {
@@ -174,11 +174,11 @@ namespace LANTAVO.Kiris
                         }
                     }
 
-                    if (boy > axisSettings.maxBoy)
+                    if (boy > axisSettings.MaxLength)
                     {
                         selectedBeams.Add(kiris);
-                        BuildBeamLayout(bas, axisSettings.maxBoy, kiris, ref demir);
-                        bas = bas + axisSettings.maxBoy - ankraj;
+                        BuildBeamLayout(bas, axisSettings.MaxLength, kiris, ref demir);
+                        bas = bas + axisSettings.MaxLength - ankraj;
                         boy = son - bas;
                         startPoints.Add(new Point3d(bas, y, 0));
                         startPoints.Add(new Point3d(bas + ankraj, y, 0));
@@ -191,7 +191,7 @@ namespace LANTAVO.Kiris
                     // plus the frame offset when the support is too narrow.
                     bas = sagMesnet > gerekliMesnet
                         ? kirisSonu + kiris.S2BR - ankraj
-                        : kirisSonu - kiris.S1BR + axisSettings.sabitCerceve;
+                        : kirisSonu - kiris.S1BR + axisSettings.Cover;
                     if (sagMesnet > gerekliMesnet)
                     {
                         if (axisSettings.kaydirma > 0)
@@ -210,14 +210,14 @@ namespace LANTAVO.Kiris
 
                 // Same bars and section: the bar runs on through the support, and it is only cut
                 // once it would reach maxBoy.
-                boy = BeamPrompts.GetPointCoordinate(ref axisSettings.genislik, 179, 192) + sonrakiKiris.X - bas;
-                if (boy < axisSettings.maxBoy)
+                boy = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 179, 192) + sonrakiKiris.X - bas;
+                if (boy < axisSettings.MaxLength)
                 {
                     selectedBeams.Add(kiris);
                     continue;
                 }
 
-                boy = axisSettings.maxBoy;
+                boy = axisSettings.MaxLength;
                 selectedBeams.Add(kiris);
                 BuildBeamLayout(bas, boy, kiris, ref demir);
                 bas = bas + boy - ankraj;
@@ -231,19 +231,19 @@ namespace LANTAVO.Kiris
         void ApplyRebarPattern(Point2dCollection P1, CKiris item, ref CDemir shp)
         {
             // Bar spacing scales with this diameter in the same way the anchorage does.
-            double demArasi = ControlHelpers.GetAderCode<CProject>(ProjectGlobals.CurrentProject, 55, '\u0019') * 0.1 * axisSettings.dcmYaz2 * shp.Dia;
+            double demArasi = ControlHelpers.GetAderCode<CProject>(ProjectGlobals.CurrentProject, 55, '\u0019') * 0.1 * axisSettings.Scale * shp.Dia;
 
             object katman = ProjectGlobals.LAYS[5];
-            Placement.SetPoz(P1, ref shp);
-            shp.Pozs = EtiketTipi.YatayText;
+            Poz.FillDimensionsFromPoints(P1, ref shp);
+            shp.Pozs = EtiketTipi.Normal;
 
             shp.DemIsmi = cmdKiris.DecodeString(null, 'l', 660537932, 3);
             int adet = BeamPrompts.GetQuantity(shp, 6, 97);
-            shp.Qtyt = adet.ToString();
+            shp.QtyLabel = adet.ToString();
 
-            AddBoundary(P1, shp, katman as string, GetProjectFlag(ProjectGlobals.CurrentProject, 49, '>'), axisSettings.yaziGoster);
+            AddBoundary(P1, shp, katman as string, GetProjectFlag(ProjectGlobals.CurrentProject, 49, '>'), axisSettings.showText);
 
-            DrawSectionLines(item, P1, DemirTipi.Ust, 0);
+            DrawSectionLines(item, P1, DemirTipi.Montaj, 0);
             // minX and maxX are the hook bar's horizontal extent, used to find the beams it
             // crosses.
             double minX = ((IEnumerable<Point2d>)cmdKiris.ToPointArray(P1, 387, 'Ɣ')).Min(p => Selectors.Instance.PointScoreA(p));
@@ -252,23 +252,23 @@ namespace LANTAVO.Kiris
             foreach (CKiris kiris in selectedKirises)
             {
                 double kesit = ComputeSectionHeight(kiris);
-                double sag = BeamPrompts.GetPointCoordinate(ref axisSettings.genislik, 759, 644) + kiris.X + kiris.L / 2 + kesit / 4;
-                double sol = BeamPrompts.GetPointCoordinate(ref axisSettings.genislik, 485, 406) + kiris.X + kiris.L / 2 - kesit / 4;
+                double sag = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 759, 644) + kiris.X + kiris.L / 2 + kesit / 4;
+                double sol = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 485, 406) + kiris.X + kiris.L / 2 - kesit / 4;
                 // A beam counts as crossed when the bar overlaps a band of half the section height
                 // centred on the beam's midspan.
                 if (minX < sag && maxX > sol)
                 {
-                    kiris.IdMon = axisSettings.monId;
+                    kiris.IdMon = axisSettings.LastId;
                 }
             }
 
-            double yaziX = BeamPrompts.GetPointCoordinate(ref axisSettings.genislik, 51, 64) + item.X + item.S2UL + 40 * axisSettings.dcmYaz2;
-            double yaziY = BeamPrompts.GetPointCoordinate(ref axisSettings.genislik, 282, 366) - baseOffset3;
+            double yaziX = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 51, 64) + item.X + item.S2UL + 40 * axisSettings.Scale;
+            double yaziY = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 282, 366) - baseOffset3;
             // Text drops by the beam's level below the reference. With refKot 3.00, Elev 2.80 and
             // dcmYaz2 1, it moves 20 units lower.
-            yaziY -= (axisSettings.refKot - item.Elev) * 100 * axisSettings.dcmYaz2;
+            yaziY -= (axisSettings.TopElevation - item.Elev) * 100 * axisSettings.Scale;
 
-            DrawLeaderAnnotation(yaziX, yaziY, Dir.Sol, Dir.Alt, shp, false);
+            DrawLeaderAnnotation(yaziX, yaziY, Dir.Left, Dir.Down, shp, false);
             ClampToMinimum(ref axisSettings.kancaKot);
         }
     }

@@ -15,15 +15,15 @@ namespace LANTAVO.Kiris {
             var rebarName = LookupCachedString(26551017, typeof(KirisHelper), 0);
             var layer = ProjectGlobals.LAYS[5];
             var count = kiris.govNOR;
-            var topY = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 198, 178) - (axisSettings.TopOffset + baseOffset2) - baseY - axisSettings.MinOffset;
-            if (axisSettings.ShowDimensions) { topY -= axisSettings.DimensionOffset; }
+            var topY = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 198, 178) - (axisSettings.UstAdvSabit + baseOffset2) - baseY - axisSettings.MinOffset;
+            if (axisSettings.active) { topY -= axisSettings.DimensionOffset; }
             // Spaces the count bars evenly inside the beam height, leaving a gap above the first
             // and below the last. With h = 60 and count = 3 the spacing is 15, so the bars sit 15,
             // 30 and 45 below topY.
             var spacing = kiris.h / (count + 1);
             // Difference between the reference elevation and the beam's elevation, times 100 and
             // the drawing scale. It is subtracted from the balloon's Y.
-            var elevationOffset = (axisSettings.ReferenceElevation - kiris.Elev) * 100d * axisSettings.Scale;
+            var elevationOffset = (axisSettings.TopElevation - kiris.Elev) * 100d * axisSettings.Scale;
             for (var index = 0; index < count; index++) {
                 var offset = spacing * (index + 1);
                 // The point list is reused for every bar, so it is cleared before each bar's two
@@ -39,31 +39,31 @@ namespace LANTAVO.Kiris {
             PointListHelper.ClearPoints(points, 481, 'ƻ');
             PointListHelper.AddPoint(points, new Point2d(x, topY), 901, 963);
             PointListHelper.AddPoint(points, new Point2d(x + width, topY), 230, 160);
-            Placement.FromPoints(points, ref rebar);
-            rebar.Pozs = EtiketTipi.None;
+            Poz.FillDimensionsFromPoints(points, ref rebar);
+            rebar.Pozs = EtiketTipi.Normal;
             rebar.DemIsmi = LookupCachedString(26553071, typeof(AxisExpectedMatcher), 5);
             rebar.QtyRep = count;
             // With one bar or none, the quantity text holds only the rebar quantity. With more, it
             // is formatted together with the bar count.
             if (count <= 1) {
-                rebar.Qtyt = BeamPrompts.GetQuantity(rebar, 978, 949).ToString();
+                rebar.QtyLabel = BeamPrompts.GetQuantity(rebar, 978, 949).ToString();
             } else {
-                rebar.Qtyt = fBar.FormatString(LookupCachedString(26553057, typeof(Resources2.ResourceKey), 1), count, BeamPrompts.GetQuantity(rebar, 498, 405), 373, 289);
+                rebar.QtyLabel = fBar.FormatString(LookupCachedString(26553057, typeof(Resources2.ResourceKey), 1), count, BeamPrompts.GetQuantity(rebar, 498, 405), 373, 289);
             }
-            AddBoundary(points, rebar, layer, KirisHelper.ReadProjectFlags(ProjectGlobals.CurrentProject, 51, 'n'), axisSettings.ShowBoundary);
+            AddBoundary(points, rebar, layer, KirisHelper.ReadProjectFlags(ProjectGlobals.CurrentProject, 51, 'n'), axisSettings.showText);
             rebar.govRows = count;
             // Every selected beam gets the same entity id as the rebar, and the list is emptied
             // afterwards.
             foreach (var beam in selectedBeams) {
-                beam.IdGov = rebar.Id = axisSettings.EntityId;
+                beam.IdGov = rebar.Id = axisSettings.LastId;
             }
             selectedBeams.Clear();
             var balloonX = x + width / 2d;
             var balloonY = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 974, 954) - spacing * count;
-            if (balloonX > 0.1 * axisSettings.Scale || balloonX < 0.1 * axisSettings.Scale) {
+            if (balloonX > 0.1 * axisSettings.Scale || balloonX < -0.1 * axisSettings.Scale) {
                 var balloonScale = ProjectGlobals.CurrentProject.BalonScale;
                 var balloonPoint = new Point3d(balloonX, balloonY - elevationOffset + balloonScale / 2d + baseOffset, 0d);
-                CreateBalloon(axisSettings.EntityId, balloonPoint);
+                CreateBalloon(axisSettings.LastId, balloonPoint);
             }
             ClampToMinimum(ref baseY);
             AssignEtrLinks(rebarName, rebar, false, false, true);
@@ -119,8 +119,8 @@ namespace LANTAVO.Kiris {
                     leftBeam = selectedKirises.First(closure.MatchesLeftTargetChecked); }
                 else { leftBeam = null; }
                 axisSettings.CurrentKiris = leftBeam;
-                axisSettings.ActiveKiris = axisSettings.CurrentKiris;
-                if (axisSettings.ShowDimensions) {
+                axisSettings.CurrentKiris = axisSettings.CurrentKiris;
+                if (axisSettings.active) {
                     TryBuildDimensions(closure.Target, rightBeam, leftBeam, isFirst, isLast, ref sectionCount);
                 }
                 if (flipSide) {

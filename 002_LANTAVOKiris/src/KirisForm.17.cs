@@ -45,9 +45,9 @@ namespace LANTAVO.Kiris
       offsetB = widthB;
       // A free-supported neighbour starts the bar at the origin-derived coordinate plus cover
       // instead of at the left axis face.
-      if (neighbor != null && neighbor.MesnL == OturmaTipi.Serbest)
+      if (neighbor != null && neighbor.MesnL == OturmaTipi.Console)
       {
-        x = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 270, 381) + axisSettings.Cover;
+        x = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 270, 381) + axisSettings.Cover;
       }
       else
       {
@@ -154,11 +154,11 @@ namespace LANTAVO.Kiris
       Dir direction = Dir.None
     )
     {
-      if (Utils.TryGetDemir(kiris, type, ref demir, direction) == false)
+      if (Utils.TryFillBar(kiris, type, ref demir, direction) == false)
       {
         return false;
       }
-      demir.Sistem = axisSettings.DefaultDemir.Sistem;
+      demir.Sistem = axisSettings.KirGroup.Sistem;
       return true;
     }
 
@@ -258,7 +258,7 @@ namespace LANTAVO.Kiris
         height,
         offset;
       span = kiris.S1BL + kiris.S2BL - gap;
-      height = span + kiris.h - axisSettings.TopCover;
+      height = span + kiris.h - axisSettings.Cover;
       // With the option on, a height within maxHeight is used unrounded and skips the limit test.
       if (ProjectGlobals.CurrentProject.useKirGonyeHx == true)
       {

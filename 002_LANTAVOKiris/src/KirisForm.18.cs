@@ -22,21 +22,21 @@ namespace LANTAVO.Kiris
             Point2d anchor = GetOriginPoint(428, 485);
             string dimStyle = cmdKiris.DecodeString(null, '!', 660539867, 1);
             string dimLayer = ProjectGlobals.LAYS[13];
-            TryAssignSystem(h, DemirTipi.Düz, ref s, default(Dir));
+            TryAssignSystem(h, DemirTipi.Montaj, ref s, default(Dir));
             yRebar = s.Dia * bs;
 
             // Start point of the bar at the left support
-            x = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 65, 50) + gap;
+            x = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 65, 50) + gap;
             if (!ReferenceEquals(b, null))
-                x = b.MesnL == OturmaTipi.Manuel
-                    ? BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 110, 29) + axisSettings.Cover
+                x = b.MesnL == OturmaTipi.Console
+                    ? BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 110, 29) + axisSettings.Cover
                     : axisSettings.AxisPositions[b.AksL] - b.S1BL + gap;
             y = Aks - (h.h - axisSettings.Cover);
             PointListHelper.AddPoint(kise, new Point2d(x, y), 615, 545);
             y += h.h - axisSettings.Cover * 2d;
             PointListHelper.AddPoint(kise, new Point2d(x, y), 8, 78);
 
-            if (!ReferenceEquals(b, null) && b.MesnL != OturmaTipi.Manuel)
+            if (!ReferenceEquals(b, null) && b.MesnL != OturmaTipi.Console)
             {
                 br = b.S1BL + b.S2BL - gap;
                 // When the rebar length fits inside the left support (yRebar < br), the lower
@@ -65,7 +65,7 @@ namespace LANTAVO.Kiris
             x = axisSettings.AxisPositions[axisName] + br - gap;
             // br is reset so the right anchor runs only when the right support is not manual.
             br = 0d;
-            if (h.MesnR != OturmaTipi.Manuel)
+            if (h.MesnR != OturmaTipi.Console)
             {
                 br = h.S1BR + h.S2BR - gap;
                 if (yRebar < br)
@@ -103,9 +103,9 @@ namespace LANTAVO.Kiris
             double offset = baseOffset3;
             // Beam elevation differs from the base elevation in metres. The factor 100 converts it
             // to drawing units, so 0.5 m gives 50 * Scale.
-            double shift = (axisSettings.BaseElevation - b.Elev) * 100d * axisSettings.Scale;
-            double yTop = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 93, 41) - shift - offset;
-            double yBottom = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 248, 140) - shift - b.h + offset;
+            double shift = (axisSettings.TopElevation - b.Elev) * 100d * axisSettings.Scale;
+            double yTop = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 93, 41) - shift - offset;
+            double yBottom = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 248, 140) - shift - b.h + offset;
             double yLine = yTop;
             double xStart = 0d, xEnd = 0d;
             bool IsUst = false, IsAlt = false;
@@ -167,7 +167,7 @@ namespace LANTAVO.Kiris
 
             switch (s)
             {
-                case DemirTipi.Düz:
+                case DemirTipi.Montaj:
                     yLine = yTop;
                     break;
                 case (DemirTipi)5:

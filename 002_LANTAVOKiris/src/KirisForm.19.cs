@@ -15,17 +15,17 @@ namespace LANTAVO.Kiris
     {
         void DrawBeamDimensions(CKiris beam, CKiris nextBeam, ref CDemir bar, double top, ref Point2dCollection points, bool isFirst = false, bool useOwnBeam = true)
         {
-            double barUnit = ControlHelpers.GetAderCode(LANTAVO.Main.ProjectGlobals.CurrentProject, 364) * 0.1 * axisSettings.Scale;
+            double barUnit = LANTAVO.Main.ProjectGlobals.CurrentProject.AderA * 0.1 * axisSettings.Scale;
             double anchorUnit = LANTAVO.Main.ProjectGlobals.CurrentProject.AderU_1 * 0.1 * axisSettings.Scale;
 
             int mode = 2;
             bool onSupport = false;
-            Point2d anchor = GetOriginPoint();
+            Point2d anchor = Point2d.Origin;
             string dimStyleName = cmdKiris.DecodeString(null, '<', 660539866, 0);
             string layerName = LANTAVO.Main.ProjectGlobals.LAYS[13];
 
-            TryAssignSystem(beam, DemirTipi.L, ref bar, Dir.None);
-            int diameterCount = ChooseDiameter(beam, DemirTipi.L);
+            TryAssignSystem(beam, DemirTipi.Aciklik, ref bar, Dir.None);
+            int diameterCount = ChooseDiameter(beam, DemirTipi.Aciklik);
             double offset = diameterCount * barUnit;
 
             double x;
@@ -50,14 +50,14 @@ namespace LANTAVO.Kiris
                 x = axisSettings.AxisPositions[nextBeam.AksR] - nextBeam.S1BR - width / 2d - offset / 2d;
             }
 
-            PointListHelper.AddPoint(points, new Point2d(x, y));
+            points.Add(new Point2d(x, y));
 
             if (nextBeam != null)
             {
                 // nextBeam is always recorded. The current beam is added only when nextBeam does
                 // not sit on an axis support.
                 selectedBeams.Add(nextBeam);
-                if (nextBeam.MesnR == OturmaTipi.Ekse)
+                if (nextBeam.MesnR == OturmaTipi.Left)
                 {
                     onSupport = true;
                     width = 0d;
@@ -93,7 +93,7 @@ namespace LANTAVO.Kiris
                 selectedBeams.Add(beam);
             }
 
-            PointListHelper.AddPoint(points, new Point2d(x, y));
+            points.Add(new Point2d(x, y));
             // Move y from the top bar line down to the bottom bar line: beam height minus cover at
             // top and bottom. For example, h 60 and cover 3 gives a 54 drop.
             y -= height - axisSettings.Cover * 2d;
@@ -101,12 +101,12 @@ namespace LANTAVO.Kiris
             // Only mode 2 adds the lower corner, which makes a vertical leg. Mode 1 ends the bar
             // at the top line, one diameter in from the left face.
             if (mode == 2)
-                PointListHelper.AddPoint(points, new Point2d(x, y));
+                points.Add(new Point2d(x, y));
 
             // A hook is only computed when there is a horizontal width to anchor into. If it
             // succeeds, it replaces point index 2, so the point order above must stay as it is.
-            if (width > 0d && TryComputeAnchor(bar.Dia, anchorUnit, -1d, width, height, fBar.GetPoint(points, 1), ref anchor))
-                ControlHelpers.UpdatePoint2dCollection(points, 2, anchor);
+            if (width > 0d && TryComputeAnchor(bar.Dia, anchorUnit, -1d, width, height, points[1], ref anchor))
+                points[2] = anchor;
             // Length available inside the section. For example, width 30, height 60 and cover 3
             // gives 30 + 60 - 6 = 84.
             length = width + height - 2d * axisSettings.Cover;
@@ -119,23 +119,23 @@ namespace LANTAVO.Kiris
                 // 16 at Scale 1 gives a tail of at least 19.2.
                 if (length - width < 1.2 * bar.Dia * axisSettings.Scale)
                     length = width + 1.2 * bar.Dia * axisSettings.Scale;
-                PointListHelper.AddPoint(points, new Point2d(x - length + width, y));
+                points.Add(new Point2d(x - length + width, y));
             }
 
-            KirisHelper.TryRoundBarLength(ref points, axisSettings.Scale, true, Dir.Down);
+            Poz.roundBarLength(ref points, axisSettings.Scale, true, Dir.Down);
 
-            Point2d point = fBar.GetPoint(points, 0);
+            Point2d point = points[0];
             // The dimension line sits 12.5 scaled units above the first bar point.
-            y = KirisMessages.GetPointCoordinate(ref point) + 12.5 * axisSettings.Scale;
+            y = point.Y + 12.5 * axisSettings.Scale;
             // A non-positive DimOffset adds another 5 scaled units of clearance.
-            y += axisSettings.DimOffset > 0d ? 0d : 5d * axisSettings.Scale;
+            y += axisSettings.LabelOffset > 0d ? 0d : 5d * axisSettings.Scale;
 
             // The first bar gets its dimension drawn at once, up to the right face of its beam. It
             // records no end point.
             if (isFirst)
             {
-                point = fBar.GetPoint(points, 0);
-                Point3d start = new Point3d(KirisMessages.GetPointCoordinate(ref point), y, 0d);
+                point = points[0];
+                Point3d start = new Point3d(point.X, y, 0d);
                 Point3d end = new Point3d(axisSettings.AxisPositions[beam.AksR] + beam.S2BR, y, 0d);
                 addDim(dimStyleName, layerName, null, start, end, 7.5 * axisSettings.Scale, true, false);
                 return;
@@ -161,10 +161,10 @@ namespace LANTAVO.Kiris
 
             double halfWidth = (beam.S1BL + beam.S2BL) / 2d;
 
-            barUnit = ControlHelpers.GetAderCode(LANTAVO.Main.ProjectGlobals.CurrentProject, 158) * 0.1 * axisSettings.Scale;
+            barUnit = LANTAVO.Main.ProjectGlobals.CurrentProject.AderA * 0.1 * axisSettings.Scale;
 
             // With no first beam, the bar counts as unsupported.
-            supported = (axisSettings.FirstBeam == null ? false : axisSettings.FirstBeam.MesnL == OturmaTipi.Ekse);
+            supported = (axisSettings.FirstBeam == null ? false : axisSettings.FirstBeam.MesnL == OturmaTipi.Left);
             if (bar.Dia * barUnit >= halfWidth)
                 return false;
 
@@ -181,7 +181,7 @@ namespace LANTAVO.Kiris
         int DrawDimensionRow(CKiris previousBeam, CKiris beam, ref CDemir bar, double top, ref Point2dCollection points, bool isFirst = false, bool continues = false)
         {
             // This unit is halved, so the 2x and 4x multiples below are one and two full units.
-            double barUnit = ControlHelpers.GetAderCode(LANTAVO.Main.ProjectGlobals.CurrentProject, 365) * 0.1 * axisSettings.Scale / 2d;
+            double barUnit = LANTAVO.Main.ProjectGlobals.CurrentProject.AderA * 0.1 * axisSettings.Scale / 2d;
 
             Point3d start;
             Point3d end;
@@ -195,9 +195,9 @@ namespace LANTAVO.Kiris
             string dimStyleName = cmdKiris.DecodeString(null, 'j', 660539870, 4);
             string layerName = LANTAVO.Main.ProjectGlobals.LAYS[13];
 
-            TryAssignSystem(beam, DemirTipi.L, ref bar, Dir.None);
+            TryAssignSystem(beam, DemirTipi.Aciklik, ref bar, Dir.None);
 
-            int diameterCount = ChooseDiameter(beam, DemirTipi.L);
+            int diameterCount = ChooseDiameter(beam, DemirTipi.Aciklik);
 
             y = top - axisSettings.Cover;
 
@@ -213,7 +213,7 @@ namespace LANTAVO.Kiris
                 selectedBeams.Add(previousBeam);
             }
 
-            PointListHelper.AddPoint(points, new Point2d(x, y));
+            points.Add(new Point2d(x, y));
 
             if (!continues)
             {
@@ -231,7 +231,7 @@ namespace LANTAVO.Kiris
                     result = 1;
                     continues = true;
                     x = axisSettings.AxisPositions[beam.AksL] + beam.S2BL - bar.Dia * barUnit * 2d;
-                    PointListHelper.AddPoint(points, new Point2d(x, y));
+                    points.Add(new Point2d(x, y));
                 }
             }
 
@@ -239,26 +239,26 @@ namespace LANTAVO.Kiris
                 x = axisSettings.AxisPositions[beam.AksR] - beam.S1BR + bar.Dia * barUnit * 2d;
 
             selectedBeams.Add(beam);
-            PointListHelper.AddPoint(points, new Point2d(x, y));
+            points.Add(new Point2d(x, y));
 
-            KirisHelper.TryRoundBarLength(ref points, axisSettings.Scale, true, Dir.Down);
+            Poz.roundBarLength(ref points, axisSettings.Scale, true, Dir.Down);
 
-            point = fBar.GetPoint(points, 0);
-            y = KirisMessages.GetPointCoordinate(ref point) + 12.5 * axisSettings.Scale;
+            point = points[0];
+            y = point.Y + 12.5 * axisSettings.Scale;
 
-            y += axisSettings.DimOffset > 0d ? 0d : 5d * axisSettings.Scale;
+            y += axisSettings.LabelOffset > 0d ? 0d : 5d * axisSettings.Scale;
 
             if (isFirst)
             {
-                point = fBar.GetPoint(points, 0);
-                start = new Point3d(KirisMessages.GetPointCoordinate(ref point), y, 0d);
+                point = points[0];
+                start = new Point3d(point.X, y, 0d);
                 end = new Point3d(axisSettings.AxisPositions[beam.AksL] + beam.S2BL, y, 0d);
                 addDim(dimStyleName, layerName, null, start, end, 7.5 * axisSettings.Scale, true, false);
             }
             else
             {
-                point = fBar.GetPoint(points, 0);
-                endPoints.Add(new Point3d(KirisMessages.GetPointCoordinate(ref point), y, 0d));
+                point = points[0];
+                endPoints.Add(new Point3d(point.X, y, 0d));
             }
 
             if (continues)
@@ -268,8 +268,8 @@ namespace LANTAVO.Kiris
                 if (result == 0)
                     x -= bar.Dia * barUnit * 2d;
                 start = new Point3d(x, y, 0d);
-                point = fBar.GetPoint(points, 1);
-                end = new Point3d(KirisMessages.GetPointCoordinate(ref point), y, 0d);
+                point = points[1];
+                end = new Point3d(point.X, y, 0d);
                 addDim(dimStyleName, layerName, null, start, end, 7.5 * axisSettings.Scale, true, false);
             }
 
@@ -290,7 +290,7 @@ namespace LANTAVO.Kiris
         void DrawLeaderAnnotation(double x, double y, Dir direction, Dir side, CDemir bar, bool top = true)
         {
             Point3d anchor;
-            Point3d balloonPosition = PointListHelper.GetDefaultPoint();
+            Point3d balloonPosition = Point3d.Origin;
             Point3dCollection vertices;
             Leader leader;
 
@@ -308,20 +308,20 @@ namespace LANTAVO.Kiris
                 CalculateBottomBalloonPosition(anchor, direction, side, vertices, ref balloonPosition);
             }
 
-            CreateBalloon(axisSettings.BalloonBlockId, balloonPosition);
+            CreateBalloon(axisSettings.LastId, balloonPosition);
             leader = new Leader();
 
-            fBar.SetLeaderScale(leader, LANTAVO.Main.ProjectGlobals.CurrentProject.BkmTxtHt);
-            fBar.SetLeaderScale(leader, 1d);
+            leader.Dimscale = LANTAVO.Main.ProjectGlobals.CurrentProject.BkmTxtHt;
+            leader.Dimscale = 1d;
 
-            fCopyMainAxis.SetEntityLayer(leader, LANTAVO.Main.ProjectGlobals.LAYS[7]);
-            enumerator = GetPointEnumerator(vertices) as IEnumerator;
+            leader.Layer = LANTAVO.Main.ProjectGlobals.LAYS[7];
+            enumerator = vertices.GetEnumerator();
             try
             {
                 while (enumerator.MoveNext())
                 {
                     vertex = (Point3d)enumerator.Current;
-                    fBar.AppendLeaderVertex(leader, vertex);
+                    leader.AppendVertex(vertex);
                 }
             }
 

@@ -62,19 +62,19 @@ namespace LANTAVO.Kiris
 		private void RefreshPathList()
 		{
 			GetComboItems<ComboBox>(axisComboBox2, 851, '̺').Clear();
-			for (int i = 0; i < axisSettings.Paths.Count; i++)
+			for (int i = 0; i < axisSettings.MainAxes.Count; i++)
 			{
-				if (KirisMessages.ContainsText<string, string>(axisSettings.Paths[i], cmdKiris.DecodeString(null, 'W', 660539999, 8), 689, 663))
+				if (KirisMessages.ContainsText<string, string>(axisSettings.MainAxes[i], cmdKiris.DecodeString(null, 'W', 660539999, 8), 689, 663))
 				{
 					continue;
 				}
-				GetComboItems<ComboBox>(axisComboBox2, 664, '˱').Add(axisSettings.Paths[i]);
+				GetComboItems<ComboBox>(axisComboBox2, 664, '˱').Add(axisSettings.MainAxes[i]);
 			}
 		}
 
 		private void AddPath(string b)
 		{
-			if (KirisMessages.ContainsText<string, string>(axisSettings.CurrentPath, b, 544, 518))
+			if (KirisMessages.ContainsText<string, string>(axisSettings.MainAxis, b, 544, 518))
 			{
 				return;
 			}
@@ -89,23 +89,23 @@ namespace LANTAVO.Kiris
 			}
 			// The current path is set before the duplicate check, so choosing an existing name
 			// still switches to it but only a new name is appended to the list and combo box.
-			axisSettings.CurrentPath = b;
+			axisSettings.MainAxis = b;
 			// Clearing the selected index forces the next selection to be made against the new
 			// path.
-			axisSettings.SelectedIndex = -1;
-			if (!axisSettings.Paths.Contains(b))
+			axisSettings.AksIndex = -1;
+			if (!axisSettings.MainAxes.Contains(b))
 			{
-				axisSettings.Paths.Add(b);
+				axisSettings.MainAxes.Add(b);
 				axisComboBox2.Items.Add(b);
 				axisComboBox2.SelectedIndex = axisComboBox2.FindStringExact(b);
-				UpdateSelection();
+				UpdateControls();
 				DrawPreviewImage();
 			}
 		}
 
 		private void SelectCurrentPath()
 		{
-			int num = Section.FindComboBoxItemIndex<string, ComboBox>(axisComboBox2, axisSettings.CurrentPath, 83, '\u0010');
+			int num = Section.FindComboBoxItemIndex<string, ComboBox>(axisComboBox2, axisSettings.MainAxis, 83, '\u0010');
 			// Selection is left unchanged when the current path is not in the combo box.
 			if (num >= 0)
 			{
@@ -153,18 +153,18 @@ namespace LANTAVO.Kiris
 			{
 				BeamPrompts.SetControlText<Control, string>(axisSettings.StatusText, LookupCachedString(26551022, typeof(Section.DemirPredicates), 7), 638, 'ȶ');
 				BeamPrompts.SetControlText<Control, string>(nameTextBox, LookupCachedString(26551023, typeof(KirisFilter), 6), 988, 'Δ');
-				SetPictureImage<Image, PictureBox>(axisSettings.Preview, null, '̂', 776);
+				SetPictureImage<Image, PictureBox>(axisSettings.SeatPicture, null, '̂', 776);
 				return;
 			}
-			if (KirisMessages.ContainsText<string, string>(axisSettings.CurrentPath, LookupCachedString(26551021, typeof(LabelFormat), 4), 376, 350))
+			if (KirisMessages.ContainsText<string, string>(axisSettings.MainAxis, LookupCachedString(26551021, typeof(LabelFormat), 4), 376, 350))
 			{
 				return;
 			}
-			if (KirisMessages.ContainsText<string, string>(axisSettings.CurrentPath, cmdKiris.DecodeString(null, '\u00AD', 660539991, 0), 304, 278))
+			if (KirisMessages.ContainsText<string, string>(axisSettings.MainAxis, cmdKiris.DecodeString(null, '\u00AD', 660539991, 0), 304, 278))
 			{
 				axisSettings.StatusText.Text = LookupCachedString(26551019, typeof(AxisClosure), 2);
 				nameTextBox.Text = LookupCachedString(26551018, typeof(Section.DemirPredicates), 3);
-				axisSettings.Preview.Image = null;
+				axisSettings.SeatPicture.Image = null;
 				return;
 			}
 			UpdateGrid();
@@ -195,7 +195,7 @@ namespace LANTAVO.Kiris
 		{
 			// Without a current path nothing can be added, so the user is warned and the form
 			// stays as it is.
-			if (BeamPrompts.GetStringLength<string>(axisSettings.CurrentPath, 841, 873) < 1)
+			if (BeamPrompts.GetStringLength<string>(axisSettings.MainAxis, 841, 873) < 1)
 			{
 				KirisHelper.ShowMessageBox<string, string>(cmdKiris.DecodeString(null, ']', 660539735, 6), LookupCachedString(26550629, typeof(Section.BlockHost), 6), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, 760, 673);
 				return;
@@ -205,7 +205,7 @@ namespace LANTAVO.Kiris
 			BeamPrompts.HideControl<Control>(this, 410, 395);
 			AddNewAks();
 			Show();
-			UpdateSelection();
+			UpdateControls();
 		}
 
 		/// <summary>

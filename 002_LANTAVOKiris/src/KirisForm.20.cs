@@ -23,8 +23,8 @@ namespace LANTAVO.Kiris {
 			double scale, h1, v1, spacing, dx, dy;
 
 			// Clearing first keeps the centre at pts[0], so the fixed indices below hold.
-			KirisHelper.ClearPoints(pts);
-			ControlHelpers.AddPoint3d(pts, cp3dc);
+			pts.Clear();
+			pts.Add(cp3dc);
 
 			//
 			// Draw label leader
@@ -32,7 +32,7 @@ namespace LANTAVO.Kiris {
 			scale = LANTAVO.Main.ProjectGlobals.CurrentProject.BalonScale;
 
 			h1 = (h == LANTAVO.Main.Dir.Right) ? 1.0 : -1.0;
-			v1 = (v == LANTAVO.Main.Dir.Upward) ? 1.0 : -1.0;
+			v1 = (v == LANTAVO.Main.Dir.Up) ? 1.0 : -1.0;
 			spacing = 2.5 * scale;
 
 			// First leg starts one scale unit sideways and against v, then dy turns it back toward
@@ -41,26 +41,26 @@ namespace LANTAVO.Kiris {
 				cp3dc.X + h1 * scale, cp3dc.Y - v1 * scale, 0.0
 			);
 
-			if (v == LANTAVO.Main.Dir.Upward) {
-				dy = 2.0 * scale + 7.5 * axisSettings.HeightFactor;
+			if (v == LANTAVO.Main.Dir.Up) {
+				dy = 2.0 * scale + 7.5 * axisSettings.Scale;
 			}
 			else {
-				dy = -2.0 * scale - 10.0 * axisSettings.HeightFactor;
+				dy = -2.0 * scale - 10.0 * axisSettings.Scale;
 			}
 
-			ControlHelpers.AddPoint3d(pts, p3d);
+			pts.Add(p3d);
 
 			p3d = new Autodesk.AutoCAD.Geometry.Point3d(
 				p3d.X, p3d.Y + dy, 0.0
 			);
 
-			ControlHelpers.AddPoint3d(pts, p3d);
+			pts.Add(p3d);
 
 			p3d = new Autodesk.AutoCAD.Geometry.Point3d(
 				p3d.X + h1 * spacing, p3d.Y, 0.0
 			);
 
-			ControlHelpers.AddPoint3d(pts, p3d);
+			pts.Add(p3d);
 
 			// Label sits on the horizontal leg, pts[2] to pts[3], so the points must be added in
 			// this order after the clear. With scale 1, HeightFactor 1, Right and Upward, the leg
@@ -92,8 +92,8 @@ namespace LANTAVO.Kiris {
 
 			double scale, h1, dy, dx;
 
-			KirisHelper.ClearPoints(pts);
-			ControlHelpers.AddPoint3d(pts, cp3dc);
+			pts.Clear();
+			pts.Add(cp3dc);
 
 			//
 			// Draw label leader
@@ -104,24 +104,24 @@ namespace LANTAVO.Kiris {
 			// Same as h1 * 2.5 * scale.
 			dx = (1.0 * h1 > 0) ? +2.5 * scale : -2.5 * scale;
 
-			if (v == LANTAVO.Main.Dir.Upward) {
-				dy = 1.0 * scale + 5.0 * axisSettings.HeightFactor;
+			if (v == LANTAVO.Main.Dir.Up) {
+				dy = 1.0 * scale + 5.0 * axisSettings.Scale;
 			}
 			else {
-				dy = -1.0 * scale - 10.0 * axisSettings.HeightFactor;
+				dy = -1.0 * scale - 10.0 * axisSettings.Scale;
 			}
 
 			p3d = new Autodesk.AutoCAD.Geometry.Point3d(
 				cp3dc.X, cp3dc.Y + dy, 0.0
 			);
 
-			ControlHelpers.AddPoint3d(pts, p3d);
+			pts.Add(p3d);
 
 			p3d = new Autodesk.AutoCAD.Geometry.Point3d(
 				p3d.X + dx, p3d.Y, 0.0
 			);
 
-			ControlHelpers.AddPoint3d(pts, p3d);
+			pts.Add(p3d);
 
 			// Here there is no offset point, so the horizontal leg is pts[1] to pts[2].
 			l3d = Braviro.Acad.Ge.Midpoint(pts[1], pts[2]);
@@ -147,23 +147,23 @@ namespace LANTAVO.Kiris {
 
 			// Free slot is found before anything is created, so a false return adds nothing to the
 			// drawing.
-			if ((indx = fBar.GetFreeSoftPointerIndex(old)) < 0) {
+			if ((indx = Utils.dntGetAvailableSoftPointerIndex(old)) < 0) {
 				return false;
 			}
 
 			newb = new Balon();
-			Utils.SetDefaults(ref newb, true);
+			Utils.ApplyProjectSettings(ref newb, true);
 			// Copying after the defaults lets the old balon's properties override them.
-			Utils.CopyProperties(old, ref newb);
+			Utils.ReadBalloonData(old, ref newb);
 
-			fBar.SetLabelType(newb, 1u);
+			newb.LblType = 1u;
 
-			ApplyBalonOptions(newb, false);
-			cmdKiris.SetCircleCenter(newb, cp3d);
+			newb.InclBom = false;
+			newb.Center = cp3d;
 
 			oid = SymTbl.AddToCurrentSpaceAndClose(newb, Dbase.Database);
 
-			return Utils.SetSoftPointer(old, oid, indx);
+			return Utils.SetChildIds(old, oid, indx);
 		}
 	}
 }

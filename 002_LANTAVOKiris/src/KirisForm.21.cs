@@ -21,7 +21,7 @@ namespace LANTAVO.Kiris
             CKiris source = null;
             pointCase = 0;
             Point2dCollection points = new Point2dCollection();
-            double baseY = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 173, 217) - (axisSettings.TopMargin + baseOffset2 + axisSettings.BandHeight) + axisSettings.BandShift;
+            double baseY = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 173, 217) - (axisSettings.UstAdvSabit + baseOffset2 + axisSettings.BandHeight) + axisSettings.BandShift;
             if (axisSettings.ShowRuler)
             {
                 baseY -= axisSettings.RulerHeight;
@@ -31,20 +31,20 @@ namespace LANTAVO.Kiris
             baseY -= hasRightItems ? axisSettings.RightItemsHeight : 5 * axisSettings.Scale;
             FillKirisData(ref rightKiris);
             FillKirisData(ref leftKiris);
-            if (axisSettings.LeftKiris != null)
+            if (leftKiris != null)
             {
                 // Bottom level in drawing units: elevation times 100, times Scale, minus depth h.
                 // With Elev 3.2, Scale 1 and h 50 this gives 270. A missing neighbour counts as
                 // bottom 0.
-                leftBottom = axisSettings.LeftKiris.Elev * 100 * axisSettings.Scale - axisSettings.LeftKiris.h;
+                leftBottom = leftKiris.Elev * 100 * axisSettings.Scale - leftKiris.h;
             }
             else
             {
                 leftBottom = 0;
             }
-            if (axisSettings.RightKiris != null)
+            if (rightKiris != null)
             {
-                rightBottom = axisSettings.RightKiris.Elev * 100 * axisSettings.Scale - axisSettings.RightKiris.h;
+                rightBottom = rightKiris.Elev * 100 * axisSettings.Scale - rightKiris.h;
             }
             else
             {
@@ -67,20 +67,20 @@ namespace LANTAVO.Kiris
                 {
                     selectedBeams.Add(kiris);
                 }
-                leaderY = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 554, 606) - rightKiris.h + baseOffset3;
+                leaderY = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 554, 606) - rightKiris.h + baseOffset3;
                 // When the right support is Ksm the leader goes to the left of the AksL axis,
                 // offset by S1BL and 50 units; otherwise it goes right of the section by half its
                 // height plus 50 units.
-                if (rightKiris.MesnR == OturmaTipi.Ksm)
+                if (rightKiris.MesnR == OturmaTipi.Console)
                 {
                     leaderX = axisSettings.AxisPositions[rightKiris.AksL] - rightKiris.S1BL - 50 * axisSettings.Scale;
                 }
                 else
                 {
-                    leaderX = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 803, 848) + rightKiris.X + rightKiris.S2BL + ComputeSectionHeight(rightKiris) / 2 + 50 * axisSettings.Scale;
+                    leaderX = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 803, 848) + rightKiris.X + rightKiris.S2BL + ComputeSectionHeight(rightKiris) / 2 + 50 * axisSettings.Scale;
                 }
                 labelName = rightKiris.Name;
-                DrawSectionLines(rightKiris, points, DemirTipi.KsvIsek, 0D);
+                DrawSectionLines(rightKiris, points, DemirTipi.Aciklik, 0D);
             }
             else if (leftEnd)
             {
@@ -94,7 +94,7 @@ namespace LANTAVO.Kiris
                 if (sourceBottom >= leftBottom)
                 {
                     CollectDimensionPoints(leftKiris, rightKiris, ref demir, baseY, ref points, sourceBottom > leftBottom);
-                    pointCase = sourceBottom > leftBottom && source.MesnL == OturmaTipi.Ksm ? 1 : 0;
+                    pointCase = sourceBottom > leftBottom && source.MesnL == OturmaTipi.Console ? 1 : 0;
                 }
                 else
                 {
@@ -104,20 +104,20 @@ namespace LANTAVO.Kiris
                         pointCase = 1;
                     }
                 }
-                if (source.MesnL == OturmaTipi.Ksm)
+                if (source.MesnL == OturmaTipi.Console)
                 {
-                    leaderX = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 331, 312) + rightKiris.X + rightKiris.S2BL + 75 * axisSettings.Scale;
+                    leaderX = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 331, 312) + rightKiris.X + rightKiris.S2BL + 75 * axisSettings.Scale;
                 }
                 else
                 {
-                    leaderX = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 525, 638) + source.X + source.S2BL + ComputeSectionHeight(source) / 2 + 50 * axisSettings.Scale;
+                    leaderX = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 525, 638) + source.X + source.S2BL + ComputeSectionHeight(source) / 2 + 50 * axisSettings.Scale;
                 }
-                leaderY = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 104, 28) - source.h + baseOffset3;
+                leaderY = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 104, 28) - source.h + baseOffset3;
                 // Shifts the leader down by the elevation gap to BaseElevation, using the same 100
                 // * Scale factor as the bottom levels.
-                leaderY -= (axisSettings.BaseElevation - source.Elev) * 100 * axisSettings.Scale;
+                leaderY -= (axisSettings.TopElevation - source.Elev) * 100 * axisSettings.Scale;
                 labelName = rightKiris.Name;
-                DrawSectionLines(source, points, DemirTipi.KsvIsek, 0D);
+                DrawSectionLines(source, points, DemirTipi.Aciklik, 0D);
             }
             else if (rightEnd)
             {
@@ -128,7 +128,7 @@ namespace LANTAVO.Kiris
                 // When a Ksm right support sits exactly at the neighbour's bottom, the comparison
                 // level is replaced by currentKiris's bottom, and the flag routes the lower case
                 // to the two-sided collector.
-                if (source.MesnR == OturmaTipi.Ksm && sourceBottom == rightBottom)
+                if (source.MesnR == OturmaTipi.Console && sourceBottom == rightBottom)
                 {
                     rightBottom = currentKiris.Elev * 100 * axisSettings.Scale - currentKiris.h;
                     rightBottom = KirisHelper.RoundToNearestStep(rightBottom, 0.1 * axisSettings.Scale, 'Ű', 278);
@@ -137,7 +137,7 @@ namespace LANTAVO.Kiris
                 if (sourceBottom >= rightBottom)
                 {
                     bool raised = false;
-                    if (sourceBottom > rightBottom && source.MesnR == OturmaTipi.Ksm)
+                    if (sourceBottom > rightBottom && source.MesnR == OturmaTipi.Console)
                     {
                         pointCase = 2;
                         raised = true;
@@ -145,10 +145,10 @@ namespace LANTAVO.Kiris
                         // of BandShift.
                         baseY -= axisSettings.BandShift > 0 ? axisSettings.BandHeight : -1 * axisSettings.BandHeight;
                     }
-                    AddBarDimensions(leftKiris, rightKiris, ref demir, baseY, ref points, raised);
-                    // Reads axisSettings.RightKiris directly, so this path needs it set; pointCase
+                    DrawDimensionRow(leftKiris, rightKiris, ref demir, baseY, ref points, raised);
+                    // Reads rightKiris directly, so this path needs it set; pointCase
                     // 3 overrides an earlier 2.
-                    if (axisSettings.RightKiris.MesnL == OturmaTipi.Ksm)
+                    if (rightKiris.MesnL == OturmaTipi.Console)
                     {
                         pointCase = 3;
                     }
@@ -159,27 +159,27 @@ namespace LANTAVO.Kiris
                 }
                 else
                 {
-                    if (source.MesnR == OturmaTipi.Ksm)
+                    if (source.MesnR == OturmaTipi.Console)
                     {
                         pointCase = 2;
                         baseY -= axisSettings.BandShift > 0 ? axisSettings.BandHeight : -1 * axisSettings.BandHeight;
                     }
                     CollectDimensionPointsRight(source, source, ref demir, baseY, ref points);
                 }
-                if (source.MesnR == OturmaTipi.Ksm)
+                if (source.MesnR == OturmaTipi.Console)
                 {
                     leaderX = axisSettings.AxisPositions[source.AksL] - source.S1BL - 75 * axisSettings.Scale;
                 }
                 else
                 {
-                    leaderX = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 574, 589) + source.X + source.S2BL + ComputeSectionHeight(source) / 2 + 50 * axisSettings.Scale;
+                    leaderX = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 574, 589) + source.X + source.S2BL + ComputeSectionHeight(source) / 2 + 50 * axisSettings.Scale;
                 }
-                leaderY = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 161, 213) - source.h + baseOffset3;
-                leaderY -= (axisSettings.BaseElevation - source.Elev) * 100 * axisSettings.Scale;
+                leaderY = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 161, 213) - source.h + baseOffset3;
+                leaderY -= (axisSettings.TopElevation - source.Elev) * 100 * axisSettings.Scale;
                 // Labels with leftKiris.Name, so leftKiris must be non-null on this branch even
                 // though source may fall back to it.
                 labelName = leftKiris.Name;
-                DrawSectionLines(source, points, DemirTipi.KsvIsek, 0D);
+                DrawSectionLines(source, points, DemirTipi.Aciklik, 0D);
             }
             else
             {
@@ -194,7 +194,7 @@ namespace LANTAVO.Kiris
                 }
                 else if (sourceBottom >= rightBottom)
                 {
-                    AddBarDimensions(leftKiris, rightKiris, ref demir, baseY, ref points, true);
+                    DrawDimensionRow(leftKiris, rightKiris, ref demir, baseY, ref points, true);
                 }
                 else if (sourceBottom >= leftBottom)
                 {
@@ -204,21 +204,21 @@ namespace LANTAVO.Kiris
                 {
                     CollectDimensionPointsRight(rightKiris, rightKiris, ref demir, baseY, ref points);
                 }
-                leaderX = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 856, 811) + source.X + source.S2BL + ComputeSectionHeight(source) / 2 + 50 * axisSettings.Scale;
-                leaderY = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 934, 978) - rightKiris.h + baseOffset3;
-                leaderY -= (axisSettings.BaseElevation - rightKiris.Elev) * 100 * axisSettings.Scale;
+                leaderX = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 856, 811) + source.X + source.S2BL + ComputeSectionHeight(source) / 2 + 50 * axisSettings.Scale;
+                leaderY = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 934, 978) - rightKiris.h + baseOffset3;
+                leaderY -= (axisSettings.TopElevation - rightKiris.Elev) * 100 * axisSettings.Scale;
                 labelName = rightKiris.Name;
-                DrawSectionLines(rightKiris, points, DemirTipi.KsvIsek, 0D);
+                DrawSectionLines(rightKiris, points, DemirTipi.Aciklik, 0D);
             }
-            Placement.Compute(points, ref demir);
+            Poz.FillDimensionsFromPoints(points, ref demir);
             // Placement runs first so the computed demir gets the length label type and an empty
             // name before drawing.
-            demir.Pozs = EtiketTipi.Uzunluk;
+            demir.Pozs = EtiketTipi.Normal;
             demir.DemIsmi = "";
-            AddBoundary(points, demir, ProjectGlobals.LAYS[5], KirisHelper.ReadProjectFlags<CProject>(ProjectGlobals.CurrentProject, 338, 'č'), axisSettings.ShowBoundary);
+            AddBoundary(points, demir, ProjectGlobals.LAYS[5], KirisHelper.ReadProjectFlags<CProject>(ProjectGlobals.CurrentProject, 338, 'č'), axisSettings.showText);
             foreach (CKiris beam in selectedBeams)
             {
-                beam.IdAck = axisSettings.AnnotationId;
+                beam.IdAck = axisSettings.LastId;
             }
             AssignEtrLinks(labelName, demir, false, false, true);
             // Skips the leader when leaderX is within 0.1 * Scale of zero, treating that as no

@@ -21,14 +21,14 @@ namespace LANTAVO.Kiris
             var cmd = cmdKiris.DecodeString(null, 'ò', 660539871, 5);
             var layer = LAYS[13];
 
-            var factor = (double)(cmdKiris.GetAderA(PRJ, 292, 372) * .1 * axisSettings.ႠႳ);
-            TryAssignSystem(nextBeam, DemirTipi.Alt, ref rebar, Dir.YnR);
+            var factor = (double)(cmdKiris.GetAderA(CurrentProject, 292, 372) * .1 * axisSettings.Scale);
+            TryAssignSystem(nextBeam, DemirTipi.Aciklik, ref rebar, Dir.Right);
             // The bar sits at the beam's bottom face, raised by the cover-type setting.
-            y = elevation - beam.h + axisSettings.ႭႳ;
-            x = BeamPrompts.GetPointCoordinate(ref axisSettings.ႭႣ, 844, 831) + nextBeam.X - rebar.Dia * factor + nextBeam.S2BL;
+            y = elevation - beam.h + axisSettings.Cover;
+            x = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 844, 831) + nextBeam.X - rebar.Dia * factor + nextBeam.S2BL;
             PointListHelper.Ⴗ(points, new Point2d(x, y), 86, 16);
 
-            var axisX = axisSettings.Ⴄ[nextBeam.AksR];
+            var axisX = axisSettings.AxisPositions[nextBeam.AksR];
             var barLength = rebar.Dia * factor;
             // Second end lies one anchorage length (bar diameter times factor) past the nextBeam
             // axis, less its S1BR.
@@ -37,15 +37,15 @@ namespace LANTAVO.Kiris
             PointListHelper.Ⴗ(points, new Point2d(x, y), 437, 499);
             // Rounding runs before the dimension so the drawn dimension starts from the rounded
             // first point.
-            KirisHelper.TryRoundBarLength(ref points, axisSettings.ႠႳ, true, Dir.ႨႭ, 72, 77);
-            offset = axisSettings.ႠႠ;
-            offset += axisSettings.ႠႼ;
+            KirisHelper.TryRoundBarLength(ref points, axisSettings.Scale, true, Dir.Right, 72, 77);
+            offset = axisSettings.BarDimOffset;
+            offset += axisSettings.MinOffset;
 
             var firstPoint = fBar.GetPoint(points, 0, 742, 765);
             // Dimension is drawn below the bar, dropped by the sum of the two offset settings.
             start = new Point3d(KirisMessages.GetPointCoordinate(ref firstPoint, 'Ȧ', 'Ș'), y - offset, 0d);
-            end = new Point3d(axisSettings.Ⴄ[nextBeam.AksL] + nextBeam.S2BL, y - offset, 0d);
-            addDim(cmd as string, layer as string, null, start, end, 10d * axisSettings.ႠႳ, false, false);
+            end = new Point3d(axisSettings.AxisPositions[nextBeam.AksL] + nextBeam.S2BL, y - offset, 0d);
+            addDim(cmd as string, layer as string, null, start, end, 10d * axisSettings.Scale, false, false);
             selectedBeams.Add(nextBeam);
         }
     }

@@ -27,12 +27,12 @@ namespace LANTAVO.Kiris
             string bw = LookupCachedString(26551020, typeof(KirisMessages), 5);
 
             bx = new Point2dCollection();
-            by = 75 * axisSettings.ႠႳ;
+            by = 75 * axisSettings.Scale;
             // The bar row count comes from b when it exists, otherwise from h. So at least one of
             // b and h must be non-null.
             if (b == null) bv = h.govNOR; else bv = b.govNOR;
-            bt = BeamPrompts.GetPointCoordinate(ref axisSettings.ႭႣ, 238, 154) - (axisSettings.ႠႣ + baseOffset2) - baseY - axisSettings.ႠႼ;
-            if (axisSettings.ႣႰ) bt -= axisSettings.ႭႰ;
+            bt = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 238, 154) - (axisSettings.UstAdvSabit + baseOffset2) - baseY - axisSettings.MinOffset;
+            if (axisSettings.HasSecondLayer) bt -= axisSettings.LayerSpacing;
 
             //kesit ozeliklerini al.
             FillKirisData(ref b);
@@ -44,7 +44,7 @@ namespace LANTAVO.Kiris
             bs = bz.h / (bv + 1);
             // The elevation difference is scaled by 100 and the drawing scale to get the vertical
             // shift used later for the balloon.
-            ca = (axisSettings.ႭႨ - bz.Elev) * 100 * axisSettings.ႠႳ;
+            ca = (axisSettings.TopElevation - bz.Elev) * 100 * axisSettings.Scale;
 
             bu = 0;
             while (bu < bv)
@@ -59,7 +59,7 @@ namespace LANTAVO.Kiris
                     }
                     // This indexes the axis dictionary without a ContainsKey check, unlike the
                     // s-only branch, so h.AksL must be present here.
-                    bq = axisSettings.Ⴄ[h.AksL] + h.S2BL + by;
+                    bq = axisSettings.AxisPositions[h.AksL] + h.S2BL + by;
                     bw = h.Name;
                     DrawSectionLines(h, bx, LANTAVO.Main.DemirTipi.Govde, bs * (bu + 1));
                 }
@@ -75,10 +75,10 @@ namespace LANTAVO.Kiris
                     }
                     // When h's left axis is not in the axis table, the balloon x falls back to a
                     // computed point plus the offset.
-                    if (axisSettings.Ⴄ.ContainsKey(h.AksL))
-                        bq = axisSettings.Ⴄ[h.AksL] + h.S2BL + by;
+                    if (axisSettings.AxisPositions.ContainsKey(h.AksL))
+                        bq = axisSettings.AxisPositions[h.AksL] + h.S2BL + by;
                     else
-                        bq = BeamPrompts.GetPointCoordinate(ref axisSettings.ႭႣ, 1022, 909) + axisSettings.ႭႳ;
+                        bq = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 1022, 909) + axisSettings.Cover;
                     bw = h.Name;
                     DrawSectionLines(h, bx, LANTAVO.Main.DemirTipi.Govde, bs * (bu + 1));
                 }
@@ -94,22 +94,22 @@ namespace LANTAVO.Kiris
                         cb = fBar.GetPoint<Point2dCollection>(bx, 0, 52, 47);
                         px = KirisMessages.GetPointCoordinate(ref cb, 'Î', 'ð');
                         cb = fBar.GetPoint<Point2dCollection>(bx, 0, 129, 154);
-                        startPoints.Add(new Point3d(px, KirisMessages.GetPointCoordinate(ref cb, '̵', '̊') + baseY - axisSettings.ႠႼ, 0));
+                        startPoints.Add(new Point3d(px, KirisMessages.GetPointCoordinate(ref cb, '̵', '̊') + baseY - axisSettings.MinOffset, 0));
                     }
                     if (cc)
                     {
                         cb = fBar.GetPoint<Point2dCollection>(bx, 1, 331, 336);
-                        px = KirisMessages.GetPointCoordinate(ref cb, '͊', 'ʹ');
+                        px = KirisMessages.GetPointCoordinate(ref cb, '͊', '\u0374');
                         cb = fBar.GetPoint<Point2dCollection>(bx, 1, 811, 816);
-                        startPoints.Add(new Point3d(px, KirisMessages.GetPointCoordinate(ref cb, '̖', '̩') + baseY - axisSettings.ႠႼ, 0));
+                        startPoints.Add(new Point3d(px, KirisMessages.GetPointCoordinate(ref cb, '̖', '̩') + baseY - axisSettings.MinOffset, 0));
                     }
-                    if (axisSettings.ႠႥ.MesnL == LANTAVO.Main.OturmaTipi.Konsol) bo = 2;
+                    if (axisSettings.FirstBeam.MesnL == LANTAVO.Main.OturmaTipi.Console) bo = 2;
                     // This branch reads b.MesnR and b.AksL, so b must be non-null whenever @as is
                     // true without s.
-                    if (b.MesnR == LANTAVO.Main.OturmaTipi.Konsol)
-                        bq = axisSettings.Ⴄ[b.AksL] + (b.L + b.S2BL) / 2;
+                    if (b.MesnR == LANTAVO.Main.OturmaTipi.Console)
+                        bq = axisSettings.AxisPositions[b.AksL] + (b.L + b.S2BL) / 2;
                     else
-                        bq = axisSettings.Ⴄ[b.AksL] + b.S2BL + by;
+                        bq = axisSettings.AxisPositions[b.AksL] + b.S2BL + by;
                     bw = b.Name;
                     DrawSectionLines(b, bx, LANTAVO.Main.DemirTipi.Govde, bs * (bu + 1));
                 }
@@ -127,7 +127,7 @@ namespace LANTAVO.Kiris
                         cb = fBar.GetPoint<Point2dCollection>(bx, 1, 703, 676);
                         startPoints.Add(new Point3d(px, KirisMessages.GetPointCoordinate(ref cb, 'r', 'M') + baseY, 0));
                     }
-                    bq = axisSettings.Ⴄ[h.AksL] + h.S2BL + by;
+                    bq = axisSettings.AxisPositions[h.AksL] + h.S2BL + by;
                     bw = h.Name;
                     DrawSectionLines(h, bx, LANTAVO.Main.DemirTipi.Govde, bs * (bu + 1));
                 }
@@ -137,35 +137,35 @@ namespace LANTAVO.Kiris
                 bt -= bs;
             }
 
-            LANTAVO.Main.Placement.Ⴐ(bx, ref bp);
+            LANTAVO.Main.Poz.FillDimensionsFromPoints(bx, ref bp);
             bp.Pozs = LANTAVO.Main.EtiketTipi.Normal;
             bp.DemIsmi = LookupCachedString(26553065, typeof(KirisForm.HeaderFontKey), 3);
             bp.QtyRep = bv;
             // With one row the quantity label is the bar count alone. With more rows the row count
             // and the per-row count are formatted together.
             if (bv <= 1)
-                bp.Qtyt = BeamPrompts.GetQuantity<CLD>(bp, 884, 787).ToString();
+                bp.QtyLabel = BeamPrompts.GetQuantity<CLD>(bp, 884, 787).ToString();
             else
-                bp.Qtyt = fBar.FormatString<object, string, object>(LookupCachedString(26553064, typeof(KirisForm.AksClosure), 8), (object)bv, (object)BeamPrompts.GetQuantity<CLD>(bp, 266, 365), 143, 219);
-            AddBoundary(bx, bp, LANTAVO.Main.ProjectGlobals.LAYS[5], KirisHelper.ReadProjectFlags<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 1019, 'Φ'), axisSettings.ႣႥ);
+                bp.QtyLabel = fBar.FormatString<object, string, object>(LookupCachedString(26553064, typeof(KirisForm.AksClosure), 8), (object)bv, (object)BeamPrompts.GetQuantity<CLD>(bp, 266, 365), 143, 219);
+            AddBoundary(bx, bp, LANTAVO.Main.ProjectGlobals.LAYS[5], KirisHelper.ReadProjectFlags<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 1019, 'Φ'), axisSettings.showText);
             bp.govRows = bv;
-            br = BeamPrompts.GetPointCoordinate(ref axisSettings.ႭႣ, 278, 354) - bs * bv;
+            br = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 278, 354) - bs * bv;
 
             // A balloon x below 0.1 drawing units is treated as unset, and no balloon is drawn.
-            if (!(bq < 0.1 * axisSettings.ႠႳ))
+            if (!(bq < 0.1 * axisSettings.Scale))
             {
                 ce = LANTAVO.Main.ProjectGlobals.CurrentProject.BalonScale;
                 // The balloon is placed at the depth of the lowest row, shifted by the elevation
                 // offset ca, and raised by half the balloon size so that it centres on that point.
                 cf = new Point3d(bq, br - ca + ce / 2 + baseOffset, 0);
-                CreateBalloon(axisSettings.ႠႨ, cf);
+                CreateBalloon(axisSettings.LastId, cf);
             }
 
             AssignEtrLinks(bw, bp, false, false, true);
             // Every selected beam is linked to the same side-bar set id.
             foreach (CL kiris in selectedKirises)
             {
-                kiris.IdGov = axisSettings.ႠႨ;
+                kiris.IdGov = axisSettings.LastId;
             }
             return true;
         }
@@ -180,11 +180,11 @@ namespace LANTAVO.Kiris
 
             // Anchorage length in drawing units is the project factor times 0.1 times the scale,
             // then multiplied by the bar diameter below.
-            bs = ControlHelpers.GetAderCode<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 589, 'ɢ') * 0.1 * axisSettings.ႠႳ;
+            bs = ControlHelpers.GetAderCode<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 589, 'ɢ') * 0.1 * axisSettings.Scale;
             dimText = cmdKiris.DecodeString(null, 'ÿ', 660539869, 7);
             dimLayer = LANTAVO.Main.ProjectGlobals.LAYS[13];
 
-            TryAssignSystem(h, LANTAVO.Main.DemirTipi.Govde, ref s, LANTAVO.Main.Dir.negatif);
+            TryAssignSystem(h, LANTAVO.Main.DemirTipi.Govde, ref s, LANTAVO.Main.Dir.Left);
 
             // The project flag chooses whether the smaller or the larger of the two beams'
             // side-bar diameters sets the anchorage length.
@@ -199,31 +199,31 @@ namespace LANTAVO.Kiris
                 if (h.govDia > currentKiris.govDia) bt = h.govDia;
             }
 
-            bp = BeamPrompts.GetPointCoordinate(ref axisSettings.ႭႣ, 723, 672) + axisSettings.ႭႳ;
+            bp = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 723, 672) + axisSettings.Cover;
 
             bq = @as;
             if (b == null)
             {
-                br = h.S1BL + h.S2BL - axisSettings.ႭႳ;
+                br = h.S1BL + h.S2BL - axisSettings.Cover;
 
                 // A separate anchorage dimension is drawn only when the anchorage fits inside the
                 // two support widths less the offset. Otherwise the bar starts at the default
                 // point from line 177.
                 if (bs * bt < br)
                 {
-                    bp = axisSettings.Ⴄ[h.AksL] + h.S2BL - bs * bt;
+                    bp = axisSettings.AxisPositions[h.AksL] + h.S2BL - bs * bt;
                     //addDim
                     bu = new Point3d(bp, bq, 0);
                     bv = new Point3d(bp + (bs * bt), bq, 0);
-                    addDim(dimText, dimLayer, null, bu, bv, 7.5 * axisSettings.ႠႳ, true, false);
+                    addDim(dimText, dimLayer, null, bu, bv, 7.5 * axisSettings.Scale, true, false);
                 }
             }
 
             bo.Add(new Point2d(bp, bq));
             // The right end extends past h's right support face by one anchorage length.
-            bp = axisSettings.Ⴄ[h.AksR] + bs * bt - h.S1BR;
+            bp = axisSettings.AxisPositions[h.AksR] + bs * bt - h.S1BR;
             bo.Add(new Point2d(bp, bq));
-            LANTAVO.Main.Placement.roundBarLength(ref bo, axisSettings.ႠႳ, false, LANTAVO.Main.Dir.negatif);
+            LANTAVO.Main.Poz.roundBarLength(ref bo, axisSettings.Scale, false, LANTAVO.Main.Dir.Left);
         }
 
         private void AddSectionDimension(CL b, CL h, ref CLD s, double @as, ref Point2dCollection bo, ref bool bp)
@@ -232,8 +232,8 @@ namespace LANTAVO.Kiris
             int bu;
             double bw, bx;
 
-            bt = ControlHelpers.GetAderCode<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 108, 'C') * 0.1 * axisSettings.ႠႳ;
-            TryAssignSystem(b, LANTAVO.Main.DemirTipi.Govde, ref s, LANTAVO.Main.Dir.negatif);
+            bt = ControlHelpers.GetAderCode<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 108, 'C') * 0.1 * axisSettings.Scale;
+            TryAssignSystem(b, LANTAVO.Main.DemirTipi.Govde, ref s, LANTAVO.Main.Dir.Left);
 
             if (KirisHelper.ReadProjectFlags<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 778, '͔'))
             {
@@ -251,53 +251,53 @@ namespace LANTAVO.Kiris
             // exists, the bar starts at the fixed default point instead of an anchorage from b's
             // left axis.
             if (totalLength < fCopyMainAxis.ReadProjectParameter<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 625, 'ȋ')
-                && axisSettings.ႣႤ.MesnL == LANTAVO.Main.OturmaTipi.Konsol
+                && axisSettings.FirstBeam.MesnL == LANTAVO.Main.OturmaTipi.Console
                 && h != null)
             {
-                bq = BeamPrompts.GetPointCoordinate(ref axisSettings.ႭႣ, 871, 788) + axisSettings.ႭႳ;
+                bq = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 871, 788) + axisSettings.Cover;
             }
             else
             {
-                bq = axisSettings.Ⴄ[b.AksL] - bt * bu + b.S2BL;
+                bq = axisSettings.AxisPositions[b.AksL] - bt * bu + b.S2BL;
             }
 
             bo.Add(new Point2d(bq, br));
 
-            bw = b.Elev * 100 * axisSettings.ႠႳ - b.h / 2;
+            bw = b.Elev * 100 * axisSettings.Scale - b.h / 2;
             if (h != null)
-                bx = h.Elev * 100 * axisSettings.ႠႳ - h.h / 2;
+                bx = h.Elev * 100 * axisSettings.Scale - h.h / 2;
             else
                 bx = 0;
 
             // bp is true only when a right beam exists and its mid-depth level differs from b's.
             // When it is false and h is a cantilever, the bar runs on into h.
             bp = h != null && bw != bx;
-            if (h != null && !bp && h.MesnR == LANTAVO.Main.OturmaTipi.Konsol)
+            if (h != null && !bp && h.MesnR == LANTAVO.Main.OturmaTipi.Console)
             {
-                bq = axisSettings.Ⴄ[b.AksR] + h.L - axisSettings.ႭႳ;
+                bq = axisSettings.AxisPositions[b.AksR] + h.L - axisSettings.Cover;
             }
             else
             {
-                bs = b.S1BR + b.S2BR - axisSettings.ႭႳ;
+                bs = b.S1BR + b.S2BR - axisSettings.Cover;
                 // The bar is anchored past b's right face when the anchorage fits in the support.
                 // Otherwise it stops short by the offset, at the right axis or at b's length from
                 // the left axis.
                 if (bu * bt < bs)
                 {
-                    bq = axisSettings.Ⴄ[b.AksR] - b.S1BR + bu * bt;
+                    bq = axisSettings.AxisPositions[b.AksR] - b.S1BR + bu * bt;
                 }
                 else if (CompareReferences<string, string>(b.AksR, LookupCachedString(26552970, typeof(KirisForm.AksClosure), 1), 'ɮ', 576))
                 {
-                    bq = axisSettings.Ⴄ[b.AksR] + b.S2BR - axisSettings.ႭႳ;
+                    bq = axisSettings.AxisPositions[b.AksR] + b.S2BR - axisSettings.Cover;
                 }
                 else
                 {
-                    bq = axisSettings.Ⴄ[b.AksL] + b.L - axisSettings.ႭႳ;
+                    bq = axisSettings.AxisPositions[b.AksL] + b.L - axisSettings.Cover;
                 }
             }
 
             bo.Add(new Point2d(bq, br));
-            LANTAVO.Main.Placement.roundBarLength(ref bo, axisSettings.ႠႳ, false, LANTAVO.Main.Dir.pozitif);
+            LANTAVO.Main.Poz.roundBarLength(ref bo, axisSettings.Scale, false, LANTAVO.Main.Dir.Right);
         }
     }
 }

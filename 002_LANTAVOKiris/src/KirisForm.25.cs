@@ -23,20 +23,20 @@ namespace LANTAVO.Kiris
 
 			// Ad1 is the anchorage length per unit of bar diameter, so ad.Dia * Ad1 is the full
 			// anchorage in drawing units, scaled by döpme.
-			Ad1 = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 804, '\u030B') * 0.1 * axisSettings.döpme;
+			Ad1 = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 804, '\u030B') * 0.1 * axisSettings.Scale;
 			adet = cmdKiris.DecodeString(null, '\u0019', 660539869, 7);
 			lyı = ProjectGlobals.LAYS[13];
 
-			TryAssignSystem(h, DemirTipi.Ilave, ref ad, Dir.Left);
+			TryAssignSystem(h, DemirTipi.UstIlave, ref ad, Dir.Left);
 			py = h1;
 
-			if (b.MesnL == OturmaTipi.KALIP)
+			if (b.MesnL == OturmaTipi.Console)
 			{
-				px = BeamPrompts.GetPointCoordinate(ref axisSettings.YY_SU, 431, 476) + axisSettings.Kplm;
+				px = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 431, 476) + axisSettings.Cover;
 			}
 			else
 			{
-				lim = b.S1BL + b.S2BL - axisSettings.Kplm;
+				lim = b.S1BL + b.S2BL - axisSettings.Cover;
 				// The anchorage only fits if it is shorter than the column width less the cover.
 				// Otherwise the bar is stopped at the support face offset by Kplm and no dimension
 				// is drawn.
@@ -44,35 +44,35 @@ namespace LANTAVO.Kiris
 				{
 					// The bar starts Dia * Ad1 left of the column's right face, so the dimension
 					// from p1 to p2 spans exactly the anchorage length.
-					px = axisSettings.Grid[b.AksL] + b.S2BL - ad.Dia * Ad1;
+					px = axisSettings.AxisPositions[b.AksL] + b.S2BL - ad.Dia * Ad1;
 					p1 = new Point3d(px, py, 0);
 					p2 = new Point3d(px + ad.Dia * Ad1, py, 0);
-					addDim(adet, lyı, null, p1, p2, 7.5 * axisSettings.döpme, true, false);
+					addDim(adet, lyı, null, p1, p2, 7.5 * axisSettings.Scale, true, false);
 				}
 				else
 				{
-					px = BeamPrompts.GetPointCoordinate(ref axisSettings.YY_SU, 613, 534) + axisSettings.Kplm;
+					px = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 613, 534) + axisSettings.Cover;
 				}
 			}
 
 			PointListHelper.InsertPoint(ps, new Point2d(px, py), 223, 153);
 
-			if (h.MesnR == OturmaTipi.KALIP)
+			if (h.MesnR == OturmaTipi.Console)
 			{
-				px = axisSettings.Grid[h.AksL] + h.L + h.S2BR - axisSettings.Kplm;
+				px = axisSettings.AxisPositions[h.AksL] + h.L + h.S2BR - axisSettings.Cover;
 			}
 			else
 			{
-				lim = h.S1BR + h.S2BR - axisSettings.Kplm;
+				lim = h.S1BR + h.S2BR - axisSettings.Cover;
 				if (ad.Dia * Ad1 < lim)
 				{
 					// Mirror of the left end. The bar runs Dia * Ad1 past the column's left face
 					// into the column of h's right axis.
-					px = axisSettings.Grid[h.AksR] - h.S1BR + ad.Dia * Ad1;
+					px = axisSettings.AxisPositions[h.AksR] - h.S1BR + ad.Dia * Ad1;
 				}
 				else
 				{
-					px = axisSettings.Grid[h.AksR] + h.S2BR - axisSettings.Kplm;
+					px = axisSettings.AxisPositions[h.AksR] + h.S2BR - axisSettings.Cover;
 				}
 			}
 
@@ -89,20 +89,20 @@ namespace LANTAVO.Kiris
 			double px, py;
 			double Ad1;
 
-			Ad1 = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 239, '\u00C0') * 0.1 * axisSettings.döpme;
+			Ad1 = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 239, '\u00C0') * 0.1 * axisSettings.Scale;
 
-			TryAssignSystem(h, DemirTipi.Ilave, ref ad, Dir.Left);
+			TryAssignSystem(h, DemirTipi.UstIlave, ref ad, Dir.Left);
 
 			py = h1;
-			px = axisSettings.Grid[b.AksR] - ad.Dia * Ad1 + h.S2BL;
+			px = axisSettings.AxisPositions[b.AksR] - ad.Dia * Ad1 + h.S2BL;
 			PointListHelper.InsertPoint(ps, new Point2d(px, py), 523, 589);
 
-			px = axisSettings.Grid[h.AksR] + ad.Dia * Ad1 - h.S1BR;
+			px = axisSettings.AxisPositions[h.AksR] + ad.Dia * Ad1 - h.S1BR;
 			PointListHelper.InsertPoint(ps, new Point2d(px, py), 31, 89);
 
 			// Rounding comes after both points are inserted because it works on the finished point
 			// list.
-			Placement.roundBarLength(ref ps, axisSettings.döpme, false, Dir.Right);
+			Poz.roundBarLength(ref ps, axisSettings.Scale, false, Dir.Right);
 		}
 
 		/// <summary>
@@ -125,24 +125,24 @@ namespace LANTAVO.Kiris
 			ps = new Point2dCollection();
 			// Both references are multiplied by 100 * döpme to turn the elevation into drawing
 			// units, as in the other elevation terms.
-			yy = BeamPrompts.GetPointCoordinate(ref axisSettings.YY_SU, 689, 709) - axisSettings.TopOffset + 10 * axisSettings.döpme;
-			yBandan = BeamPrompts.GetPointCoordinate(ref axisSettings.YY_SU, 210, 166) - baseOffset3 - axisSettings.KsLsm / 2;
+			yy = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 689, 709) - axisSettings.UstAdvSabit + 10 * axisSettings.Scale;
+			yBandan = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 210, 166) - baseOffset3 - axisSettings.KsLsm / 2;
 
 			FillKirisData(ref h);
 			FillKirisData(ref s);
 
-			if (axisSettings.Upper != null)
+			if (h != null)
 			{
-				ustElev = axisSettings.Upper.Elev * 100 * axisSettings.döpme;
+				ustElev = h.Elev * 100 * axisSettings.Scale;
 			}
 			else
 			{
 				ustElev = 0;
 			}
 
-			if (axisSettings.Lower != null)
+			if (s != null)
 			{
-				altElev = axisSettings.Lower.Elev * 100 * axisSettings.döpme;
+				altElev = s.Elev * 100 * axisSettings.Scale;
 			}
 			else
 			{
@@ -161,16 +161,16 @@ namespace LANTAVO.Kiris
 					{
 						k = s;
 					}
-					elev = k.Elev * 100 * axisSettings.döpme;
+					elev = k.Elev * 100 * axisSettings.Scale;
 					// The label's y position moves down by the drop of the chosen beam below the
 					// current elevation. For example, a 0.3 drop at döpme 1 moves it by 30.
-					yBandan -= (axisSettings.Elevation - k.Elev) * 100 * axisSettings.döpme;
+					yBandan -= (axisSettings.TopElevation - k.Elev) * 100 * axisSettings.Scale;
 
 					// A beam that sits higher than the lower neighbour cannot run through, so it
 					// is closed locally when its left support is formwork.
 					if (elev > altElev)
 					{
-						if (k.MesnL == OturmaTipi.KALIP)
+						if (k.MesnL == OturmaTipi.Console)
 						{
 							CollectSidePoints(k, ref d, yy, ref ps);
 							ul = 1;
@@ -183,31 +183,31 @@ namespace LANTAVO.Kiris
 					}
 					else
 					{
-						BuildBarPath(s, ref d, yy, ref ps, elev < altElev, k.MesnL == OturmaTipi.KALIP);
+						BuildBarPath(s, ref d, yy, ref ps, elev < altElev, k.MesnL == OturmaTipi.Console);
 						ul = 2;
 					}
 
 					if (ul == 1)
 					{
-						if (k.MesnL == OturmaTipi.KALIP)
+						if (k.MesnL == OturmaTipi.Console)
 						{
-							dBandan = BeamPrompts.GetPointCoordinate(ref axisSettings.YY_SU, 420, 471) + k.L - k.S1UR - 50 * axisSettings.döpme;
+							dBandan = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 420, 471) + k.L - k.S1UR - 50 * axisSettings.Scale;
 						}
 						else
 						{
-							dBandan = BeamPrompts.GetPointCoordinate(ref axisSettings.YY_SU, 419, 464) + k.X + k.S2UL + 55 * axisSettings.döpme;
+							dBandan = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 419, 464) + k.X + k.S2UL + 55 * axisSettings.Scale;
 						}
 						DrawSectionLines(k, ps, DemirTipi.Govde, 0);
 					}
 					else
 					{
-						if (k.MesnL == OturmaTipi.KALIP)
+						if (k.MesnL == OturmaTipi.Console)
 						{
-							dBandan = BeamPrompts.GetPointCoordinate(ref axisSettings.YY_SU, 32, 83) + k.L - k.S1UR - 50 * axisSettings.döpme;
+							dBandan = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 32, 83) + k.L - k.S1UR - 50 * axisSettings.Scale;
 						}
 						else
 						{
-							dBandan = BeamPrompts.GetPointCoordinate(ref axisSettings.YY_SU, 216, 171) + k.X + k.S2UL + 55 * axisSettings.döpme;
+							dBandan = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 216, 171) + k.X + k.S2UL + 55 * axisSettings.Scale;
 						}
 						DrawSectionLines(k, ps, DemirTipi.Govde, axisSettings.KsLsm);
 					}
@@ -225,20 +225,20 @@ namespace LANTAVO.Kiris
 					{
 						k = h;
 					}
-					yBandan -= (axisSettings.Elevation - k.Elev) * 100 * axisSettings.döpme;
+					yBandan -= (axisSettings.TopElevation - k.Elev) * 100 * axisSettings.Scale;
 
 					BuildUpperPath(h, s, ref d, yy, ref ps);
 
-					if (k.MesnR != OturmaTipi.KALIP)
+					if (k.MesnR != OturmaTipi.Console)
 					{
-						dBandan = BeamPrompts.GetPointCoordinate(ref axisSettings.YY_SU, 624, 515) + k.X + k.S2UL + 55 * axisSettings.döpme;
+						dBandan = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 624, 515) + k.X + k.S2UL + 55 * axisSettings.Scale;
 					}
 					else
 					{
-						dBandan = axisSettings.Grid[h.AksR] - h.S1UR - 50 * axisSettings.döpme;
+						dBandan = axisSettings.AxisPositions[h.AksR] - h.S1UR - 50 * axisSettings.Scale;
 					}
 
-					if (baseOffset2 > axisSettings.Limit)
+					if (baseOffset2 > axisSettings.LayerSpacing)
 					{
 						br = axisSettings.KsLsm * 2;
 					}
@@ -251,7 +251,7 @@ namespace LANTAVO.Kiris
 			}
 			else
 			{
-				elev = s.Elev * 100 * axisSettings.döpme;
+				elev = s.Elev * 100 * axisSettings.Scale;
 				if (elev > ustElev)
 				{
 					k = h;
@@ -260,22 +260,22 @@ namespace LANTAVO.Kiris
 				{
 					k = s;
 				}
-				yBandan -= (axisSettings.Elevation - k.Elev) * 100 * axisSettings.döpme;
+				yBandan -= (axisSettings.TopElevation - k.Elev) * 100 * axisSettings.Scale;
 
 				BuildLowerPath(h, s, ref d, yy, ref ps, elev < ustElev, elev > ustElev);
-				dBandan = BeamPrompts.GetPointCoordinate(ref axisSettings.YY_SU, 183, 196) + k.X + k.S2UL + 55 * axisSettings.döpme;
+				dBandan = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 183, 196) + k.X + k.S2UL + 55 * axisSettings.Scale;
 				DrawSectionLines(k, ps, DemirTipi.Govde, 0);
 			}
 
-			Placement.BuildDemir(ps, ref d);
+			Poz.FillDimensionsFromPoints(ps, ref d);
 			d.Pozs = EtiketTipi.Normal;
 			d.DemIsmi = cmdKiris.DecodeString(null, '\u00ED', 660537921, 3);
 
-			AddBoundary(ps, d, ProjectGlobals.LAYS[5], KirisHelper.ReadProjectFlags(ProjectGlobals.CurrentProject, 788, '\u02B9'), axisSettings.Flag);
+			AddBoundary(ps, d, ProjectGlobals.LAYS[5], KirisHelper.ReadProjectFlags(ProjectGlobals.CurrentProject, 788, '\u02B9'), axisSettings.showText);
 
 			// The leader is skipped when dBandan is within ±0.1·döpme of zero, which means no
 			// position was set.
-			if (dBandan > 0.1 * axisSettings.döpme || dBandan < -0.1 * axisSettings.döpme)
+			if (dBandan > 0.1 * axisSettings.Scale || dBandan < -0.1 * axisSettings.Scale)
 			{
 				DrawLeaderAnnotation(dBandan, yBandan, Dir.Right, Dir.Down, d, true);
 			}
@@ -298,26 +298,26 @@ namespace LANTAVO.Kiris
 			Point3d p1, p2;
 
 			d1 = axisSettings.KsLsm;
-			Ad1 = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 98, 'L') * 0.1 * axisSettings.döpme;
+			Ad1 = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 98, 'L') * 0.1 * axisSettings.Scale;
 			gV = 3;
 			adet = cmdKiris.DecodeString(null, '\u00D1', 660539865, 3);
 			lyı = ProjectGlobals.LAYS[13];
 
 			TryAssignSystem(b, DemirTipi.Govde, ref h, Dir.Left);
-			py = s - (b.h - axisSettings.Kplm);
+			py = s - (b.h - axisSettings.Cover);
 
-			if (b.MesnL == OturmaTipi.KALIP)
+			if (b.MesnL == OturmaTipi.Console)
 			{
-				px = BeamPrompts.GetPointCoordinate(ref axisSettings.YY_SU, 227, 144);
+				px = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 227, 144);
 			}
 			else
 			{
-				px = axisSettings.Grid[b.AksL] - b.S1BL;
+				px = axisSettings.AxisPositions[b.AksL] - b.S1BL;
 			}
 
-			if (b.MesnL == OturmaTipi.KALIP)
+			if (b.MesnL == OturmaTipi.Console)
 			{
-				d2 = axisSettings.Kplm;
+				d2 = axisSettings.Cover;
 			}
 			else
 			{
@@ -328,25 +328,25 @@ namespace LANTAVO.Kiris
 			// anchors, so the right end is not shifted twice.
 			px += d2 - d1;
 			PointListHelper.InsertPoint(@as, new Point2d(px, py), 961, 903);
-			py += b.h - axisSettings.Kplm * 2;
+			py += b.h - axisSettings.Cover * 2;
 			PointListHelper.InsertPoint(@as, new Point2d(px, py), 290, 356);
 
-			if (b.MesnL != OturmaTipi.KALIP)
+			if (b.MesnL != OturmaTipi.Console)
 			{
-				p = b.S1BL + b.S2BL - axisSettings.Kplm;
+				p = b.S1BL + b.S2BL - axisSettings.Cover;
 				if (h.Dia * Ad1 < p)
 				{
 					fBar.RemovePointAt(@as, 0, 963, 955);
-					px = axisSettings.Grid[b.AksL] + b.S2BL - h.Dia * Ad1;
+					px = axisSettings.AxisPositions[b.AksL] + b.S2BL - h.Dia * Ad1;
 					ControlHelpers.UpdatePoint2dCollection(@as, 0, new Point2d(px, py), 555, 540);
 					p1 = new Point3d(px, py, 0);
 					p2 = new Point3d(px + h.Dia * Ad1, py, 0);
-					addDim(adet, lyı, null, p1, p2, 7.5 * axisSettings.döpme, true, false);
+					addDim(adet, lyı, null, p1, p2, 7.5 * axisSettings.Scale, true, false);
 					d1 = 0;
 				}
 			}
 
-			if (b.MesnR == OturmaTipi.KALIP)
+			if (b.MesnR == OturmaTipi.Console)
 			{
 				aks = b.AksL;
 				p = b.L;
@@ -357,9 +357,9 @@ namespace LANTAVO.Kiris
 				p = b.S2BR;
 			}
 
-			px = axisSettings.Grid[aks] + p - d2 - d1;
+			px = axisSettings.AxisPositions[aks] + p - d2 - d1;
 
-			if (b.MesnR != OturmaTipi.KALIP)
+			if (b.MesnR != OturmaTipi.Console)
 			{
 				p = b.S1BR + b.S2BR - d2;
 				if (h.Dia * Ad1 < p)
@@ -367,12 +367,12 @@ namespace LANTAVO.Kiris
 					// gV drops to 2 when the right end anchors, which suppresses the closing
 					// bottom-right point.
 					gV--;
-					px = axisSettings.Grid[b.AksR] - b.S1BR + h.Dia * Ad1;
+					px = axisSettings.AxisPositions[b.AksR] - b.S1BR + h.Dia * Ad1;
 				}
 			}
 
 			PointListHelper.InsertPoint(@as, new Point2d(px, py), 461, 395);
-			py = s - (b.h - axisSettings.Kplm);
+			py = s - (b.h - axisSettings.Cover);
 
 			if (gV == 3)
 			{

@@ -19,7 +19,7 @@ namespace LANTAVO.Kiris
             bool bitti = false, girintiVar = false;
             string dimStyle = cmdKiris.DecodeString(null, 't', 660539871, 5);
             string dimLay = ProjectGlobals.LAYS[13];
-            TryAssignSystem(k, DemirTipi.Tel, ref d, Dir.Left);
+            TryAssignSystem(k, DemirTipi.UstIlave, ref d, Dir.Left);
 
             // Lengths derived from bar diameter scale by 0.1 and axisSettings.Scale, so the
             // project factors act per diameter and the result lands in drawing units.
@@ -41,8 +41,8 @@ namespace LANTAVO.Kiris
             double y = ekleme;
 
             #region y
-            double liY = y - k.h + axisSettings.Pas1;
-            double liY2 = y - k.h + axisSettings.Pas2;
+            double liY = y - k.h + axisSettings.Cover;
+            double liY2 = y - k.h + axisSettings.Cover;
             #endregion
 
             if (bilgiVar)
@@ -68,10 +68,10 @@ namespace LANTAVO.Kiris
                 #region dirsek
                 // Available straight run if the bar bends down the full beam depth. If this is
                 // shorter than the anchorage length, an extra bottom leg makes up the difference.
-                double dirsek = solGirinti + k.h - axisSettings.Pas1;
+                double dirsek = solGirinti + k.h - axisSettings.Cover;
                 if (dirsek < kenetBoyu)
                 {
-                    dirsek = kenetBoyu - solGirinti - k.h + axisSettings.Pas2;
+                    dirsek = kenetBoyu - solGirinti - k.h + axisSettings.Cover;
                     // The extra leg is never shorter than the minimum bend, even when the
                     // anchorage is nearly met.
                     if (dirsek < minDirsek)
@@ -105,7 +105,7 @@ namespace LANTAVO.Kiris
             pt2dc.Add(new Point2d(x, y));
 
             // Rounding runs last so it sees the final set of points. It acts on the left end.
-            Placement.roundBarLength(ref pt2dc, axisSettings.Scale, true, Dir.Left);
+            Poz.roundBarLength(ref pt2dc, axisSettings.Scale, true, Dir.Left);
         }
 
         /// <summary>
@@ -120,8 +120,8 @@ namespace LANTAVO.Kiris
             string dimLay = ProjectGlobals.LAYS[13];
             // Cover is doubled when baseOffset2 is above the threshold, and every x on this path
             // is shifted by this allowance.
-            double pay = baseOffset2 > axisSettings.Threshold ? axisSettings.Cover * 2d : axisSettings.Cover;
-            TryAssignSystem(k, DemirTipi.Tel, ref d, Dir.Right);
+            double pay = baseOffset2 > axisSettings.LayerSpacing ? axisSettings.Cover * 2d : axisSettings.Cover;
+            TryAssignSystem(k, DemirTipi.UstIlave, ref d, Dir.Right);
 
             double girinti = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 434, 'Ɯ') * 0.1 * axisSettings.Scale * d.Dia;
             double kenetBoyu = ProjectGlobals.CurrentProject.AderU_1 * 0.1 * axisSettings.Scale * d.Dia;
@@ -138,7 +138,7 @@ namespace LANTAVO.Kiris
             if (kSonraki != null)
             {
                 #region sonraki kirise uzat
-                liY = y - kSonraki.h + axisSettings.Pas1;
+                liY = y - kSonraki.h + axisSettings.Cover;
                 sagX = axisSettings.AxisPositions[k.AksR] + kSonraki.L - pas + pay;
                 PointListHelper.AddPoint(pt2dc, new Point2d(sagX, y), 932, 994);
                 PointListHelper.AddPoint(pt2dc, new Point2d(sagX, liY), 361, 303);
@@ -147,8 +147,8 @@ namespace LANTAVO.Kiris
             else
             {
                 #region y
-                liY = y - k.h + axisSettings.Pas1;
-                double liY2 = y - k.h + axisSettings.Pas2;
+                liY = y - k.h + axisSettings.Cover;
+                double liY2 = y - k.h + axisSettings.Cover;
                 #endregion
 
                 #region girinti
@@ -174,10 +174,10 @@ namespace LANTAVO.Kiris
                 x = axisSettings.AxisPositions[k.AksR] + k.S2BR - gap + pay;
 
                 #region dirsek
-                double dirsek = sagGirinti + k.h - axisSettings.Pas1;
+                double dirsek = sagGirinti + k.h - axisSettings.Cover;
                 if (dirsek < kenetBoyu)
                 {
-                    dirsek = kenetBoyu - sagGirinti - k.h + axisSettings.Pas2;
+                    dirsek = kenetBoyu - sagGirinti - k.h + axisSettings.Cover;
                     if (dirsek < minDirsek)
                         dirsek = minDirsek;
                     sagX = x - dirsek;
@@ -199,7 +199,7 @@ namespace LANTAVO.Kiris
                 }
             }
 
-            Placement.roundBarLength(ref pt2dc, axisSettings.Scale, true, Dir.Right);
+            Poz.roundBarLength(ref pt2dc, axisSettings.Scale, true, Dir.Right);
         }
 
         /// <summary>
@@ -213,8 +213,8 @@ namespace LANTAVO.Kiris
             double kenetKatsayi = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 765, '˓') * 0.1 * axisSettings.Scale;
             string dimStyle = cmdKiris.DecodeString(null, '\u0001', 660539865, 3);
             string dimLay = ProjectGlobals.LAYS[13];
-            TryAssignSystem(kUstte, DemirTipi.Tel, ref d, Dir.Left);
-            double y = ekleme + axisSettings.TopOffset - axisSettings.Offset;
+            TryAssignSystem(kUstte, DemirTipi.UstIlave, ref d, Dir.Left);
+            double y = ekleme + axisSettings.UstAdvSabit - axisSettings.Offset;
 
             double boy, ek, x;
 
@@ -252,7 +252,7 @@ namespace LANTAVO.Kiris
             #endregion
 
             // Both ends are rounded before the shift, so the shift works on the final lengths.
-            KirisHelper.TryRoundBarLength(ref pt2dc, axisSettings.Scale, true, Dir.Both, 317, 312);
+            KirisHelper.TryRoundBarLength(ref pt2dc, axisSettings.Scale, true, Dir.LeftRight, 317, 312);
 
             #region kaydir
             Point2d nokta = fBar.GetPoint(pt2dc, 0, 158, 133);

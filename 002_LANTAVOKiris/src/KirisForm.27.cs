@@ -23,7 +23,7 @@ namespace LANTAVO.Kiris
 			Point2dCollection points = new Point2dCollection();
 
 			// Level of the bar
-			level = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 183, 195) - (axisSettings.TopMargin + baseOffset2 + axisSettings.LayerSpacing + axisSettings.Cover);
+			level = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 183, 195) - (axisSettings.UstAdvSabit + baseOffset2 + axisSettings.LayerSpacing + axisSettings.Cover);
 
 			// A second bar layer sits one more layer spacing lower.
 			if (axisSettings.HasSecondLayer)
@@ -48,8 +48,8 @@ namespace LANTAVO.Kiris
 				offset = KirisMessages.GetPointCoordinate(ref point, '\u01B3', '\u018D') - axisSettings.AxisPositions[axis.Name] - axis.S2A;
 				point = points[points.Count - 1];
 				labelX = KirisMessages.GetPointCoordinate(ref point, '\u0170', '\u014E') - offset / 2d;
-				labelY = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 581, 561) - right.h + baseOffset3 + axisSettings.Cover / 2d;
-				DrawSectionLines(right, points, DemirTipi.Rebar, axisSettings.Cover);
+				labelY = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 581, 561) - right.h + baseOffset3 + axisSettings.Cover / 2d;
+				DrawSectionLines(right, points, DemirTipi.AltIlave, axisSettings.Cover);
 			}
 			else if (withLeft && (left.aiRQty > 0 || !withRight))
 			{
@@ -63,7 +63,7 @@ namespace LANTAVO.Kiris
 					offset = axisSettings.AxisPositions[axis.Name] - KirisMessages.GetPointCoordinate(ref point, '\u0331', '\u030F') - axis.S1A;
 					point = points[0];
 					labelX = KirisMessages.GetPointCoordinate(ref point, '\u01B9', '\u0187') + offset / 2d;
-					labelY = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 766, 650) - left.h + baseOffset3 + axisSettings.Cover / 2d;
+					labelY = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 766, 650) - left.h + baseOffset3 + axisSettings.Cover / 2d;
 				}
 				else
 				{
@@ -72,25 +72,25 @@ namespace LANTAVO.Kiris
 					offset = KirisMessages.GetPointCoordinate(ref point, '\u00CB', '\u00F5') - axisSettings.AxisPositions[axis.Name] - axis.S2A;
 					point = points[1];
 					labelX = KirisMessages.GetPointCoordinate(ref point, '\u01E9', '\u01D7') - offset / 2d;
-					labelY = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 855, 803) - left.h + baseOffset3 + axisSettings.Cover / 2d;
+					labelY = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 855, 803) - left.h + baseOffset3 + axisSettings.Cover / 2d;
 				}
 
 				// The cover is doubled when baseOffset2 exceeds the layer spacing. It is negated
 				// so the section lines are offset to the opposite side from the right kiris case.
 				offset = baseOffset2 > axisSettings.LayerSpacing ? axisSettings.Cover * 2d : axisSettings.Cover;
-				DrawSectionLines(left, points, DemirTipi.Rebar, -offset);
+				DrawSectionLines(left, points, DemirTipi.AltIlave, -offset);
 			}
 			else if (!withRight && right.aiLQty > 0)
 			{
-				DrawSectionLines(right, points, DemirTipi.Rebar, 0d);
+				DrawSectionLines(right, points, DemirTipi.AltIlave, 0d);
 			}
 
 			// The points are applied to the bar only after the section lines use them.
-			Placement.ApplyBarPoints(points, ref rebar);
-			rebar.Pozs = EtiketTipi.None;
+			Poz.FillDimensionsFromPoints(points, ref rebar);
+			rebar.Pozs = EtiketTipi.Normal;
 			rebar.DemIsmi = cmdKiris.DecodeString(null, 'o', 660537921, 3);
 
-			AddBoundary(points, rebar, ProjectGlobals.LAYS[5], ProjectGlobals.CurrentProject.useAilDesc, axisSettings.ShowBoundary);
+			AddBoundary(points, rebar, ProjectGlobals.LAYS[5], ProjectGlobals.CurrentProject.useAilDesc, axisSettings.showText);
 
 			// Leader only when the label is shifted
 			if (labelX > 0.1 * axisSettings.Scale || labelX < -0.1 * axisSettings.Scale)
@@ -112,7 +112,7 @@ namespace LANTAVO.Kiris
 			string dimText = cmdKiris.DecodeString(null, '\u0017', 660539866, 0);
 			string layer = ProjectGlobals.LAYS[13];
 
-			TryAssignSystem(beam, DemirTipi.Rebar, ref rebar, Dir.Left);
+			TryAssignSystem(beam, DemirTipi.AltIlave, ref rebar, Dir.Left);
 
 			anchorLength = rebar.Dia * ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 505, '\u01D7') * 0.1 * axisSettings.Scale;
 			bendLength = rebar.Dia * ProjectGlobals.CurrentProject.AderU_1 * 0.1 * axisSettings.Scale;
@@ -123,14 +123,14 @@ namespace LANTAVO.Kiris
 
 			// A continuous support (Kon) needs no end anchorage. The bar only gets a vertical leg
 			// at a position taken from the origin.
-			continuous = previous != null && previous.MesnL == OturmaTipi.Kon;
+			continuous = previous != null && previous.MesnL == OturmaTipi.Console;
 
-			x = continuous ? BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 801, 850) : axisSettings.AxisPositions[beam.AksL] - beam.S1BL;
-			x += (continuous ? axisSettings.BottomCover : gap) - axisSettings.Cover;
+			x = continuous ? BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 801, 850) : axisSettings.AxisPositions[beam.AksL] - beam.S1BL;
+			x += (continuous ? axisSettings.Cover : gap) - axisSettings.Cover;
 
-			bottomY = level - beam.h + axisSettings.BottomCover;
-			topY = bottomY + beam.h - axisSettings.BarOffset;
-			upperY = bottomY + beam.h - axisSettings.StirrupOffset;
+			bottomY = level - beam.h + axisSettings.Cover;
+			topY = bottomY + beam.h - axisSettings.Cover;
+			upperY = bottomY + beam.h - axisSettings.Cover;
 
 			if (continuous)
 			{
@@ -158,11 +158,11 @@ namespace LANTAVO.Kiris
 				// The available hook length is the support extension plus the beam height less the
 				// bar offset. It is bent only if this is shorter than the bend length, and a
 				// straight anchored bar can also be bent.
-				hook = extension + beam.h - axisSettings.BarOffset;
+				hook = extension + beam.h - axisSettings.Cover;
 				if (hook < bendLength)
 				{
 					// Bent anchorage
-					hook = bendLength - extension - beam.h + axisSettings.StirrupOffset;
+					hook = bendLength - extension - beam.h + axisSettings.Cover;
 					// The horizontal hook leg is never shorter than the turning radius minimum.
 					if (hook < minHook)
 						hook = minHook;
@@ -196,7 +196,7 @@ namespace LANTAVO.Kiris
 
 			points.Add(new Point2d(x, bottomY));
 
-			Placement.roundBarLength(ref points, axisSettings.Scale, true, Dir.Left);
+			Poz.roundBarLength(ref points, axisSettings.Scale, true, Dir.Left);
 		}
 
 		// Right layout
@@ -215,7 +215,7 @@ namespace LANTAVO.Kiris
 			// Rebar cover adjustment value
 			cover = baseOffset2 > axisSettings.LayerSpacing ? axisSettings.Cover * 2d : axisSettings.Cover;
 
-			TryAssignSystem(beam, DemirTipi.Rebar, ref rebar, Dir.Right);
+			TryAssignSystem(beam, DemirTipi.AltIlave, ref rebar, Dir.Right);
 
 			anchorLength = rebar.Dia * cmdKiris.GetAderA(ProjectGlobals.CurrentProject, 257, 337) * 0.1 * axisSettings.Scale;
 			bendLength = rebar.Dia * ProjectGlobals.CurrentProject.AderA_1 * 0.1 * axisSettings.Scale;
@@ -224,7 +224,7 @@ namespace LANTAVO.Kiris
 			radiusSteps = (int)(1.2 * rebar.Dia + 0.8);
 			minHook = radiusSteps * axisSettings.Scale;
 
-			bottomY = level - beam.h + axisSettings.BottomCover;
+			bottomY = level - beam.h + axisSettings.Cover;
 
 			extension = ComputeSectionHeight(beam) / altitudeIl + beam.S1BR;
 			// The start lies inside the span, by the section height ratio plus S1BR from the right
@@ -236,8 +236,8 @@ namespace LANTAVO.Kiris
 			// at its start point.
 			if (next == null)
 			{
-				topY = bottomY + beam.h - axisSettings.BarOffset;
-				upperY = bottomY + beam.h - axisSettings.StirrupOffset;
+				topY = bottomY + beam.h - axisSettings.Cover;
+				upperY = bottomY + beam.h - axisSettings.Cover;
 
 				extension = beam.S1BR + beam.S2BR - gap;
 				if (extension > anchorLength)
@@ -247,7 +247,7 @@ namespace LANTAVO.Kiris
 
 					first = points[0];
 					// When anchored, the start moves left by one more cover and keeps its Y.
-					shiftedX = KirisMessages.GetPointCoordinate(ref first, '\u033F', '\u0341') - cover;
+					shiftedX = KirisMessages.GetPointCoordinate(ref first, '\u033F', '\u0301') - cover;
 					first = points[0];
 					points[0] = new Point2d(shiftedX, KirisMessages.GetPointCoordinate(ref first, '\u01BB', '\u0184'));
 
@@ -263,11 +263,11 @@ namespace LANTAVO.Kiris
 				// cover.
 				x = axisSettings.AxisPositions[beam.AksR] + beam.S2BR - gap + cover;
 
-				hook = extension + beam.h - axisSettings.BarOffset;
+				hook = extension + beam.h - axisSettings.Cover;
 				if (hook < bendLength)
 				{
 					// Bent anchorage
-					hook = bendLength - hook - beam.h + axisSettings.StirrupOffset;
+					hook = bendLength - hook - beam.h + axisSettings.Cover;
 					if (hook < minHook)
 						hook = minHook;
 
@@ -290,7 +290,7 @@ namespace LANTAVO.Kiris
 				}
 			}
 
-			Placement.roundBarLength(ref points, axisSettings.Scale, true, Dir.Up);
+			Poz.roundBarLength(ref points, axisSettings.Scale, true, Dir.Up);
 		}
 	}
 }

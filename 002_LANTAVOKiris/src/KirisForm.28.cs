@@ -21,31 +21,31 @@ namespace LANTAVO.Kiris
             Point3d start = default(Point3d);
             Point3d end = default(Point3d);
             Point2d point = default(Point2d);
-            this.TryAssignSystem(right, DemirTipi.MevcutDurum, ref rebar, Dir.Left);
+            this.TryAssignSystem(right, DemirTipi.AltIlave, ref rebar, Dir.Left);
             // Both end points share this Y: the beam level minus the left beam's h, shifted by the
             // axis offset.
-            y = level - left.h + this.axisSettings.ႭႳ;
+            y = level - left.h + this.axisSettings.Cover;
             width = this.ComputeSectionHeight(left) / this.altitudeIl + left.S1BR;
             // The extension past the left axis is rounded to a whole number of ႠႳ units before it
             // is added, so the end lands on the rounding grid.
-            gap = KirisHelper.ComputeProperLengthGap(width / this.axisSettings.ႠႳ, 5, false, 120, 53) * this.axisSettings.ႠႳ;
+            gap = KirisHelper.ComputeProperLengthGap(width / this.axisSettings.Scale, 5, false, 120, 53) * this.axisSettings.Scale;
             width += gap;
-            x = this.axisSettings.Ⴄ[left.AksR] - width;
+            x = this.axisSettings.AxisPositions[left.AksR] - width;
             points.Add(new Point2d(x, y));
             // The right extension is measured from the same axis, left.AksR, as the left one, so
             // the two points straddle that axis.
             width = this.ComputeSectionHeight(right) / this.altitudeIl + right.S2BL;
-            gap = KirisHelper.ComputeProperLengthGap(width / this.axisSettings.ႠႳ, 5, false, 91, 22) * this.axisSettings.ႠႳ;
+            gap = KirisHelper.ComputeProperLengthGap(width / this.axisSettings.Scale, 5, false, 91, 22) * this.axisSettings.Scale;
             width += gap;
-            x = this.axisSettings.Ⴄ[left.AksR] + width;
+            x = this.axisSettings.AxisPositions[left.AksR] + width;
             points.Add(new Point2d(x, y));
-            KirisHelper.TryRoundBarLength(ref points, this.axisSettings.ႠႳ, true, Dir.Both, 951, 946);
-            double axisX = this.axisSettings.Ⴄ[right.AksL];
+            KirisHelper.TryRoundBarLength(ref points, this.axisSettings.Scale, true, Dir.LeftRight, 951, 946);
+            double axisX = this.axisSettings.AxisPositions[right.AksL];
             point = points[0];
             width = axisX - point.X;
             // Both points move left by the same rounded amount, only when it is positive, which
             // keeps the bar length set on line 40 unchanged.
-            width = KirisHelper.ComputeProperLengthGap(width / this.axisSettings.ႠႳ, 5, false, 53, 120) * this.axisSettings.ႠႳ;
+            width = KirisHelper.ComputeProperLengthGap(width / this.axisSettings.Scale, 5, false, 53, 120) * this.axisSettings.Scale;
             if (width > 0.0)
             {
                 point = points[0];
@@ -56,13 +56,13 @@ namespace LANTAVO.Kiris
             point = points[0];
             // The dimension sits 5 units below the bar and runs to the right beam's left axis
             // minus S1BL, not to the bar end.
-            start = new Point3d(point.X, y - 5.0 * this.axisSettings.ႠႳ, 0.0);
-            end = new Point3d(this.axisSettings.Ⴄ[right.AksL] - right.S1BL, y - 5.0 * this.axisSettings.ႠႳ, 0.0);
-            this.addDim(cmdKiris.DecodeString(null, 'ò', 660539869, 7), ProjectGlobals.LAYS[13], null, start, end, 15.0 * this.axisSettings.ႠႳ, false, false);
+            start = new Point3d(point.X, y - 5.0 * this.axisSettings.Scale, 0.0);
+            end = new Point3d(this.axisSettings.AxisPositions[right.AksL] - right.S1BL, y - 5.0 * this.axisSettings.Scale, 0.0);
+            addDim(cmdKiris.DecodeString(null, 'ò', 660539869, 7), ProjectGlobals.LAYS[13], null, start, end, 15.0 * this.axisSettings.Scale, false, false);
         }
         /// <summary>
         /// Returns null both when no beam matches and when the matched beam's name is found in
-        /// this.axisSettings.ႣႨ.Name, so callers cannot tell the two cases apart.
+        /// this.axisSettings.LastBeam.Name, so callers cannot tell the two cases apart.
         /// </summary>
         private CKiris FindKirisByName(CKiris kiris)
         {
@@ -75,7 +75,7 @@ namespace LANTAVO.Kiris
             {
                 return null;
             }
-            if (KirisMessages.ContainsText<string, string>(filter.Kiris.Name, this.axisSettings.ႣႨ.Name, 418, 388))
+            if (KirisMessages.ContainsText<string, string>(filter.Kiris.Name, this.axisSettings.LastBeam.Name, 418, 388))
             {
                 return null;
             }
@@ -146,17 +146,17 @@ namespace LANTAVO.Kiris
         {
             // CopyAxisSettings and ApplyAxisSettings exchange the same three values in opposite
             // directions. The fourth field is copied one way but reset to 0.0 on apply.
-            this.firstKiris = this.axisSettings.ႠႥ;
-            this.rightKiris = this.axisSettings.ႠႰ;
-            this.axisSettings.ႠႤ = this.currentKiris;
-            this.axisSettings.ႠႭ = this.axisSettings.ႠႼ;
+            this.firstKiris = this.axisSettings.FirstBeam;
+            this.rightKiris = this.axisSettings.LastBeam;
+            this.axisSettings.CurrentKiris = this.currentKiris;
+            this.axisSettings.SavedMinOffset = this.axisSettings.MinOffset;
         }
         private void ApplyAxisSettings()
         {
-            this.axisSettings.ႠႥ = this.firstKiris;
-            this.axisSettings.ႠႰ = this.rightKiris;
-            this.currentKiris = this.axisSettings.ႠႤ;
-            this.axisSettings.ႠႭ = 0.0;
+            this.axisSettings.FirstBeam = this.firstKiris;
+            this.axisSettings.LastBeam = this.rightKiris;
+            this.currentKiris = this.axisSettings.CurrentKiris;
+            this.axisSettings.SavedMinOffset = 0.0;
         }
         private int CompareByX(Point3d first, Point3d second)
         {
@@ -188,7 +188,7 @@ namespace LANTAVO.Kiris
                 Point3d pt = new Point3d(point3d.X, level, 0.0);
                 point3d = this.endPoints[i + 1];
                 Point3d pt2 = new Point3d(point3d.X, level, 0.0);
-                this.addDim(name, layerName, null, pt, pt2, 7.5 * this.axisSettings.ႠႳ, true, false);
+                addDim(name, layerName, null, pt, pt2, 7.5 * this.axisSettings.Scale, true, false);
             }
         }
         private void AddPairedDimensions()
@@ -216,12 +216,12 @@ namespace LANTAVO.Kiris
                 Point3d pt = new Point3d(point3d.X, level, 0.0);
                 point3d = this.startPoints[i];
                 Point3d pt2 = new Point3d(point3d.X, level, 0.0);
-                this.addDim(name, layerName, null, pt, pt2, 7.5 * this.axisSettings.ႠႳ, true, false);
+                addDim(name, layerName, null, pt, pt2, 7.5 * this.axisSettings.Scale, true, false);
             }
         }
         private void UpdatePreview()
         {
-            SetPictureImage<Image, PictureBox>(this.axisSettings.ႥႤ, null, 'S', 89);
+            SetPictureImage<Image, PictureBox>(this.axisSettings.SeatPicture, null, 'S', 89);
         }
         /// <summary>
         /// Picks the preview by end-support type. A Konsol on the left takes priority over
@@ -236,22 +236,22 @@ namespace LANTAVO.Kiris
                 image = Resources2.CharTable.Graphic29;
                 seatCase = -1;
             }
-            else if (this.SelectedKiris.MesnL == OturmaTipi.Konsol)
+            else if (this.SelectedKiris.MesnL == OturmaTipi.Console)
             {
                 image = Resources2.CharTable.Graphic26;
                 seatCase = 1;
             }
-            else if (this.SelectedKiris.MesnR == OturmaTipi.Konsol)
+            else if (this.SelectedKiris.MesnR == OturmaTipi.Console)
             {
                 image = Resources2.CharTable.Graphic27;
                 seatCase = 2;
             }
-            else if (this.SelectedKiris.MesnL == OturmaTipi.ZemberekYok && this.SelectedKiris.MesnR == OturmaTipi.ZemberekCift)
+            else if (this.SelectedKiris.MesnL == OturmaTipi.Left && this.SelectedKiris.MesnR == OturmaTipi.Middle)
             {
                 image = Resources2.CharTable.Graphic28;
                 seatCase = 3;
             }
-            else if (this.SelectedKiris.MesnL == OturmaTipi.ZemberekCift && this.SelectedKiris.MesnR == OturmaTipi.ZemberekTek)
+            else if (this.SelectedKiris.MesnL == OturmaTipi.Middle && this.SelectedKiris.MesnR == OturmaTipi.Right)
             {
                 image = Resources2.CharTable.Graphic30;
                 seatCase = 4;
@@ -263,7 +263,7 @@ namespace LANTAVO.Kiris
             }
             // The picture is assigned before the labels are drawn. The Graphics object then writes
             // straight into the shared resource bitmap, so the text is painted onto that image.
-            SetPictureImage<Image, PictureBox>(this.axisSettings.ႥႤ, image, 'ǈ', 450);
+            SetPictureImage<Image, PictureBox>(this.axisSettings.SeatPicture, image, 'ǈ', 450);
             Graphics graphics = Graphics.FromImage(image);
             DrawSubtitle(seatCase, graphics, false);
             DrawElevation(seatCase, graphics);

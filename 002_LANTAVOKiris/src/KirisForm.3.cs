@@ -16,7 +16,7 @@ namespace LANTAVO.Kiris
             // computed.
             if (AxisComboBox.SelectedItem == null)
             {
-                axisSettings.aw.Text = LookupCachedString(26551019, typeof(cmdKiris), 2);
+                axisSettings.FirstBeamText.Text = LookupCachedString(26551019, typeof(cmdKiris), 2);
                 nameTextBox.Text = LookupCachedString(26551016, typeof(Section), 1);
                 return;
             }
@@ -25,24 +25,28 @@ namespace LANTAVO.Kiris
 
             // The beam list is rebuilt and sorted for the current main axis before filtering, so
             // the First/Last end beams below come out in sorted order.
-            Utils.getSortedKirisList(axisSettings.Ⴈ, aksList, KIRS, beams);
+            Utils.getSortedKirisList(axisSettings.MainAxis, aksList, KIRS, beams);
 
             selectedKirises = beams.Where(MatchesStoredGroup).ToList();
+            // A group just named has no beam yet: it shows no beam and no bars.
+            if (selectedKirises.Count == 0)
+            {
+                Update_KirisLayer();
+                return;
+            }
 
-            // First and Last throw when no beam matches the stored group, so this relies on the
-            // sorted list holding at least one beam of the selected axis.
-            axisSettings.ႣႤ = selectedKirises.First();
-            axisSettings.ႣႨ = selectedKirises.Last();
+            axisSettings.FirstBeam = selectedKirises.First();
+            axisSettings.LastBeam = selectedKirises.Last();
 
             // Total span is the summed beam lengths plus the outer support widths at both ends,
             // less twice ႭႳ. Example: lengths 400 and 500, S1BL 30, S2BR 25, ႭႳ 10 gives
             // 400+500+30+25-20 = 935.
-            totalLength = selectedKirises.Sum(new Func<CKiris, double>(Selectors.Instance.LengthOf)) + axisSettings.ႣႤ.S1BL + axisSettings.ႣႨ.S2BR - (2 * axisSettings.ႭႳ);
+            totalLength = selectedKirises.Sum(new Func<CKiris, double>(Selectors.Instance.LengthOf)) + axisSettings.FirstBeam.S1BL + axisSettings.LastBeam.S2BR - (2 * axisSettings.Cover);
 
-            axisSettings.aw.Text = beams.First(MatchesStoredGroupAlt).Name;
+            axisSettings.FirstBeamText.Text = beams.First(MatchesStoredGroupAlt).Name;
             nameTextBox.Text = beams.Last(MatchesGroupPattern).Name;
 
-            ႤႭႭ();
+            Update_KirisLayer();
             InitializeGroup();
         }
 
@@ -54,9 +58,9 @@ namespace LANTAVO.Kiris
 
             // Duplicate axis names are not added again; the typed text is put back because
             // rebuilding the lists can reset the combo text.
-            if (!axisSettings.Ⴅ.Contains(text))
+            if (!axisSettings.GroupNames.Contains(text))
             {
-                axisSettings.Ⴅ.Add(text);
+                axisSettings.GroupNames.Add(text);
             }
 
             PopulateAxisLists();
@@ -102,13 +106,13 @@ namespace LANTAVO.Kiris
 
             AddPath(path);
             axisComboBox2.Text = path;
-            axisSettings.Ⴈ = path;
+            axisSettings.MainAxis = path;
         }
 
         private void OnGridCellClick(object sender, DataGridViewCellEventArgs e)
         {
-            axisSettings.ႣႠ = false;
-            if (axisSettings.ႣႷ)
+            axisSettings.NewRow = false;
+            if (axisSettings.Updating)
                 return;
 
             int rowIndex = e.RowIndex;
@@ -117,21 +121,21 @@ namespace LANTAVO.Kiris
 
             // The grid's last row is the new-row placeholder; clicking it only raises the ႣႠ flag
             // and loads no beam.
-            if (rowIndex >= axisSettings.ႤႳ.Rows.Count - 1)
+            if (rowIndex >= axisSettings.Grid.Rows.Count - 1)
             {
-                axisSettings.ႣႠ = true;
+                axisSettings.NewRow = true;
                 return;
             }
 
             // The row is matched back to KIRS by its name cell, so a name shared by two beams
             // always resolves to the first of them.
-            NameFilter = axisSettings.ႤႳ.Rows[rowIndex].Cells[LookupCachedString(26550682, typeof(Kiris), 8)].Value.ToString();
+            NameFilter = axisSettings.Grid.Rows[rowIndex].Cells[LookupCachedString(26550682, typeof(Kiris), 8)].Value.ToString();
 
             int index = KIRS.FindIndex(MatchesNameFilter);
             if (index < 0)
                 return;
 
-            axisSettings.Ⴈ = KIRS[index].MainAxis;
+            axisSettings.MainAxis = KIRS[index].MainAxis;
 
             SelectedKiris = KIRS[index];
             ShowSelectedItem();
@@ -146,7 +150,7 @@ namespace LANTAVO.Kiris
             if (rowIndex < 0 || colIndex < 0)
                 return;
 
-            if (rowIndex >= axisSettings.ႤႳ.Rows.Count - 1)
+            if (rowIndex >= axisSettings.Grid.Rows.Count - 1)
                 return;
 
             ValidateAndSaveRow(rowIndex, colIndex);
@@ -160,7 +164,7 @@ namespace LANTAVO.Kiris
             if (rowIndex < 0 || colIndex < 0)
                 return;
 
-            if (rowIndex >= axisSettings.ႤႳ.Rows.Count - 1)
+            if (rowIndex >= axisSettings.Grid.Rows.Count - 1)
                 return;
 
             // Column 10 opens the reinforcement dialog; if its ALL option is checked, the result
@@ -190,42 +194,42 @@ namespace LANTAVO.Kiris
 
         private void OnGridMouseDown2(object sender, MouseEventArgs e)
         {
-            if (axisSettings.ႣႷ)
+            if (axisSettings.Updating)
                 return;
 
-            DataGridView.HitTestInfo info = axisSettings.ႤႳ.HitTest(e.X, e.Y);
+            DataGridView.HitTestInfo info = axisSettings.Grid.HitTest(e.X, e.Y);
             int rowIndex = info.RowIndex;
 
             if (rowIndex < 0)
             {
                 rowMenuItem.Text = LookupCachedString(26550681, typeof(fBar), 3);
-                axisSettings.ႤႷ.Enabled = false;
+                axisSettings.DeleteBeamItem.Enabled = false;
                 UpdatePreview();
                 return;
             }
 
-            if (axisSettings.ႤႳ.RowCount <= 1)
+            if (axisSettings.Grid.RowCount <= 1)
             {
                 rowMenuItem.Text = LookupCachedString(26550680, typeof(KirisMessages), 2);
-                axisSettings.ႤႷ.Enabled = false;
+                axisSettings.DeleteBeamItem.Enabled = false;
                 UpdatePreview();
                 return;
             }
 
             // The context menu entry is enabled only for a real data row with a non-null key cell;
             // every other case disables it and shows a fixed text.
-            if (rowIndex >= axisSettings.ႤႳ.RowCount - 1 ||
-                axisSettings.ႤႳ[LookupCachedString(26550672, typeof(KirisHelper), 2), rowIndex].Value == null)
+            if (rowIndex >= axisSettings.Grid.RowCount - 1 ||
+                axisSettings.Grid[LookupCachedString(26550672, typeof(KirisHelper), 2), rowIndex].Value == null)
             {
                 rowMenuItem.Text = LookupCachedString(26550687, typeof(Selectors), 5);
-                axisSettings.ႤႷ.Enabled = false;
+                axisSettings.DeleteBeamItem.Enabled = false;
                 UpdatePreview();
                 return;
             }
 
-            NameFilter = axisSettings.ႤႳ[LookupCachedString(26550682, typeof(AksRightLeftFilter), 8), rowIndex].Value.ToString();
+            NameFilter = axisSettings.Grid[LookupCachedString(26550682, typeof(AksRightLeftFilter), 8), rowIndex].Value.ToString();
             rowMenuItem.Text = NameFilter;
-            axisSettings.ႤႷ.Enabled = true;
+            axisSettings.DeleteBeamItem.Enabled = true;
         }
 
         private void OnFilterTextChanged(object sender, EventArgs e)
@@ -243,7 +247,7 @@ namespace LANTAVO.Kiris
 
             // When the group code holds this marker, the count stays on the edited beam only and
             // is not copied to matching beams.
-            if (GroupCode.Contains(LookupCachedString(26551021, typeof(fEtriye), 4)))
+            if (GroupFilter.Contains(LookupCachedString(26551021, typeof(fEtriye), 4)))
                 return;
 
             // The count is copied to every beam sharing the main axis and group, in name order,
@@ -259,9 +263,9 @@ namespace LANTAVO.Kiris
 
         private void OnDataChanged(object sender, EventArgs e)
         {
-            if (axisSettings.ႣႳ != null)
+            if (axisSettings.KirGroup != null)
             {
-                axisSettings.ႣႳ.Sistem = axisSettings.ႨႥ.Text;
+                axisSettings.KirGroup.Sistem = axisSettings.SistemTextBox.Text;
             }
 
             UpdateMainAxis();
@@ -300,24 +304,24 @@ namespace LANTAVO.Kiris
         {
             // The previously highlighted row is deselected first, because ႭႼ is overwritten by the
             // new hit below.
-            if (axisSettings.ႭႼ >= 0)
+            if (axisSettings.BarRow >= 0)
             {
-                axisSettings.ႨႤ.Rows[axisSettings.ႭႼ].Selected = false;
+                axisSettings.BarGrid.Rows[axisSettings.BarRow].Selected = false;
             }
 
-            DataGridView.HitTestInfo info = axisSettings.ႨႤ.HitTest(e.X, e.Y);
+            DataGridView.HitTestInfo info = axisSettings.BarGrid.HitTest(e.X, e.Y);
 
-            axisSettings.ႭႼ = info.RowIndex;
+            axisSettings.BarRow = info.RowIndex;
             UpdateMenuEnabled();
 
-            if (axisSettings.ႭႼ < 0)
+            if (axisSettings.BarRow < 0)
                 return;
 
-            axisSettings.ႨႤ.Rows[axisSettings.ႭႼ].Cells[info.ColumnIndex].Selected = true;
+            axisSettings.BarGrid.Rows[axisSettings.BarRow].Cells[info.ColumnIndex].Selected = true;
 
             // The row Tag holds the beam's index in beams, not its grid position.
-            int index = Convert.ToInt32(axisSettings.ႨႤ.Rows[axisSettings.ႭႼ].Tag);
-            axisSettings.ႷႰ.Text = beams[index].Name;
+            int index = Convert.ToInt32(axisSettings.BarGrid.Rows[axisSettings.BarRow].Tag);
+            axisSettings.BarBeamText.Text = beams[index].Name;
 
             SelectedKiris = beams[index];
             DrawPreview();

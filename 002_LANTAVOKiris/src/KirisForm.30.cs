@@ -259,14 +259,14 @@ namespace LANTAVO.Kiris
 
             EditedItem.MainAxis = fCopyMainAxis.ToStringOrNull<object>(KirisMessages.GetSelectedItem<ComboBox>(axisComboBox2, 'Ʃ', 479), 3, 23);
 
-            if (GroupCode == null)
+            if (GroupFilter == null)
                 return false;
             // A group code can be rejected even when it is not null, if it contains the looked-up
             // text.
-            if (KirisMessages.ContainsText<string, string>(GroupCode, LookupCachedString(26551020, typeof(Section.BlockHost), 5), 491, 461))
+            if (KirisMessages.ContainsText<string, string>(GroupFilter, LookupCachedString(26551020, typeof(Section.BlockHost), 5), 491, 461))
                 return false;
 
-            EditedItem.Grup = GroupCode;
+            EditedItem.Grup = GroupFilter;
             // Elevation is stored with no range check, so zero and negative elevations are
             // accepted.
             EditedItem.Elev = ControlHelpers.GetTextBoxReal<TextBox>(axisSettings.ElevationTextBox, 'ˆ', 'ʆ');
@@ -302,13 +302,13 @@ namespace LANTAVO.Kiris
 
             EditedItem.MainAxis = fCopyMainAxis.ToStringOrNull<object>(KirisMessages.GetSelectedItem<ComboBox>(axisComboBox2, '\u00A0', 214), 907, 927);
 
-            if (GroupCode == null || KirisMessages.ContainsText<string, string>(GroupCode, LookupCachedString(26551023, typeof(AksClosure), 6), 811, 781))
+            if (GroupFilter == null || KirisMessages.ContainsText<string, string>(GroupFilter, LookupCachedString(26551023, typeof(AksClosure), 6), 811, 781))
             {
                 KirisHelper.ShowMessageBox<string, string>(cmdKiris.DecodeString(null, 'Á', 660537948, 8), cmdKiris.DecodeString(null, '\n', 660540265, 2), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, 298, 371);
                 return false;
             }
 
-            EditedItem.Grup = GroupCode;
+            EditedItem.Grup = GroupFilter;
             // Elevation is stored without a check, unlike width and height.
             EditedItem.Elev = ControlHelpers.GetTextBoxReal<TextBox>(axisSettings.ElevationTextBox, 'ʑ', 'ˑ');
             EditedItem.b = ControlHelpers.GetTextBoxReal<TextBox>(axisSettings.WidthTextBox, '̻', 'ͻ');

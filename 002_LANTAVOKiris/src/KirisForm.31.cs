@@ -28,10 +28,10 @@ namespace LANTAVO.Kiris
         private void PopulateAxisLists()
         {
             AxisComboBox.Items.Clear();
-            foreach (String aks in axisSettings.AxisNames) AxisComboBox.Items.Add(aks);
+            foreach (String aks in axisSettings.GroupNames) AxisComboBox.Items.Add(aks);
 
             axisComboBox.Items.Clear();
-            foreach (String aks in axisSettings.AxisNames) axisComboBox.Items.Add(aks);
+            foreach (String aks in axisSettings.GroupNames) axisComboBox.Items.Add(aks);
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace LANTAVO.Kiris
             kod_strings = new StringCollection();
             // The picked text is split on spaces; at most two parts are accepted, and only the
             // first becomes the name.
-            Section.decomposeString(kod, ' ', out kod_strings);
+            cmdKiris.SplitStringList(kod, ' ', ref kod_strings, 226, '\u0084');
 
             if (kod_strings.Count > 2)
             {
@@ -116,7 +116,7 @@ namespace LANTAVO.Kiris
 
             string pr4;
 
-            if (sol_sag == Dir.sol)
+            if (sol_sag == Dir.Left)
                 pr4 = cmdKiris.DecodeString(null, 'â', 660537786, 8);
             else
                 pr4 = cmdKiris.DecodeString(null, ',', 660537816, 8);
@@ -134,17 +134,17 @@ namespace LANTAVO.Kiris
             {
                 // With no axis, this side's top elevations are zeroed and its support set to none,
                 // so LoadAxisData later skips it.
-                if (sol_sag == Dir.sol)
+                if (sol_sag == Dir.Left)
                 {
                     SelectedKiris.AksL = LookupCachedString(26552971, typeof(Kiris), 0);
                     SelectedKiris.S1UR = 0; SelectedKiris.S1UL = 0;
-                    SelectedKiris.MesnL = OturmaTipi.yok;
+                    SelectedKiris.MesnL = OturmaTipi.NoDef;
                 }
                 else
                 {
                     SelectedKiris.AksR = LookupCachedString(26552974, typeof(AxisExpectedMatcher), 5);
                     SelectedKiris.S2UR = 0; SelectedKiris.S2UL = 0;
-                    SelectedKiris.MesnR = OturmaTipi.yok;
+                    SelectedKiris.MesnR = OturmaTipi.NoDef;
                 }
 
                 // Only a positive distance is accepted for the stirrup spacing, which is asked for
@@ -174,7 +174,7 @@ namespace LANTAVO.Kiris
             // asking for a text.
             if (Braviro.Acad.XData.XDreadString(oid, cmdKiris.DecodeString(null, '{', 660537659, 1), ref kod))
             {
-                if (sol_sag == Dir.sol) SelectedKiris.AksL = kod; else SelectedKiris.AksR = kod;
+                if (sol_sag == Dir.Left) SelectedKiris.AksL = kod; else SelectedKiris.AksR = kod;
                 return true;
             }
 
@@ -184,7 +184,7 @@ namespace LANTAVO.Kiris
             if (!Braviro.Acad.Pick.pickText(ed, LookupCachedString(26552692, typeof(cmdKiris), 4), ref kod, ref text_oid))
                 return false;
 
-            if (sol_sag == Dir.sol) SelectedKiris.AksL = kod; else SelectedKiris.AksR = kod;
+            if (sol_sag == Dir.Left) SelectedKiris.AksL = kod; else SelectedKiris.AksR = kod;
 
             // The name read from the text is stored on the line so the next pick of the same line
             // needs no text.
@@ -205,13 +205,13 @@ namespace LANTAVO.Kiris
             string _name;
             OturmaTipi mesnet;
 
-            if (sol_sag == Dir.sol) mesnet = SelectedKiris.MesnL;
+            if (sol_sag == Dir.Left) mesnet = SelectedKiris.MesnL;
             else mesnet = SelectedKiris.MesnR;
 
-            if (mesnet == OturmaTipi.yok)
+            if (mesnet == OturmaTipi.NoDef)
                 return true;
 
-            if (sol_sag == Dir.sol) _name = SelectedKiris.AksL;
+            if (sol_sag == Dir.Left) _name = SelectedKiris.AksL;
             else _name = SelectedKiris.AksR;
 
             akss = Utils.getAks(aksList, SelectedKiris.MainAxis, _name);
@@ -222,7 +222,7 @@ namespace LANTAVO.Kiris
                 return false;
 
 
-            if (sol_sag == Dir.sol)
+            if (sol_sag == Dir.Left)
             {
                 SelectedKiris.S2UL = akss.S2U;
                 SelectedKiris.S1UL = akss.S1U;
@@ -249,7 +249,7 @@ namespace LANTAVO.Kiris
             OturmaTipi secenek;
             string secilen;
 
-            if (sol_sag == Dir.sol)
+            if (sol_sag == Dir.Left)
                 secilen = SelectedKiris.AksL;
             else
                 secilen = SelectedKiris.AksR;
@@ -273,19 +273,19 @@ namespace LANTAVO.Kiris
                 return false;
 
             // Defaults to the mixed support type if the answer matches none of the checks below.
-            secenek = OturmaTipi.karma;
+            secenek = OturmaTipi.Middle;
             string sonuc = pKeyRes.StringResult;
 
             // The first check is a substring match while the others need an exact match, so the
             // first keyword wins when a result contains its text.
             if (sonuc.Contains(cmdKiris.DecodeString(null, '¨', 660537612, 4)))
-                secenek = OturmaTipi.solaDogru;
+                secenek = OturmaTipi.Left;
             else if (sonuc == cmdKiris.DecodeString(null, '(', 660537626, 2))
-                secenek = OturmaTipi.sagaDogru;
+                secenek = OturmaTipi.Right;
             else if (sonuc == cmdKiris.DecodeString(null, 'ã', 660537607, 0))
-                secenek = OturmaTipi.karma;
+                secenek = OturmaTipi.Middle;
 
-            if (sol_sag == Dir.sol)
+            if (sol_sag == Dir.Left)
                 SelectedKiris.MesnL = secenek;
             else
                 SelectedKiris.MesnR = secenek;

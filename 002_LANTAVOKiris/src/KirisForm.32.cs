@@ -77,7 +77,7 @@ namespace LANTAVO.Kiris
             Editor ed = (Editor)GetActiveEditor('\u0214', 542);
             // A cantilever end has no opposite axis to measure against, so the default span stays
             // 0 when either side is a cantilever.
-            if (SelectedKiris.MesnL != OturmaTipi.Konsol && SelectedKiris.MesnR != OturmaTipi.Konsol)
+            if (SelectedKiris.MesnL != OturmaTipi.Console && SelectedKiris.MesnR != OturmaTipi.Console)
                 yeniX = GetAxisDistance();
 
             PromptDistanceOptions pdo = new PromptDistanceOptions(LookupCachedString(26552736, typeof(Selectors), 1));
@@ -169,15 +169,15 @@ namespace LANTAVO.Kiris
             // The selection is cleared first so that it ends up as the first listed beam, or stays
             // null when the list is empty or the group check returns early.
             SelectedKiris = null;
-            if (KirisMessages.ContainsText(GroupCode, LookupCachedString(26551023, typeof(AxisClosure), 6), 373, 339))
+            if (KirisMessages.ContainsText(GroupFilter, LookupCachedString(26551023, typeof(AxisClosure), 6), 373, 339))
                 return;
 
-            Utils.getSortedKirisList(axisSettings.SortMode, aksList, KIRS, beams);
+            Utils.getSortedKirisList(axisSettings.MainAxis, aksList, KIRS, beams);
             List<CKiris> items = beams.Where(MatchesAltGroup).ToList();
 
             // The Loading flag is held while cells are filled so change handlers can tell
             // programmatic updates from user edits.
-            axisSettings.Loading = true;
+            axisSettings.Updating = true;
             foreach (CKiris item in items)
             {
                 int row = ControlHelpers.GetRowCount(grid.Rows, '\u0380', 925);
@@ -201,7 +201,7 @@ namespace LANTAVO.Kiris
                 grid[LookupCachedString(26552073, typeof(BeamPrompts), 3), row].Value = LookupCachedString(26552117, typeof(AxisExpectedMatcher), 4);
                 grid[LookupCachedString(26552124, typeof(AxisNameChecker), 3), row].Value = item.useSection;
             }
-            axisSettings.Loading = false;
+            axisSettings.Updating = false;
         }
     }
 }

@@ -18,16 +18,16 @@ namespace LANTAVO.Kiris
             string s = LookupCachedString(26551023, typeof(LabelFormat), 6);
             switch (tip)
             {
-                case OturmaTipi.Kolon:
+                case OturmaTipi.Rijit:
                     s = LookupCachedString(26550479, typeof(Selectors), 8);
                     break;
-                case OturmaTipi.Perde:
+                case OturmaTipi.Yari_Rijit_Dar:
                     s = LookupCachedString(26550488, typeof(BeamPrompts), 1);
                     break;
-                case OturmaTipi.Kiris:
+                case OturmaTipi.Yari_Rijit:
                     s = LookupCachedString(26550484, typeof(AksRightLeftFilter), 7);
                     break;
-                case OturmaTipi.Duvar:
+                case OturmaTipi.Fret:
                     s = LookupCachedString(26551163, typeof(fEtriye), 8);
                     break;
             }
@@ -53,7 +53,7 @@ namespace LANTAVO.Kiris
             if (r.Status != PromptStatus.OK) return false;
 
             EditedItem.Elev = r.Value;
-            axisSettings.ElevationBox.Text = Braviro.Acad.XStr.formatElevation(EditedItem.Elev);
+            axisSettings.ElevationTextBox.Text = Braviro.Acad.XStr.formatElevation(EditedItem.Elev);
 
             return true;
         }
@@ -65,7 +65,7 @@ namespace LANTAVO.Kiris
         {
             if (SelectMainAxis() == false) return false;
             if (PickElevation() == false) return false;
-            if (PickSectionSize() == false) return false;
+            if (PickEntity() == false) return false;
             return true;
         }
         bool PickText()
@@ -83,7 +83,7 @@ namespace LANTAVO.Kiris
 
             SelectedKiris.b = x;
             SelectedKiris.h = y;
-            axisSettings.WidthBox.Text = x.ToString(); valueTextBox.Text = y.ToString();
+            axisSettings.WidthTextBox.Text = x.ToString(); valueTextBox.Text = y.ToString();
             return true;
         }
         bool PickEntity()
@@ -119,7 +119,7 @@ namespace LANTAVO.Kiris
             }
             SelectedKiris.b = x;
             SelectedKiris.h = y;
-            axisSettings.WidthBox.Text = x.ToString();
+            axisSettings.WidthTextBox.Text = x.ToString();
             valueTextBox.Text = y.ToString();
 
             return true;
@@ -177,29 +177,29 @@ namespace LANTAVO.Kiris
             if (i < 0) return false;
             axisComboBox2.SelectedIndex = i;
             EditedItem.MainAxis = ab;
-            axisSettings.MainAxisName = ab;
+            axisSettings.MainAxis = ab;
             return true;
         }
         void RefreshDetails()
         {
-            if (axisSettings.Current == null) return;
-            axisSettings.ElevationBox.Text = fCopyMainAxis.FormatElevation(axisSettings.Current.Elev, 757, 'ʋ');
-            axisSettings.WidthBox.Text = axisSettings.Current.B.ToString();
-            valueTextBox.Text = axisSettings.Current.H.ToString();
-            valueTextBox2.Text = axisSettings.Current.BenzerAdet.ToString();
+            if (axisSettings.KirGroup == null) return;
+            axisSettings.ElevationTextBox.Text = fCopyMainAxis.FormatElevation(axisSettings.KirGroup.Elev, 757, 'ʋ');
+            axisSettings.WidthTextBox.Text = axisSettings.KirGroup.B.ToString();
+            valueTextBox.Text = axisSettings.KirGroup.H.ToString();
+            valueTextBox2.Text = axisSettings.KirGroup.BenzerAdet.ToString();
         }
         void ShowSelectedItem()
         {
             CKiris cp = KIRS.Find(MatchesNameAlternative);
             if (cp == null) return;
-            int i = ControlHelpers.FindComboItemIndex(axisComboBox2, axisSettings.MainAxisName, 356, 262);
+            int i = ControlHelpers.FindComboItemIndex(axisComboBox2, axisSettings.MainAxis, 356, 262);
             // FindComboItemIndex may return -1 here, which clears the axis selection instead of
             // failing.
             axisComboBox2.SelectedIndex = i;
             AxisComboBox.Text = cp.Grup;
-            axisSettings.ElevationBox.Text = fCopyMainAxis.FormatElevation(cp.Elev, 450, 'Ƽ');
+            axisSettings.ElevationTextBox.Text = fCopyMainAxis.FormatElevation(cp.Elev, 450, 'Ƽ');
 
-            axisSettings.WidthBox.Text = cp.b.ToString();
+            axisSettings.WidthTextBox.Text = cp.b.ToString();
             valueTextBox.Text = cp.h.ToString();
             valueTextBox2.Text = cp.BenzerAdet.ToString();
         }

@@ -33,14 +33,14 @@ namespace LANTAVO.Kiris
 
 		private bool CopyDestinations()
 		{
-			if (KirisMessages.ContainsText<string, string>(axisSettings.Ⴈ, cmdKiris.DecodeString(null, 'P', 660537367, 0), 710, 737))
+			if (KirisMessages.ContainsText<string, string>(axisSettings.MainAxis, cmdKiris.DecodeString(null, 'P', 660537367, 0), 710, 737))
 			{
 				return false;
 			}
 			var destinations = new List<string>();
 			var copyForm = new fCopyMainAxis();
-			copyForm.SOURCE = axisSettings.Ⴈ;
-			copyForm.MAINS = axisSettings.Ⴐ;
+			copyForm.SOURCE = axisSettings.MainAxis;
+			copyForm.MAINS = axisSettings.MainAxes;
 			copyForm.AKSS = aksList;
 			copyForm.DESTS = destinations;
 			DialogResult dialogResult = fBar.ShowDialogResult<Form>(copyForm, 578, 630);
@@ -60,7 +60,7 @@ namespace LANTAVO.Kiris
 			AddPath(copyForm.DESTS.Last());
 			var lastDestination = copyForm.DESTS.Last();
 			BeamPrompts.SetControlText<Control, string>(axisComboBox2, lastDestination, 517, 'ɍ');
-			axisSettings.Ⴈ = lastDestination;
+			axisSettings.MainAxis = lastDestination;
 			return true;
 		}
 
@@ -81,8 +81,8 @@ namespace LANTAVO.Kiris
 			}
 			SelectedKiris = new CKiris();
 			SelectedKiris.Name = name;
-			SelectedKiris.MainAxis = axisSettings.Ⴈ;
-			SelectedKiris.Grup = GroupCode;
+			SelectedKiris.MainAxis = axisSettings.MainAxis;
+			SelectedKiris.Grup = GroupFilter;
 			NameFilter = name;
 			SelectedKiris.EtrDia1 = ProjectGlobals.CurrentProject.EtrDia1;
 			SelectedKiris.cirDia = ProjectGlobals.CurrentProject.cirDia;
@@ -100,10 +100,10 @@ namespace LANTAVO.Kiris
 			// - 1). Otherwise the edited values are used only if the inputs validate.
 			if (rowIndex > 0)
 			{
-				SelectedKiris.Elev = KirisHelper.ConvertToDouble<object>(BeamPrompts.GetCellValue<DataGridViewCell>(GetGridCell<DataGridView, string>(axisSettings.ႤႳ, cmdKiris.DecodeString(null, '£', 660541144, 4), rowIndex - 1, 950, 909), 914, 1001), 711, 673);
+				SelectedKiris.Elev = KirisHelper.ConvertToDouble<object>(BeamPrompts.GetCellValue<DataGridViewCell>(GetGridCell<DataGridView, string>(axisSettings.Grid, cmdKiris.DecodeString(null, '£', 660541144, 4), rowIndex - 1, 950, 909), 914, 1001), 711, 673);
 				SelectedKiris.BenzerAdet = EditedItem.BenzerAdet;
-				SelectedKiris.b = KirisHelper.ConvertToDouble<object>(BeamPrompts.GetCellValue<DataGridViewCell>(GetGridCell<DataGridView, string>(axisSettings.ႤႳ, cmdKiris.DecodeString(null, '#', 660539738, 4), rowIndex - 1, 107, 80), 902, 1021), 1001, 911);
-				SelectedKiris.h = KirisHelper.ConvertToDouble<object>(BeamPrompts.GetCellValue<DataGridViewCell>(GetGridCell<DataGridView, string>(axisSettings.ႤႳ, LookupCachedString(26550642, typeof(AxisNameChecker), 0), rowIndex - 1, 774, 829), 285, 358), 530, 628);
+				SelectedKiris.b = KirisHelper.ConvertToDouble<object>(BeamPrompts.GetCellValue<DataGridViewCell>(GetGridCell<DataGridView, string>(axisSettings.Grid, cmdKiris.DecodeString(null, '#', 660539738, 4), rowIndex - 1, 107, 80), 902, 1021), 1001, 911);
+				SelectedKiris.h = KirisHelper.ConvertToDouble<object>(BeamPrompts.GetCellValue<DataGridViewCell>(GetGridCell<DataGridView, string>(axisSettings.Grid, LookupCachedString(26550642, typeof(AxisNameChecker), 0), rowIndex - 1, 774, 829), 285, 358), 530, 628);
 			}
 			else if (ValidateInputs())
 			{
@@ -120,7 +120,7 @@ namespace LANTAVO.Kiris
 			}
 			valueTextBox2.Text = LookupCachedString(26552420, typeof(fBar), 3);
 			CreateKirGroup();
-			axisSettings.ႣႠ = false;
+			axisSettings.NewRow = false;
 			// The beam is added to KIRS only after every field is set.
 			KIRS.Add(SelectedKiris);
 			return true;

@@ -106,7 +106,7 @@ namespace LANTAVO.Kiris
                 case 3:
                     // değerSapma is passed by ref; the cell always receives whatever TryLoadAxis
                     // leaves in it, but SelectedKiris is only updated when the call succeeds.
-                    if (TryLoadAxis(b, Dir.L, ref değerSapma))
+                    if (TryLoadAxis(b, Dir.Left, ref değerSapma))
                     {
                         SelectedKiris.AksL = değerSapma;
                     }
@@ -114,7 +114,7 @@ namespace LANTAVO.Kiris
                     PointListHelper.SetCellValue(GetGridCell(axisSettings.Grid, LookupCachedString(26550502, typeof(AxisNameMatcher), 6), b, 769, 826), değerSapma, 451, 'ǎ');
                     break;
                 case 4:
-                    if (TryLoadAxis(b, Dir.R, ref değerSapma))
+                    if (TryLoadAxis(b, Dir.Right, ref değerSapma))
                     {
                         SelectedKiris.AksR = değerSapma;
                     }
@@ -177,28 +177,28 @@ namespace LANTAVO.Kiris
 
             List<CAks> aksVarliklar = aksList.Where(MatchesMainAxis).OrderBy(Selectors.Instance.AksIndexOf).ToList();
 
-            if (hGösterim == OturmaTipi.Konsol)
+            if (hGösterim == OturmaTipi.Console)
             {
                 solDeğer = LookupCachedString(26552973, typeof(KirisHelper), 6);
                 // Indexing assumes at least one matching axis; an empty list throws here.
                 string ilkAks = aksVarliklar[0].Name;
 
-                if (!FindKiris(axisSettings.AxisName, ilkAks))
+                if (!FindKiris(axisSettings.MainAxis, ilkAks))
                 {
                     sağDeğer = ilkAks;
                     // The right support becomes SonAks only when a further axis exists; with a
                     // single axis the beam end is Serbest.
-                    sağTip = aksVarliklar.Count > 1 ? OturmaTipi.SonAks : OturmaTipi.Serbest;
+                    sağTip = aksVarliklar.Count > 1 ? OturmaTipi.Right : OturmaTipi.Console;
                 }
             }
-            else if (hGösterim == OturmaTipi.Aks)
+            else if (hGösterim == OturmaTipi.Left)
             {
                 string ilkAks = aksVarliklar[0].Name;
-                solDeğer = FindKiris(axisSettings.AxisName, ilkAks) ? null : ilkAks;
+                solDeğer = FindKiris(axisSettings.MainAxis, ilkAks) ? null : ilkAks;
 
                 // The Aks case assumes at least two matching axes; with fewer this line throws.
                 string ikinciAks = aksVarliklar[1].Name;
-                sağDeğer = FindKiris(axisSettings.AxisName, ikinciAks) ? null : ikinciAks;
+                sağDeğer = FindKiris(axisSettings.MainAxis, ikinciAks) ? null : ikinciAks;
             }
 
             // Updating is raised while cells are written, so change handlers can tell these
@@ -239,15 +239,15 @@ namespace LANTAVO.Kiris
             var hGösterim = SelectedKiris.MesnR;
             List<CAks> aksVarliklar = aksList.Where(MatchesMainAxisAlt).OrderBy(Selectors.Instance.AksIndexOfChecked).ToList();
 
-            if (hGösterim == OturmaTipi.SonAks)
+            if (hGösterim == OturmaTipi.Right)
             {
                 // Last() throws when no axis matches.
-                if (!FindKiris(axisSettings.AxisName, aksVarliklar.Last().Name))
+                if (!FindKiris(axisSettings.MainAxis, aksVarliklar.Last().Name))
                 {
                     değer = aksVarliklar.Last().Name;
                 }
             }
-            else if (hGösterim == OturmaTipi.Konsol)
+            else if (hGösterim == OturmaTipi.Console)
             {
                 değer = LookupCachedString(26552975, typeof(fBar), 4);
             }

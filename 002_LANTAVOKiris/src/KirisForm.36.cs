@@ -22,7 +22,7 @@ namespace LANTAVO.Kiris
 
         private bool TryAddAxis(string S1, string MainAxis)
         {
-            if (axisSettings.mainAxes.Contains(MainAxis))
+            if (axisSettings.MainAxes.Contains(MainAxis))
             {
                 // An existing axis is emptied of its own records and kiris before receiving copies
                 // from S1. A new axis is first registered in the settings and the combo box. Both
@@ -33,7 +33,7 @@ namespace LANTAVO.Kiris
             }
             else
             {
-                axisSettings.mainAxes.Add(MainAxis);
+                axisSettings.MainAxes.Add(MainAxis);
                 axisComboBox2.Items.Add(MainAxis);
                 AddOrUpdateAks(S1, MainAxis);
             }
@@ -87,9 +87,9 @@ namespace LANTAVO.Kiris
             int num2 = 0;
             // The context menu item is enabled only when rows exist and no kiris uses the selected
             // record.
-            contextMenuItem.Enabled = axisSettings.rowCount > 0 && !FindKiris(axisSettings.mainAxis, axisSettings.aksName);
-            num = Utils.getAksCount(aksList, axisSettings.mainAxis);
-            num2 = Utils.getAksIndex(aksList, axisSettings.mainAxis, axisSettings.aksName);
+            contextMenuItem.Enabled = axisSettings.AksRowCount > 0 && !FindKiris(axisSettings.MainAxis, axisSettings.AksName);
+            num = Utils.getAksCount(aksList, axisSettings.MainAxis);
+            num2 = Utils.getAksIndex(aksList, axisSettings.MainAxis, axisSettings.AksName);
             // Records on an axis are numbered 1 to num. Remove stays off for the first record and
             // Rename for the last. With three records, index 1 allows only Rename and index 3 only
             // Remove.
@@ -110,12 +110,12 @@ namespace LANTAVO.Kiris
                 }
                 // Without checkUnique the first pick is accepted. Otherwise a label already on the
                 // current axis is asked for again until a new one or a cancel.
-                if (!checkUnique || !Utils.containsAks(aksList, axisSettings.mainAxis, text))
+                if (!checkUnique || !Utils.containsAks(aksList, axisSettings.MainAxis, text))
                 {
                     break;
                 }
             }
-            axisSettings.aks.Name = text;
+            axisSettings.CurrentAks.Name = text;
             return true;
         }
 
@@ -127,9 +127,9 @@ namespace LANTAVO.Kiris
             {
                 return false;
             }
-            axisSettings.aks.Handle = text;
+            axisSettings.CurrentAks.Handle = text;
             // Tags the picked line with the record name in its XData.
-            fCopyMainAxis.AppendXData(prevId, cmdKiris.DecodeString(null, 'Ã', 660537659, 1), axisSettings.aks.Name, 'ͮ', 778);
+            fCopyMainAxis.AppendXData(prevId, cmdKiris.DecodeString(null, 'Ã', 660537659, 1), axisSettings.CurrentAks.Name, 'ͮ', 778);
             return true;
         }
 
@@ -150,17 +150,17 @@ namespace LANTAVO.Kiris
             // fills both S1U and S1A.
             ControlHelpers.SetDefaultDistance(promptDistanceOptions, num, '@', '\u0018');
             aksOffset = num;
-            axisSettings.aks.S1U = num;
-            axisSettings.aks.S1A = num;
+            axisSettings.CurrentAks.S1U = num;
+            axisSettings.CurrentAks.S1A = num;
             promptDistanceOptions.Message = LookupCachedString(26554151, typeof(fEtriye), 3);
             promptDoubleResult = editor.GetDistance(promptDistanceOptions);
             if (promptDoubleResult.Status != PromptStatus.OK)
             {
                 return false;
             }
-            axisSettings.aks.S2U = axisSettings.aks.S2A = promptDoubleResult.Value;
+            axisSettings.CurrentAks.S2U = axisSettings.CurrentAks.S2A = promptDoubleResult.Value;
             // A is the total span, e.g. 150 left + 250 right gives 400.
-            axisSettings.aks.A = axisSettings.aks.S1A + axisSettings.aks.S2A;
+            axisSettings.CurrentAks.A = axisSettings.CurrentAks.S1A + axisSettings.CurrentAks.S2A;
             return true;
         }
 
@@ -171,7 +171,7 @@ namespace LANTAVO.Kiris
             while (true)
             {
                 // A fresh record each pass keeps already added records from being overwritten.
-                axisSettings.aks = new CAks();
+                axisSettings.CurrentAks = new CAks();
                 if (!SelectAks(true))
                 {
                     return true;
@@ -184,26 +184,26 @@ namespace LANTAVO.Kiris
                 {
                     return false;
                 }
-                axisSettings.aks.MainAxis = axisSettings.mainAxis;
-                axisSettings.aks.Index = Utils.getNextAksIndex(aksList, axisSettings.aks.MainAxis);
-                aksList.Add(axisSettings.aks);
+                axisSettings.CurrentAks.MainAxis = axisSettings.MainAxis;
+                axisSettings.CurrentAks.Index = Utils.getNextAksIndex(aksList, axisSettings.CurrentAks.MainAxis);
+                aksList.Add(axisSettings.CurrentAks);
             }
         }
 
         private bool DeleteAks()
         {
-            string message = string.Format(cmdKiris.DecodeString(null, '¨', 660537357, 6), LookupCachedString(26552397, typeof(LabelFormat), 1), axisSettings.aksName);
+            string message = string.Format(cmdKiris.DecodeString(null, '¨', 660537357, 6), LookupCachedString(26552397, typeof(LabelFormat), 1), axisSettings.AksName);
             DialogResult dialogResult = MessageBox.Show(message, cmdKiris.DecodeString(null, ';', 660540264, 3), MessageBoxButtons.YesNo);
             // Declining the deletion is not an error, so it returns true with nothing changed.
             if (dialogResult == DialogResult.No)
             {
                 return true;
             }
-            if (!Utils.containsAks(aksList, axisSettings.mainAxis, axisSettings.aksName))
+            if (!Utils.containsAks(aksList, axisSettings.MainAxis, axisSettings.AksName))
             {
                 return false;
             }
-            int aksIndex = Utils.getAksIndex(aksList, axisSettings.mainAxis, axisSettings.aksName);
+            int aksIndex = Utils.getAksIndex(aksList, axisSettings.MainAxis, axisSettings.AksName);
             if (aksIndex < 0)
             {
                 return false;
@@ -213,7 +213,7 @@ namespace LANTAVO.Kiris
             for (int i = 0; i < aksList.Count; i++)
             {
                 CAks aks = aksList[i];
-                if (aks.MainAxis != axisSettings.mainAxis)
+                if (aks.MainAxis != axisSettings.MainAxis)
                 {
                     continue;
                 }
@@ -248,55 +248,55 @@ namespace LANTAVO.Kiris
                 MessageBox.Show(cmdKiris.DecodeString(null, 'S', 660537566, 2), cmdKiris.DecodeString(null, '\u0005', 660540265, 2), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
-            axisSettings.aks = new CAks();
-            axisSettings.aks.Name = instance.ExpectedName;
-            axisSettings.aks.Index = Utils.getNextAksIndex(aksList, axisSettings.mainAxis);
-            axisSettings.aks.MainAxis = axisSettings.mainAxis;
-            axisSettings.aks.Desc = instance.ExpectedName + cmdKiris.DecodeString(null, '\u001B', 660539326, 0);
+            axisSettings.CurrentAks = new CAks();
+            axisSettings.CurrentAks.Name = instance.ExpectedName;
+            axisSettings.CurrentAks.Index = Utils.getNextAksIndex(aksList, axisSettings.MainAxis);
+            axisSettings.CurrentAks.MainAxis = axisSettings.MainAxis;
+            axisSettings.CurrentAks.Desc = instance.ExpectedName + cmdKiris.DecodeString(null, '\u001B', 660539326, 0);
             // The new record also becomes the current selection, numbered after the last record on
             // this axis.
-            axisSettings.aksIndex = axisSettings.aks.Index;
-            axisSettings.aksName = instance.ExpectedName;
+            axisSettings.AksIndex = axisSettings.CurrentAks.Index;
+            axisSettings.AksName = instance.ExpectedName;
             axisSettings.isSelected = false;
-            aksList.Add(axisSettings.aks);
+            aksList.Add(axisSettings.CurrentAks);
             return true;
         }
 
         private bool SetAksDescription(string prevName, string currName)
         {
-            int aksIndex = Utils.getAksIndex(aksList, axisSettings.mainAxis, prevName);
+            int aksIndex = Utils.getAksIndex(aksList, axisSettings.MainAxis, prevName);
             if (aksIndex < 0)
             {
                 return false;
             }
-            axisSettings.aks = aksList[aksIndex];
-            axisSettings.aks.Desc = currName;
+            axisSettings.CurrentAks = aksList[aksIndex];
+            axisSettings.CurrentAks.Desc = currName;
             return true;
         }
 
         private void SetSecondValue(string S1, string S2)
         {
-            int aksIndex = Utils.getAksIndex(aksList, axisSettings.mainAxis, S1);
+            int aksIndex = Utils.getAksIndex(aksList, axisSettings.MainAxis, S1);
             if (aksIndex < 0)
             {
                 return;
             }
-            axisSettings.aks = aksList[aksIndex];
+            axisSettings.CurrentAks = aksList[aksIndex];
             // Only S2U is set here. The change is then passed on to kiris records for S1.
-            axisSettings.aks.S2U = KirisMessages.ParseNumber(S2, 'ǜ', 488);
-            UpdateKirisFromAks(S1, axisSettings.aks);
+            axisSettings.CurrentAks.S2U = KirisMessages.ParseNumber(S2, 'ǜ', 488);
+            UpdateKirisFromAks(S1, axisSettings.CurrentAks);
         }
 
         private void SetFirstValue(string S1, string S2)
         {
-            int aksIndex = Utils.getAksIndex(aksList, axisSettings.mainAxis, S1);
+            int aksIndex = Utils.getAksIndex(aksList, axisSettings.MainAxis, S1);
             if (aksIndex < 0)
             {
                 return;
             }
-            axisSettings.aks = aksList[aksIndex];
-            axisSettings.aks.S1U = KirisMessages.ParseNumber(S2, 'Ǌ', 510);
-            UpdateKirisFromAks(S1, axisSettings.aks);
+            axisSettings.CurrentAks = aksList[aksIndex];
+            axisSettings.CurrentAks.S1U = KirisMessages.ParseNumber(S2, 'Ǌ', 510);
+            UpdateKirisFromAks(S1, axisSettings.CurrentAks);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace LANTAVO.Kiris
     {
         private void ApplyAksLevelTwo(string b, string h)
         {
-            int num = Utils.getAksIndex(this.aksList, this.axisSettings.CurrentAxis, b);
+            int num = Utils.getAksIndex(this.aksList, this.axisSettings.MainAxis, b);
             if (num < 0)
             {
                 return;
@@ -30,7 +30,7 @@ namespace LANTAVO.Kiris
 
         private void ApplyAksLevelOne(string b, string h)
         {
-            int num = Utils.getAksIndex(this.aksList, this.axisSettings.CurrentAxis, b);
+            int num = Utils.getAksIndex(this.aksList, this.axisSettings.MainAxis, b);
             if (num < 0)
             {
                 return;
@@ -66,7 +66,7 @@ namespace LANTAVO.Kiris
             }
             // The index is looked up only after the duplicate check, so the name is written only
             // when it is free and the entry exists.
-            int num = Utils.getAksIndex(this.aksList, this.axisSettings.CurrentAxis, b);
+            int num = Utils.getAksIndex(this.aksList, this.axisSettings.MainAxis, b);
             if (num < 0)
             {
                 return false;
@@ -115,7 +115,7 @@ namespace LANTAVO.Kiris
             // before building main axes from it.
             if (this.aksList.Count <= 0)
             {
-                fEtriye.ShowMessageBox(this.LookupCachedString(26554185, typeof(Section.DemirPredicates), 7), 238, 131);
+                fEtriye.ShowMessageBox(LookupCachedString(26554185, typeof(Section.DemirPredicates), 7), 238, 131);
                 return false;
             }
             Utils.getMainAxisList(this.aksList, this.axisSettings.MainAxes);
@@ -123,7 +123,7 @@ namespace LANTAVO.Kiris
             // CurrentAxis keeps its previous value.
             if (this.axisSettings.MainAxes.Count > 1)
             {
-                this.axisSettings.CurrentAxis = this.axisSettings.MainAxes[1];
+                this.axisSettings.MainAxis = this.axisSettings.MainAxes[1];
             }
             this.RefreshPathList();
             // Beams are read only after the path list is refreshed; an early return false below
@@ -131,31 +131,31 @@ namespace LANTAVO.Kiris
             Utils.xlGetKirises(text, this.KIRS);
             // These two axis values load the data but leave the combo selection unchanged and
             // return false.
-            if (this.axisSettings.CurrentAxis == this.LookupCachedString(26551009, typeof(Selectors), 8))
+            if (this.axisSettings.MainAxis == LookupCachedString(26551009, typeof(Selectors), 8))
             {
                 return false;
             }
-            if (this.axisSettings.CurrentAxis == cmdKiris.DecodeString(null, 'w', 660539984, 7))
+            if (this.axisSettings.MainAxis == cmdKiris.DecodeString(null, 'w', 660539984, 7))
             {
                 return false;
             }
             // CurrentAxis comes from MainAxes, filled from the same file as the combo paths, so
             // FindStringExact should find it; if it does not, -1 clears the selection rather than
             // throwing.
-            axisComboBox2.SelectedIndex = axisComboBox2.FindStringExact(axisSettings.CurrentAxis);
+            axisComboBox2.SelectedIndex = axisComboBox2.FindStringExact(axisSettings.MainAxis);
             return true;
         }
 
         private void CopyToMainAxes()
         {
-            if (BeamPrompts.GetStringLength(this.axisSettings.CurrentAxis, 831, 799) < 1)
+            if (BeamPrompts.GetStringLength(this.axisSettings.MainAxis, 831, 799) < 1)
             {
                 KirisHelper.ShowMessageBox(cmdKiris.DecodeString(null, 'n', 660539730, 3), cmdKiris.DecodeString(null, '£', 660540259, 8), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, 142, 215);
                 return;
             }
             // This branch creates a new axis from a name picked in the drawing instead of opening
             // the copy dialog.
-            if (KirisMessages.ContainsText(this.axisSettings.CurrentAxis, cmdKiris.DecodeString(null, 'c', 660537363, 4), 463, 488))
+            if (KirisMessages.ContainsText(this.axisSettings.MainAxis, cmdKiris.DecodeString(null, 'c', 660537363, 4), 463, 488))
             {
                 DialogResult dialogResult = KirisHelper.ShowMessageBox(cmdKiris.DecodeString(null, '\u0001', 660539222, 8), cmdKiris.DecodeString(null, '¢', 660540268, 7), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, 25, 64);
                 if (dialogResult != DialogResult.OK)
@@ -165,7 +165,7 @@ namespace LANTAVO.Kiris
                 // The form is hidden while the user picks in the drawing and is shown again on
                 // both exits below.
                 BeamPrompts.HideControl(this, 518, 535);
-                string name = this.LookupCachedString(26551017, typeof(fCopyMainAxis), 0);
+                string name = LookupCachedString(26551017, typeof(fCopyMainAxis), 0);
                 // IsDummyAxisName may change name through ref, and the changed value is the one
                 // used from here on.
                 if (!this.IsDummyAxisName(ref name, 39, 99))
@@ -175,15 +175,15 @@ namespace LANTAVO.Kiris
                 }
                 this.PromptAndInsertBlock(name);
                 fEtriye.PrepareControl(this, 'ǩ', 'Ǒ');
-                this.TryAddAxis(this.axisSettings.CurrentAxis, name);
+                this.TryAddAxis(this.axisSettings.MainAxis, name);
                 this.AddPath(name);
                 BeamPrompts.SetControlText(this.axisComboBox2, name, 719, 'ʇ');
-                this.axisSettings.CurrentAxis = name;
+                this.axisSettings.MainAxis = name;
                 return;
             }
             List<string> destinations = new List<string>();
             fCopyMainAxis copyForm = new fCopyMainAxis();
-            copyForm.SOURCE = this.axisSettings.CurrentAxis;
+            copyForm.SOURCE = this.axisSettings.MainAxis;
             copyForm.MAINS = this.axisSettings.MainAxes;
             copyForm.AKSS = this.aksList;
             copyForm.DESTS = destinations;
@@ -203,21 +203,21 @@ namespace LANTAVO.Kiris
             this.AddPath(copyForm.DESTS.Last());
             string last = copyForm.DESTS.Last();
             this.axisComboBox2.Text = last;
-            this.axisSettings.CurrentAxis = last;
+            this.axisSettings.MainAxis = last;
         }
 
         private void DeleteSelectedAks()
         {
-            if (BeamPrompts.GetStringLength(this.axisSettings.CurrentAxis, 427, 395) < 1)
+            if (BeamPrompts.GetStringLength(this.axisSettings.MainAxis, 427, 395) < 1)
             {
                 KirisHelper.ShowMessageBox(cmdKiris.DecodeString(null, 'ú', 660539731, 2), cmdKiris.DecodeString(null, '!', 660540270, 5), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, 923, 962);
                 return;
             }
-            if (!this.axisSettings.MainAxes.Contains(this.axisSettings.CurrentAxis))
+            if (!this.axisSettings.MainAxes.Contains(this.axisSettings.MainAxis))
             {
                 return;
             }
-            string message = fCopyMainAxis.FormatText(cmdKiris.DecodeString(null, 'h', 660539129, 6), this.axisSettings.CurrentAxis, 844, '͎');
+            string message = fCopyMainAxis.FormatText(cmdKiris.DecodeString(null, 'h', 660539129, 6), this.axisSettings.MainAxis, 844, '͎');
             DialogResult dialogResult = KirisHelper.ShowMessageBox(message, cmdKiris.DecodeString(null, '`', 660540264, 3), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, 697, 736);
             if (dialogResult != DialogResult.OK)
             {
@@ -225,46 +225,46 @@ namespace LANTAVO.Kiris
             }
             // The index is read before anything is removed so the selection can stay at the same
             // position afterwards.
-            int num = Section.FindComboBoxItemIndex(this.axisComboBox2, this.axisSettings.CurrentAxis, 857, '̚');
+            int num = Section.FindComboBoxItemIndex(this.axisComboBox2, this.axisSettings.MainAxis, 857, '̚');
             // Aks and kiris records are removed before the axis name leaves MainAxes and the
             // combo, while CurrentAxis still names the deleted axis; CurrentAxis is only replaced
             // once the combo has been emptied or re-selected.
-            this.RemoveAksByAxis(this.axisSettings.CurrentAxis);
-            this.RemoveKirisByAxis(this.axisSettings.CurrentAxis);
-            this.axisSettings.MainAxes.Remove(this.axisSettings.CurrentAxis);
-            this.GetComboItems(this.axisComboBox2, 80, '9').Remove(this.axisSettings.CurrentAxis);
+            this.RemoveAksByAxis(this.axisSettings.MainAxis);
+            this.RemoveKirisByAxis(this.axisSettings.MainAxis);
+            this.axisSettings.MainAxes.Remove(this.axisSettings.MainAxis);
+            GetComboItems(this.axisComboBox2, 80, '9').Remove(this.axisSettings.MainAxis);
             // With no axes left the grid rows are cleared and CurrentAxis is reset, and no path is
             // added because there is no axis to show.
-            if (this.GetComboItems(this.axisComboBox2, 536, 'ɱ').Count == 0)
+            if (GetComboItems(this.axisComboBox2, 536, 'ɱ').Count == 0)
             {
                 Section.ClearRows(fEtriye.GetRows(this.axisSettings.Grid, 'Ξ', 985), 31, 99);
-                this.axisSettings.CurrentAxis = this.LookupCachedString(26551016, typeof(Resources2.ResourceKey), 1);
+                this.axisSettings.MainAxis = LookupCachedString(26551016, typeof(Resources2.ResourceKey), 1);
                 return;
             }
             // After the removal the old index may point one past the end; stepping back one
             // selects the new last item. Example: with three items and the third deleted, num 2
             // becomes 1.
-            if (this.GetComboItems(this.axisComboBox2, 596, 'Ƚ').Count <= num)
+            if (GetComboItems(this.axisComboBox2, 596, 'Ƚ').Count <= num)
             {
                 num--;
             }
-            this.axisSettings.CurrentAxis = this.axisComboBox2.Items[num].ToString();
-            this.AddPath(this.axisSettings.CurrentAxis);
-            this.axisComboBox2.Text = this.axisSettings.CurrentAxis;
+            this.axisSettings.MainAxis = this.axisComboBox2.Items[num].ToString();
+            this.AddPath(this.axisSettings.MainAxis);
+            this.axisComboBox2.Text = this.axisSettings.MainAxis;
         }
 
         private bool SelectEntityOnDrawing(ref string b)
         {
-            Editor editor = this.GetActiveEditor('ŷ', 381);
-            string text = this.LookupCachedString(26551021, typeof(FileKey), 4);
+            Editor editor = GetActiveEditor('ŷ', 381);
+            string text = LookupCachedString(26551021, typeof(FileKey), 4);
             Autodesk.AutoCAD.DatabaseServices.ObjectId objectId = default(Autodesk.AutoCAD.DatabaseServices.ObjectId);
-            if (!KirisMessages.PickText(editor, this.LookupCachedString(26552351, typeof(AksRightLeftFilter), 7), ref text, ref objectId, 134, 207))
+            if (!KirisMessages.PickText(editor, LookupCachedString(26552351, typeof(AksRightLeftFilter), 7), ref text, ref objectId, 134, 207))
             {
                 return false;
             }
             // A picked text that does not contain the label pattern is accepted as it stands; only
             // a matching text goes through the name check and block insertion.
-            if (!KirisMessages.ContainsText(text, this.LookupCachedString(26551016, typeof(LabelFormat), 1), 887, 849))
+            if (!KirisMessages.ContainsText(text, LookupCachedString(26551016, typeof(LabelFormat), 1), 887, 849))
             {
                 return true;
             }
@@ -301,11 +301,11 @@ namespace LANTAVO.Kiris
         /// </summary>
         private bool MatchesMainAxisAndGroup(CKiris b)
         {
-            if (!KirisMessages.ContainsText(b.MainAxis, this.axisSettings.CurrentAxis, 284, 314))
+            if (!KirisMessages.ContainsText(b.MainAxis, this.axisSettings.MainAxis, 284, 314))
             {
                 return false;
             }
-            return KirisMessages.ContainsText(b.Grup, this.GroupCode, 417, 391);
+            return KirisMessages.ContainsText(b.Grup, this.GroupFilter, 417, 391);
         }
 
         private double ComputeElevationOffset(CKiris b)
@@ -321,16 +321,16 @@ namespace LANTAVO.Kiris
 
         private bool MatchesMainAxisOrGroup(CKiris b)
         {
-            if (!KirisMessages.ContainsText(b.MainAxis, this.axisSettings.CurrentAxis, 766, 728))
+            if (!KirisMessages.ContainsText(b.MainAxis, this.axisSettings.MainAxis, 766, 728))
             {
                 return false;
             }
-            return KirisMessages.ContainsText(b.Grup, this.GroupCode, 638, 600);
+            return KirisMessages.ContainsText(b.Grup, this.GroupFilter, 638, 600);
         }
 
         private bool MatchesAltGroup(CKiris b)
         {
-            return KirisMessages.ContainsText(b.Grup, this.GroupCode, 290, 260);
+            return KirisMessages.ContainsText(b.Grup, this.GroupFilter, 290, 260);
         }
 
         private bool MatchesNameAlternative(CKiris b)

@@ -20,6 +20,9 @@ namespace LANTAVO.Kiris
         /// </summary>
         internal static string LookupCachedString(int id, Type type, int key)
         {
+            // The tables are not in the tree: a stable token stands for the entry (see DESIGN.md).
+            if (charTable == null)
+                return "#" + (id ^ key);
             int offset = id ^ 26551060 ^ key;
             char[] table = (char[])charTable;
             // The cache slot comes from two table chars, so different offsets can share a slot and
@@ -199,7 +202,7 @@ namespace LANTAVO.Kiris
             if ((key ^ selector) == 111)
             {
                 // The bar is passed by ref, so calcLen may modify the caller's CDemir.
-                return Placement.calcLen(ref bar);
+                return Poz.calcLen(ref bar);
             }
             return false;
         }

@@ -52,7 +52,7 @@ namespace LANTAVO.Kiris
         {
             // The row Tag holds the index into beams, not the grid row number; a row without an
             // int Tag throws here.
-            int indx = (int)axisSettings.dgwCopys.Rows[axisSettings.selectedRow].Tag;
+            int indx = (int)axisSettings.BarGrid.Rows[axisSettings.BarRow].Tag;
             CKiris orgn = beams[indx];
             foreach (CKiris kk in selectedKirises)
             {
@@ -129,26 +129,26 @@ namespace LANTAVO.Kiris
         {
             #region Calculated parameters
 
-            axisSettings.MFB = fCopyMainAxis.ReadProjectParameter(LANTAVO.Main.ProjectGlobals.CurrentProject, 477, 'Ƥ');
+            axisSettings.Cover = fCopyMainAxis.ReadProjectParameter(LANTAVO.Main.ProjectGlobals.CurrentProject, 477, 'Ƥ');
             gap = LANTAVO.Main.ProjectGlobals.CurrentProject.PasPayExt;
-            axisSettings.MFB3 = fCopyMainAxis.ReadProjectParameter(LANTAVO.Main.ProjectGlobals.CurrentProject, 941, 'ϗ');
+            axisSettings.MaxLength = fCopyMainAxis.ReadProjectParameter(LANTAVO.Main.ProjectGlobals.CurrentProject, 941, 'ϗ');
 
             // With the project override off, both the MFB2 and MFH heights default to twice MFB,
             // e.g. MFB 25 gives 50.
-            axisSettings.MFB2 = (LANTAVO.Main.ProjectGlobals.CurrentProject.useKirGonyeHx) ? LANTAVO.Main.ProjectGlobals.CurrentProject.KirGonyeHx : 2 * axisSettings.MFB;
-            axisSettings.MFH = (LANTAVO.Main.ProjectGlobals.CurrentProject.useKirFirHx) ? LANTAVO.Main.ProjectGlobals.CurrentProject.KirFirkHx : 2 * axisSettings.MFB;
+            axisSettings.MFB2 = (LANTAVO.Main.ProjectGlobals.CurrentProject.useKirGonyeHx) ? LANTAVO.Main.ProjectGlobals.CurrentProject.KirGonyeHx : 2 * axisSettings.Cover;
+            axisSettings.MFH = (LANTAVO.Main.ProjectGlobals.CurrentProject.useKirFirHx) ? LANTAVO.Main.ProjectGlobals.CurrentProject.KirFirkHx : 2 * axisSettings.Cover;
 
             ElevationFactor = LANTAVO.Main.ProjectGlobals.CurrentProject.UF;
-            axisSettings.MF = cmdKiris.GetCmfValue('+', 2);
+            axisSettings.Scale = cmdKiris.GetCmfValue('+', 2);
 
             altitudeIl = LANTAVO.Main.ProjectGlobals.CurrentProject.AltIlAl;
             scaleFactor = LANTAVO.Main.ProjectGlobals.CurrentProject.UstIlAl;
 
             // These offsets scale with MF, e.g. MF 2 gives 540, 10, 60 and 10.
-            axisSettings.UstAdvSabit = 270 * axisSettings.MF;
-            axisSettings.UstAdvUzunluk = 5 * axisSettings.MF;
-            axisSettings.AltAdvAraligi = 30 * axisSettings.MF;
-            baseOffset3 = 5 * axisSettings.MF;
+            axisSettings.UstAdvSabit = 270 * axisSettings.Scale;
+            axisSettings.UstAdvUzunluk = 5 * axisSettings.Scale;
+            axisSettings.AltAdvAraligi = 30 * axisSettings.Scale;
+            baseOffset3 = 5 * axisSettings.Scale;
             #endregion
 
         }
@@ -196,22 +196,22 @@ namespace LANTAVO.Kiris
                 newImage = Resources2.CharTable.Graphic23;
                 index = -1;
             }
-            else if (SelectedKiris.MesnL == OturmaTipi.Normal)
+            else if (SelectedKiris.MesnL == OturmaTipi.Console)
             {
                 newImage = Resources2.CharTable.Graphic20;
                 index = 1;
             }
-            else if (SelectedKiris.MesnR == OturmaTipi.Normal)
+            else if (SelectedKiris.MesnR == OturmaTipi.Console)
             {
                 newImage = Resources2.CharTable.Graphic21;
                 index = 2;
             }
-            else if (SelectedKiris.MesnL == OturmaTipi.K && SelectedKiris.MesnR == OturmaTipi.GBA)
+            else if (SelectedKiris.MesnL == OturmaTipi.Left && SelectedKiris.MesnR == OturmaTipi.Middle)
             {
                 newImage = Resources2.CharTable.Graphic22;
                 index = 3;
             }
-            else if (SelectedKiris.MesnL == OturmaTipi.GBA && SelectedKiris.MesnR == OturmaTipi.Acilmaz)
+            else if (SelectedKiris.MesnL == OturmaTipi.Middle && SelectedKiris.MesnR == OturmaTipi.Right)
             {
                 newImage = Resources2.CharTable.Graphic24;
                 index = 4;
@@ -235,7 +235,7 @@ namespace LANTAVO.Kiris
             DrawValueText(index, graph);
             DrawLabel(index, graph);
             DrawRotatedLabel(index, graph, true);
-            DrawDimensionLines(index, graph);
+            DrawMeasuredText(index, graph);
             DrawCrossSection(index, graph);
         }
         void DrawCrossSection(int index, Graphics g)

@@ -67,9 +67,9 @@ namespace LANTAVO.Kiris
 
 		private void ShowWarning()
 		{
-			if (axisSettings.ႣႳ != null)
+			if (axisSettings.KirGroup != null)
 			{
-				axisSettings.ႨႥ.Text = axisSettings.ႣႳ.Sistem;
+				axisSettings.SistemTextBox.Text = axisSettings.KirGroup.Sistem;
 			}
 		}
 
@@ -77,22 +77,22 @@ namespace LANTAVO.Kiris
 		{
 			// The stored group is keyed by the axis name followed by the group filter, so each
 			// axis and filter pair has its own record.
-			string groupKey = axisSettings.Ⴈ + GroupFilter;
-			axisSettings.ႣႳ = (CKirGrp)KirisMessages.GetDictionaryElement<string, Database, string, string, string>(cmdKiris.GetDatabase(381, 'ŵ'), cmdKiris.DecodeString(null, 'v', 660537993, 5), LookupCachedString(26552988, typeof(fCopyMainAxis), 2), groupKey, fEtriye.GetAssemblyName('\u032E', 852), 238, '¥');
+			string groupKey = axisSettings.MainAxis + GroupFilter;
+			axisSettings.KirGroup = (CKirGrp)KirisMessages.GetDictionaryElement<string, Database, string, string, string>(cmdKiris.GetDatabase(381, 'ŵ'), cmdKiris.DecodeString(null, 'v', 660537993, 5), LookupCachedString(26552988, typeof(fCopyMainAxis), 2), groupKey, fEtriye.GetAssemblyName('\u032E', 852), 238, '¥');
 			// No stored group was found for this key, so a new one is created for the current axis
 			// and filter.
-			if (axisSettings.ႣႳ == null)
+			if (axisSettings.KirGroup == null)
 			{
-				axisSettings.ႣႳ = new CKirGrp();
-				axisSettings.ႣႳ.MainAxis = axisSettings.Ⴈ;
-				axisSettings.ႣႳ.Grup = GroupFilter;
-				axisSettings.ႣႳ.Sistem = LookupCachedString(26551021, typeof(HeaderFontKey), 4);
+				axisSettings.KirGroup = new CKirGrp();
+				axisSettings.KirGroup.MainAxis = axisSettings.MainAxis;
+				axisSettings.KirGroup.Grup = GroupFilter;
+				axisSettings.KirGroup.Sistem = LookupCachedString(26551021, typeof(HeaderFontKey), 4);
 			}
 			// A system name equal to this value is replaced by one built from the selected beam
 			// names.
-			if (axisSettings.ႣႳ.Sistem == LookupCachedString(26551023, typeof(AxisNameChecker), 6))
+			if (axisSettings.KirGroup.Sistem == LookupCachedString(26551023, typeof(AxisNameChecker), 6))
 			{
-				axisSettings.ႣႳ.Sistem = GetSistemName();
+				axisSettings.KirGroup.Sistem = GetSistemName();
 			}
 			ShowWarning();
 		}
@@ -120,22 +120,22 @@ namespace LANTAVO.Kiris
 		private void UpdateMainAxis()
 		{
 			// Nothing is written back until InitializeGroup has created or loaded a group.
-			if (axisSettings.ႣႳ == null)
+			if (axisSettings.KirGroup == null)
 			{
 				return;
 			}
-			string mainAxis = axisSettings.Ⴈ + GroupFilter;
-			axisSettings.ႣႳ.MainAxis = axisSettings.Ⴈ;
-			axisSettings.ႣႳ.Grup = GroupFilter;
+			string mainAxis = axisSettings.MainAxis + GroupFilter;
+			axisSettings.KirGroup.MainAxis = axisSettings.MainAxis;
+			axisSettings.KirGroup.Grup = GroupFilter;
 			// Clearing isGovFull before the group is stored means the saved record always carries
 			// false for it.
-			axisSettings.ႣႳ.isGovFull = false;
-			((XdBase)axisSettings.ႣႳ).setDicListElem(cmdKiris.GetDatabase(645, 'ʍ'), cmdKiris.DecodeString(null, 'Î', 660537998, 2), LookupCachedString(26552986, typeof(Section.DemirPredicates), 4), mainAxis);
+			axisSettings.KirGroup.isGovFull = false;
+			((XdBase)axisSettings.KirGroup).setDicListElem(cmdKiris.GetDatabase(645, 'ʍ'), cmdKiris.DecodeString(null, 'Î', 660537998, 2), LookupCachedString(26552986, typeof(Section.DemirPredicates), 4), mainAxis);
 		}
 
 		private bool ReadRowValues(int row, int column)
 		{
-			DataGridView grid = axisSettings.ႨႤ;
+			DataGridView grid = axisSettings.BarGrid;
 			DataGridViewRow gridRow = grid.Rows[row];
 			if (gridRow.Tag == null)
 			{
@@ -221,17 +221,17 @@ namespace LANTAVO.Kiris
 		{
 			// The four menu items are enabled only while the index is zero or more, so a value of
 			// -1 disables all of them.
-			axisSettings.ႷႤ.Enabled = axisSettings.ႭႼ >= 0;
-			axisSettings.ႷႳ.Enabled = axisSettings.ႭႼ >= 0;
-			axisSettings.ႷႨ.Enabled = axisSettings.ႭႼ >= 0;
-			axisSettings.ႷႷ.Enabled = axisSettings.ႭႼ >= 0;
+			axisSettings.ClearUiItem.Enabled = axisSettings.BarRow >= 0;
+			axisSettings.ClearAiItem.Enabled = axisSettings.BarRow >= 0;
+			axisSettings.ClearGovItem.Enabled = axisSettings.BarRow >= 0;
+			axisSettings.CopyBarsItem.Enabled = axisSettings.BarRow >= 0;
 		}
 
 		private void RefreshSistem()
 		{
 			baseOffset2 = ComputeDimensions();
 			// The system name typed in the text box is copied back into the group.
-			axisSettings.ႣႳ.Sistem = axisSettings.ႨႥ.Text;
+			axisSettings.KirGroup.Sistem = axisSettings.SistemTextBox.Text;
 		}
 	}
 }

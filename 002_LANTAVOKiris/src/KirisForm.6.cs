@@ -16,7 +16,7 @@ namespace LANTAVO.Kiris
             double firstk = 0.0;
             // The returned value is the longest beam length in the row; it does not depend on the
             // offsets worked out below.
-            firstk = selectedKirises.Max(f => f.uzunluk);
+            firstk = selectedKirises.Max(f => f.L);
             var sil = selectedKirises.First();
             var sagl = selectedKirises.Last();
 
@@ -24,13 +24,13 @@ namespace LANTAVO.Kiris
             FillKirisData(ref sagl);
             // The overall width is the sum of all beam widths, plus the outer offsets of the first
             // and last beams unless that end is a cantilever.
-            this.leftOffset = selectedKirises.Sum(f => f.kalinlik);
+            this.leftOffset = selectedKirises.Sum(f => f.L);
 
-            if (sil.MesnL != OturmaTipi.Konsol)
+            if (sil.MesnL != OturmaTipi.Console)
             {
                 leftOffset += sil.S1BL;
             }
-            if (sagl.MesnR != OturmaTipi.Konsol)
+            if (sagl.MesnR != OturmaTipi.Console)
             {
                 leftOffset += sagl.S2BR;
             }
@@ -44,10 +44,10 @@ namespace LANTAVO.Kiris
             }
             // A cantilever end has no supporting axis, so its axis name is treated as null and its
             // offsets are reset to zero.
-            var tempclone = new { al = k.MesnL == OturmaTipi.Konsol ? null : k.AksL, ar = k.MesnR == OturmaTipi.Konsol ? null : k.AksR };
+            var tempclone = new { al = k.MesnL == OturmaTipi.Console ? null : k.AksL, ar = k.MesnR == OturmaTipi.Console ? null : k.AksR };
             if (tempclone.al != null)
             {
-                int indL = aksList.FindIndex(f => f.ad == tempclone.al);
+                int indL = aksList.FindIndex(f => f.Name == tempclone.al);
                 // An axis name missing from the axis list stops the fill and returns false,
                 // leaving the right side untouched.
                 if (indL < 0)
@@ -67,7 +67,7 @@ namespace LANTAVO.Kiris
             }
             if (tempclone.ar != null)
             {
-                int indR = aksList.FindIndex(f => f.ad == tempclone.ar);
+                int indR = aksList.FindIndex(f => f.Name == tempclone.ar);
                 if (indR < 0)
                 {
                     return false;
@@ -87,7 +87,7 @@ namespace LANTAVO.Kiris
         }
         private void ReadAxisValues(string ak, ref double s1, ref double s2)
         {
-            int indA = aksList.FindIndex(f => f.ad == ak);
+            int indA = aksList.FindIndex(f => f.Name == ak);
             CAks tempaks = indA >= 0 ? aksList[indA] : null;
             // A name that is not in the axis list gives zero for both offsets rather than failing.
             s1 = tempaks == null ? 0.0 : tempaks.S1A;
@@ -102,7 +102,7 @@ namespace LANTAVO.Kiris
             // Clear sections and cut points from the previous run before drawing, so repeated
             // draws do not pile up.
             sections.Clear();
-            axisSettings.ListBoxCutList.Clear();
+            axisSettings.AxisPositions.Clear();
             // If the user cancels the drag, nothing is drawn, but the lists above stay cleared.
             if (!PromptInsertPoint())
                 return;
@@ -119,10 +119,10 @@ namespace LANTAVO.Kiris
             Section yat;
             double dx;
             yat = new Section();
-            dx = 70 * axisSettings.txtScale;
+            dx = 70 * axisSettings.Scale;
             yat.lineScale = axisSettings.lineScale;
             Point3d pt;
-            pt = new Point3d(BeamPrompts.GetPointCoordinate(ref axisSettings.basePoint, 105, 26) + leftOffset + dx, BeamPrompts.GetPointCoordinate(ref axisSettings.basePoint, 103, 19), 0);
+            pt = new Point3d(BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 105, 26) + leftOffset + dx, BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 103, 19), 0);
             foreach (CKiris k in selectedKirises)
             {
                 if (k.useSection)
@@ -143,29 +143,30 @@ namespace LANTAVO.Kiris
             ari2 = new Braviro.Acad.Block(dbn, ProjectGlobals.SUPTPATH, "", "YATAY BOY + PAFTA SIRASI");
 
             axisSettings.boolKrsTxt = selectedKirises.Count(e => e.useSection) > 0;
-            flipSide = selectedKirises.Count(w => w.baslikHyprLnk) > 0;
-            hasRightItems = selectedKirises.Count(w => w.baslikHyprLnk) > 0;
-            int maxKat = selectedKirises.Max(w => w.kat);
-            double kiris1 = selectedKirises.Max(f => f.kiris1YBilgisi);
+            // flipSide asks for the bottom extra bars (CalculateRebarLayout), hasRightItems for the
+            // web bars (CreateRebarSet, BuildPlacementPoints).
+            flipSide = selectedKirises.Count(w => w.aiLQty > 0 || w.aiRQty > 0) > 0;
+            hasRightItems = selectedKirises.Count(w => w.govNOR > 0) > 0;
+            double kiris1 = selectedKirises.Max(f => f.Elev);
             double kiris2 = selectedKirises.Min(f => ComputeElevationOffset(f));
             // The vertical spread is the highest first elevation minus the lowest computed
             // elevation, scaled by the elevation factor.
             this.baseOffset2 = (kiris1 - kiris2) / ElevationFactor;
-            axisSettings.dtSpace = kiris1;
-            int kiriscount = selectedKirises.Count(f => f.kiris1YBilgisi > 0);
+            axisSettings.TopElevation = kiris1;
+            int kiriscount = selectedKirises.Count(f => f.Elev > 0);
             double dgr = selectedKirises.Max(w => w.b);
             // Width example: with offset 10, 2 beams with an elevation value and the widest b 0.3,
             // it is 10 + 1.4/f + (1/f + 0.3)*2.
             double width = leftOffset + 1.4 / ElevationFactor + (1 / ElevationFactor + dgr) * kiriscount;
 
-            double height = axisSettings.spaceTop + 0.8 / ElevationFactor + baseOffset2 * 2 + axisSettings.spaceLine;
+            double height = axisSettings.UstAdvSabit + 0.8 / ElevationFactor + baseOffset2 * 2 + axisSettings.UstAdvUzunluk;
             if (axisSettings.boolKrsTxt)
-                height += axisSettings.spaceRow;
+                height += axisSettings.AltAdvAraligi;
             if (flipSide)
-                height += axisSettings.spaceRow;
+                height += axisSettings.AltAdvAraligi;
             if (hasRightItems)
             {
-                axisSettings.spaceLabel = axisSettings.spaceLine + 10 * axisSettings.txtScale;
+                axisSettings.spaceLabel = axisSettings.UstAdvUzunluk + 10 * axisSettings.Scale;
                 height += axisSettings.spaceLabel;
             }
             height += 0.05 / ElevationFactor;
@@ -179,14 +180,14 @@ namespace LANTAVO.Kiris
             ObjectId bid = fBar.GetDimStyleIdByName(cmdKiris.GetDatabase(584, 'ɀ'), "PAFTA_DIM_YATAY", 853, 883);
             BlockReference br = new BlockReference(new Point3d(0, 0, 0), bid);
             KirisMessages.SetScaleFactors(br, new Scale3d(width, height, 1), 510, 510);
-            MyEntityJig bjig = new MyEntityJig(br);
+            global::App.Icons.BlockPlacementJig bjig = new global::App.Icons.BlockPlacementJig(br);
             PromptResult pr = KirisHelper.RunJigDrag(ControlHelpers.GetEditor(575, 622), bjig, '\u007F', 104);
 
             if (pr.Status != PromptStatus.OK)
                 return false;
             // The base point sits 0.8/f below the dragged block, which matches the 0.8/f added to
             // the height.
-            axisSettings.basePoint = new Point3d(br.Position.X, br.Position.Y - 0.8 / ElevationFactor, 0);
+            axisSettings.BasePoint = new Point3d(br.Position.X, br.Position.Y - 0.8 / ElevationFactor, 0);
             return true;
         }
         private bool DrawDimensions()
@@ -196,7 +197,7 @@ namespace LANTAVO.Kiris
             double s2 = 0.0;
             // The axis height covers the elevation spread plus 190 text units for the markers and
             // dimension rows.
-            double H = baseOffset2 + 190 * axisSettings.txtScale;
+            double H = baseOffset2 + 190 * axisSettings.Scale;
 
             foreach (CKiris c in selectedKirises)
             {
@@ -204,7 +205,7 @@ namespace LANTAVO.Kiris
                 // length and draws no left axis, otherwise the start is the left axis offset.
                 if (c == selectedKirises.First())
                 {
-                    if (c.MesnL == OturmaTipi.Konsol)
+                    if (c.MesnL == OturmaTipi.Console)
                     {
                         wl = c.L;
                         continue;
@@ -229,10 +230,10 @@ namespace LANTAVO.Kiris
         {
             Database db = cmdKiris.GetDatabase(394, 'Ƃ');
             Point3d pS;
-            pS = fEtriye.GetPolarPoint(axisSettings.basePoint, dist, 0, 188, 133);
+            pS = fEtriye.GetPolarPoint(axisSettings.BasePoint, dist, 0, 188, 133);
             // Turn 90° (π/2 rad) from the column point to start the axis line 40 text units above
             // the base line.
-            pS = fEtriye.GetPolarPoint(pS, 40 * axisSettings.txtScale, 1.5707963267948966, 52, 13);
+            pS = fEtriye.GetPolarPoint(pS, 40 * axisSettings.Scale, 1.5707963267948966, 52, 13);
             Point3d sP;
             // Run the line straight down (3π/2 rad) by the full marker height, so it spans the
             // dimension and section area.
@@ -243,7 +244,7 @@ namespace LANTAVO.Kiris
             fEtriye.AddEntityToSpace(lin, db, 'Ŏ', 280);
             // Record each axis name with its coordinate so later steps can find the cut positions
             // by name.
-            axisSettings.ListBoxCutList.Add(alintAdi, BeamPrompts.GetPointCoordinate(ref pS, 693, 710));
+            axisSettings.AxisPositions.Add(alintAdi, BeamPrompts.GetPointCoordinate(ref pS, 693, 710));
             ObjectId aidref;
             aidref = ControlHelpers.GetEmptyObjectId('Ɉ', 596);
             InsertBlock("DIM_103B", pS, ProjectGlobals.LAYS[1], ref aidref);

@@ -89,11 +89,11 @@ namespace LANTAVO.Kiris
                     // The top line over a shared support follows the higher of the two beams.
                     // Elevations appear to be in metres, scaled by 100 and then by the drawing
                     // scale, so a beam 0.5 below the reference at scale 1 sits 50 units down.
-                    topOffset = (axisSettings.ReferenceElevation - (left.Elev > right.Target.Elev ? left.Elev : right.Target.Elev)) * 100.0 * axisSettings.Scale;
+                    topOffset = (axisSettings.TopElevation - (left.Elev > right.Target.Elev ? left.Elev : right.Target.Elev)) * 100.0 * axisSettings.Scale;
                 }
                 else
                 {
-                    topOffset = (axisSettings.ReferenceElevation - (hasLeft ? left.Elev : right.Target.Elev)) * 100.0 * axisSettings.Scale;
+                    topOffset = (axisSettings.TopElevation - (hasLeft ? left.Elev : right.Target.Elev)) * 100.0 * axisSettings.Scale;
                 }
 
                 double elevationOffset;
@@ -104,13 +104,13 @@ namespace LANTAVO.Kiris
 
                 // A cantilever on the left has no support to its left, so its outline is drawn
                 // from the drawing origin up to the face of this axis.
-                if (hasLeft && left.MesnL == OturmaTipi.Konsol)
+                if (hasLeft && left.MesnL == OturmaTipi.Console)
                 {
-                    elevationOffset = (axisSettings.ReferenceElevation - left.Elev) * 100.0 * axisSettings.Scale;
+                    elevationOffset = (axisSettings.TopElevation - left.Elev) * 100.0 * axisSettings.Scale;
                     // A positive upper support width (S1U + S2U) means the top edge stops at the
                     // upper face; otherwise it stops at the lower face S1A.
                     x = upperWidth > 0.0 ? axisX - aks.S1U : axisX - aks.S1A;
-                    start = new Point3d(axisSettings.Origin.X, axisSettings.Origin.Y - elevationOffset, 0.0);
+                    start = new Point3d(axisSettings.BasePoint.X, axisSettings.BasePoint.Y - elevationOffset, 0.0);
                     end = new Point3d(x, start.Y, 0.0);
                     DrawLine(start, end, lineLayer);
                     InsertKirisLabel(start, left);
@@ -121,7 +121,7 @@ namespace LANTAVO.Kiris
                     label = string.Format(LookupCachedString(26551137, typeof(LabelFormat), 5), left.Name, left.b * unitFactor, left.h * unitFactor);
                     addTxt(label, textLayer, textStyle, textHeight, labelStart, labelEnd);
 
-                    start = new Point3d(axisSettings.Origin.X, axisSettings.Origin.Y - elevationOffset - left.h, 0.0);
+                    start = new Point3d(axisSettings.BasePoint.X, axisSettings.BasePoint.Y - elevationOffset - left.h, 0.0);
                     end = new Point3d(axisX - aks.S1A, start.Y, 0.0);
                     DrawLine(start, end, lineLayer);
                     end = Ge.acutPolar(start, left.h, Math.PI / 2.0);
@@ -135,9 +135,9 @@ namespace LANTAVO.Kiris
 
                 if (hasRight)
                 {
-                    if (right.Target.MesnR != OturmaTipi.Konsol)
+                    if (right.Target.MesnR != OturmaTipi.Console)
                     {
-                        elevationOffset = (axisSettings.ReferenceElevation - right.Target.Elev) * 100.0 * axisSettings.Scale;
+                        elevationOffset = (axisSettings.TopElevation - right.Target.Elev) * 100.0 * axisSettings.Scale;
                         // The next axis is the one the right beam ends on. First() throws if that
                         // axis is not in the group.
                         CAks nextAks = group.First(right.MatchesNameAgainstTarget);
@@ -145,9 +145,9 @@ namespace LANTAVO.Kiris
                         double nextUpperWidth = nextAks.S1U + nextAks.S2U;
 
                         x = upperWidth > 0.0 ? axisX + aks.S2U : axisX + aks.S2A;
-                        start = new Point3d(x, axisSettings.Origin.Y - elevationOffset, 0.0);
+                        start = new Point3d(x, axisSettings.BasePoint.Y - elevationOffset, 0.0);
                         x = nextUpperWidth > 0.0 ? nextAxisX - nextAks.S1U : nextAxisX - nextAks.S1A;
-                        end = new Point3d(x, axisSettings.Origin.Y - elevationOffset, 0.0);
+                        end = new Point3d(x, axisSettings.BasePoint.Y - elevationOffset, 0.0);
                         DrawLine(start, end, lineLayer);
                         InsertKirisLabel(new Point3d((start.X + end.X) / 2.0, (start.Y + end.Y) / 2.0, (start.Z + end.Z) / 2.0), right.Target);
 
@@ -155,15 +155,15 @@ namespace LANTAVO.Kiris
                         // line at the higher beam's level.
                         if (upperWidth <= 0.0)
                         {
-                            start = new Point3d(axisX - aks.S1A, axisSettings.Origin.Y - topOffset, 0.0);
-                            end = new Point3d(axisX + aks.S2A, axisSettings.Origin.Y - topOffset, 0.0);
+                            start = new Point3d(axisX - aks.S1A, axisSettings.BasePoint.Y - topOffset, 0.0);
+                            end = new Point3d(axisX + aks.S2A, axisSettings.BasePoint.Y - topOffset, 0.0);
                             DrawLine(start, end, lineLayer);
                         }
 
                         if (isLast && nextUpperWidth <= 0.0)
                         {
-                            start = new Point3d(nextAxisX - nextAks.S1A, axisSettings.Origin.Y - elevationOffset, 0.0);
-                            end = new Point3d(nextAxisX + nextAks.S2A, axisSettings.Origin.Y - elevationOffset, 0.0);
+                            start = new Point3d(nextAxisX - nextAks.S1A, axisSettings.BasePoint.Y - elevationOffset, 0.0);
+                            end = new Point3d(nextAxisX + nextAks.S2A, axisSettings.BasePoint.Y - elevationOffset, 0.0);
                             DrawLine(start, end, lineLayer);
                         }
 
@@ -173,9 +173,9 @@ namespace LANTAVO.Kiris
                         // The bottom edge always runs between the lower faces S2A and S1A, while
                         // the top edge may use the upper faces.
                         edgeX = axisX + aks.S2A;
-                        start = new Point3d(edgeX, axisSettings.Origin.Y - elevationOffset - right.Target.h, 0.0);
+                        start = new Point3d(edgeX, axisSettings.BasePoint.Y - elevationOffset - right.Target.h, 0.0);
                         edgeX = nextAxisX - nextAks.S1A;
-                        end = new Point3d(edgeX, axisSettings.Origin.Y - elevationOffset - right.Target.h, 0.0);
+                        end = new Point3d(edgeX, axisSettings.BasePoint.Y - elevationOffset - right.Target.h, 0.0);
                         DrawLine(start, end, lineLayer);
 
                         AddDimension(aks, nextAks, right.Target.L);
@@ -190,25 +190,25 @@ namespace LANTAVO.Kiris
                         // 15, the free end lands at axisX + 200.
                         edgeX = axisX + aks.S2A;
                         x = upperWidth > 0.0 ? axisX + aks.S2U : edgeX;
-                        elevationOffset = (axisSettings.ReferenceElevation - right.Target.Elev) * 100.0 * axisSettings.Scale;
-                        start = new Point3d(x, axisSettings.Origin.Y - elevationOffset, 0.0);
+                        elevationOffset = (axisSettings.TopElevation - right.Target.Elev) * 100.0 * axisSettings.Scale;
+                        start = new Point3d(x, axisSettings.BasePoint.Y - elevationOffset, 0.0);
                         x += right.Target.L - (upperWidth > 0.0 ? aks.S2U : aks.S2A);
-                        Point3d beamEnd = new Point3d(x, axisSettings.Origin.Y - elevationOffset, 0.0);
+                        Point3d beamEnd = new Point3d(x, axisSettings.BasePoint.Y - elevationOffset, 0.0);
                         end = beamEnd;
                         DrawLine(start, end, lineLayer);
                         InsertKirisLabel(new Point3d(end.X - 50.0 * axisSettings.Scale, end.Y, 0.0), right.Target);
 
                         if (upperWidth <= 0.0)
                         {
-                            Point3d topStart = new Point3d(axisX - aks.S1A, axisSettings.Origin.Y - topOffset, 0.0);
-                            Point3d topEnd = new Point3d(axisX + aks.S2A, axisSettings.Origin.Y - topOffset, 0.0);
+                            Point3d topStart = new Point3d(axisX - aks.S1A, axisSettings.BasePoint.Y - topOffset, 0.0);
+                            Point3d topEnd = new Point3d(axisX + aks.S2A, axisSettings.BasePoint.Y - topOffset, 0.0);
                             DrawLine(topStart, topEnd, lineLayer);
                         }
 
                         label = string.Format(LookupCachedString(26551143, typeof(Section), 3), right.Target.Name, right.Target.b * unitFactor, right.Target.h * unitFactor);
                         addTxt(aks, label, textLayer, textStyle, textHeight);
 
-                        start = new Point3d(edgeX, axisSettings.Origin.Y - elevationOffset - right.Target.h, 0.0);
+                        start = new Point3d(edgeX, axisSettings.BasePoint.Y - elevationOffset - right.Target.h, 0.0);
                         // Drops from the free end by the beam height. Together with the line
                         // below, this closes the cantilever tip.
                         end = Ge.acutPolar(end, right.Target.h, 1.5 * Math.PI);

@@ -14,8 +14,8 @@ namespace LANTAVO.Kiris {
       // scale.
       double h = (axisSettings.TopElevation - b.Elev) * 100d * axisSettings.Scale;
       // The block sits below the origin by the elevation drop and by the beam's own height.
-      double y = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 673, 725) - h - b.h;
-      double x = axisSettings.AxisX[b.AksL] + b.S2BL;
+      double y = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 673, 725) - h - b.h;
+      double x = axisSettings.AxisPositions[b.AksL] + b.S2BL;
       Point3d pos = new Point3d(x, y, 0d);
 
       Block blk = new Block(cmdKiris.GetDatabase(473, 'Ǒ') as Database, ProjectGlobals.SUPTPATH,
@@ -66,8 +66,8 @@ namespace LANTAVO.Kiris {
 
     public bool addTxt(CAks Aks, string Txt, string Lay, string Style, double Ht) // pos of axis name is here
     {
-      double x = axisSettings.AxisX[Aks.Name] + Aks.S2U + 0.2 / ElevationFactor; // inside left pos
-      double y = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 522, 638) + axisSettings.BottomOffset + 0.5 / ElevationFactor; // bottom pos
+      double x = axisSettings.AxisPositions[Aks.Name] + Aks.S2U + 0.2 / ElevationFactor; // inside left pos
+      double y = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 522, 638) + axisSettings.BottomOffset + 0.5 / ElevationFactor; // bottom pos
       Point3d P = new Point3d(x, y, 0); // axis name pos
 
       // set text
@@ -86,18 +86,18 @@ namespace LANTAVO.Kiris {
 
     private bool AddDimension(CAks b, CAks h, double s) {
       Point3d P1, P2; double y1, y2;
-      double y = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 1015, 899) - baseOffset2 - 100d * axisSettings.Scale;
+      double y = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 1015, 899) - baseOffset2 - 100d * axisSettings.Scale;
       // Without a left axis the dimension starts at the origin; without a right axis it spans s
       // from the left axis.
       if ((object)b == null) {
-        y2 = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 464, 419);
-        y1 = BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 944, 963) + s;
+        y2 = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 464, 419);
+        y1 = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 944, 963) + s;
       } else if ((object)h == null) {
-        y2 = axisSettings.AxisX[b.Name];
+        y2 = axisSettings.AxisPositions[b.Name];
         y1 = y2 + s;
       } else {
-        y2 = axisSettings.AxisX[b.Name];
-        y1 = axisSettings.AxisX[h.Name];
+        y2 = axisSettings.AxisPositions[b.Name];
+        y1 = axisSettings.AxisPositions[h.Name];
       }
       P1 = new Point3d(y2, y, 0);
       P2 = new Point3d(y1, y, 0);
@@ -121,10 +121,10 @@ namespace LANTAVO.Kiris {
       // Right-side sections are measured back from the right axis; left-side ones forward from the
       // left axis and shifted down by the offset.
       if (h == Dir.Right)
-        dy = axisSettings.AxisX[b.AksR] - b.S1UR - height / 2d;
+        dy = axisSettings.AxisPositions[b.AksR] - b.S1UR - height / 2d;
       else
-        dy = axisSettings.AxisX[b.AksL] + b.S2UL + height / 2d - offset;
-      Point3d pos = new Point3d(dy, BeamPrompts.GetPointCoordinate(ref axisSettings.Origin, 235, 159), 0d);
+        dy = axisSettings.AxisPositions[b.AksL] + b.S2UL + height / 2d - offset;
+      Point3d pos = new Point3d(dy, BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 235, 159), 0d);
       KirisHelper.SyncKirisToKesit(b, ref yol_Kesit, '̒', '̉');
       // Section letters run A, B, C... from code point 65; selectedIndex is advanced here, so
       // every built section takes the next letter.

@@ -27,7 +27,7 @@ namespace LANTAVO.Kiris
             double X1, X2, Y;
             // All dimension points share one Y, which keeps the dimension horizontal and below the
             // base by the label height offsets.
-            Y = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 848, 804) - baseOffset2 - 80.0 * axisSettings.LabelHeightFromBase;
+            Y = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 848, 804) - baseOffset2 - 80.0 * axisSettings.Scale;
             // With no start record the span begins at a prompted point and ends at s less the end
             // record's S1A, so h must not be null here too.
             if (b == null)
@@ -37,20 +37,20 @@ namespace LANTAVO.Kiris
             }
             else if (h == null)
             {
-                X1 = axisSettings.SaktaYukAks[b.Name] + b.S2A;
+                X1 = axisSettings.AxisPositions[b.Name] + b.S2A;
                 // With no end record X2 is X1 + s - b.S2A, so a zero S2A gives a span of exactly
                 // s.
                 X2 = X1 + s - b.S2A;
             }
             else
             {
-                X1 = axisSettings.SaktaYukAks[b.Name] + b.S2A;
-                X2 = axisSettings.SaktaYukAks[h.Name] - h.S1A;
+                X1 = axisSettings.AxisPositions[b.Name] + b.S2A;
+                X2 = axisSettings.AxisPositions[h.Name] - h.S1A;
             }
 
             P1 = new Point3d(X1, Y, 0);
             P2 = new Point3d(X2, Y, 0);
-            addDim(cmd.DecodeString(null, 'V', 660539867, 1), ProjectGlobals.LAYS[13], null, P1, P2, 15.0 * axisSettings.LabelHeightFromBase, false, false);
+            addDim(cmd.DecodeString(null, 'V', 660539867, 1), ProjectGlobals.LAYS[13], null, P1, P2, 15.0 * axisSettings.Scale, false, false);
         }
 
         /// <summary>

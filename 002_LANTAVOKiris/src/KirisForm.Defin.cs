@@ -58,38 +58,38 @@ namespace LANTAVO.Kiris
 		private OturmaTipi ParseSeatType(string text)
 		{
 			if (KirisMessages.ContainsText<string, string>(text, LookupCachedString(26551156, typeof(fCopyMainAxis), 7), 917, 947))
-				return OturmaTipi.Ust;
+				return OturmaTipi.Left;
 			if (KirisMessages.ContainsText<string, string>(text, LookupCachedString(26550483, typeof(KirisForm.Selectors), 0), 701, 667))
-				return OturmaTipi.Alt;
+				return OturmaTipi.Right;
 			if (KirisMessages.ContainsText<string, string>(text, LookupCachedString(26550491, typeof(KirisForm.AxisNameMatcher), 2), 429, 395))
-				return OturmaTipi.Orta;
+				return OturmaTipi.Middle;
 			if (KirisMessages.ContainsText<string, string>(text, LookupCachedString(26550471, typeof(Resources2.CharTable), 0), 950, 912))
-				return OturmaTipi.Yok;
-			return OturmaTipi.Yok;
+				return OturmaTipi.NoDef;
+			return OturmaTipi.NoDef;
 		}
 
 		/// <summary>
 		/// Creates the group only once, keeping its MainAxis and Grup; later calls only refresh B,
-		/// H and Elev before the record is stored again under the MainAxis+GroupCode key.
+		/// H and Elev before the record is stored again under the MainAxis+GroupFilter key.
 		/// </summary>
 		private void CreateKirGroup()
 		{
 			if (axisSettings.KirGroup == null) {
 				axisSettings.KirGroup = new CKirGrp();
 				axisSettings.KirGroup.MainAxis = axisSettings.MainAxis;
-				axisSettings.KirGroup.Grup = GroupCode;
+				axisSettings.KirGroup.Grup = GroupFilter;
 			}
 			axisSettings.KirGroup.B = SelectedKiris.b;
 			axisSettings.KirGroup.H = SelectedKiris.h;
 			axisSettings.KirGroup.Elev = SelectedKiris.Elev;
-			string key = fCopyMainAxis.JoinText<string, string>(axisSettings.MainAxis, GroupCode, 726, 764) as string;
+			string key = fCopyMainAxis.JoinText<string, string>(axisSettings.MainAxis, GroupFilter, 726, 764) as string;
 			axisSettings.KirGroup.setDicListElem(cmdKiris.GetDatabase(466, 'ǚ'), cmdKiris.DecodeString(null, '\u0088', 660537992, 4), LookupCachedString(26552986, typeof(KirisHelper.Keys), 4), key);
 		}
 
 		private void EnsureKirGroup()
 		{
-			string key = fCopyMainAxis.JoinText<string, string>(axisSettings.MainAxis, GroupCode, 335, 357) as string;
-			// Reads the group back under the same MainAxis+GroupCode key that CreateKirGroup
+			string key = fCopyMainAxis.JoinText<string, string>(axisSettings.MainAxis, GroupFilter, 335, 357) as string;
+			// Reads the group back under the same MainAxis+GroupFilter key that CreateKirGroup
 			// writes, then refreshes the details view from it.
 			axisSettings.KirGroup = (CKirGrp)KirisMessages.GetDictionaryElement<string, Database, string, string, string>(cmdKiris.GetDatabase(389, 'ƍ'), cmdKiris.DecodeString(null, 's', 660537999, 3), LookupCachedString(26552990, typeof(KirisForm.AksClosure), 0), key, fEtriye.GetAssemblyName('Ș', 610), 41, 'b');
 			RefreshDetails();
@@ -173,7 +173,7 @@ namespace LANTAVO.Kiris
 			// Records read from the other drawing are added into aksList, and the main axis list
 			// is rebuilt from it before the side database is disposed.
 			Utils.dicGetAkses(database, aksList);
-			Utils.getMainAxisList(aksList, axisSettings.MainAxisList);
+			Utils.getMainAxisList(aksList, axisSettings.MainAxes);
 			database.Dispose();
 			return true;
 		}
@@ -232,7 +232,7 @@ namespace LANTAVO.Kiris
 			// aksList order itself is unchanged and only RefreshAksList reflects the move.
 			aksList[previous].Index++;
 			aks.Index--;
-			RefreshAksList();
+			RefreshAksTable();
 		}
 
 		private void MoveAksDown()
@@ -250,7 +250,7 @@ namespace LANTAVO.Kiris
 			// steps forward one.
 			aksList[next].Index--;
 			aks.Index++;
-			RefreshAksList();
+			RefreshAksTable();
 		}
 	}
 }

@@ -10,9 +10,9 @@ namespace LANTAVO.Kiris
     {
         private void DrawKirisLayout(CKiris yd_)
         {
-            double posEL = (this.axisSettings.ReferenceElevation - yd_.Elev) * 100.0 * this.axisSettings.Scale;
-            double topY = BeamPrompts.GetPointCoordinate(ref this.axisSettings.Origin, 522, 638) - this.axisSettings.VerticalOffset / 2.0 - posEL;
-            double bottomY = BeamPrompts.GetPointCoordinate(ref this.axisSettings.Origin, 894, 778) - yd_.h + this.axisSettings.VerticalOffset / 2.0 - posEL;
+            double posEL = (this.axisSettings.TopElevation - yd_.Elev) * 100.0 * this.axisSettings.Scale;
+            double topY = BeamPrompts.GetPointCoordinate(ref this.axisSettings.BasePoint, 522, 638) - this.baseOffset3 / 2.0 - posEL;
+            double bottomY = BeamPrompts.GetPointCoordinate(ref this.axisSettings.BasePoint, 894, 778) - yd_.h + this.baseOffset3 / 2.0 - posEL;
             double height = this.ComputeSectionHeight(yd_);
             double usable = height - 10.0 * this.axisSettings.Scale;
             bool hasRemainder = usable / yd_.EtrAra1 > (int)(usable / yd_.EtrAra1);
@@ -46,9 +46,9 @@ namespace LANTAVO.Kiris
         private void DrawSpacedSegments(double margin, double startX, CAks aks1, CAks aks2, CKiris yd_)
         {
             double posX = startX;
-            double posEL = (this.axisSettings.ReferenceElevation - yd_.Elev) * 100.0 * this.axisSettings.Scale;
-            double topY = BeamPrompts.GetPointCoordinate(ref this.axisSettings.Origin, 90, 46) - this.baseOffset3 / 2.0 - posEL;
-            double bottomY = BeamPrompts.GetPointCoordinate(ref this.axisSettings.Origin, 191, 203) - yd_.h + this.baseOffset3 / 2.0 - posEL;
+            double posEL = (this.axisSettings.TopElevation - yd_.Elev) * 100.0 * this.axisSettings.Scale;
+            double topY = BeamPrompts.GetPointCoordinate(ref this.axisSettings.BasePoint, 90, 46) - this.baseOffset3 / 2.0 - posEL;
+            double bottomY = BeamPrompts.GetPointCoordinate(ref this.axisSettings.BasePoint, 191, 203) - yd_.h + this.baseOffset3 / 2.0 - posEL;
             double height = this.ComputeSectionHeight(yd_);
             double usable = height - 2.0 * margin;
             double scaledUsable = usable / this.axisSettings.Scale;
@@ -118,17 +118,17 @@ namespace LANTAVO.Kiris
                     break;
                 }
                 CAks item = list.First(matcher.MatchesEntryNameChecked);
-                axisOffset = matcher.NameEntry.Value - BeamPrompts.GetPointCoordinate(ref this.axisSettings.Origin, 463, 444);
+                axisOffset = matcher.NameEntry.Value - BeamPrompts.GetPointCoordinate(ref this.axisSettings.BasePoint, 463, 444);
                 if (item.S1U + item.S2U >= 0.1 * this.axisSettings.Scale)
                 {
-                    center = fEtriye.GetPolarPoint(this.axisSettings.Origin, axisOffset - gap - item.S1U, 0.0, 990, 999);
+                    center = fEtriye.GetPolarPoint(this.axisSettings.BasePoint, axisOffset - gap - item.S1U, 0.0, 990, 999);
                     center = fEtriye.GetPolarPoint(center, 0.2 / this.ElevationFactor, 1.5707963267948966, 193, 248);
                     endPt = fEtriye.GetPolarPoint(center, item.S1U + item.S2U + 2.0 * gap, 0.0, 868, 861);
                     this.DrawLine(center, endPt, layer);
                 }
                 else
                 {
-                    center = fEtriye.GetPolarPoint(this.axisSettings.Origin, axisOffset - gap - item.S1A, 0.0, 77, 116);
+                    center = fEtriye.GetPolarPoint(this.axisSettings.BasePoint, axisOffset - gap - item.S1A, 0.0, 77, 116);
                     center = fEtriye.GetPolarPoint(center, 1.4 / this.ElevationFactor + this.baseOffset2, 4.71238898038469, 639, 582);
                     endPt = Braviro.Acad.Ge.acutPolar(center, item.S1A + item.S2A + 2.0 * gap, 0.0);
                     this.DrawLine(center, endPt, layer);

@@ -102,7 +102,6 @@ namespace LANTAVO.Kiris
         private CKiris SelectedKiris;
         private CKiris EditedItem;
         private string NameFilter;
-        private string GroupCode;
         private string GroupFilter;
         private List<CAks> aksList;
         private double aksOffset;
@@ -121,17 +120,16 @@ namespace LANTAVO.Kiris
         public KirisForm()
         {
             axisSettings = new fCopyMainAxis.FormControls();
-            axisSettings.mainAxisName = cmdKiris.DecodeString(null, 'z', 660539989, 2);
+            axisSettings.MainAxis = cmdKiris.DecodeString(null, 'z', 660539989, 2);
             selectedBeams = new List<CKiris>();
             ElevationFactor = ProjectGlobals.CurrentProject.UF;
-            axisSettings.cmf = cmdKiris.GetCmfValue('/', 6);
+            axisSettings.Scale = cmdKiris.GetCmfValue('/', 6);
             // The project parameter is scaled by 0.01 and then divided by UF. For example, a
             // parameter of 50 with UF 1 gives 0.5.
             baseOffset = 0.01 * fCopyMainAxis.ReadProjectParameter<CProject>(ProjectGlobals.CurrentProject, 840, '\u0333') / ProjectGlobals.CurrentProject.UF;
             axisSettings.jumpTo = -1;
             axisSettings.showText = ProjectGlobals.CurrentProject.ShowBkmTxt;
             NameFilter = LookupCachedString(26551023, typeof(PointListHelper), 6);
-            GroupCode = LookupCachedString(26551023, typeof(Section.DemirPredicates), 6);
             GroupFilter = LookupCachedString(26551019, typeof(Section), 2);
             axisSettings.active = true;
             axisSettings.mainAxisType = LookupCachedString(26551009, typeof(KirisHelper), 8);
@@ -140,17 +138,17 @@ namespace LANTAVO.Kiris
             // created only after it. Designer code must therefore not touch these lists.
             InitializeComponent();
 
-            axisSettings.mainAxis = new CAks();
+            axisSettings.CurrentAks = new CAks();
             SelectedKiris = new CKiris();
             EditedItem = new CKiris();
             aksList = new List<CAks>();
-            axisSettings.mainAxisStasList = new List<string>();
-            axisSettings.mainAxisEndsList = new List<string>();
+            axisSettings.MainAxes = new List<string>();
+            axisSettings.GroupNames = new List<string>();
             KIRS = new List<CKiris>();
             beams = new List<CKiris>();
             sections = new List<CKesit>();
 
-            axisSettings.mainAxisLengthList = new Dictionary<string, double>();
+            axisSettings.AxisPositions = new Dictionary<string, double>();
             endPoints = new List<Point3d>();
             startPoints = new List<Point3d>();
 
@@ -158,12 +156,12 @@ namespace LANTAVO.Kiris
             // before these calls.
             Utils.dicGetAkses(cmdKiris.GetDatabase(482, '\u01EA'), aksList);
             Utils.dicGetKirises(cmdKiris.GetDatabase(930, '\u03AA'), KIRS);
-            Utils.getMainAxisList(aksList, axisSettings.mainAxisStasList);
+            Utils.getMainAxisList(aksList, axisSettings.MainAxes);
             // Index 1 is read, so at least two entries must be present. With fewer, the decoded
             // default name set earlier is kept.
-            if (axisSettings.mainAxisStasList.Count > 1)
+            if (axisSettings.MainAxes.Count > 1)
             {
-                axisSettings.mainAxisName = axisSettings.mainAxisStasList[1];
+                axisSettings.MainAxis = axisSettings.MainAxes[1];
             }
 
             distanceList = new List<double>();
@@ -198,14 +196,14 @@ namespace LANTAVO.Kiris
             sf.LineAlignment = StringAlignment.Center;
 
             // Ana Eksen Adı
-            if (CompareReferences<string, string>(axisSettings.mainAxisName, LookupCachedString(26551017, typeof(Kiris), 0), '\u01E3', 461))
+            if (CompareReferences<string, string>(axisSettings.MainAxis, LookupCachedString(26551017, typeof(Kiris), 0), '\u01E3', 461))
             {
-                b.DrawString(axisSettings.mainAxisName, font, sb, 54f, 108f, sf);
+                b.DrawString(axisSettings.MainAxis, font, sb, 54f, 108f, sf);
             }
 
             // The grid lives in axisSettings, so this is its last row index. With an empty grid it
             // is -1, no branch below matches, and the default labels and texts are drawn.
-            int lastIndex = axisSettings.grid.Rows.Count - 1;
+            int lastIndex = axisSettings.AxisGrid.Rows.Count - 1;
             int column = 2;
 
             /// <summary>
@@ -235,10 +233,10 @@ namespace LANTAVO.Kiris
                 if (axisSettings.jumpFrom == 1)
                 {
                     leftLabel = axisSettings.mainAxisType;
-                    leftText1 = axisSettings.mainAxis.S1A.ToString();
-                    leftText2 = axisSettings.mainAxis.S2A.ToString();
-                    leftText3 = axisSettings.mainAxis.S1U.ToString();
-                    leftText4 = axisSettings.mainAxis.S2U.ToString();
+                    leftText1 = axisSettings.CurrentAks.S1A.ToString();
+                    leftText2 = axisSettings.CurrentAks.S2A.ToString();
+                    leftText3 = axisSettings.CurrentAks.S1U.ToString();
+                    leftText4 = axisSettings.CurrentAks.S2U.ToString();
                 }
                 else
                 {
@@ -254,8 +252,8 @@ namespace LANTAVO.Kiris
                 {
                     // Value.ToString() throws if this cell is null, so rows 1 and 2 must have a
                     // name in the column given by column.
-                    leftLabel = axisSettings.grid.Rows[1].Cells[column].Value.ToString();
-                    rightLabel = axisSettings.grid.Rows[2].Cells[column].Value.ToString();
+                    leftLabel = axisSettings.AxisGrid.Rows[1].Cells[column].Value.ToString();
+                    rightLabel = axisSettings.AxisGrid.Rows[2].Cells[column].Value.ToString();
                     ReadRowValues(1, ref leftText1, ref leftText2, ref leftText3, ref leftText4);
                     ReadRowValues(2, ref rightText1, ref rightText2, ref rightText3, ref rightText4);
                 }
@@ -274,15 +272,15 @@ namespace LANTAVO.Kiris
                 // keeps the right-hand row at or below jumpFrom rather than one past it.
                 if (jumpFrom == lastIndex - 1)
                 {
-                    leftLabel = axisSettings.grid.Rows[jumpFrom - 1].Cells[column].Value.ToString();
-                    rightLabel = axisSettings.grid.Rows[jumpFrom].Cells[column].Value.ToString();
+                    leftLabel = axisSettings.AxisGrid.Rows[jumpFrom - 1].Cells[column].Value.ToString();
+                    rightLabel = axisSettings.AxisGrid.Rows[jumpFrom].Cells[column].Value.ToString();
                     ReadRowValues(jumpFrom - 1, ref leftText1, ref leftText2, ref leftText3, ref leftText4);
                     ReadRowValues(jumpFrom, ref rightText1, ref rightText2, ref rightText3, ref rightText4);
                 }
                 else if (jumpFrom > 0)
                 {
-                    leftLabel = axisSettings.grid.Rows[jumpFrom].Cells[column].Value.ToString();
-                    rightLabel = axisSettings.grid.Rows[jumpFrom + 1].Cells[column].Value.ToString();
+                    leftLabel = axisSettings.AxisGrid.Rows[jumpFrom].Cells[column].Value.ToString();
+                    rightLabel = axisSettings.AxisGrid.Rows[jumpFrom + 1].Cells[column].Value.ToString();
                     ReadRowValues(jumpFrom, ref leftText1, ref leftText2, ref leftText3, ref leftText4);
                     ReadRowValues(jumpFrom + 1, ref rightText1, ref rightText2, ref rightText3, ref rightText4);
                 }
@@ -321,7 +319,7 @@ namespace LANTAVO.Kiris
         /// </summary>
         private void ReadRowValues(int row, ref string first, ref string second, ref string third, ref string fourth)
         {
-            DataGridView grid = axisSettings.grid;
+            DataGridView grid = axisSettings.AxisGrid;
 
             if (grid[LookupCachedString(26550530, typeof(AxisNameChecker), 3), row].Value != null)
             {

@@ -9,7 +9,7 @@ namespace LANTAVO.Kiris
     /// <summary>
     /// Shared warning texts for the beam module.
     /// </summary>
-    public static class KirisHelper
+    public static partial class KirisHelper
     {
         /// <summary>
         /// Leading newline starts the message on a fresh line when written to the AutoCAD command

@@ -22,15 +22,15 @@ namespace LANTAVO.Kiris
 				return false;
 			}
 
-			// The stirrup term is scaled from EtrDia1 by context.Ⴍ over 10, so it is in the same
+			// The stirrup term is scaled from EtrDia1 by context.Offset over 10, so it is in the same
 			// unit as diameter.
-			double stirrup = kiris.EtrDia1 * context.Ⴍ / 10d;
-			// span runs from the first bar centre to the last. Example: b=30, context.Ⴀ=2.5,
+			double stirrup = kiris.EtrDia1 * context.Offset / 10d;
+			// span runs from the first bar centre to the last. Example: b=30, context.Angle=2.5,
 			// diameter=1.6, stirrup=0.8 gives span = 30-5-1.6-1.6 = 21.8.
-			double span = kiris.b - 2d * context.Ⴀ - diameter - 2d * stirrup;
+			double span = kiris.b - 2d * context.Angle - diameter - 2d * stirrup;
 			// width drops only one stirrup and no diameter, so it differs from span. With the
 			// numbers above, width = 24.2.
-			double width = kiris.b - 2d * context.Ⴀ - stirrup;
+			double width = kiris.b - 2d * context.Angle - stirrup;
 			// step is a fifth of width (24.2 / 5 = 4.84). It is not span / 5, so left + 5*step
 			// need not land exactly on right.
 			double step = width / 5d;
@@ -38,8 +38,8 @@ namespace LANTAVO.Kiris
 			// 1.6 - 0.8 = 2.44). Only the even counts that need two bars next to middle use it.
 			double innerStep = step - diameter - stirrup;
 			// Every bar shares this y, so the result is always a single horizontal row.
-			double y = BeamPrompts.GetPointCoordinate(ref context.Ⴓ, 824, 844) - kiris.h + context.Ⴀ + diameter / 2d + stirrup;
-			double left = BeamPrompts.GetPointCoordinate(ref context.Ⴓ, 390, 501) + 10d * context.Ⴍ + context.Ⴀ + stirrup + diameter / 2d;
+			double y = BeamPrompts.GetPointCoordinate(ref context.Location, 824, 844) - kiris.h + context.Angle + diameter / 2d + stirrup;
+			double left = BeamPrompts.GetPointCoordinate(ref context.Location, 390, 501) + 10d * context.Offset + context.Angle + stirrup + diameter / 2d;
 			double right = left + span;
 			double middle;
 			double offset;

@@ -17,11 +17,11 @@ namespace LANTAVO.Kiris
             // value takes the end member's full maximum B.
             if (ProjectGlobals.CurrentProject.DblEtrType == 1)
             {
-                maxWidth = context.StartMember.B.Max / 2;
+                maxWidth = context.StartMember.SizeB.Max / 2;
             }
             else
             {
-                maxWidth = context.EndMember.B.Max;
+                maxWidth = context.EndMember.SizeB.Max;
             }
             // Stirrup thickness comes from EtrDia1 scaled by Offset / 10, the same conversion used
             // in the other two layouts. The three methods must keep matching.

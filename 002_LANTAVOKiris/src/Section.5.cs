@@ -22,22 +22,22 @@ namespace LANTAVO.Kiris
             index = 0;
             switch (tip)
             {
-                case DemirTipi.Sehpa:
+                case DemirTipi.Montaj:
                     index = context.Members.FindIndex(DemirPredicates.Instance.MatchesTypes0to3);
                     break;
-                case DemirTipi.Etriye:
+                case DemirTipi.Aciklik:
                     index = context.Members.FindIndex(DemirPredicates.Instance.MatchesTypes4to7);
                     break;
-                case DemirTipi.Gov:
+                case DemirTipi.Govde:
                     index = context.Members.FindIndex(DemirPredicates.Instance.MatchesType8);
                     break;
-                case DemirTipi.Coz:
+                case DemirTipi.UstIlave:
                     index = context.Members.FindIndex(DemirPredicates.Instance.MatchesTypes10to12);
                     break;
-                case DemirTipi.Eki:
+                case DemirTipi.AltIlave:
                     index = context.Members.FindIndex(DemirPredicates.Instance.MatchesTypes13to15);
                     break;
-                case DemirTipi.Kay:
+                case DemirTipi.Etriye:
                     index = context.Members.FindIndex(DemirPredicates.Instance.MatchesType16);
                     break;
             }
@@ -100,7 +100,7 @@ namespace LANTAVO.Kiris
                 Point3d labelPoint = new Point3d(BeamPrompts.GetPointCoordinate(ref point, 273, 354), baseY + 15d * context.Offset, 0d);
                 CreateLine(points[i], labelPoint, ProjectGlobals.LAYS[7]);
             }
-            demir.Pozs = EtiketTipi.Kapatıldı;
+            demir.Pozs = EtiketTipi.EtrKesit;
             // points[0] throws if the layout methods returned no points, so at least one bar
             // position is required.
             Point3d firstPoint = points[0];
@@ -151,7 +151,7 @@ namespace LANTAVO.Kiris
                 Point3d labelPoint = new Point3d(BeamPrompts.GetPointCoordinate(ref point, 608, 531), baseY - 0.15 / context.Length, 0d);
                 CreateLine(point, labelPoint, ProjectGlobals.LAYS[7]);
             }
-            demir.Pozs = EtiketTipi.Kapatıldı;
+            demir.Pozs = EtiketTipi.EtrKesit;
             Point3d firstPoint = points[0];
             PlaceBalloon(firstPoint.X, baseY, ref demir);
         }
@@ -163,7 +163,7 @@ namespace LANTAVO.Kiris
             string supportPath = ProjectGlobals.SUPTPATH;
             string blockName = KirisForm.LookupCachedString(26551004, typeof(KirisForm.AksFinder), 6);
             CDemir demir;
-            if (!TryResolveDemir(DemirTipi.Gov, out demir))
+            if (!TryResolveDemir(DemirTipi.Govde, out demir))
             {
                 return;
             }
@@ -215,7 +215,7 @@ namespace LANTAVO.Kiris
                 point = new Point3d(endPoint.X, point.Y, 0d);
                 CreateLine(point, endPoint, ProjectGlobals.LAYS[7]);
             }
-            demir.Pozs = EtiketTipi.Kapatıldı;
+            demir.Pozs = EtiketTipi.EtrKesit;
             // If govNOR is zero the loop never runs, and point keeps its default value from
             // GetDefaultPoint.
             PlaceBalloon(startX, point.Y + 15d * context.Offset, ref demir);
@@ -226,7 +226,7 @@ namespace LANTAVO.Kiris
             double lineY;
             // Top bars (Sehpa) get their leader line above the reference height, and every other
             // type gets it below.
-            if (demir.DTip == DemirTipi.Sehpa)
+            if (demir.DTip == DemirTipi.Montaj)
             {
                 lineY = y + BalloonGap * context.Offset;
             }
@@ -243,7 +243,7 @@ namespace LANTAVO.Kiris
             // The label is placed half a balloon radius plus a quarter beyond the leader end, so
             // the balloon circle does not overlap the line.
             start = new Point3d(BeamPrompts.GetPointCoordinate(ref end, 632, 523) + balloonRadius * 1.25, BeamPrompts.GetPointCoordinate(ref end, 696, 716), 0d);
-            Utils.ႠႰ(start, demir.Id);
+            Utils.InsertBalloonForEntity(start, demir.Id);
         }
         #endregion
     }

@@ -59,11 +59,11 @@ namespace LANTAVO.Kiris
 					// DblEtrType is 1, where it is half of the start member's B.Max.
 					if (ProjectGlobals.CurrentProject.DblEtrType != 1)
 					{
-						num7 = this.context.EndMember.B.Max;
+						num7 = this.context.EndMember.SizeB.Max;
 					}
 					else
 					{
-						num7 = this.context.StartMember.B.Max / 2.0;
+						num7 = this.context.StartMember.SizeB.Max / 2.0;
 					}
 					double num8 = num7;
 					// Centres the inner stirrup: shift by half the difference between the outer
@@ -146,7 +146,7 @@ namespace LANTAVO.Kiris
 			double num6 = num3 / fCopyMainAxis.ApplyMathFunction(0.39269908169872414, '\u0318', 887) - num3;
 			string name = ProjectGlobals.LAYS[5];
 			CDemir d;
-			this.TryResolveDemir(DemirTipi.D10, out d);
+			this.TryResolveDemir(DemirTipi.Govde, out d);
 			double num5 = d.Dia * this.context.Offset / 10.0;
 			for (int i = 1; i <= this.kiris.govNOR; i++)
 			{
@@ -174,7 +174,7 @@ namespace LANTAVO.Kiris
 			Point2dCollection points = new Point2dCollection();
 			string name = ProjectGlobals.LAYS[5];
 			CDemir cDemir;
-			this.TryResolveDemir(DemirTipi.D8, out cDemir);
+			this.TryResolveDemir(DemirTipi.Ciroz, out cDemir);
 			// Half of a D8 bar diameter, used to place the vertical tie just right of the
 			// section's mid-width.
 			double num = cDemir.Dia * this.context.Offset / 10.0 / 2.0;
@@ -212,11 +212,11 @@ namespace LANTAVO.Kiris
 		{
 			Polyline polyline = new Polyline();
 			fCopyMainAxis.SetEntityLayer<string, Entity>(polyline, layer, '\u015A', '\u016C');
-			for (int i = 0; i < this.GetPointCount<Point2dCollection>(points, '\u0118', 317); i++)
+			for (int i = 0; i < GetPointCount<Point2dCollection>(points, '\u0118', 317); i++)
 			{
 				PointListHelper.AddVertex<Polyline>(polyline, i, fBar.GetPoint<Point2dCollection>(points, i, 365, 374), 0.0, 0.0, 0.0, 850, '\u0327');
 			}
-			if (this.GetPointCount<Point2dCollection>(points, '\u029A', 703) > 2)
+			if (GetPointCount<Point2dCollection>(points, '\u029A', 703) > 2)
 			{
 				cmdKiris.SetPolylineClosed<Polyline>(polyline, closed, 462, '\u01BD');
 			}

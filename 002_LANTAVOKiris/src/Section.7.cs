@@ -146,7 +146,7 @@ namespace LANTAVO.Kiris
             Braviro.Acad.Pick.highlight(id);
         }
 
-        private sealed class BlockHost
+        internal sealed class BlockHost
         {
             public string LookupKey;
 

@@ -58,23 +58,23 @@ namespace LANTAVO.Kiris
             context.Members.Clear();
 
             barHedef = new CDemir();
-            Utils.Ust(kiris, DemirTipi.Ana1, ref barHedef, Dir.Orta);
+            Utils.TryFillBar(kiris, DemirTipi.Montaj, ref barHedef, Dir.None);
             context.Members.Add(barHedef);
 
             barHedef = new CDemir();
-            Utils.Ust(kiris, DemirTipi.Ana2, ref barHedef, Dir.Orta);
+            Utils.TryFillBar(kiris, DemirTipi.Aciklik, ref barHedef, Dir.None);
             context.Members.Add(barHedef);
 
             barHedef = new CDemir();
-            Utils.Ust(kiris, DemirTipi.Katli1, ref barHedef, Dir.Orta);
+            Utils.TryFillBar(kiris, DemirTipi.UstIlave, ref barHedef, Dir.None);
             context.Members.Add(barHedef);
 
             barHedef = new CDemir();
-            Utils.Ust(kiris, DemirTipi.Katli2, ref barHedef, Dir.Orta);
+            Utils.TryFillBar(kiris, DemirTipi.AltIlave, ref barHedef, Dir.None);
             context.Members.Add(barHedef);
 
             barHedef = new CDemir();
-            Utils.Ust(kiris, DemirTipi.Katli3, ref barHedef, Dir.Orta);
+            Utils.TryFillBar(kiris, DemirTipi.Govde, ref barHedef, Dir.None);
             context.Members.Add(barHedef);
         }
 
@@ -160,17 +160,17 @@ namespace LANTAVO.Kiris
             double dblGenislik = kiris.b - 2 * context.Angle;
             double dblYukseklik = kiris.h - 2 * context.Angle;
             double dblYariCap = kiris.EtrDia1 * fCopyMainAxis.ApplyMathFunction(2, 'K', 38) * context.Offset / 2;
-            double dblOrta = dblGenislik / 5 + context.EndMember.B.Max;
+            double dblOrta = dblGenislik / 5 + context.EndMember.SizeB.Max;
 
             double dblX = BeamPrompts.GetPointCoordinate(ref context.Location, 125, 14) + 10 * context.Offset + dblOrta + context.Angle - dblYariCap;
             double dblY = BeamPrompts.GetPointCoordinate(ref context.Location, 888, 780) - kiris.h - 70 * context.Offset - dblYukseklik / 3;
-            DrawDimensionText(new Point2d(dblX, dblY), context.EndMember.B.Max, dblYukseklik, 1, true);
+            DrawDimensionText(new Point2d(dblX, dblY), context.EndMember.SizeB.Max, dblYukseklik, 1, true);
 
             // The second inner stirrup is shifted right by a fifth of the clear width and down by
             // another third of the clear height, so it does not overlap the first.
             dblX += dblGenislik / 5;
             dblY -= dblYukseklik / 3;
-            DrawDimensionText(new Point2d(dblX, dblY), context.EndMember.B.Max, dblYukseklik, 2, true);
+            DrawDimensionText(new Point2d(dblX, dblY), context.EndMember.SizeB.Max, dblYukseklik, 2, true);
         }
 
         private void DrawBottomLabel()
@@ -179,11 +179,11 @@ namespace LANTAVO.Kiris
             double dblGenislik = kiris.b - 2 * context.Angle;
             double dblYukseklik = kiris.h - 2 * context.Angle;
             double dblYariCap = kiris.EtrDia1 * fCopyMainAxis.ApplyMathFunction(2, 'ƍ', 480) * context.Offset / 2;
-            double dblOrta = (dblGenislik + context.EndMember.B.Max) / 2;
+            double dblOrta = (dblGenislik + context.EndMember.SizeB.Max) / 2;
 
             double dblX = BeamPrompts.GetPointCoordinate(ref context.Location, 931, 976) + 10 * context.Offset + dblOrta + context.Angle - dblYariCap;
             double dblY = BeamPrompts.GetPointCoordinate(ref context.Location, 29, 105) - kiris.h - 60 * context.Offset - dblYukseklik / 3 - dblYariCap;
-            DrawDimensionText(new Point2d(dblX, dblY), context.EndMember.B.Max, dblYukseklik, 1, true);
+            DrawDimensionText(new Point2d(dblX, dblY), context.EndMember.SizeB.Max, dblYukseklik, 1, true);
         }
 
         private void DrawSideLabel()
@@ -191,17 +191,17 @@ namespace LANTAVO.Kiris
             double dblGenislik = kiris.b - 2 * context.Angle;
             double dblYukseklik = kiris.h - 2 * context.Angle;
             double dblYariCap = kiris.EtrDia1 * fCopyMainAxis.ApplyMathFunction(2, '4', 89) * context.Offset / 2;
-            double dblOrta = (dblGenislik + context.StartMember.B.Max) / 2;
+            double dblOrta = (dblGenislik + context.StartMember.SizeB.Max) / 2;
 
             double dblX = BeamPrompts.GetPointCoordinate(ref context.Location, 887, 772) + 10 * context.Offset + dblOrta + context.Angle - dblYariCap;
             double dblY = BeamPrompts.GetPointCoordinate(ref context.Location, 29, 105) - kiris.h - 70 * context.Offset;
-            DrawDimensionText(new Point2d(dblX, dblY), context.StartMember.B.Max, dblYukseklik, 0, true);
+            DrawDimensionText(new Point2d(dblX, dblY), context.StartMember.SizeB.Max, dblYukseklik, 0, true);
 
             // The second stirrup's x position is taken from the beam's right edge, minus Angle and
             // the bar radius. It is drawn without a balloon.
             dblX = BeamPrompts.GetPointCoordinate(ref context.Location, 613, 534) + 10 * context.Offset + kiris.b - context.Angle - dblYariCap;
             dblY = dblY - dblYukseklik / 2 + 10 * context.Offset;
-            DrawDimensionText(new Point2d(dblX, dblY), context.StartMember.B.Max, dblYukseklik, 0, false);
+            DrawDimensionText(new Point2d(dblX, dblY), context.StartMember.SizeB.Max, dblYukseklik, 0, false);
         }
 
         /// <summary>
@@ -242,24 +242,24 @@ namespace LANTAVO.Kiris
 
             point = KirisForm.ComputePolarPoint(point, barLength, dblTersAci, 'Ύ', 957);
             PointListHelper.AppendPoint(points, point, 569, 639);
-            AddLeaderText(fBar.GetPoint(points, 1, 812, 823), point, Dir.Ust, barLength * unitFactor);
+            AddLeaderText(fBar.GetPoint(points, 1, 812, 823), point, Dir.Up, barLength * unitFactor);
 
             // The points are numbered in the order they are appended, so indices 1 to 4 are the
             // top-left, bottom-left, bottom-right and top-right corners. The leader and balloon
             // lookups below depend on this order.
             point = KirisForm.ComputePolarPoint(point, height, 3 * Math.PI / 2, 'ȓ', 544);
             PointListHelper.AppendPoint(points, point, 700, 762);
-            AddLeaderText(fBar.GetPoint(points, 2, 193, 218), point, Dir.Orta, height * unitFactor);
+            AddLeaderText(fBar.GetPoint(points, 2, 193, 218), point, Dir.None, height * unitFactor);
 
             point = KirisForm.ComputePolarPoint(point, barLength, 0, '\u036E', 861);
             PointListHelper.AppendPoint(points, point, 700, 762);
-            AddLeaderText(fBar.GetPoint(points, 3, 414, 389), point, Dir.Alt, barLength * unitFactor);
+            AddLeaderText(fBar.GetPoint(points, 3, 414, 389), point, Dir.Down, barLength * unitFactor);
 
             // The right side stops 3 * Offset short of the full height, which leaves room for the
             // closing hook drawn next.
             point = KirisForm.ComputePolarPoint(point, height - 3 * context.Offset, Math.PI / 2, 'Ə', 444);
             PointListHelper.AppendPoint(points, point, 54, 112);
-            AddLeaderText(fBar.GetPoint(points, 4, 431, 436), point, Dir.Sol, height * unitFactor);
+            AddLeaderText(fBar.GetPoint(points, 4, 431, 436), point, Dir.Left, height * unitFactor);
 
             point = KirisForm.ComputePolarPoint(point, dblKanca, 5 * Math.PI / 4, ',', 31);
             PointListHelper.AppendPoint(points, point, 273, 343);
@@ -310,11 +310,11 @@ namespace LANTAVO.Kiris
                         dblMesafeX -= 10 * context.Offset;
                         break;
                     case 1:
-                        dblMesafeX += context.EndMember.B.Max;
+                        dblMesafeX += context.EndMember.SizeB.Max;
                         dblMesafeY -= dblAdim;
                         break;
                     case 2:
-                        dblMesafeX += context.EndMember.B.Max / 2;
+                        dblMesafeX += context.EndMember.SizeB.Max / 2;
                         break;
                 }
             }

@@ -116,9 +116,9 @@ namespace LANTAVO.Kiris
             // DblEtrType chooses the inner width M. When it is 1, half of the start member's B.Max
             // is used; otherwise the end member's full B.Max is used.
             if (ProjectGlobals.CurrentProject.DblEtrType == 1)
-                u3 = context.StartMember.B.Max / 2.0;
+                u3 = context.StartMember.SizeB.Max / 2.0;
             else
-                u3 = context.EndMember.B.Max;
+                u3 = context.EndMember.SizeB.Max;
 
             double i = kiris.b - 2.0 * context.Angle - h - 2.0 * e;
             double M = u3 - h - e;

@@ -81,7 +81,7 @@ namespace LANTAVO.Kiris
 			// PozType is set before ResetDimensions because the reset chooses which of B and C
 			// start at 1 from the shape type.
 			bar.PozType = cmdKiris.DecodeString(null, '\u0081', 660540450, 7);
-			bar.DTip = DemirTipi.Beam;
+			bar.DTip = DemirTipi.Govde;
 			bar.RevNo = (uint)ProjectGlobals.CurrentProject.RevNo;
 			bar.RevDate = ProjectGlobals.CurrentProject.RevDate;
 			bar.RevNote = ProjectGlobals.CurrentProject.RevNote;
@@ -163,25 +163,25 @@ namespace LANTAVO.Kiris
 			}
 			// QtyRep keeps F from the parsed quantity, while the count stored through SetQuantity
 			// is the truncated Max.
-			bar.QtyRep = quantity.F;
+			bar.QtyRep = quantity.Multiplier;
 			BeamPrompts.SetQuantity<CDemir>(bar, (int)quantity.Max, 490, 406);
 			// The raw text is kept, upper-cased, so FillControls can show it again.
-			bar.Qtyt = quantityTextBox.Text.ToUpper();
-			if (!KirisMessages.ReadTextBoxValue<TextBox>(inputs.ValueTextBox, ref bar.A, 225, 205))
+			bar.QtyLabel = quantityTextBox.Text.ToUpper();
+			if (!KirisMessages.ReadTextBoxValue<TextBox>(inputs.ValueTextBox, ref bar.SizeA, 225, 205))
 			{
 				return false;
 			}
-			bar.At = inputs.ValueTextBox.Text;
-			if (!Utils.evalText(bTextBox, ref bar.B))
+			bar.LabelA = inputs.ValueTextBox.Text;
+			if (!Utils.evalText(bTextBox, ref bar.SizeB))
 			{
 				return false;
 			}
-			bar.Bt = bTextBox.Text;
-			if (!Utils.evalText(cTextBox, ref bar.C))
+			bar.LabelB = bTextBox.Text;
+			if (!Utils.evalText(cTextBox, ref bar.SizeC))
 			{
 				return false;
 			}
-			bar.Ct = cTextBox.Text;
+			bar.LabelC = cTextBox.Text;
 			if (!Utils.evalText(gapTextBox, ref bar.GapEx))
 			{
 				return false;
@@ -235,25 +235,25 @@ namespace LANTAVO.Kiris
 		{
 			switch (bar.DTip)
 			{
-			case DemirTipi.RegularColumn:
+			case DemirTipi.MontajL:
 				type0Radio.Checked = true;
 				break;
-			case DemirTipi.CompositeColumn:
+			case DemirTipi.Montaj:
 				inputs.FirstRadio.Checked = true;
 				break;
-			case DemirTipi.ColumnXDirection:
+			case DemirTipi.AciklikL:
 				type4Radio.Checked = true;
 				break;
-			case DemirTipi.ColumnPlus:
+			case DemirTipi.MontajR:
 				inputs.SecondRadio.Checked = true;
 				break;
-			case DemirTipi.ColumnXColumnLevel:
+			case DemirTipi.MontajFull:
 				type3Radio.Checked = true;
 				break;
-			case DemirTipi.BeamPlus:
+			case DemirTipi.Aciklik:
 				inputs.ThirdRadio.Checked = true;
 				break;
-			case DemirTipi.Beam:
+			case DemirTipi.Govde:
 				type8Radio.Checked = true;
 				break;
 			}
@@ -289,22 +289,22 @@ namespace LANTAVO.Kiris
 		/// </summary>
 		private void ResetDimensions()
 		{
-			bar.A.F = 1;
-			bar.B.F = 0;
-			bar.C.F = 0;
-			bar.D.F = 0;
-			bar.E.F = 0;
-			bar.F.F = 0;
-			bar.Formula = FormulaType.A;
+			bar.SizeA.Multiplier = 1;
+			bar.SizeB.Multiplier = 0;
+			bar.SizeC.Multiplier = 0;
+			bar.SizeD.Multiplier = 0;
+			bar.SizeE.Multiplier = 0;
+			bar.SizeF.Multiplier = 0;
+			bar.Formula = FormulaType.Normal;
 			string pozType = bar.PozType;
 			if (KirisMessages.ContainsText<string, string>(pozType, KirisForm.LookupCachedString(26553185, typeof(KirisForm.KeyNameMatcher), 0), 570, 540))
 			{
-				bar.B.F = 1;
+				bar.SizeB.Multiplier = 1;
 			}
 			else if (KirisMessages.ContainsText<string, string>(pozType, cmdKiris.DecodeString(null, '±', 660538307, 7), 805, 771))
 			{
-				bar.B.F = 1;
-				bar.C.F = 1;
+				bar.SizeB.Multiplier = 1;
+				bar.SizeC.Multiplier = 1;
 			}
 		}
 
@@ -350,9 +350,9 @@ namespace LANTAVO.Kiris
 			Point2dCollection points = new Point2dCollection();
 			string layer = ProjectGlobals.LAYS[5];
 			points.Add(new Point2d(inputs.BasePoint.X, inputs.BasePoint.Y));
-			points.Add(new Point2d(inputs.BasePoint.X + bar.A.Max, inputs.BasePoint.Y));
+			points.Add(new Point2d(inputs.BasePoint.X + bar.SizeA.Max, inputs.BasePoint.Y));
 			bool projectFlag = KirisForm.GetProjectFlag<CProject>(ProjectGlobals.CurrentProject, 507, 'ǵ');
-			inputs.TargetId = Utils.addPlineEx(bar, points, layer, inputs.Distance, projectFlag, ProjectGlobals.CurrentProject.useGovDesc, StructuralRole.Beam, true);
+			inputs.TargetId = Utils.addPlineEx(bar, points, layer, inputs.Distance, projectFlag, ProjectGlobals.CurrentProject.useGovDesc, StructuralRole.Kiris, true);
 		}
 
 		/// <summary>
@@ -367,20 +367,20 @@ namespace LANTAVO.Kiris
 			points.Add(new Point2d(inputs.BasePoint.X, inputs.BasePoint.Y));
 			double x = inputs.BasePoint.X;
 			double y;
-			if (bar.DTip == DemirTipi.BeamPlus)
+			if (bar.DTip == DemirTipi.Aciklik)
 			{
-				y = inputs.BasePoint.Y - bar.A.Max;
+				y = inputs.BasePoint.Y - bar.SizeA.Max;
 			}
 			else
 			{
-				y = inputs.BasePoint.Y + bar.A.Max;
+				y = inputs.BasePoint.Y + bar.SizeA.Max;
 			}
 			points.Add(new Point2d(x, y));
-			x += bar.B.Max;
+			x += bar.SizeB.Max;
 			points.Add(new Point2d(x, y));
 			y = inputs.BasePoint.Y;
 			points.Add(new Point2d(x, y));
-			inputs.TargetId = Utils.addPlineEx(bar, points, layer, inputs.Distance, ProjectGlobals.CurrentProject.RoundCorners, true, StructuralRole.Beam, true);
+			inputs.TargetId = Utils.addPlineEx(bar, points, layer, inputs.Distance, ProjectGlobals.CurrentProject.RoundCorners, true, StructuralRole.Kiris, true);
 		}
 
 		/// <summary>
@@ -399,16 +399,16 @@ namespace LANTAVO.Kiris
 			// base point.
 			switch (bar.DTip)
 			{
-			case DemirTipi.RegularColumn:
-				x = basePoint.X + bar.A.Max;
-				y = basePoint.Y + bar.B.Max;
+			case DemirTipi.MontajL:
+				x = basePoint.X + bar.SizeA.Max;
+				y = basePoint.Y + bar.SizeB.Max;
 				break;
-			case DemirTipi.CompositeColumn:
-				x = basePoint.X + bar.A.Max;
-				y = basePoint.Y - bar.B.Max;
+			case DemirTipi.Montaj:
+				x = basePoint.X + bar.SizeA.Max;
+				y = basePoint.Y - bar.SizeB.Max;
 				break;
-			case DemirTipi.ColumnXDirection:
-			case DemirTipi.ColumnPlus:
+			case DemirTipi.AciklikL:
+			case DemirTipi.MontajR:
 				x = basePoint.X;
 				y = basePoint.Y;
 				break;
@@ -417,41 +417,41 @@ namespace LANTAVO.Kiris
 
 			switch (bar.DTip)
 			{
-			case DemirTipi.RegularColumn:
+			case DemirTipi.MontajL:
 				x = basePoint.X;
-				y = basePoint.Y + bar.B.Max;
+				y = basePoint.Y + bar.SizeB.Max;
 				break;
-			case DemirTipi.CompositeColumn:
-			case DemirTipi.ColumnPlus:
-				x = basePoint.X + bar.A.Max;
+			case DemirTipi.Montaj:
+			case DemirTipi.MontajR:
+				x = basePoint.X + bar.SizeA.Max;
 				y = basePoint.Y;
 				break;
-			case DemirTipi.ColumnXDirection:
+			case DemirTipi.AciklikL:
 				x = basePoint.X;
-				y = basePoint.Y - bar.B.Max;
+				y = basePoint.Y - bar.SizeB.Max;
 				break;
 			}
 			points.Add(new Point2d(x, y));
 
 			switch (bar.DTip)
 			{
-			case DemirTipi.RegularColumn:
-			case DemirTipi.CompositeColumn:
+			case DemirTipi.MontajL:
+			case DemirTipi.Montaj:
 				x = basePoint.X;
 				y = basePoint.Y;
 				break;
-			case DemirTipi.ColumnXDirection:
-				x = basePoint.X + bar.A.Max;
-				y = basePoint.Y - bar.B.Max;
+			case DemirTipi.AciklikL:
+				x = basePoint.X + bar.SizeA.Max;
+				y = basePoint.Y - bar.SizeB.Max;
 				break;
-			case DemirTipi.ColumnPlus:
-				x = basePoint.X + bar.A.Max;
-				y = basePoint.Y + bar.B.Max;
+			case DemirTipi.MontajR:
+				x = basePoint.X + bar.SizeA.Max;
+				y = basePoint.Y + bar.SizeB.Max;
 				break;
 			}
 			points.Add(new Point2d(x, y));
 
-			inputs.TargetId = Utils.addPlineEx(bar, points, layer, inputs.Distance, ProjectGlobals.CurrentProject.RoundCorners, true, StructuralRole.Beam, true);
+			inputs.TargetId = Utils.addPlineEx(bar, points, layer, inputs.Distance, ProjectGlobals.CurrentProject.RoundCorners, true, StructuralRole.Kiris, true);
 		}
 
 		private void ShowComputedValues()
@@ -466,34 +466,34 @@ namespace LANTAVO.Kiris
 		private void FillControls()
 		{
 			posNoTextBox.Text = bar.PozNo.ToString();
-			if (bar.Qtyt != null)
+			if (bar.QtyLabel != null)
 			{
-				quantityTextBox.Text = bar.Qtyt;
+				quantityTextBox.Text = bar.QtyLabel;
 			}
 			else
 			{
 				quantityTextBox.Text = cmdKiris.DecodeString(null, 'ª', 660538277, 4);
 			}
 			diameterTextBox.Text = bar.Dia.ToString();
-			if (bar.At != null)
+			if (bar.LabelA != null)
 			{
-				inputs.ValueTextBox.Text = bar.At;
+				inputs.ValueTextBox.Text = bar.LabelA;
 			}
 			else
 			{
 				inputs.ValueTextBox.Text = cmdKiris.DecodeString(null, 'ü', 660538276, 5);
 			}
-			if (bar.Bt != null)
+			if (bar.LabelB != null)
 			{
-				bTextBox.Text = bar.Bt;
+				bTextBox.Text = bar.LabelB;
 			}
 			else
 			{
 				bTextBox.Text = cmdKiris.DecodeString(null, '\u009C', 660538275, 2);
 			}
-			if (bar.Ct != null)
+			if (bar.LabelC != null)
 			{
-				cTextBox.Text = bar.Ct;
+				cTextBox.Text = bar.LabelC;
 			}
 			else
 			{
@@ -528,7 +528,7 @@ namespace LANTAVO.Kiris
 
 		private void Type0Radio_CheckedChanged(object sender, EventArgs e)
 		{
-			bar.DTip = DemirTipi.RegularColumn;
+			bar.DTip = DemirTipi.MontajL;
 			bar.PozType = KirisForm.LookupCachedString(26553185, typeof(Section.BlockHost), 0);
 			UpdatePicture();
 			UpdateDimensionFields();
@@ -537,7 +537,7 @@ namespace LANTAVO.Kiris
 
 		private void Type8Radio_CheckedChanged(object sender, EventArgs e)
 		{
-			bar.DTip = DemirTipi.Beam;
+			bar.DTip = DemirTipi.Govde;
 			bar.PozType = cmdKiris.DecodeString(null, 'x', 660540450, 7);
 			UpdatePicture();
 			UpdateDimensionFields();
@@ -546,7 +546,7 @@ namespace LANTAVO.Kiris
 
 		private void Type4Radio_CheckedChanged(object sender, EventArgs e)
 		{
-			bar.DTip = DemirTipi.ColumnXDirection;
+			bar.DTip = DemirTipi.AciklikL;
 			bar.PozType = KirisForm.LookupCachedString(26553193, typeof(KirisForm.AxisClosure), 8);
 			UpdatePicture();
 			UpdateDimensionFields();
@@ -555,7 +555,7 @@ namespace LANTAVO.Kiris
 
 		private void SecondRadio_CheckedChanged(object sender, EventArgs e)
 		{
-			bar.DTip = DemirTipi.ColumnPlus;
+			bar.DTip = DemirTipi.MontajR;
 			bar.PozType = KirisForm.LookupCachedString(26553193, typeof(Section), 8);
 			UpdatePicture();
 			UpdateDimensionFields();
@@ -564,7 +564,7 @@ namespace LANTAVO.Kiris
 
 		private void FirstRadio_CheckedChanged(object sender, EventArgs e)
 		{
-			bar.DTip = DemirTipi.CompositeColumn;
+			bar.DTip = DemirTipi.Montaj;
 			bar.PozType = KirisForm.LookupCachedString(26553191, typeof(cmdKiris), 6);
 			UpdatePicture();
 			UpdateDimensionFields();
@@ -573,7 +573,7 @@ namespace LANTAVO.Kiris
 
 		private void Type3Radio_CheckedChanged(object sender, EventArgs e)
 		{
-			bar.DTip = DemirTipi.ColumnXColumnLevel;
+			bar.DTip = DemirTipi.MontajFull;
 			bar.PozType = cmdKiris.DecodeString(null, '}', 660538307, 7);
 			UpdatePicture();
 			UpdateDimensionFields();
@@ -582,7 +582,7 @@ namespace LANTAVO.Kiris
 
 		private void ThirdRadio_CheckedChanged(object sender, EventArgs e)
 		{
-			bar.DTip = DemirTipi.BeamPlus;
+			bar.DTip = DemirTipi.Aciklik;
 			bar.PozType = cmdKiris.DecodeString(null, '\u0019', 660538316, 8);
 			UpdatePicture();
 			UpdateDimensionFields();
@@ -597,7 +597,7 @@ namespace LANTAVO.Kiris
 			}
 			// These label and group values are set after ReadInputs succeeds and before
 			// validation, so they are written even when validation then fails.
-			bar.Pozs = EtiketTipi.KesitVeZeminSeviyesi;
+			bar.Pozs = EtiketTipi.Normal;
 			bar.GrpAdet = 1;
 			if (!ValidateInputs())
 			{
@@ -708,7 +708,7 @@ namespace LANTAVO.Kiris
 			inputs.OkButton.TabIndex = 19;
 			inputs.OkButton.Text = KirisForm.LookupCachedString(26553197, typeof(ControlHelpers), 3);
 			inputs.OkButton.UseVisualStyleBackColor = true;
-			AttachHandler<Control, EventHandler>(inputs.OkButton, new EventHandler(OkButton_Click), 953, 993);
+			ႤႭ(inputs.OkButton, new EventHandler(OkButton_Click), 953, 993);
 
 			totalLengthLabel.AutoSize = true;
 			totalLengthLabel.Location = new Point(13, 184);
@@ -807,7 +807,7 @@ namespace LANTAVO.Kiris
 			cTextBox.Name = cmdKiris.DecodeString(null, '\u000C', 660538264, 5);
 			cTextBox.Size = new Size(70, 20);
 			cTextBox.TabIndex = 20;
-			AttachHandler<Control, EventHandler>(cTextBox, new EventHandler(CTextBox_Leave), 595, 521);
+			ႤႭ(cTextBox, new EventHandler(CTextBox_Leave), 595, 521);
 
 			inputs.OptionsGroupBox.Controls.Add(inputs.ThirdRadio);
 			inputs.OptionsGroupBox.Controls.Add(type3Radio);
@@ -908,7 +908,7 @@ namespace LANTAVO.Kiris
 			bTextBox.Name = KirisForm.LookupCachedString(26553337, typeof(Section.DemirPredicates), 5);
 			bTextBox.Size = new Size(70, 20);
 			bTextBox.TabIndex = 18;
-			AttachHandler<Control, EventHandler>(bTextBox, new EventHandler(BTextBox_Leave), 169, 243);
+			ႤႭ(bTextBox, new EventHandler(BTextBox_Leave), 169, 243);
 
 			aLabel.AutoSize = true;
 			aLabel.Location = new Point(26, 214);

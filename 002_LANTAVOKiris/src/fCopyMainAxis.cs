@@ -13,7 +13,7 @@ using Braviro.Acad;
 
 namespace LANTAVO.Kiris
 {
-    public class fCopyMainAxis : Form
+    public partial class fCopyMainAxis : Form
     {
         public string SOURCE;
         public List<CAks> AKSS;
@@ -422,100 +422,104 @@ namespace LANTAVO.Kiris
             return dialog.FileName;
         }
 
+        /// <summary>
+        /// KirisForm's own state (its controls beyond the designer's, the axis and beam selection
+        /// and the drawing settings), reached through KirisForm.axisSettings.
+        /// </summary>
         internal sealed class FormControls
         {
-            internal List<string> firstNames;
-            internal List<string> secondNames;
-            internal Dictionary<string, double> valuesByName;
-            internal string currentName;
             internal IContainer components;
             internal ToolTip toolTip;
-            internal DataGridView mainGrid;
-            internal Label mainLabel;
-            internal TabControl tabControl;
+            // Main axes, the group (system) names, the current main axis, and the X of each axis
+            // of the drawn run by name.
+            internal List<string> MainAxes;
+            internal List<string> GroupNames;
+            internal string MainAxis;
+            internal Dictionary<string, double> AxisPositions;
+            internal string mainAxisType;
+            internal string Caption;
+            // Grids: beams of the main axis, axes of the main axis, bars per beam.
+            internal DataGridView Grid;
+            internal DataGridView AxisGrid;
+            internal DataGridView BarGrid;
+            internal TabControl Tabs;
             internal TabPage firstTabPage;
-            internal ToolStripMenuItem menuItem1;
-            internal ToolStripMenuItem menuItem2;
-            internal PictureBox pictureBox;
-            internal DataGridViewTextBoxColumn column1;
-            internal DataGridViewTextBoxColumn column2;
-            internal DataGridViewTextBoxColumn column3;
-            internal DataGridViewTextBoxColumn column4;
-            internal Label label1;
-            internal Label label2;
-            internal Label label3;
-            internal Label label4;
-            internal TextBox textBox1;
-            internal TextBox textBox2;
-            internal Label label5;
-            internal DataGridView secondGrid;
-            internal ToolStripMenuItem menuItem3;
-            internal ToolStripMenuItem menuItem4;
-            internal ToolStripMenuItem menuItem5;
-            internal ToolStripMenuItem menuItem6;
-            internal ToolStripMenuItem menuItem7;
             internal TabPage secondTabPage;
-            internal TextBox textBox3;
-            internal DataGridView thirdGrid;
-            internal TextBox textBox4;
-            internal Label label6;
-            internal Label label7;
-            internal DataGridViewTextBoxColumn column5;
-            internal DataGridViewTextBoxColumn column6;
-            internal DataGridViewTextBoxColumn column7;
-            internal DataGridViewTextBoxColumn column8;
-            internal DataGridViewTextBoxColumn column9;
-            internal DataGridViewTextBoxColumn column10;
-            internal DataGridViewTextBoxColumn column11;
-            internal DataGridViewTextBoxColumn column12;
-            internal DataGridViewTextBoxColumn column13;
-            internal DataGridViewTextBoxColumn column14;
-            internal DataGridViewTextBoxColumn column15;
-            internal DataGridViewTextBoxColumn column16;
-            internal DataGridViewTextBoxColumn column17;
-            internal DataGridViewTextBoxColumn column18;
-            internal ToolStripMenuItem menuItem8;
-            internal ToolStripSeparator separator;
-            internal ToolStripMenuItem menuItem9;
-            internal ToolStripMenuItem menuItem10;
-            internal ToolStripMenuItem menuItem11;
-            internal ToolStripMenuItem menuItem12;
-            internal DataGridViewComboBoxColumn comboColumn;
-            internal DataGridViewTextBoxColumn column19;
-            internal DataGridViewTextBoxColumn column20;
-            internal DataGridViewButtonColumn buttonColumn;
-            internal CKiris beam1;
-            internal CKiris beam2;
-            internal CKiris beam3;
-            internal ObjectId entityId;
-            internal double value1;
-            internal double value2;
-            internal double value3;
-            internal double value4;
-            internal double value5;
-            internal double value6;
-            internal double value7;
-            internal double value8;
-            internal double value9;
-            internal double value10;
-            internal double value11;
-            internal double value12;
-            internal double value13;
-            internal double value14;
-            internal Point3d basePoint;
-            internal int counter;
-            internal bool flag1;
-            internal bool flag2;
-            internal CKiris beam4;
-            internal CKiris beam5;
-            internal CKirGrp beamGroup;
-            internal bool flag3;
-            internal bool flag4;
-            internal CAks axis;
-            internal string text;
-            internal bool flag5;
-            internal int index1;
-            internal int index2;
+            internal Label StatusText;
+            internal Label UnitLabel;
+            internal TextBox FirstBeamText;
+            internal TextBox SistemTextBox;
+            internal TextBox BarBeamText;
+            internal TextBox WidthTextBox;
+            internal TextBox ElevationTextBox;
+            internal PictureBox SeatPicture;
+            internal ToolStripButton toolStripButton;
+            internal Button imageButton;
+            internal ToolStripMenuItem CopyItem;
+            internal ToolStripMenuItem DeleteBeamItem;
+            internal ToolStripMenuItem ClearUiItem;
+            internal ToolStripMenuItem ClearAiItem;
+            internal ToolStripMenuItem ClearGovItem;
+            internal ToolStripMenuItem CopyBarsItem;
+            internal DataGridViewComboBoxColumn SeatRightColumn;
+            internal DataGridViewButtonColumn StirrupColumn;
+            // Selection.
+            internal CAks CurrentAks;
+            internal string AksName;
+            internal int AksIndex;
+            internal int AksRowCount;
+            internal bool isSelected;
+            internal int BarRow;
+            internal int jumpFrom;
+            internal int jumpTo;
+            internal CKirGrp KirGroup;
+            internal CKiris FirstBeam;
+            internal CKiris LastBeam;
+            internal CKiris CurrentKiris;
+            internal ObjectId LastId;
+            internal bool Updating;
+            internal bool NewRow;
+            internal bool AutoFill;
+            internal bool active;
+            internal bool showText;
+            // Drawing settings (LoadProjectSettings, PromptInsertPoint).
+            internal double Scale;
+            internal Point3d BasePoint;
+            internal double Cover;
+            internal double MaxLength;
+            internal double MFB2;
+            internal double MFH;
+            internal double TopElevation;
+            internal double UstAdvSabit;
+            internal double UstAdvUzunluk;
+            internal double AltAdvAraligi;
+            internal double lineScale;
+            internal double spaceLabel;
+            internal bool boolKrsTxt;
+            // Layout offsets the tree never sets (they stay 0 / false).
+            internal double MinOffset;
+            internal double SavedMinOffset;
+            internal double LayerSpacing;
+            internal bool HasSecondLayer;
+            internal double LabelOffset;
+            internal double BandHeight;
+            internal double BandShift;
+            internal double BarSpacing;
+            internal double BottomOffset;
+            internal double DimensionOffset;
+            internal double HookLength;
+            internal double KsLsm;
+            internal double LevelOffset;
+            internal double Offset;
+            internal double RightItemsHeight;
+            internal double RulerHeight;
+            internal bool ShowRuler;
+            internal bool HasSlab;
+            internal double SlabThickness;
+            internal double TextOffset;
+            internal double BarDimOffset;
+            internal double kancaKot;
+            internal double kaydirma;
 
             internal FormControls()
             {

@@ -214,7 +214,11 @@ namespace LANTAVO.Kiris
             {
                 this.cancelClose = false;
                 e.Cancel = true;
+                return;
             }
+            // Only a validated OK hands the edited values to the beam.
+            if (this.DialogResult != DialogResult.OK)
+                return;
             this.controls.beam.EtrDia1 = this.kiris.EtrDia1 ;
             this.controls.beam.use2h4Lc = this.kiris.use2h4Lc ;
             this.controls.beam.Lc = this.kiris.Lc;

@@ -7,7 +7,7 @@ namespace LANTAVO.Kiris
     {
         /// <summary>
         /// Working copy of the beam's stirrup settings; the dialog edits this, and Form_Closing
-        /// copies every field back to the beam even when validation failed.
+        /// copies it back to the beam after a validated OK.
         /// </summary>
         private CKiris kiris;
         /// <summary>

@@ -34,10 +34,10 @@ namespace LANTAVO.Kiris
             }
 
             balon = new Braviro.Rebar.Balon();
-            Utils.InitBalon(ref balon, true);
+            Utils.ApplyProjectSettings(ref balon, true);
             // The new bubble starts from the settings read from the first clip, so the options
             // applied below override only selected fields.
-            Utils.ReadBalon(IdStsClips[0], ref balon);
+            Utils.ReadBalloonData(IdStsClips[0], ref balon);
 
             // The label type and options differ depending on whether the project uses the kiris
             // stirrup option.
@@ -64,13 +64,13 @@ namespace LANTAVO.Kiris
             {
                 if (IdStsClips[i] != ObjectId.Null)
                 {
-                    Utils.JoinEntity(IdStsClips[i], Id);
+                    Utils.ApplyChildGap(IdStsClips[i], Id);
                 }
             }
 
             // The added bubble is only a carrier for the join. It is erased once its content has
             // been merged into the existing bubbles.
-            Utils.EraseObject(Id);
+            Utils.IsObjectLocked(Id);
 
             return true;
         }
@@ -122,7 +122,7 @@ namespace LANTAVO.Kiris
             vPoint = new Point2d(x, y);
             vPoints.Add(vPoint);
             // The leader text uses points 1 and 2, the horizontal run, not the hook ends.
-            AddLeaderText(vPoints[1], vPoints[2], Dir.DN, bb * kSC);
+            AddLeaderText(vPoints[1], vPoints[2], Dir.Down, bb * kSC);
 
             // Diagonal hook back at 45 degrees: equal X and Y steps of 1.5*dd.
             vPoint = new Point2d(x - dd * 1.5, y - dd * 1.5);
@@ -170,7 +170,7 @@ namespace LANTAVO.Kiris
             // 1.5*PI radians points straight down, so the run goes downward by bb plus 4 offsets.
             vPoint = KirisForm.ComputePolarPoint(vPoint, bb + 4 * context.Offset, Math.PI * 1.5, 'Ü', 239);
             vPoints.Add(vPoint);
-            AddLeaderText(vPoints[1], vPoint, Dir.LEFT, bb * kSC);
+            AddLeaderText(vPoints[1], vPoint, Dir.Left, bb * kSC);
 
             // 0.75*PI radians gives a 45 degree hook up and to the left.
             vPoint = KirisForm.ComputePolarPoint(vPoint, hh * 1.5, Math.PI * 0.75, 'ŏ', 380);
@@ -216,10 +216,10 @@ namespace LANTAVO.Kiris
 
             switch (dir)
             {
-                case Dir.LEFT: attachment = AttachmentPoint.MiddleRight; break;
-                case Dir.RIGHT: attachment = AttachmentPoint.MiddleLeft; break;
-                case Dir.UP: attachment = AttachmentPoint.BaseCenter; break;
-                case Dir.DN: attachment = AttachmentPoint.TopCenter; break;
+                case Dir.Left: attachment = AttachmentPoint.MiddleRight; break;
+                case Dir.Right: attachment = AttachmentPoint.MiddleLeft; break;
+                case Dir.Up: attachment = AttachmentPoint.BaseCenter; break;
+                case Dir.Down: attachment = AttachmentPoint.TopCenter; break;
                 // Any other direction keeps BaseCenter.
                 default: break;
             }

@@ -188,7 +188,7 @@ internal sealed partial class AssemblyResolver
 				// unchanged.
 				return true;
 			}
-			return PositionHelper.calcLen(ref demir);
+			return Poz.calcLen(ref demir);
 		}
 
 		[SecuritySafeCritical]

@@ -12,7 +12,7 @@ internal sealed partial class AssemblyResolver
 	static AssemblyResolver()
 	{
 		// The static constructor runs once, before the first member of this class is used.
-		LANTAVO.Kolon.cmdKolon.RegisterResourceResolver();
+		fProject.RegisterResolvers();
 	}
 
 	[SecuritySafeCritical]
@@ -82,7 +82,7 @@ internal sealed partial class AssemblyResolver
 	{
 		if (((key ^ mode) - 84) != 0)
 			return 0.5200895337939271;
-		return AppState.CMF;
+		return ProjectGlobals.UnitScale;
 	}
 
 	[SecuritySafeCritical]

@@ -185,6 +185,15 @@ internal sealed class MetrajCommandHelpers
 
 		internal sealed class StringTableReader
 		{
+			/// <summary>
+			/// Decoder whose table is not in the tree. Returns a stable token "$n" with n = id ^ key
+			/// (the entry index); the third argument is never read.
+			/// </summary>
+			internal static string GetCachedString(int key, int id, object unused)
+			{
+				return "$" + (id ^ key);
+			}
+
 			internal static Autodesk.AutoCAD.Windows.MenuItemCollection GetMenuItems(Autodesk.AutoCAD.Windows.Menu menu, int keyA, char keyB)
 			{
 				return menu.MenuItems;

@@ -13,6 +13,8 @@ public partial class Utils
     /// </summary>
     public static bool dicGetProject(Database db)
     {
+        // The start-ups pass null for the current drawing.
+        if (db == null) db = Braviro.Acad.Dbase.Database;
         CProject prj = EtikTip.ReadDictionaryData(db, RebarNative.DecodeString(3, 5, 312221278, 8), EtikTip.DecodeString(8L, 0, 1548110447, typeof(CProject)), CProject.AssmName) as CProject;
         if (prj == null) return false;
         ProjectGlobals.CurrentProject = prj;

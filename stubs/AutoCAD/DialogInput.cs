@@ -2,7 +2,8 @@
 // plug-in's dialogs. While a dialog is open, input lines that start with "!" act on it:
 //   !LIST                         the dialog's controls with their values
 //   !SET <control> <value>        text of a text box or combo box, state of a check box or radio
-//                                 button (true/false), value of a numeric box
+//                                 button (true/false), value of a numeric box; then the control
+//                                 is left and validated, as when the user moves on
 //   !PICK <control> <index>       selected index of a combo box, list box or tab control
 //   !CELL <grid> <row> <col> <v>  value of a grid cell (rows are added as needed)
 //   !CLICK <control>              clicks a button, a menu item or any control
@@ -168,6 +169,12 @@ namespace Autodesk.AutoCAD.ApplicationServices
                 combo.SelectedIndex = combo.FindStringExact(value);
             }
             else c.Text = value;
+            // Typing ends by leaving the control, which validates it.
+            foreach (var name in new[] { "OnLeave", "OnValidating", "OnValidated" })
+            {
+                var m = typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic);
+                m.Invoke(c, new object[] { name == "OnValidating" ? new System.ComponentModel.CancelEventArgs() : EventArgs.Empty });
+            }
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Resources2 {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class CharTable {
+    internal partial class CharTable {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

@@ -29,7 +29,7 @@ namespace BalloonLayout
 
 		public BalloonPlacer()
 		{
-			this.offset = ReinforcementDrawer.GetProjectValue<CProject>(GlobalState.PRJ, 163, '»');
+			this.offset = ReinforcementDrawer.GetProjectValue<CProject>(ProjectGlobals.CurrentProject, 163, '»');
 			this.state.Scale = LANTAVO.Tekniker.PositionForm.ႠႼ(877, 849);
 			this.state.BalloonId = BalloonPlacer.GetLastEntity(779, 791);
 			this.state.Rebar = new CDemir();
@@ -39,7 +39,7 @@ namespace BalloonLayout
 
 		internal void Execute()
 		{
-			if (!global::Utils.ႭႭ(ref this.state.Rebar))
+			if (!global::Utils.TryGetDemir(ref this.state.Rebar))
 			{
 				return;
 			}
@@ -118,20 +118,20 @@ namespace BalloonLayout
 
 		private bool DragBalloon()
 		{
-			JigContext jig = new JigContext();
-			jig.Ⴈ = this.state.Angle;
-			jig.Ⴅ = global::DrawHelpers.ႥႭ<Point3dCollection>(this.state.Points, 0, 478, 479);
-			jig.Ⴗ = this.state.Rebar.Dia;
-			jig.Ⴀ = this.state.AngleStep;
-			jig.Ⴃ = ShapeDrawer.GetTotalQuantity<CDemir>(this.state.Rebar, '«', 'Æ');
-			jig.Ⴄ = this.state.BaseOffset;
-			jig.ႣႰ();
+			App.Icons.BalloonPlacementJig jig = new App.Icons.BalloonPlacementJig();
+			jig.rotation = this.state.Angle;
+			jig.basePoint = global::DrawHelpers.ႥႭ<Point3dCollection>(this.state.Points, 0, 478, 479);
+			jig.baseSize = this.state.Rebar.Dia;
+			jig.spacing = this.state.AngleStep;
+			jig.lineCount = ShapeDrawer.GetTotalQuantity<CDemir>(this.state.Rebar, '«', 'Æ');
+			jig.offset = this.state.BaseOffset;
+			jig.ComputeExtent();
 			if (global::DrawHelpers.ႥႤ<PromptResult>(global::DrawHelpers.ႥႠ<Editor, Jig>(LANTAVO.Tekniker.Tekniker.GetEditor('\u0090', 242), jig, 654, 672), 'ȟ', 'ȴ') != PromptStatus.OK)
 			{
 				return false;
 			}
-			this.state.Radius = jig.Ⴜ;
-			this.side = jig.Ⴐ;
+			this.state.Radius = jig.side;
+			this.side = jig.direction;
 			return true;
 		}
 
@@ -152,7 +152,7 @@ namespace BalloonLayout
 				{
 					Point3d point = (Point3d)enumerator.Current;
 					Point3d tip = global::DrawHelpers.ႥႣ(point, tick, 947, 'Ϸ');
-					PathEditor.AddLineToDrawing<string>(point, tip, GlobalState.LAYS[7], 'Ϸ', 986);
+					PathEditor.AddLineToDrawing<string>(point, tip, ProjectGlobals.LAYS[7], 'Ϸ', 986);
 				}
 			}
 			finally
@@ -185,10 +185,10 @@ namespace BalloonLayout
 			// itself.
 			lineStart += tick;
 			Point3d lineEnd = lineStart + leader;
-			global::Utils.addLine(lineStart, lineEnd, GlobalState.LAYS[7]);
+			global::Utils.addLine(lineStart, lineEnd, ProjectGlobals.LAYS[7]);
 			// The balloon centre sits half of BalonScale further along the leader. This keeps the
 			// leader line ending on the balloon's edge rather than at its centre.
-			double balloonOffset = GlobalState.PRJ.BalonScale / 2d;
+			double balloonOffset = ProjectGlobals.CurrentProject.BalonScale / 2d;
 			axis = Vector3d.XAxis;
 			leader = axis.RotateBy(this.state.Angle, Vector3d.ZAxis) * balloonOffset * this.side;
 			lineEnd += leader;
@@ -208,8 +208,8 @@ namespace BalloonLayout
 				return false;
 			}
 			Braviro.Rebar.Balon balloon = new Braviro.Rebar.Balon();
-			global::Utils.Ⴗ(ref balloon, true);
-			global::Utils.ႭႷ(rebarId, ref balloon);
+			global::Utils.ApplyProjectSettings(ref balloon, true);
+			global::Utils.ReadBalloonData(rebarId, ref balloon);
 			ShapeDrawer.SetBalonLabelType<Braviro.Rebar.Balon>(balloon, 3u, '˰', 674);
 			LANTAVO.Tekniker.cmdMetraj.SetBalonFlags<Braviro.Rebar.Balon>(balloon, false, 524, 'ɝ');
 			LANTAVO.Tekniker.PositionForm.SetCircleCenter<Circle>(balloon, center, 'ƪ', 464);
@@ -218,14 +218,14 @@ namespace BalloonLayout
 			ObjectId balloonId = Braviro.Acad.SymTbl.AddToCurrentSpaceAndClose(balloon, Braviro.Acad.Dbase.Database);
 			// The balloon is already in the drawing before this link is made, so a failed link
 			// leaves an unlinked balloon behind.
-			return global::Utils.Ⴗ(rebarId, balloonId, pointerIndex);
+			return global::Utils.SetChildIds(rebarId, balloonId, pointerIndex);
 		}
 
 		private bool InsertBarSymbols()
 		{
 			Database database = global::DrawHelpers.ႥႥ(895, 838);
-			string supportPath = GlobalState.SUPTPATH;
-			string blockName = global::DrawHelpers.Ⴈ(15L, 14L, 5, 325744082);
+			string supportPath = ProjectGlobals.SUPTPATH;
+			string blockName = global::DrawHelpers.DecodeString(15L, 14L, 5, 325744082);
 			// The symbol scale is twice the bar offset. A diameter of 12 at scale 1 gives 2.4 in X
 			// and Y, while Z stays 1.
 			double symbolScale = this.state.Rebar.Dia * 2 * this.state.Scale / 10d;
@@ -237,7 +237,7 @@ namespace BalloonLayout
 					Point3d point = (Point3d)enumerator.Current;
 					// Each point gets its own Block instance, so every bar gets its own insert and
 					// scale.
-					Braviro.Acad.Block block = new Braviro.Acad.Block(database, supportPath, blockName, global::DrawHelpers.Ⴈ(7L, 4L, 2, 325744064));
+					Braviro.Acad.Block block = new Braviro.Acad.Block(database, supportPath, blockName, global::DrawHelpers.DecodeString(7L, 4L, 2, 325744064));
 					ReinforcementDrawer.SetBlockScale<Braviro.Acad.Block>(block, new Scale3d(symbolScale, symbolScale, 1d), 217, 'ã');
 					BalloonPlacer.SetInsertPoint<Braviro.Acad.Block>(block, point, 708, '˒');
 					if (!LANTAVO.Tekniker.PositionForm.InsertBlock<Braviro.Acad.Block>(block, 83, 'E'))
@@ -269,7 +269,7 @@ namespace BalloonLayout
 			// steps never see a layout that runs past its end points.
 			if (this.usableLength < 0d)
 			{
-				LANTAVO.Tekniker.Tekniker.WriteMessageLoop<string, Editor>(LANTAVO.Tekniker.Tekniker.GetEditor('\u0080', 226), GlobalState.Ⴅ.ႷႣ(), 467, 498);
+				LANTAVO.Tekniker.Tekniker.WriteMessageLoop<string, Editor>(LANTAVO.Tekniker.Tekniker.GetEditor('\u0080', 226), LANTAVO.Tekniker.TeknikerTexts.ႷႣ, 467, 498);
 				return false;
 			}
 			// The dragged point is the first bar. The loop then adds TotQty - 1 more points, one

@@ -26,7 +26,7 @@ internal sealed partial class PathEditor
     internal bool ProcessPolyline()
     {
         CurrentRebar = new CDemir();
-        if (!Utils.You_Select_Object(ref Origin, ref CurrentRebar)) return false;
+        if (!Utils.PickPointAndDonati(ref Origin, ref CurrentRebar)) return false;
         EntityId = CurrentRebar.Id; if (!FindPickedSegment()) return false;
         // The end flag is stored in IsClosed: true means the picked end is the last vertex, false
         // the first. PickNewPoint fills path.End, which is appended or prepended accordingly.
@@ -41,7 +41,7 @@ internal sealed partial class PathEditor
     internal bool ApplyEdits()
     {
         CurrentRebar = new CDemir();
-        if (!Utils.You_Select_Object(ref Origin, ref CurrentRebar)) return false;
+        if (!Utils.PickPointAndDonati(ref Origin, ref CurrentRebar)) return false;
         EntityId = CurrentRebar.Id; if (!FindPickedSegment()) return false;
         // A single-segment bar has only two vertices; removing one would leave no segment, so the
         // call returns true without changing anything.
@@ -58,7 +58,7 @@ internal sealed partial class PathEditor
     {
         // Layer, IsValid and role were read from the erased entity in LoadRebar and are passed
         // through so the redrawn bar keeps them.
-        EntityId = ReinforcementDrawer.AddPlineEntity(CurrentRebar, path.Vertices, layer, tolerance, true, path.IsValid, role, true, 1005, 994);
+        EntityId = Utils.addPlineEx(CurrentRebar, path.Vertices, layer, tolerance, true, path.IsValid, role, true);
         return true;
     }
 
@@ -145,7 +145,7 @@ internal sealed partial class PathEditor
         // Reset before each pick so a stale index from an earlier call is never reused.
         segmentIndex = -1;
         path.Segments.Clear();
-        if (!Utils.dntGetStartEndPoints(EntityId, path.Segments))
+        if (!Utils.ExtractPolylineSegments(EntityId, path.Segments))
             return false;
         // The first segment within tolerance of the pick wins; at a shared vertex the lower index
         // is taken.

@@ -1,22 +1,8 @@
-using Autodesk.AutoCAD.EditorInput;
-using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
-using System.Windows.Forms;
-using Braviro.Acad;
-using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Colors;
-
-using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.EditorInput;
-using Braviro.Acad;
-using LANTAVO.Main;
-using System.Windows.Forms;
-
 
 namespace LANTAVO.Kolon
 {
-    public class cmdKolon
+    public partial class cmdKolon
     {
 
         /// <summary>

@@ -1,9 +1,7 @@
-using Braviro;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using System;
 using System.Collections.Generic;
-using LANTAVO.Main;
 using LANTAVO.Main;
 using System.Linq;
 using System.Windows.Forms;
@@ -38,7 +36,7 @@ namespace LANTAVO.Kolon
 
             Offset = 0;
             BarLength = ComputeBarLength();
-            ReinforcementArea = Utils.ႭႷ(model.ProjectIndex.BarDia);
+            ReinforcementArea = Utils.ScaleByFactor(model.ProjectIndex.BarDia);
 
             // Count of bars on the perimeter: with BarXRep = 4 and BarYRep = 3, (4 + 3 - 2) * 2 =
             // 10.
@@ -85,17 +83,17 @@ namespace LANTAVO.Kolon
             foreach (object y in Columns)
                 switch (((CColEtr)y).Tip)
                 {
-                    case ColEtrType.Ext:
+                    case ColEtrType.Ciroz:
                         {
                             DrawBarSpacing(y as CColEtr);
                             break;
                         }
-                    case ColEtrType.Int:
+                    case ColEtrType.Etriye:
                         {
                             DrawDonatiOutline((CColEtr)y);
                             break;
                         }
-                    case ColEtrType.Découpé:
+                    case ColEtrType.Karo:
                         {
                             DrawPolygonOutline();
                             break;
@@ -105,12 +103,12 @@ namespace LANTAVO.Kolon
         }
 
         /// <summary>
-        /// Draws a tie spanning bar positions from the lowest to the highest DnNo in x.Dnts, along
+        /// Draws a tie spanning bar positions from the lowest to the highest No in x.Dnts, along
         /// whichever facet the first entry lies on.
         /// </summary>
         private bool DrawDonatiOutline(CColEtr x)
         {
-            string layer = AppState.LAYS[5];
+            string layer = ProjectGlobals.LAYS[5];
             double y = model.Scale, A;
             double F = model.ProjectIndex.EtrDia * model.Rotation / 5;
             double F1, X1, Y1, B;
@@ -120,10 +118,10 @@ namespace LANTAVO.Kolon
             Y2 = 0; X2 = 0;
             // Min and Max throw on an empty Dnts list, so every interior element needs at least
             // one entry.
-            F5 = x.Dnts.Min(r => r.DnNo);
-            F6 = x.Dnts.Max(r => r.DnNo);
+            F5 = x.Dnts.Min(r => r.No);
+            F6 = x.Dnts.Max(r => r.No);
 
-            if (AssemblyResolver.AssemblyResolver2.GetTieDirection(x.Dnts[0], 318, 371) == ColBarPos.LeftFacet)
+            if (AssemblyResolver.AssemblyResolver2.GetTieDirection(x.Dnts[0], 318, 371) == ColBarPos.Horizontal)
             {
                 // Bar pitch along B: with B = 400, Scale = 30, Rotation = 1 and BarYRep = 5, (400
                 // - 2 * 31) / 4 = 84.5. BarYRep must be above 1 or this divides by zero.
@@ -134,7 +132,7 @@ namespace LANTAVO.Kolon
                 // F1 widens the far end by 2 * Rotation past the last bar position.
                 Y2 = Resources2.GetCoordinate(ref EndPoint, 321, 303) + y + B * F6 + F1;
             }
-            else if (AssemblyResolver.AssemblyResolver2.GetTieDirection(x.Dnts[0], 759, 698) == ColBarPos.TopFacet)
+            else if (AssemblyResolver.AssemblyResolver2.GetTieDirection(x.Dnts[0], 759, 698) == ColBarPos.Vertical)
             {
                 A = (model.ProjectIndex.A - 2 * (y + model.Rotation)) / (model.ProjectIndex.BarXRep - 1);
                 Y1 = Resources2.GetCoordinate(ref EndPoint, 959, 977) + y;
@@ -155,14 +153,14 @@ namespace LANTAVO.Kolon
             List<Point2d> P1 = new List<Point2d>();
             List<Point2d> P2 = new List<Point2d>();
 
-            Utils.Ⴓ(l4, P1, P2, model.ProjectIndex.EtrDia, F);
+            Utils.AddRoundedCornerPoints(l4, P1, P2, model.ProjectIndex.EtrDia, F);
 
             List<Point2d> l3 = new List<Point2d>();
 
-            Utils.Ⴗ(l4, P2, P1, l3);
+            Utils.RebuildPolylinePoints(l4, P2, P1, l3);
 
             // Corners are filleted with F, one fifth of the stirrup diameter times Rotation.
-            Utils.filletDonati(Utils.addPline(Acad.Dbase.Database, l3, layer, false), F);
+            Utils.filletDonati(Utils.addPline(Braviro.Acad.Dbase.Database, l3, layer, false), F);
 
             return true;
         }
@@ -200,7 +198,7 @@ namespace LANTAVO.Kolon
         private bool DrawLayoutSymbols(CColEtr x)
         {
             TextMatcher matcher = new TextMatcher();
-            string layer = AppState.LAYS[7];
+            string layer = ProjectGlobals.LAYS[7];
             double y = model.Scale, A;
             double F1, X1, X2, X3, Y1;
             int F2, F3;
@@ -218,8 +216,8 @@ namespace LANTAVO.Kolon
             A = (model.ProjectIndex.A - 2 * (y + model.Rotation)) / (model.ProjectIndex.BarXRep - 1);
             for (int i = 0; i < columns.Count; i++)
             {
-                F2 = columns[i].Dnts.Min(z => z.DnNo);
-                F3 = columns[i].Dnts.Max(z => z.DnNo);
+                F2 = columns[i].Dnts.Min(z => z.No);
+                F3 = columns[i].Dnts.Max(z => z.No);
                 X1 = Resources2.GetCoordinate(ref EndPoint, 375, 282) + y + A * F2;
                 // X2 is the midpoint between the first and last bar of the matched group, F1
                 // included.
@@ -248,13 +246,13 @@ namespace LANTAVO.Kolon
             // key.
             List<ObjectId> ids = model.IdsByLayer[key].Cast<ObjectId>().ToList();
             P1 = new Point3d(X2 + Gap, Y1, 0);
-            Utils.ႤႣ(P1, ids);
+            Utils.InsertBalloonsFromIds(P1, ids);
             return true;
         }
 
         private bool DrawBarLines()
         {
-            string layer = AppState.LAYS[7];
+            string layer = ProjectGlobals.LAYS[7];
             double X = model.Scale, F = 2 * model.Rotation;
             double X1, X2, X3, Y1, Y2, Y3, B;
             int n;

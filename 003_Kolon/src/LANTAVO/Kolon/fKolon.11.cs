@@ -5,10 +5,8 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using LANTAVO.Main;
 using Braviro.Acad;
-using Braviro.Acad.CommonCad;
 using System.ComponentModel;
 using System.Windows.Forms;
-using LANTAVO.Main;
 
 namespace LANTAVO.Kolon
 {
@@ -17,7 +15,7 @@ namespace LANTAVO.Kolon
         private bool BuildColumnLayout(CColEtr x)
         {
             var matcher = new LabelMatcher();
-            string layer = AppState.LAYS[7];
+            string layer = ProjectGlobals.LAYS[7];
             double cover = model.Scale;
             double sp = 2 * model.Rotation;
             double nl = 0;
@@ -70,7 +68,7 @@ namespace LANTAVO.Kolon
             var ids = ((System.Collections.IEnumerable)model.IdsByLayer[key]).Cast<ObjectId>().ToList();
             // The entities for this key are placed one Gap to the right of the end of the
             // horizontal line.
-            Utils.PlaceEntities(new Point3d(nl + Gap, nup, 0), ids);
+            Utils.InsertBalloonsFromIds(new Point3d(nl + Gap, nup, 0), ids);
 
             nl = global::Properties.Resources2.GetCoordinate(ref EndPoint, 163, 206) + model.ProjectIndex.A + Margin;
             // After the loop, i equals cols.Count, so this branch runs only when exactly one
@@ -93,7 +91,7 @@ namespace LANTAVO.Kolon
         }
         private bool DrawLeftDimensions()
         {
-            string x = AppState.LAYS[7];
+            string x = ProjectGlobals.LAYS[7];
             double rl = global::Properties.Resources2.GetCoordinate(ref EndPoint, 78, 35) + model.ProjectIndex.A - model.Scale;
             double rr = global::Properties.Resources2.GetCoordinate(ref EndPoint, 255, 146) + model.ProjectIndex.A + BaseWidth;
             double nU = global::Properties.Resources2.GetCoordinate(ref EndPoint, 742, 648) + model.ProjectIndex.B - Gap;
@@ -103,7 +101,7 @@ namespace LANTAVO.Kolon
             // The selected entities are placed one Gap to the right of the end of the dimension
             // line.
             rr += Gap;
-            Utils.PlaceEntities(new Point3d(rr, nU, 0), model.SelectedIds);
+            Utils.InsertBalloonsFromIds(new Point3d(rr, nU, 0), model.SelectedIds);
             return true;
         }
         private bool DrawBarSpacing(CColEtr x)
@@ -114,7 +112,7 @@ namespace LANTAVO.Kolon
             double nr;
             double yPos;
             double step;
-            string layer = AppState.LAYS[5];
+            string layer = ProjectGlobals.LAYS[5];
             double cover = model.Scale + model.Rotation;
             double sp = 1 * model.Rotation;
             double radius = model.ProjectIndex.EtrDia * model.Rotation / 5;
@@ -128,7 +126,7 @@ namespace LANTAVO.Kolon
             int no = x.Dnts[0].No;
             // Bars running in one direction are drawn as horizontal lines at a height set by their
             // number. Other bars are drawn as vertical lines at an x set by their number.
-            if (AssemblyResolver.AssemblyResolver2.GetTieDirection(x.Dnts[0], 596, 537) == ColBarPos.Köşeliceolacak)
+            if (AssemblyResolver.AssemblyResolver2.GetTieDirection(x.Dnts[0], 596, 537) == ColBarPos.Horizontal)
             {
                 // The pitch here uses cover plus Rotation, and the line is shifted down by sp, so
                 // it lines up with the bar centres.
@@ -151,13 +149,13 @@ namespace LANTAVO.Kolon
             var pts = new List<Point2d>();
             // The two end points are expanded into a bar polyline using the tie diameter. The
             // bends are then rounded with the bend radius of EtrDia*Rotation/5.
-            Utils.BuildBarPoints(p1, p2, model.ProjectIndex.EtrDia, pts);
+            Utils.AddCornerPoints(p1, p2, model.ProjectIndex.EtrDia, pts);
             Utils.filletDonati(Utils.addPline(Braviro.Acad.Dbase.Database, pts, layer, false), radius);
             return true;
         }
         private void DrawPolygonOutline()
         {
-            string layer = AppState.LAYS[5];
+            string layer = ProjectGlobals.LAYS[5];
             double smallRadius = model.ProjectIndex.EtrDia * model.Rotation / 10;
             // Narrow sections (A below 25*Rotation) get half the bend radius. For example, with
             // EtrDia=10 and Rotation=1, the radius is 1 instead of 2.
@@ -185,22 +183,22 @@ namespace LANTAVO.Kolon
             double offset = model.Scale * global::Properties.Resources2.ApplyMathFunction(0.7853981633974483, 179, 'ì') - reduction;
             List<Point2d> inner = new List<Point2d>();
             // Nothing is drawn, including the corner bar leader, when the inward offset fails.
-            if (Utils.OffsetPolygon(corners, offset, inner, true))
+            if (Utils.CollectOffsetPolylines(corners, offset, inner, true))
             {
                 List<Point2d> endHook = new List<Point2d>();
                 List<Point2d> startHook = new List<Point2d>();
-                Utils.BuildHooks(inner, endHook, startHook, model.ProjectIndex.EtrDia, radius);
+                Utils.AddRoundedCornerPoints(inner, endHook, startHook, model.ProjectIndex.EtrDia, radius);
                 // corners is cleared and reused as the output list for the combined outline with
                 // hooks.
                 corners.Clear();
-                Utils.CombineWithHooks(inner, startHook, endHook, corners);
+                Utils.RebuildPolylinePoints(inner, startHook, endHook, corners);
                 Utils.filletDonati(Utils.addPline(Braviro.Acad.Dbase.Database, corners, layer, false), radius);
                 DrawCornerBar(mid);
             }
         }
         private void DrawCornerBar(Point2d x)
         {
-            string layer = AppState.LAYS[7];
+            string layer = ProjectGlobals.LAYS[7];
             Point3d start = new Point3d(AssemblyResolver.AssemblyResolver2.GetPointLength(ref x, 430, 'ƭ'),
                                         AssemblyResolver.AssemblyResolver2.GetPointLength(ref x, 456, 'ǌ'), 0);
             double right = global::Properties.Resources2.GetCoordinate(ref EndPoint, 435, 478) + model.ProjectIndex.A + BaseWidth;
@@ -209,7 +207,7 @@ namespace LANTAVO.Kolon
             AssemblyResolver.AssemblyResolver2.AddLineBetween(start, end, layer, 'Ő', 277);
             // The hidden entities are placed one Gap beyond the leader's right end, at the height
             // of the leader.
-            Utils.PlaceEntities(new Point3d(right + Gap, yPos, 0), model.HiddenIds);
+            Utils.InsertBalloonsFromIds(new Point3d(right + Gap, yPos, 0), model.HiddenIds);
         }
         private void DrawBarArrangement()
         {
@@ -217,7 +215,7 @@ namespace LANTAVO.Kolon
             double radius = model.ProjectIndex.A < 25 * model.Rotation
                 ? smallRadius
                 : model.ProjectIndex.EtrDia * model.Rotation / 5;
-            string layer = AppState.LAYS[5];
+            string layer = ProjectGlobals.LAYS[5];
             double left = global::Properties.Resources2.GetCoordinate(ref EndPoint, 927, 1010);
             double bottom = global::Properties.Resources2.GetCoordinate(ref EndPoint, 941, 963);
             double right = left + model.ProjectIndex.A;
@@ -228,24 +226,24 @@ namespace LANTAVO.Kolon
             corners.Add(new Point2d(right, bottom));
             corners.Add(new Point2d(right, top));
             List<Point2d> inner = new System.Collections.Generic.List<Point2d>();
-            if (Utils.OffsetPolygon(corners, model.Scale, inner, true))
+            if (Utils.CollectOffsetPolylines(corners, model.Scale, inner, true))
             {
                 List<Point2d> startHook = new System.Collections.Generic.List<Point2d>();
                 // The rectangular tie builds its start and end hooks separately, while the rhombus
                 // tie builds both in one call.
-                Utils.BuildHooks(inner, startHook, model.ProjectIndex.EtrDia, radius);
+                Utils.BuildFilletPoints(inner, startHook, model.ProjectIndex.EtrDia, radius);
                 List<Point2d> endHook = new System.Collections.Generic.List<Point2d>();
-                Utils.BuildEndHook(inner, endHook, model.ProjectIndex.EtrDia, radius);
+                Utils.FilletPolyline(inner, endHook, model.ProjectIndex.EtrDia, radius);
                 corners.Clear();
-                Utils.CombineWithHooks(inner, startHook, endHook, corners);
+                Utils.RebuildPolylinePoints(inner, startHook, endHook, corners);
                 Utils.filletDonati(Utils.addPline(cmdKolon.ResourceResolver.GetDatabase(99, '}'), corners, layer, false), radius);
                 DrawLeftDimensions();
             }
         }
         private void DrawStirrupDimensions()
         {
-            // Bar marks are drawn only for the Kose seating type. Any other value draws nothing.
-            if (model.ProjectIndex.Ust == KolonOturma.Kose)
+            // Bar marks are drawn only for a column continuing above (Arakat). Any other value draws nothing.
+            if (model.ProjectIndex.Ust == KolonOturma.Arakat)
             {
                 DrawBarMarks();
             }

@@ -1,4 +1,3 @@
-using aLib;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using LANTAVO.Main;
@@ -16,7 +15,7 @@ namespace LANTAVO.Kolon
             double height = 0;
             double bottomCover = model.ProjectIndex.EtrABA;
             double topCover = model.ProjectIndex.EtrUBA;
-            string layer = AppState.LAYS[6];
+            string layer = ProjectGlobals.LAYS[6];
             double spacing = model.ProjectIndex.Eas;
             double middleSpacing = model.ProjectIndex.Eao;
 
@@ -134,7 +133,7 @@ namespace LANTAVO.Kolon
             model.Flags = 1u;
             foreach (CColEtr etr in Columns)
             {
-                if (etr.Tip == ColEtrType.Capraz)
+                if (etr.Tip == ColEtrType.Karo)
                 {
                     CreateDemir(x, y, gap);
                 }
@@ -216,37 +215,37 @@ namespace LANTAVO.Kolon
         /// </summary>
         private void CreateDemir(Point2d x, Point2d y, double gap)
         {
-            string layer = AppState.LAYS[15];
+            string layer = ProjectGlobals.LAYS[15];
             // Half the inner width (A minus cover on both sides), scaled by a helper function.
             double length = (model.ProjectIndex.A - 2 * model.Scale) / 2 * global::Properties.Resources2.ApplyMathFunction(2d, 151, '\u00F7');
             CDemir demir = new CDemir();
             double distance = cmdKolon.GetDistance(ref x, y, 338, 259);
             int dia = model.ProjectIndex.EtrDia;
 
-            demir.A.F = 2;
-            demir.A.Min = length;
-            demir.A.Max = length;
-            demir.At = cmdKolon.GetBackgroundImage(ref demir.A, '\u009A', 204);
+            demir.SizeA.Multiplier = 2;
+            demir.SizeA.Min = length;
+            demir.SizeA.Max = length;
+            demir.LabelA = cmdKolon.GetBackgroundImage(ref demir.SizeA, '\u009A', 204);
 
-            demir.B.F = 2;
-            demir.B.Min = length;
-            demir.B.Max = length;
-            demir.Bt = cmdKolon.GetBackgroundImage(ref demir.B, '\0', 86);
+            demir.SizeB.Multiplier = 2;
+            demir.SizeB.Min = length;
+            demir.SizeB.Max = length;
+            demir.LabelB = cmdKolon.GetBackgroundImage(ref demir.SizeB, '\0', 86);
 
-            demir.C.F = 1;
-            demir.C.Min = dia * model.Rotation;
-            demir.C.Max = dia * model.Rotation;
-            demir.Ct = cmdKolon.GetBackgroundImage(ref demir.C, '\u03C0', 918);
+            demir.SizeC.Multiplier = 1;
+            demir.SizeC.Min = dia * model.Rotation;
+            demir.SizeC.Max = dia * model.Rotation;
+            demir.LabelC = cmdKolon.GetBackgroundImage(ref demir.SizeC, '\u03C0', 918);
 
-            demir.D.F = 1;
-            demir.D.Min = dia * model.Rotation;
-            demir.D.Max = dia * model.Rotation;
-            demir.Dt = cmdKolon.GetBackgroundImage(ref demir.D, '\u00F2', 164);
+            demir.SizeD.Multiplier = 1;
+            demir.SizeD.Min = dia * model.Rotation;
+            demir.SizeD.Max = dia * model.Rotation;
+            demir.LabelD = cmdKolon.GetBackgroundImage(ref demir.SizeD, '\u00F2', 164);
 
             demir.Dia = dia;
-            demir.DTip = DemirTipi.Capraz;
-            demir.Formula = FormulaType.Standart;
-            demir.GapEx.F = 1;
+            demir.DTip = DemirTipi.Etriye;
+            demir.Formula = FormulaType.Normal;
+            demir.GapEx.Multiplier = 1;
             demir.GapEx.Max = gap;
             demir.GapEx.Min = gap;
             demir.IncludeBOM = true;
@@ -260,9 +259,9 @@ namespace LANTAVO.Kolon
             // distance of 100 with gap 10 gives 11.
             cmdKolon.ResourceResolver.SetQuantity<CDemir>(demir, (int)(distance / gap) + 1, 407, '\u0190');
             int quantity = cmdKolon.ResourceResolver.GetQuantity<CDemir>(demir, 15, 70);
-            demir.Qtyt = quantity.ToString();
+            demir.QtyLabel = quantity.ToString();
 
-            demir.Pozs = EtiketTipi.Detay;
+            demir.Pozs = EtiketTipi.EtrKesit;
             demir.PozLblLev = model.Flags + 1u;
             demir.Sistem = AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 8, 219060844);
             AssemblyResolver.AssemblyResolver2.HasLength(ref demir, 690, '\u02CF');
@@ -270,7 +269,7 @@ namespace LANTAVO.Kolon
             Point2d start = new Point2d(AssemblyResolver.AssemblyResolver2.GetPointLength(ref x, 343, '\u0154'), AssemblyResolver.AssemblyResolver2.GetPointLength(ref x, 632, '\u027C'));
             Point2d end = new Point2d(AssemblyResolver.AssemblyResolver2.GetPointLength(ref y, 920, '\u039B'), AssemblyResolver.AssemblyResolver2.GetPointLength(ref y, 817, '\u0335'));
 
-            ObjectId uid = AssemblyResolver.AssemblyResolver2.AddPolyline<CDemir, string>(demir, start, end, layer, model.Rotation, true, StructuralRole.Etriye, true, 183, '\u00CD');
+            ObjectId uid = AssemblyResolver.AssemblyResolver2.AddPolyline<CDemir, string>(demir, start, end, layer, model.Rotation, true, StructuralRole.Kolon, true, 183, '\u00CD');
             if (!uid.IsNull)
             {
                 model.HiddenIds.Add(uid);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using LANTAVO.Main;
-using LANTAVO.Main;
 using Braviro.Acad;
 using Properties;
 
@@ -67,27 +66,27 @@ namespace LANTAVO.Kolon
 
             #region 'özellik girişi
 
-            pz.A.F = 2;
-            pz.A.Min = xLen;
-            pz.A.Max = xLen;
-            pz.At = cmdKolon.GetBackgroundImage(ref pz.A, '\u037D', 811);
-            pz.B.F = 2;
-            pz.B.Min = yLen;
-            pz.B.Max = yLen;
-            pz.Bt = cmdKolon.GetBackgroundImage(ref pz.B, '\u00F9', 175);
-            pz.C.F = 1;
+            pz.SizeA.Multiplier = 2;
+            pz.SizeA.Min = xLen;
+            pz.SizeA.Max = xLen;
+            pz.LabelA = cmdKolon.GetBackgroundImage(ref pz.SizeA, '\u037D', 811);
+            pz.SizeB.Multiplier = 2;
+            pz.SizeB.Min = yLen;
+            pz.SizeB.Max = yLen;
+            pz.LabelB = cmdKolon.GetBackgroundImage(ref pz.SizeB, '\u00F9', 175);
+            pz.SizeC.Multiplier = 1;
             // The end legs C and D are scaled by the tie diameter times Rotation.
-            pz.C.Min = _etrDia * model.Rotation;
-            pz.C.Max = _etrDia * model.Rotation;
-            pz.Ct = cmdKolon.GetBackgroundImage(ref pz.C, '9', 111);
-            pz.D.F = 1;
-            pz.D.Min = _etrDia * model.Rotation;
-            pz.D.Max = _etrDia * model.Rotation;
-            pz.Dt = cmdKolon.GetBackgroundImage(ref pz.D, '\u029D', 715);
+            pz.SizeC.Min = _etrDia * model.Rotation;
+            pz.SizeC.Max = _etrDia * model.Rotation;
+            pz.LabelC = cmdKolon.GetBackgroundImage(ref pz.SizeC, '9', 111);
+            pz.SizeD.Multiplier = 1;
+            pz.SizeD.Min = _etrDia * model.Rotation;
+            pz.SizeD.Max = _etrDia * model.Rotation;
+            pz.LabelD = cmdKolon.GetBackgroundImage(ref pz.SizeD, '\u029D', 715);
             pz.Dia = _etrDia;
-            pz.DTip = DemirTipi.boy;
-            pz.Formula = FormulaType.Weight;
-            pz.GapEx.F = 1;
+            pz.DTip = DemirTipi.Etriye;
+            pz.Formula = FormulaType.Normal;
+            pz.GapEx.Multiplier = 1;
             pz.GapEx.Max = gap;
             pz.GapEx.Min = gap;
             pz.IncludeBOM = true;
@@ -102,21 +101,21 @@ namespace LANTAVO.Kolon
             // QtyRep and the "(n)x" prefix in Qtyt describe the same repetition; a single entry
             // shows the plain quantity.
             pz.QtyRep = etrs.Count;
-            pz.Qtyt = (etrs.Count != 1 ? "(" + etrs.Count.ToString() + ")x" + cmdKolon.ResourceResolver.GetQuantity(pz, 540, 597).ToString() : cmdKolon.ResourceResolver.GetQuantity(pz, 220, 149).ToString());
-            pz.Pozs = EtiketTipi.Group;
+            pz.QtyLabel = (etrs.Count != 1 ? "(" + etrs.Count.ToString() + ")x" + cmdKolon.ResourceResolver.GetQuantity(pz, 540, 597).ToString() : cmdKolon.ResourceResolver.GetQuantity(pz, 220, 149).ToString());
+            pz.Pozs = EtiketTipi.EtrKesitQty;
             // The label level is read before Flags is incremented, so each placed entry takes the
             // next level; swapping these two steps would reuse the previous level.
             pz.PozLblLev = model.Flags + 1;
             pz.Sistem = "MANÇON";
-            PositionHelper.calcLen(ref pz);
+            Poz.calcLen(ref pz);
             model.Flags++;
 
             #endregion
             string _poly;
-            _poly = (string)AppState.LAYS[15];
+            _poly = (string)ProjectGlobals.LAYS[15];
 
-            // Drawn on the layer in slot 15 of AppState.LAYS.
-            return Utils.addPlineEx(pz, basePt, nextPt, _poly, model.Rotation, true, StructuralRole.Bar, true);
+            // Drawn on the layer in slot 15 of ProjectGlobals.LAYS.
+            return Utils.addPlineEx(pz, basePt, nextPt, _poly, model.Rotation, true, StructuralRole.Kolon, true);
         }
 
         /// <summary>
@@ -130,26 +129,26 @@ namespace LANTAVO.Kolon
             int _etrDia = model.ProjectIndex.EtrDia;
             ObjectId _oly;
 
-            pz.A.F = 2;
-            pz.A.Min = xLen;
-            pz.A.Max = xLen;
-            pz.At = cmdKolon.GetBackgroundImage(ref pz.A, '\u01BF', 489);
-            pz.B.F = 2;
-            pz.B.Min = yLen;
-            pz.B.Max = yLen;
-            pz.Bt = cmdKolon.GetBackgroundImage(ref pz.B, '\u03A7', 1009);
-            pz.C.F = 1;
-            pz.C.Min = _etrDia * model.Rotation;
-            pz.C.Max = _etrDia * model.Rotation;
-            pz.Ct = cmdKolon.GetBackgroundImage(ref pz.C, '\u010C', 346);
-            pz.D.F = 1;
-            pz.D.Min = _etrDia * model.Rotation;
-            pz.D.Max = _etrDia * model.Rotation;
-            pz.Dt = cmdKolon.GetBackgroundImage(ref pz.D, '\u025E', 520);
+            pz.SizeA.Multiplier = 2;
+            pz.SizeA.Min = xLen;
+            pz.SizeA.Max = xLen;
+            pz.LabelA = cmdKolon.GetBackgroundImage(ref pz.SizeA, '\u01BF', 489);
+            pz.SizeB.Multiplier = 2;
+            pz.SizeB.Min = yLen;
+            pz.SizeB.Max = yLen;
+            pz.LabelB = cmdKolon.GetBackgroundImage(ref pz.SizeB, '\u03A7', 1009);
+            pz.SizeC.Multiplier = 1;
+            pz.SizeC.Min = _etrDia * model.Rotation;
+            pz.SizeC.Max = _etrDia * model.Rotation;
+            pz.LabelC = cmdKolon.GetBackgroundImage(ref pz.SizeC, '\u010C', 346);
+            pz.SizeD.Multiplier = 1;
+            pz.SizeD.Min = _etrDia * model.Rotation;
+            pz.SizeD.Max = _etrDia * model.Rotation;
+            pz.LabelD = cmdKolon.GetBackgroundImage(ref pz.SizeD, '\u025E', 520);
             pz.Dia = _etrDia;
-            pz.DTip = DemirTipi.boy;
-            pz.Formula = FormulaType.Weight;
-            pz.GapEx.F = 1;
+            pz.DTip = DemirTipi.Etriye;
+            pz.Formula = FormulaType.Normal;
+            pz.GapEx.Multiplier = 1;
             pz.GapEx.Max = gap;
             pz.GapEx.Min = gap;
             pz.IncludeBOM = true;
@@ -160,13 +159,13 @@ namespace LANTAVO.Kolon
             pz.IsGap = true;
             // Same count rule as above: truncated length over gap, plus one.
             cmdKolon.ResourceResolver.SetQuantity(pz, (int)(_len / gap) + 1, 585, '\u024E');
-            pz.Qtyt = cmdKolon.ResourceResolver.GetQuantity(pz, 26, 83).ToString();
-            pz.Pozs = EtiketTipi.Group;
+            pz.QtyLabel = cmdKolon.ResourceResolver.GetQuantity(pz, 26, 83).ToString();
+            pz.Pozs = EtiketTipi.EtrKesitQty;
             pz.Sistem = AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 7, 219060835);
             AssemblyResolver.AssemblyResolver2.HasLength(ref pz, 546, '\u025F');
 
-            _oly = Utils.addPlineEx(pz, basePt, nextPt, (string)AppState.LAYS[15], model.Rotation, true
-                                , StructuralRole.Bar, true);
+            _oly = Utils.addPlineEx(pz, basePt, nextPt, (string)ProjectGlobals.LAYS[15], model.Rotation, true
+                                , StructuralRole.Kolon, true);
             model.SelectedIds.Add(_oly);
         }
 
@@ -185,24 +184,24 @@ namespace LANTAVO.Kolon
             _len = cmdKolon.GetDistance(ref basePt, nextPt, 716, 669);
             int _etrDia = model.ProjectIndex.EtrDia;
 
-            pz.A.F = 1;
-            pz.A.Min = _etrDia * model.Rotation;
-            pz.A.Max = _etrDia * model.Rotation;
-            pz.At = cmdKolon.GetBackgroundImage(ref pz.A, '\u0378', 814);
-            pz.B.F = 1;
+            pz.SizeA.Multiplier = 1;
+            pz.SizeA.Min = _etrDia * model.Rotation;
+            pz.SizeA.Max = _etrDia * model.Rotation;
+            pz.LabelA = cmdKolon.GetBackgroundImage(ref pz.SizeA, '\u0378', 814);
+            pz.SizeB.Multiplier = 1;
             // The middle leg runs across B minus cover on both sides when the first entry's layout
             // text is "k", otherwise across A.
-            pz.B.Min = (capText == "k" ? model.ProjectIndex.B - 2 * model.Scale : model.ProjectIndex.A - 2 * model.Scale);
-            pz.B.Max = pz.B.Min;
-            pz.Bt = cmdKolon.GetBackgroundImage(ref pz.B, '\u02C9', 671);
-            pz.C.F = 1;
-            pz.C.Min = _etrDia * model.Rotation;
-            pz.C.Max = _etrDia * model.Rotation;
-            pz.Ct = cmdKolon.GetBackgroundImage(ref pz.C, '\u02CD', 667);
+            pz.SizeB.Min = (capText == "k" ? model.ProjectIndex.B - 2 * model.Scale : model.ProjectIndex.A - 2 * model.Scale);
+            pz.SizeB.Max = pz.SizeB.Min;
+            pz.LabelB = cmdKolon.GetBackgroundImage(ref pz.SizeB, '\u02C9', 671);
+            pz.SizeC.Multiplier = 1;
+            pz.SizeC.Min = _etrDia * model.Rotation;
+            pz.SizeC.Max = _etrDia * model.Rotation;
+            pz.LabelC = cmdKolon.GetBackgroundImage(ref pz.SizeC, '\u02CD', 667);
             pz.Dia = _etrDia;
-            pz.DTip = DemirTipi.vNetWeight;
-            pz.Formula = FormulaType.Weight;
-            pz.GapEx.F = 1;
+            pz.DTip = DemirTipi.Ciroz;
+            pz.Formula = FormulaType.Normal;
+            pz.GapEx.Multiplier = 1;
             pz.GapEx.Max = gap;
             pz.GapEx.Min = gap;
             pz.IncludeBOM = true;
@@ -213,8 +212,8 @@ namespace LANTAVO.Kolon
             pz.IsGap = true;
             cmdKolon.ResourceResolver.SetQuantity(pz, (int)(_len / gap) + 1, 774, '\u0301');
             pz.QtyRep = etrs.Count;
-            pz.Qtyt = (etrs.Count != 1 ? "(" + etrs.Count.ToString() + ")x" + cmdKolon.ResourceResolver.GetQuantity(pz, 793, 848).ToString() : cmdKolon.ResourceResolver.GetQuantity(pz, 900, 973).ToString());
-            pz.Pozs = EtiketTipi.Group;
+            pz.QtyLabel = (etrs.Count != 1 ? "(" + etrs.Count.ToString() + ")x" + cmdKolon.ResourceResolver.GetQuantity(pz, 793, 848).ToString() : cmdKolon.ResourceResolver.GetQuantity(pz, 900, 973).ToString());
+            pz.Pozs = EtiketTipi.EtrKesitQty;
             pz.PozLblLev = model.Flags + 1;
             pz.Sistem = "KOLON DEMİRLERİ";
             AssemblyResolver.AssemblyResolver2.HasLength(ref pz, 430, '\u01D3');
@@ -224,8 +223,8 @@ namespace LANTAVO.Kolon
             Point2d startPt = new Point2d(AssemblyResolver.AssemblyResolver2.GetPointLength(ref basePt, 303, '\u012C'), AssemblyResolver.AssemblyResolver2.GetPointLength(ref basePt, 878, '\u036A'));
             Point2d endPt = new Point2d(AssemblyResolver.AssemblyResolver2.GetPointLength(ref nextPt, 113, 'r'), AssemblyResolver.AssemblyResolver2.GetPointLength(ref nextPt, 324, '\u0140'));
             string _poly;
-            _poly = (string)AppState.LAYS[15];
-            ObjectId _oly = AssemblyResolver.AssemblyResolver2.AddPolyline(pz, startPt, endPt, _poly, model.Rotation, true, StructuralRole.Bar, true, 72, '2');
+            _poly = (string)ProjectGlobals.LAYS[15];
+            ObjectId _oly = AssemblyResolver.AssemblyResolver2.AddPolyline(pz, startPt, endPt, _poly, model.Rotation, true, StructuralRole.Kolon, true, 72, '2');
             // Flags is incremented only after PozLblLev took Flags + 1 above.
             model.Flags++;
             // Offset grows after every call, so repeated calls stack their rows; callers that need
@@ -250,7 +249,7 @@ namespace LANTAVO.Kolon
             // Height covers the column plus BarLength, plus the footing height when the column
             // sits on a footing.
             y = model.ProjectIndex.H + BarLength;
-            if (model.ProjectIndex.Alt == KolonOturma.temel)
+            if (model.ProjectIndex.Alt == KolonOturma.Temel)
             {
                 y += model.ProjectIndex.TemelYuk;
             }
@@ -260,7 +259,7 @@ namespace LANTAVO.Kolon
             y += model.Radius + model.ProjectIndex.B;
 
             Database db = cmdKolon.ResourceResolver.GetDatabase(752, '\u02EE');
-            string _bPath = AppState.SUPTPATH;
+            string _bPath = ProjectGlobals.SUPTPATH;
             Block _block = new Block(db, _bPath,
                                      "Tools", "Kolon");
             if (!AssemblyResolver.PrepareAndInsert(_block, 235, '\u00E0'))
@@ -274,7 +273,7 @@ namespace LANTAVO.Kolon
             // The negative Y scale mirrors the block downward from its insertion point.
             Resources2.SetBlockScale(_br, new Scale3d(x, y * -1, 1), '\u0280', 760);
 
-            BlockJig _btmove = new BlockJig(_br);
+            App.Icons.BlockPlacementJig _btmove = new App.Icons.BlockPlacementJig(_br);
             if (cmdKolon.DragJig(AssemblyResolver.AssemblyResolver2.GetEditor(619, '\u0202'), _btmove, 81, 'Q').Status != PromptStatus.OK)
             {
                 return false;
@@ -291,11 +290,11 @@ namespace LANTAVO.Kolon
         {
 
             pz.Dia = model.ProjectIndex.BarDia;
-            pz.DTip = DemirTipi.kolonBoy;
+            pz.DTip = DemirTipi.Undefined;
             pz.GrpAdet = model.ProjectIndex.BenzerAdet;
             pz.IncludeBOM = true;
             pz.Mult = 1;
-            pz.StrRole = StructuralRole.Bar;
+            pz.StrRole = StructuralRole.Kolon;
         }
 
         /// <summary>
@@ -305,11 +304,11 @@ namespace LANTAVO.Kolon
         private void UpdateLayout()
         {
 
-            if (model.ProjectIndex.Alt == KolonOturma.temel)
+            if (model.ProjectIndex.Alt == KolonOturma.Temel)
             {
                 DrawGridLines();
             }
-            if (model.ProjectIndex.Ust == KolonOturma.kolon)
+            if (model.ProjectIndex.Ust == KolonOturma.Arakat)
             {
                 DrawLabels();
             }
@@ -319,7 +318,7 @@ namespace LANTAVO.Kolon
         private void DrawGridLines()
         {
             int _count = model.ProjectIndex.BarXRep;
-            string _lay = (string)AppState.LAYS[11];
+            string _lay = (string)ProjectGlobals.LAYS[11];
             // Needs BarXRep of at least 2; with 1 the spacing divides by zero.
             double xDif = (model.ProjectIndex.A - 2 * model.Scale) / (_count - 1);
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using LANTAVO.Main;
-using LANTAVO.Main;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Properties;
@@ -12,7 +11,7 @@ namespace LANTAVO.Kolon
         private void DrawLabels()
         {
             int barCount = this.model.ProjectIndex.BarXRep;
-            object LayBar = AppState.LAYS[11];
+            object LayBar = ProjectGlobals.LAYS[11];
             // Bar spacing across width A after taking off the cover on both sides. For example, A
             // = 40, Scale = 5 and 4 bars give 10.
             double U = (this.model.ProjectIndex.A - 2d * this.model.Scale) / (barCount - 1);
@@ -34,24 +33,24 @@ namespace LANTAVO.Kolon
             Point2dCollection tPoints = new Point2dCollection();
             CDemir dmr = new CDemir();
             this.ApplyBarDefaults(ref dmr);
-            cmdKolon.ResourceResolver.SetBarCount(dmr, this.model.Count, 294, '\u0121');
+            cmdKolon.ResourceResolver.SetQuantity(dmr, this.model.Count, 294, '\u0121');
             if (this.model.ProjectIndex.Alt == KolonOturma.Temel)
             {
                 this.AddBottomEdge(tPoints);
-                PositionHelper.UpdateFromPoints(tPoints, ref dmr);
-                dmr.Pozs = EtiketTipi.Yok;
+                Poz.FillDimensionsFromPoints(tPoints, ref dmr);
+                dmr.Pozs = EtiketTipi.Normal;
                 AssemblyResolver.AddPolyline(dmr, tPoints, this.LayerName, this.model.Rotation, this.model.IsLocked, false,
-                    StructuralRole.Column, true, 603, 626);
+                    StructuralRole.Kolon, true, 603, 626);
             }
-            if (this.model.ProjectIndex.Ust == KolonOturma.Devam)
+            if (this.model.ProjectIndex.Ust == KolonOturma.Arakat)
             {
                 this.AddTopEdge(tPoints);
-                PositionHelper.UpdateFromPoints(tPoints, ref dmr);
-                dmr.Pozs = EtiketTipi.Yok;
+                Poz.FillDimensionsFromPoints(tPoints, ref dmr);
+                dmr.Pozs = EtiketTipi.Normal;
                 this.model.EntityId = AssemblyResolver.AddPolyline(dmr, tPoints, this.LayerName, this.model.Rotation, this.model.IsLocked, false,
-                    StructuralRole.Column, true, 962, 1003);
+                    StructuralRole.Kolon, true, 962, 1003);
             }
-            if (this.model.ProjectIndex.Ust == KolonOturma.Kiris)
+            if (this.model.ProjectIndex.Ust == KolonOturma.Boyut)
             {
                 this.BuildProfile();
             }
@@ -73,7 +72,7 @@ namespace LANTAVO.Kolon
             CDemir dmr = new CDemir();
             this.ApplyBarDefaults(ref dmr);
             CKolon column = this.model.ProjectIndex;
-            dmr.Pozs = EtiketTipi.Yok;
+            dmr.Pozs = EtiketTipi.Normal;
             // Running count of the pending shape. It starts with the BarYRep bars of the first
             // face and grows while the following faces keep matching.
             int barAdet = column.BarYRep;
@@ -100,10 +99,10 @@ namespace LANTAVO.Kolon
             }
             else
             {
-                cmdKolon.ResourceResolver.SetBarCount(dmr, barAdet, 556, '\u022B');
-                PositionHelper.UpdateFromPoints(tPoints, ref dmr);
+                cmdKolon.ResourceResolver.SetQuantity(dmr, barAdet, 556, '\u022B');
+                Poz.FillDimensionsFromPoints(tPoints, ref dmr);
                 AssemblyResolver.AddPolyline(dmr, tPoints, this.LayerName, this.model.Rotation, this.model.IsLocked, false,
-                    StructuralRole.Column, true, 206, 231);
+                    StructuralRole.Kolon, true, 206, 231);
                 // The points are cleared before the next face is built, so the flushed polyline
                 // and the new one share no vertices.
                 cmdKolon.ResourceResolver.ResetPoints(tPoints, 550, '\u0208');
@@ -113,7 +112,7 @@ namespace LANTAVO.Kolon
                 {
                     this.AddTopEdge(tPoints);
                 }
-                else if (Resources2.ApplyMathFunction(AssemblyResolver.AssemblyResolver2.GetLayoutValue(column, 642, 698) / column.KirL.H, 701, '\u02DC') > 1d / 6d)
+                else if (Resources2.ApplyMathFunction(AssemblyResolver.AssemblyResolver2.GetLayoutValue(column, 642, 698) / column.KirR.H, 701, '\u02DC') > 1d / 6d)
                 {
                     this.AddCorner(tPoints, column.A, column.KirR, column.KirL, offset);
                 }
@@ -131,10 +130,10 @@ namespace LANTAVO.Kolon
             }
             else
             {
-                cmdKolon.ResourceResolver.SetBarCount(dmr, barAdet, 840, '\u034F');
-                PositionHelper.UpdateFromPoints(tPoints, ref dmr);
+                cmdKolon.ResourceResolver.SetQuantity(dmr, barAdet, 840, '\u034F');
+                Poz.FillDimensionsFromPoints(tPoints, ref dmr);
                 AssemblyResolver.AddPolyline(dmr, tPoints, this.LayerName, this.model.Rotation, this.model.IsLocked, false,
-                    StructuralRole.Column, true, 735, 758);
+                    StructuralRole.Kolon, true, 735, 758);
                 cmdKolon.ResourceResolver.ResetPoints(tPoints, 13, '#');
                 barAdet = column.BarXRep;
                 offset += this.model.Right;
@@ -142,7 +141,7 @@ namespace LANTAVO.Kolon
                 {
                     this.AddTopEdge(tPoints);
                 }
-                else if (Resources2.ApplyMathFunction(AssemblyResolver.AssemblyResolver2.GetLayoutValue(column, 141, 183) / column.KirL.H, 786, '\u0373') > 1d / 6d)
+                else if (Resources2.ApplyMathFunction(AssemblyResolver.AssemblyResolver2.GetLayoutValue(column, 141, 183) / column.KirT.H, 786, '\u0373') > 1d / 6d)
                 {
                     this.AddCorner(tPoints, column.B, column.KirT, column.KirB, offset);
                 }
@@ -160,10 +159,10 @@ namespace LANTAVO.Kolon
             }
             else
             {
-                cmdKolon.ResourceResolver.SetBarCount(dmr, barAdet, 44, '+');
-                PositionHelper.UpdateFromPoints(tPoints, ref dmr);
+                cmdKolon.ResourceResolver.SetQuantity(dmr, barAdet, 44, '+');
+                Poz.FillDimensionsFromPoints(tPoints, ref dmr);
                 AssemblyResolver.AddPolyline(dmr, tPoints, this.LayerName, this.model.Rotation, this.model.IsLocked, false,
-                    StructuralRole.Column, true, 806, 783);
+                    StructuralRole.Kolon, true, 806, 783);
                 cmdKolon.ResourceResolver.ResetPoints(tPoints, 698, '\u0294');
                 barAdet = column.BarXRep;
                 offset += this.model.Right;
@@ -171,7 +170,7 @@ namespace LANTAVO.Kolon
                 {
                     this.AddTopEdge(tPoints);
                 }
-                else if (Math.Abs(column.GapB / column.KirL.H) > 1d / 6d)
+                else if (Math.Abs(column.GapB / column.KirB.H) > 1d / 6d)
                 {
                     this.AddCorner(tPoints, column.B, column.KirB, column.KirT, offset);
                 }
@@ -184,15 +183,15 @@ namespace LANTAVO.Kolon
             // The last pending shape is never flushed inside the chain, so it is always drawn here
             // with its accumulated count.
             dmr.Qty = barAdet;
-            PositionHelper.UpdateFromPoints(tPoints, ref dmr);
-            Utils.addPlineEx(dmr, tPoints, this.LayerName, this.model.Rotation, this.model.IsLocked, false, StructuralRole.Column, true);
+            Poz.FillDimensionsFromPoints(tPoints, ref dmr);
+            Utils.addPlineEx(dmr, tPoints, this.LayerName, this.model.Rotation, this.model.IsLocked, false, StructuralRole.Kolon, true);
         }
 
         /// <summary>
         /// Two faces count as the same shape only if both layout values and the beam elevation and
         /// height match exactly. These are plain double comparisons with no tolerance.
         /// </summary>
-        private bool AreDimensionsEqual(double first, double second, CoverDimension s, CoverDimension n)
+        private bool AreDimensionsEqual(double first, double second, SKirDim s, SKirDim n)
         {
             if (first != second)
             {
@@ -213,7 +212,7 @@ namespace LANTAVO.Kolon
         /// The bar goes straight up by length, then is cranked sideways by gap over the beam height
         /// s.H, then continues straight by BarLength.
         /// </summary>
-        private void AddRightSide(Point2dCollection p2dCol, double gap, CoverDimension s, double length, double dmrOff)
+        private void AddRightSide(Point2dCollection p2dCol, double gap, SKirDim s, double length, double dmrOff)
         {
             double x = this.HookLength + this.Margin - dmrOff;
             double y = Resources2.GetCoordinate(ref this.AnchorPoint, 842, 804);
@@ -235,7 +234,7 @@ namespace LANTAVO.Kolon
         /// The bar rises to the beam level, less the cover, then turns horizontally across the
         /// block. What happens after that depends on how much of BarLength is left.
         /// </summary>
-        private void AddCorner(Point2dCollection p2dCol, double blok, CoverDimension s, CoverDimension n, double dmrOff)
+        private void AddCorner(Point2dCollection p2dCol, double blok, SKirDim s, SKirDim n, double dmrOff)
         {
             double x = this.HookLength + this.Margin - dmrOff;
             double y = Resources2.GetCoordinate(ref this.AnchorPoint, 687, 705);
@@ -290,7 +289,7 @@ namespace LANTAVO.Kolon
         private void AddTopEdge(Point2dCollection col)
         {
             // In CreateColumn this clear also removes the foundation points added just before, so
-            // the Devam bar is built on its own.
+            // the continuing bar is built on its own.
             cmdKolon.ResourceResolver.ResetPoints(col, 408, '\u01B6');
             double X = this.HookLength + this.Margin;
             double Y = Resources2.GetCoordinate(ref this.AnchorPoint, 197, 171);
@@ -316,7 +315,7 @@ namespace LANTAVO.Kolon
         private void AddBottomEdge(Point2dCollection col)
         {
             double X = this.HookLength - this.ReinforcementArea;
-            double Y = Resources2.GetCoordinate(ref this.AnchorPoint, 281, 375) + AppState.PRJ.PasPayKolAlt;
+            double Y = Resources2.GetCoordinate(ref this.AnchorPoint, 281, 375) + ProjectGlobals.CurrentProject.PasPayKolAlt;
             AssemblyResolver.AddPoint(col, new Point2d(X, Y), 276, '\u0165');
             X += this.ReinforcementArea;
             AssemblyResolver.AddPoint(col, new Point2d(X, Y), 192, '\u00B1');

@@ -16,7 +16,7 @@ namespace LANTAVO.Kolon
 			Autodesk.AutoCAD.Geometry.Vector3d value2 = cmdKolon.GetAxisVector(996, 906);
 			Autodesk.AutoCAD.Geometry.Point3d point3d = Resources2.OffsetPoint(AnchorPoint, AssemblyResolver.AssemblyResolver2.ScaleVector(value, MaxValue, 876, 772), 541, 'ȳ');
 			string text;
-			if (model.ProjectIndex.Alt == KolonOturma.Bas)
+			if (model.ProjectIndex.Alt == KolonOturma.Temel)
 			{
 				// The foundation marker sits below the column base: Elev is turned into
 				// centimetres, TemelYuk / model.Rotation (drawing units back to centimetres) is
@@ -50,7 +50,7 @@ namespace LANTAVO.Kolon
 			string text = AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 5, 219060126);
 			Autodesk.AutoCAD.Geometry.Point3d point3d = Resources2.OffsetPoint(AnchorPoint, AssemblyResolver.AssemblyResolver2.ScaleVector(AssemblyResolver.AssemblyResolver2.ScaleVector(value, model.Left, 487, 399), num, 416, 456), 673, 'ʏ');
 			Autodesk.AutoCAD.Geometry.Point3d point3d2;
-			if (model.ProjectIndex.Alt == KolonOturma.Bas)
+			if (model.ProjectIndex.Alt == KolonOturma.Temel)
 			{
 				point3d2 = Resources2.OffsetPoint(point3d, AssemblyResolver.AssemblyResolver2.ScaleVector(value2, model.ProjectIndex.TemelYuk, 711, 687), 122, 'T');
 				AssemblyResolver.AddDimension<string, string>(text, point3d, point3d2, MaxValue, null, true, false, 998, 923);
@@ -80,7 +80,7 @@ namespace LANTAVO.Kolon
 			// do not overlap.
 			point3d = AnchorPoint + value * num * (model.Left + CoverOffset);
 			double num3;
-			if (model.ProjectIndex.Alt == KolonOturma.Bas)
+			if (model.ProjectIndex.Alt == KolonOturma.Temel)
 			{
 				num3 = model.ProjectIndex.TemelYuk;
 			}
@@ -96,7 +96,7 @@ namespace LANTAVO.Kolon
 
 		private void DrawGuides()
 		{
-			string label = LANTAVO.Main.AppState.LAYS[24];
+			string label = LANTAVO.Main.ProjectGlobals.LAYS[24];
 			// The column's left edge lies model.Gap to the right of the anchor, and its right edge
 			// lies A further on.
 			double num = Resources2.GetCoordinate(ref AnchorPoint, 202, 167) + model.Gap;
@@ -128,7 +128,7 @@ namespace LANTAVO.Kolon
 			}
 			// Every side line ends at the top of the bar extension, whatever level it starts from.
 			double num3 = x + model.ProjectIndex.H + BarLength;
-			if (model.ProjectIndex.Ust == KolonOturma.Kiris)
+			if (model.ProjectIndex.Ust == KolonOturma.Arakat)
 			{
 				Point3d p = new Point3d(y, num, 0.0);
 				Point3d p2 = new Point3d(y, num3, 0.0);
@@ -141,7 +141,7 @@ namespace LANTAVO.Kolon
 				return;
 			}
 			// At ground level nothing is drawn above the column.
-			if (model.ProjectIndex.Ust == KolonOturma.ToprakSeviyesi)
+			if (model.ProjectIndex.Ust == KolonOturma.Sonkat)
 			{
 				return;
 			}
@@ -201,7 +201,7 @@ namespace LANTAVO.Kolon
 			num = oturmaSonra + model.Gap;
 			Autodesk.AutoCAD.Geometry.Point3d p3 = new Autodesk.AutoCAD.Geometry.Point3d(num, x, 0.0);
 			AssemblyResolver.AssemblyResolver2.AddLineBetween<string>(point3d, p3, label, 'ϑ', 916);
-			if (model.ProjectIndex.Alt == KolonOturma.Bas)
+			if (model.ProjectIndex.Alt == KolonOturma.Temel)
 			{
 				// With a foundation, the bottom line starts back at the anchor x-coordinate
 				// instead of one gap past the column's right side.
@@ -213,11 +213,11 @@ namespace LANTAVO.Kolon
 			num += 2.0 * model.Gap + model.ProjectIndex.A;
 			Autodesk.AutoCAD.Geometry.Point3d point3d3 = new Autodesk.AutoCAD.Geometry.Point3d(num, num2, 0.0);
 			AssemblyResolver.AssemblyResolver2.AddLineBetween<string>(point3d2, point3d3, label, 'λ', 1022);
-			string layer = LANTAVO.Main.AppState.LAYS[18];
+			string layer = LANTAVO.Main.ProjectGlobals.LAYS[18];
 			RXObject rxobject = Braviro.Acad.Dbase.Database;
 			// The two connecting lines go on their own layer, separate from the guide lines.
-			Helpers.DrawingHelper.AddLine(point3d2, p, layer, rxobject as Database);
-			Helpers.DrawingHelper.AddLine(point3d3, p3, layer, rxobject as Database);
+			Utils.addLineDashense(point3d2, p, layer, rxobject as Database);
+			Utils.addLineDashense(point3d3, p3, layer, rxobject as Database);
 		}
 	}
 }

@@ -17,11 +17,11 @@ namespace LANTAVO.Kolon
             double x2, yy, half;
             Point3d p1, p2, d1, d2;
 
-            string l = AppState.LAYS[18];
+            string l = ProjectGlobals.LAYS[18];
             Database db = cmdKolon.ResourceResolver.GetDatabase(115, 'm') as Database;
 
             // Each seating mode ends with its own return, so at most one branch ever draws.
-            if (model.ProjectIndex.Ust == KolonOturma.Ustten)
+            if (model.ProjectIndex.Ust == KolonOturma.Sonkat)
             {
                 // In this mode only a single line is drawn, spanning from Gap outside y to Gap
                 // outside y2 at height H above x.
@@ -34,7 +34,7 @@ namespace LANTAVO.Kolon
                 return;
             }
 
-            if (model.ProjectIndex.Ust == KolonOturma.Alttan)
+            if (model.ProjectIndex.Ust == KolonOturma.Arakat)
             {
                 if (AssemblyResolver.AssemblyResolver2.GetKirFlag(model.ProjectIndex, 970, 'Ό'))
                 {
@@ -77,7 +77,7 @@ namespace LANTAVO.Kolon
                 return;
             }
 
-            if (model.ProjectIndex.Ust != KolonOturma.Normal)
+            if (model.ProjectIndex.Ust != KolonOturma.Boyut)
                 return;
 
             // Half the width change to the next column; with A 40 and NextA 30 the inner ends of

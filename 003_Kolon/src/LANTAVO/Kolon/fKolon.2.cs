@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
-using Braviro;
-using LANTAVO.Hesap;
 using LANTAVO.Main;
 using Braviro.Acad;
-using LANTAVO.Properties;
 
 namespace LANTAVO.Kolon
 {
@@ -81,7 +78,7 @@ namespace LANTAVO.Kolon
 
         /// <summary>
         /// This returns the larger of the two candidate lengths, rounded by
-        /// PositionHelper.getNextRoundedLengthCm. Which candidate is used for the first one depends
+        /// Poz.getNextRoundedLengthCm. Which candidate is used for the first one depends
         /// on OverlapMiddle.
         /// </summary>
         private double ComputeBarLength()
@@ -89,13 +86,13 @@ namespace LANTAVO.Kolon
             double hy, enBuyuk;
 
             if (model.ProjectIndex.OverlapMiddle)
-                hy = AssemblyResolver.AssemblyResolver2.GetSizeValue(AppState.PRJ, 507, 392) * 1.25 * model.Rotation;
-            else hy = AssemblyResolver.AssemblyResolver2.GetSizeValue(AppState.PRJ, 225, 146) * 1.5 * model.Rotation;
+                hy = AssemblyResolver.AssemblyResolver2.GetSizeValue(ProjectGlobals.CurrentProject, 507, 392) * 1.25 * model.Rotation;
+            else hy = AssemblyResolver.AssemblyResolver2.GetSizeValue(ProjectGlobals.CurrentProject, 225, 146) * 1.5 * model.Rotation;
 
             // This grows with AderKolCount, Rotation and BarDia. Example: 40 × 0.1 × 1 × 16 = 64.
             double p2 = AderKolCount * 0.1 * model.Rotation * model.ProjectIndex.BarDia;
             enBuyuk = Math.Max(hy, p2);
-            return PositionHelper.getNextRoundedLengthCm(enBuyuk);
+            return Poz.getNextRoundedLengthCm(enBuyuk);
         }
 
         private void ComputeSarLevels()
@@ -113,9 +110,9 @@ namespace LANTAVO.Kolon
             if (min < 50 * model.Rotation)
                 min = 50 * model.Rotation;
             model.ProjectIndex.SarTop = min;
-            // The bottom value is raised to BarLength only for KolonOturma.Observe. Every other
+            // The bottom value is raised to BarLength only for KolonOturma.Arakat. Every other
             // seating uses the same value as the top.
-            if (model.ProjectIndex.Alt == KolonOturma.Observe)
+            if (model.ProjectIndex.Alt == KolonOturma.Arakat)
                 model.ProjectIndex.SarBot = (min > BarLength) ? min : BarLength;
             else
                 model.ProjectIndex.SarBot = min;
@@ -164,13 +161,14 @@ namespace LANTAVO.Kolon
             model.PathBox.Text = model.ProjectIndex.PTip;
             ColumnListBox.Text = model.ProjectIndex.ColumnListText;
             DepthBox.Text = model.ProjectIndex.BenzerAdet.ToString();
-            // Types other than Kare and Dikdortgen leave UnitCombo at its previous selection.
+            // Types other than Rectangle and Circle (the combo's items, in enum order) leave
+            // UnitCombo at its previous selection.
             switch (model.ProjectIndex.Tip)
             {
-                case KolonTipi.Kare:
+                case KolonTipi.Rectangle:
                     model.UnitCombo.SelectedIndex = 0;
                     break;
-                case KolonTipi.Dikdortgen:
+                case KolonTipi.Circle:
                     model.UnitCombo.SelectedIndex = 1;
                     break;
             }
@@ -185,13 +183,13 @@ namespace LANTAVO.Kolon
             FillGrid2();
 
             // donati bilgileri
-            a = AssemblyResolver.AssemblyResolver2.GetSizeValue(AppState.PRJ, 485, 406) * 1.25;
+            a = AssemblyResolver.AssemblyResolver2.GetSizeValue(ProjectGlobals.CurrentProject, 485, 406) * 1.25;
             model.GridTextBox.Text = a.ToString("F3");
 
-            a = AssemblyResolver.AssemblyResolver2.GetSizeValue(AppState.PRJ, 1012, 903) * 1.5;
+            a = AssemblyResolver.AssemblyResolver2.GetSizeValue(ProjectGlobals.CurrentProject, 1012, 903) * 1.5;
             LengthBox.Text = a.ToString("F3");
 
-            a = AssemblyResolver.AssemblyResolver2.GetSizeValue(AppState.PRJ, 407, 484);
+            a = AssemblyResolver.AssemblyResolver2.GetSizeValue(ProjectGlobals.CurrentProject, 407, 484);
             model.GridBox.Text = a.ToString("F3");
 
             a = model.ProjectIndex.BarDia * AderKolCount * 0.1 * model.Rotation;
@@ -238,10 +236,10 @@ namespace LANTAVO.Kolon
         /// </summary>
         private void ShowKirElevations()
         {
-            dataGrid.Rows[0].Cells[0].Value = XStr.formatElevation(model.ProjectIndex.KirL.Elev);
-            dataGrid.Rows[1].Cells[0].Value = XStr.formatElevation(model.ProjectIndex.KirR.Elev);
-            dataGrid.Rows[2].Cells[0].Value = XStr.formatElevation(model.ProjectIndex.KirT.Elev);
-            dataGrid.Rows[3].Cells[0].Value = XStr.formatElevation(model.ProjectIndex.KirB.Elev);
+            dataGrid.Rows[0].Cells[4].Value = XStr.formatElevation(model.ProjectIndex.KirL.Elev);
+            dataGrid.Rows[1].Cells[4].Value = XStr.formatElevation(model.ProjectIndex.KirR.Elev);
+            dataGrid.Rows[2].Cells[4].Value = XStr.formatElevation(model.ProjectIndex.KirT.Elev);
+            dataGrid.Rows[3].Cells[4].Value = XStr.formatElevation(model.ProjectIndex.KirB.Elev);
         }
         #endregion
 

@@ -34,24 +34,24 @@ namespace LANTAVO.Kolon
         }
         bool BuildColumns()
         {
-            var selected = model.Items.Where(x => x.Stat == ColBarStat.Sec).ToList();
+            var selected = model.Items.Where(x => x.Stat == ColBarStat.Selected).ToList();
             var etr = new CColEtr();
             // If no option is checked, Tip keeps the default value of CColEtr.
-            if (model.OptionB.Checked) etr.Tip = ColEtrType.Cross;
+            if (model.OptionB.Checked) etr.Tip = ColEtrType.Ciroz;
             else if (model.OptionA.Checked) etr.Tip = ColEtrType.Etriye;
-            else if (ModeRadioButton.Checked) etr.Tip = ColEtrType.Octagonal;
+            else if (ModeRadioButton.Checked) etr.Tip = ColEtrType.Karo;
 
-            // A Cross tie takes exactly two selected bars and every other type takes exactly four.
+            // A cross tie (Ciroz) takes exactly two selected bars and every other type takes exactly four.
             // On a wrong count, nothing is marked or added and the method returns false.
-            if (etr.Tip == ColEtrType.Cross)
+            if (etr.Tip == ColEtrType.Ciroz)
             {
                 if (selected.Count != 2)
                     return false;
                 foreach (var d in selected)
                 {
-                    // Marking bars as Octa takes them out of the Sec selection, so the same bars
+                    // Marking bars Covered takes them out of the selection, so the same bars
                     // are not grouped again by the next call.
-                    d.Stat = ColBarStat.Octa;
+                    d.Stat = ColBarStat.Covered;
                     etr.Dnts.Add(d);
                 }
             }
@@ -61,7 +61,7 @@ namespace LANTAVO.Kolon
                     return false;
                 foreach (var d in selected)
                 {
-                    d.Stat = ColBarStat.Octa;
+                    d.Stat = ColBarStat.Covered;
                     etr.Dnts.Add(d);
                 }
             }
@@ -189,7 +189,7 @@ namespace LANTAVO.Kolon
 
             // Only the Normal column type draws the section. Other types show just the crosshair
             // and labels.
-            if (model.ProjectIndex.Tip == KolonTipi.Normal)
+            if (model.ProjectIndex.Tip == KolonTipi.Rectangle)
             {
                 // Draw order sets stacking: ties and the next piece are painted over the frame,
                 // lines and bars.
@@ -210,13 +210,13 @@ namespace LANTAVO.Kolon
             {
                 switch (cE.Tip)
                 {
-                    case ColEtrType.Cross:
+                    case ColEtrType.Ciroz:
                         BuildOutline(gr, cE);
                         break;
                     case ColEtrType.Etriye:
                         DrawDonatiOutline(gr, cE);
                         break;
-                    case ColEtrType.Octagonal:
+                    case ColEtrType.Karo:
                         DrawColumnOutline(gr, cE);
                         break;
                 }
@@ -227,7 +227,7 @@ namespace LANTAVO.Kolon
         {
             int g = 6;
             // This reads the first two bars, so the tie must hold at least two. BuildColumns
-            // guarantees exactly two for Cross.
+            // guarantees exactly two for a cross tie.
             CDonati d = cE.Dnts[0],
                 u = cE.Dnts[1];
             float x, y;

@@ -20,8 +20,8 @@ namespace LANTAVO.Kolon
         private void PaintNextPiece(Graphics grp)
         {
 
-            // The outline of the column above is drawn only when the upper connection is clamped.
-            if (model.ProjectIndex.Ust != KolonOturma.Jepit) return;
+            // The outline of the column above is drawn only when the section changes above (Boyut).
+            if (model.ProjectIndex.Ust != KolonOturma.Boyut) return;
 
             float boundary_width = (float)(model.ProjectIndex.NextA / scale),
                 boundary_height = (float)(model.ProjectIndex.NextB / scale),
@@ -71,9 +71,9 @@ namespace LANTAVO.Kolon
             switch (divisions)
             {
                 case > 0:
-                    float origin_x = 150 - model.Width / 2;
-                    x.y1 = 150 - model.Height / 2;
-                    x.y2 = x.y1 + model.Height;
+                    float origin_x = 150 - model.PixelWidth / 2;
+                    x.y1 = 150 - model.PixelHeight / 2;
+                    x.y2 = x.y1 + model.PixelHeight;
 
                     // A span split into DivX + 1 equal parts needs DivX inner lines. For example,
                     // A = 60 with DivX = 2 gives a spacing of 20, which is then divided by scale
@@ -102,11 +102,11 @@ namespace LANTAVO.Kolon
             switch (divisions)
             {
                 case > 0:
-                    float origin_y = 150 - model.Height / 2;
+                    float origin_y = 150 - model.PixelHeight / 2;
                     // x is reused as a template, so its x1/x2 are overwritten here for the
                     // horizontal lines, after its y1/y2 were set for the vertical ones.
-                    x.x1 = 150 - model.Width / 2;
-                    x.x2 = x.x1 + model.Width;
+                    x.x1 = 150 - model.PixelWidth / 2;
+                    x.x2 = x.x1 + model.PixelWidth;
 
                     colDisplacement = (float)model.ProjectIndex.B / (divisions + 1);
                     colDisplacement = (float)(colDisplacement / scale);
@@ -143,8 +143,8 @@ namespace LANTAVO.Kolon
             int area = 16;
             // 1. get concrete boundary
             // 2. get distance between bar:
-            float w_bd = model.Width - 2 * area,
-                h_bd = model.Height - 2 * area;
+            float w_bd = model.PixelWidth - 2 * area,
+                h_bd = model.PixelHeight - 2 * area;
 
             // 3. distance center to center per bar:
             float bar_dist_w = w_bd / (model.ProjectIndex.BarXRep - 1),
@@ -152,10 +152,10 @@ namespace LANTAVO.Kolon
 
             // 4. get 4 base coords:
 
-            float x1 = 150 - model.Width / 2 + area,
-                y1 = 150 - model.Height / 2 + area,
-                x2 = 150 + model.Width / 2 - area,
-                y2 = 150 + model.Height / 2 - area;
+            float x1 = 150 - model.PixelWidth / 2 + area,
+                y1 = 150 - model.PixelHeight / 2 + area,
+                x2 = 150 + model.PixelWidth / 2 - area,
+                y2 = 150 + model.PixelHeight / 2 - area;
 
             // 5. grid
 
@@ -176,12 +176,12 @@ namespace LANTAVO.Kolon
                 // side position and their index, which CanPlaceBar later uses to filter.
                 if (i == 0)
                 {
-                    x.Stat = ColBarStat.Corner;
+                    x.Stat = ColBarStat.Covered;
                     x.Pos = ColBarPos.Corner;
                 }
                 else if (i == model.ProjectIndex.BarXRep - 1)
                 {
-                    x.Stat = ColBarStat.Corner;
+                    x.Stat = ColBarStat.Covered;
                     x.Pos = ColBarPos.Corner;
                 }
                 else
@@ -198,12 +198,12 @@ namespace LANTAVO.Kolon
 
                 if (i == 0)
                 {
-                    x.Stat = ColBarStat.Corner;
+                    x.Stat = ColBarStat.Covered;
                     x.Pos = ColBarPos.Corner;
                 }
                 else if (i == model.ProjectIndex.BarXRep - 1)
                 {
-                    x.Stat = ColBarStat.Corner;
+                    x.Stat = ColBarStat.Covered;
                     x.Pos = ColBarPos.Corner;
                 }
                 else
@@ -243,9 +243,9 @@ namespace LANTAVO.Kolon
         {
             foreach (CDonati x in model.Items)
             {
-                if (x.Stat == ColBarStat.Strong)
+                if (x.Stat == ColBarStat.Hoover)
                 {
-                    x.Stat = ColBarStat.Normal;
+                    x.Stat = ColBarStat.NoStatus;
                 }
             }
         }
@@ -254,9 +254,9 @@ namespace LANTAVO.Kolon
         {
             foreach (CDonati x in model.Items)
             {
-                if (x.Stat == ColBarStat.Weak)
+                if (x.Stat == ColBarStat.Selected)
                 {
-                    x.Stat = ColBarStat.Normal;
+                    x.Stat = ColBarStat.NoStatus;
                 }
             }
         }
@@ -278,19 +278,19 @@ namespace LANTAVO.Kolon
                 // opaque. A status not listed here keeps the colour of the previous bar.
                 switch (x.Stat)
                 {
-                    case ColBarStat.Normal:
+                    case ColBarStat.NoStatus:
                         col = Resources2.GetNamedColor(169, 'ô');
                         alpha = 150;
                         break;
-                    case ColBarStat.Strong:
+                    case ColBarStat.Hoover:
                         col = Resources2.GetNamedColor(348, 'Ă');
                         alpha = 175;
                         break;
-                    case ColBarStat.Weak:
+                    case ColBarStat.Selected:
                         col = Resources2.GetNamedColor(555, 'ɴ');
                         alpha = 255;
                         break;
-                    case ColBarStat.Corner:
+                    case ColBarStat.Covered:
                         col = Resources2.GetNamedColor(12, 'Q');
                         alpha = 255;
                         break;

@@ -100,10 +100,10 @@ namespace LANTAVO.Kolon
 
             // Nothing is drawn until both section sides are positive. The corner values above are
             // computed first, but only used after this check.
-            if (model.Column.A <= 0)
+            if (model.ProjectIndex.A <= 0)
                 return;
 
-            if (model.Column.B <= 0)
+            if (model.ProjectIndex.B <= 0)
                 return;
 
             points.Clear();
@@ -138,16 +138,16 @@ namespace LANTAVO.Kolon
             w1.DashPattern = dashValues;
 
             //sol kiris
-            if (model.Column.KirL.A > 0)
+            if (model.ProjectIndex.KirL.H > 0)
             {
-                lw = (float)(model.Column.KirL.B / scale);
+                lw = (float)(model.ProjectIndex.KirL.B / scale);
                 //kolon
 
                 left = 150 - model.PixelWidth / 2;
                 var bot2 = left - 20;
 
                 //kiris
-                var top2 = (float)(150 - lw / 2 - model.Column.KirL.S / scale);
+                var top2 = (float)(150 - lw / 2 - model.ProjectIndex.KirL.S / scale);
                 var bot3 = top2 + lw;
                 x.DrawLine(w1, left, top2, bot2, top2);
                 x.DrawLine(w1, left, bot3, bot2, bot3);
@@ -155,15 +155,15 @@ namespace LANTAVO.Kolon
 
 
             //sag kiris
-            if (model.Column.KirR.A > 0)
+            if (model.ProjectIndex.KirR.H > 0)
             {
-                lw = (float)(model.Column.KirR.B / scale);
+                lw = (float)(model.ProjectIndex.KirR.B / scale);
                 //kolon
                 left = 150 + model.PixelWidth / 2;
                 var bot2 = left + 20;
 
                 //kiris
-                var top2 = (float)(150 - lw / 2 - model.Column.KirR.S / scale);
+                var top2 = (float)(150 - lw / 2 - model.ProjectIndex.KirR.S / scale);
                 var bot3 = top2 + lw;
                 x.DrawLine(w1, left, top2, bot2, top2);
                 x.DrawLine(w1, left, bot3, bot2, bot3);
@@ -171,10 +171,10 @@ namespace LANTAVO.Kolon
 
 
             //ust kiris
-            if (model.Column.KirT.A > 0)
+            if (model.ProjectIndex.KirT.H > 0)
             {
-                lw = (float)(model.Column.KirT.B / scale);
-                top = (float)(150 - lw / 2 - model.Column.KirT.S / scale);
+                lw = (float)(model.ProjectIndex.KirT.B / scale);
+                top = (float)(150 - lw / 2 - model.ProjectIndex.KirT.S / scale);
                 bot = top + lw;
                 right = 150 - model.PixelHeight / 2;
                 left = right - 20;
@@ -186,10 +186,10 @@ namespace LANTAVO.Kolon
 
 
             //alt kiris
-            if (model.Column.KirB.A > 0)
+            if (model.ProjectIndex.KirB.H > 0)
             {
-                lw = (float)(model.Column.KirB.B / scale);
-                top = (float)(150 - lw / 2 - model.Column.KirB.S / scale);
+                lw = (float)(model.ProjectIndex.KirB.B / scale);
+                top = (float)(150 - lw / 2 - model.ProjectIndex.KirB.S / scale);
                 bot = top + lw;
                 right = 150 + model.PixelHeight / 2;
                 left = right + 20;
@@ -225,23 +225,23 @@ namespace LANTAVO.Kolon
         private void DrawLabels(Graphics e)
         {
             // For this section type, the caption is skipped entirely while a dimension is missing.
-            if (AssemblyResolver.TextMatches(model.Column.PTip, AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 2, 219060838), 451, 'ǜ')
-                && (model.Column.A <= 0 || model.Column.B <= 0))
+            if (AssemblyResolver.TextMatches(model.ProjectIndex.PTip, AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 2, 219060838), 451, 'ǜ')
+                && (model.ProjectIndex.A <= 0 || model.ProjectIndex.B <= 0))
             {
                 return;
             }
 
 
-            string covertext = model.Column.PTip;
+            string covertext = model.ProjectIndex.PTip;
             Font ss;
 
 
             // When both sides are positive, the caption gets the formatted A and B. Otherwise it
             // gets a fixed suffix.
-            if (model.Column.A > 0 && model.Column.B > 0)
+            if (model.ProjectIndex.A > 0 && model.ProjectIndex.B > 0)
             {
 
-                covertext = covertext + string.Format(AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 7, 219061096), model.Column.A, model.Column.B);
+                covertext = covertext + string.Format(AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 7, 219061096), model.ProjectIndex.A, model.ProjectIndex.B);
             }
             else
             {
@@ -280,25 +280,25 @@ namespace LANTAVO.Kolon
             q.Tolerance = 5f;
             // FindIndex returns -1 when no rebar matches within the 5 px tolerance, so callers
             // must handle -1.
-            return model.Rebars.FindIndex(new Predicate<CDonati>(q.MatchesWithinTolerance));
+            return model.Items.FindIndex(new Predicate<CDonati>(q.MatchesWithinTolerance));
         }
 
         // ---------------------------------------------------------------------------
         private void UpdateScale()
         {
-            if (model.Column.A <= 0 || model.Column.B <= 0)
+            if (model.ProjectIndex.A <= 0 || model.ProjectIndex.B <= 0)
             {
                 model.PixelWidth = model.PixelHeight = 200;
                 return;
             }
 
-            var dia = Math.Max(model.Column.A, model.Column.B);
+            var dia = Math.Max(model.ProjectIndex.A, model.ProjectIndex.B);
             // The longer side maps to 200 px and the other keeps its ratio. For example, A=600 and
             // B=400 give scale 3, so the section is 200 by 133 px. When either side is zero or
             // negative, scale keeps its previous value and a 200 by 200 box is used.
             scale = dia / 200;
-            model.PixelWidth = (int)(model.Column.A / scale);
-            model.PixelHeight = (int)(model.Column.B / scale);
+            model.PixelWidth = (int)(model.ProjectIndex.A / scale);
+            model.PixelHeight = (int)(model.ProjectIndex.B / scale);
 
 
         }
@@ -319,7 +319,7 @@ namespace LANTAVO.Kolon
             makeTransparent(Canvas);
             // This runs right after the Canvas image is made transparent and before the other
             // images.
-            cmdKolon.ResourceResolver.SetControlFlag(Canvas, false, 143, 151);
+            cmdKolon.ResourceResolver.SetVisible(Canvas, false, 143, 151);
             makeTransparent(model.SectionImage);
             makeTransparent(BoxIcon);
             makeTransparent(model.CoverImage);
@@ -335,7 +335,7 @@ namespace LANTAVO.Kolon
             ClassLabel.Text = model.BlankText;
             // The unit field is the only field that gets a unit text. Every other label is set to
             // the shared blank text.
-            model.UnitField.Text = GLB.UNTSHORT[2];
+            model.UnitField.Text = LocalizedLabels.UNTSHORT[2];
             model.NoteField.Text = model.BlankText;
             model.LengthField.Text = model.BlankText;
             ValueLabel.Text = model.BlankText;

@@ -19,20 +19,20 @@ namespace LANTAVO.Kolon
       AltCombo.Items.Clear();
       GradeComboBox.Items.Clear();
 
-    int n = GLB.KOLBIR.Count();
+    int n = LocalizedLabels.KOLBIR.Count();
 
     for (int i = 0; i < n; i++)
     {
       if (i != 2)
       { TComboboxItem t = new TComboboxItem();
-        t.Text = GLB.KOLBIR[i];
+        t.Text = LocalizedLabels.KOLBIR[i];
         t.Value = i;
         AltCombo.Items.Add(t);
       }
 
       if (i != 0)
       { TComboboxItem temp = new TComboboxItem();
-        temp.Text = GLB.KOLBIR[i];
+        temp.Text = LocalizedLabels.KOLBIR[i];
         temp.Value = i;
         GradeComboBox.Items.Add(temp);
       }
@@ -40,8 +40,8 @@ namespace LANTAVO.Kolon
     }
     private void UpdateVisibility()
     {
-      ControlPanel.Enabled = model.ProjectIndex.Ust == KolonOturma.Yerinde;
-      model.MainPanel.Visible = model.ProjectIndex.Alt == KolonOturma.Yok;
+      ControlPanel.Enabled = model.ProjectIndex.Ust == KolonOturma.Boyut;
+      model.MainPanel.Visible = model.ProjectIndex.Alt == KolonOturma.Temel;
     }
     /// <summary>
     /// True only when exactly two masked status-two bars share a number and sit as en then baş, or
@@ -56,9 +56,9 @@ namespace LANTAVO.Kolon
         return false;
       if (donati2[0].No != donati2[1].No)
         return false;
-      if (donati2[0].Pos == ColBarPos.en && donati2[1].Pos == ColBarPos.baş)
+      if (donati2[0].Pos == ColBarPos.Top && donati2[1].Pos == ColBarPos.Bottom)
         return true;
-      if (donati2[0].Pos == ColBarPos.lit && donati2[1].Pos == ColBarPos.son)
+      if (donati2[0].Pos == ColBarPos.Left && donati2[1].Pos == ColBarPos.Right)
         return true;
 
       return false;
@@ -174,7 +174,7 @@ namespace LANTAVO.Kolon
     private string ShowFileDialog(bool Browse)
     {
       FileDialog oFile;
-      string temp = AppState.APPLPATH;
+      string temp = ProjectGlobals.APPLPATH;
       if (Browse)
       {
         oFile = new OpenFileDialog();

@@ -21,7 +21,7 @@ namespace LANTAVO.Kolon
         private bool TryOpenFile()
         {
             object fileName;
-            if ((object)(fileName = ShowFileDialog(true)) == null) return false;
+            if ((object)(fileName = ShowFileDialog(false)) == null) return false;
             SaveBinary((String)fileName);
             return true;
         }
@@ -36,7 +36,7 @@ namespace LANTAVO.Kolon
                 stream = (Stream)cmdKolon.OpenFileStream<string>(fileName, 'Ư', 469);
                 var formatter = new BinaryFormatter();
                 model.ProjectIndex = (CKolon)formatter.Deserialize(stream);
-                model.ProjectIndex.Units = AssemblyResolver.GetDistanceUnits<CProject>(AppState.PRJ, 973, 921);
+                model.ProjectIndex.Units = AssemblyResolver.GetDistanceUnits<CProject>(ProjectGlobals.CurrentProject, 973, 921);
                 this.Lines = (List<CLine>)formatter.Deserialize(stream);
                 model.Items = (List<CDonati>)formatter.Deserialize(stream);
                 Columns = (List<CColEtr>)formatter.Deserialize(stream);
@@ -57,7 +57,7 @@ namespace LANTAVO.Kolon
         private bool LoadAll()
         {
             object fileName;
-            if ((object)(fileName = ShowFileDialog(false)) as String == null) return false;
+            if ((object)(fileName = ShowFileDialog(true)) as String == null) return false;
             if (!LoadProject((fileName) as String)) return false;
             return true;
         }
@@ -182,7 +182,7 @@ namespace LANTAVO.Kolon
             this.dataGrid[AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 1, 219061230), 3].Value = Resources2.OpenBitmap();
         }
 
-        private void SetDimension(int x, string y, ref CoverDimension dim)
+        private void SetDimension(int x, string y, ref SKirDim dim)
         {
             double δ = 0;
             δ = AssemblyResolver.ParseNumber<string>(y, 118, 31);
@@ -215,22 +215,22 @@ namespace LANTAVO.Kolon
         {
             double delta = default(double);
             delta = y - x;
-            if (model.ProjectIndex.KirB != null)
+            if (model.ProjectIndex.hasKirB)
             {
                 model.ProjectIndex.KirB.Elev += delta;
             }
 
-            if (model.ProjectIndex.KirT != null)
+            if (model.ProjectIndex.hasKirT)
             {
                 model.ProjectIndex.KirT.Elev += delta;
             }
 
-            if (model.ProjectIndex.KirL != null)
+            if (model.ProjectIndex.hasKirL)
             {
                 model.ProjectIndex.KirL.Elev += delta;
             }
 
-            if (model.ProjectIndex.KirR != null)
+            if (model.ProjectIndex.hasKirR)
             {
                 model.ProjectIndex.KirR.Elev += delta;
             }

@@ -30,7 +30,7 @@ namespace LANTAVO.Kolon
         }
 
         /// <summary>
-        /// Every bar held by a column is set back to Free before the list is emptied, so no bar
+        /// Every bar held by a column is set back to NoStatus before the list is emptied, so no bar
         /// stays marked as used after its column is gone.
         /// </summary>
         void ResetColumns()
@@ -39,7 +39,7 @@ namespace LANTAVO.Kolon
                 foreach (CDonati item in column.Dnts)
                 {
                     object obj = model.Items.Find((CDonati a) => a == item);
-                    if (obj is CDonati) (obj as CDonati).Stat = ColBarStat.Free;
+                    if (obj is CDonati) (obj as CDonati).Stat = ColBarStat.NoStatus;
                 }
 
             Columns.Clear();
@@ -59,7 +59,7 @@ namespace LANTAVO.Kolon
                     foreach (CDonati item in column.Dnts)
                     {
                         object obj = model.Items.Find(d => d == item);
-                        if (obj != null) (obj as CDonati).Stat = ColBarStat.Free;
+                        if (obj != null) (obj as CDonati).Stat = ColBarStat.NoStatus;
                     }
                 }
             }
@@ -82,11 +82,11 @@ namespace LANTAVO.Kolon
         }
 
         /// <summary>
-        /// For a Spacing outside 0 to 3 a new, empty CoverDimension is returned rather than null.
+        /// For a Spacing outside 0 to 3 a new, empty SKirDim is returned rather than null.
         /// </summary>
-        CoverDimension GetActiveKirDim()
+        SKirDim GetActiveKirDim()
         {
-            CoverDimension dim = new CoverDimension();
+            SKirDim dim = new SKirDim();
             switch (model.Spacing)
             {
                 case 0:
@@ -143,11 +143,12 @@ namespace LANTAVO.Kolon
         }
 
         /// <summary>
-        /// True when every item is Excluded, and also when there are no items.
+        /// True when every bar is Covered (held by a hoop corner or a tie), and also when there
+        /// are no bars.
         /// </summary>
         bool IsDonatiEmpty()
         {
-            return model.Items.Count(d => d.Stat != ColBarStat.Excluded) == 0;
+            return model.Items.Count(d => d.Stat != ColBarStat.Covered) == 0;
         }
 
         void OnCalculate(object sender, System.EventArgs e)
@@ -174,7 +175,7 @@ namespace LANTAVO.Kolon
             if (index < 0) return;
             if (index == (int)model.ProjectIndex.Tip) return;
 
-            model.ProjectIndex = new CKolon(AssemblyResolver.GetDistanceUnits(AppState.PRJ, 196, 144));
+            model.ProjectIndex = new CKolon(AssemblyResolver.GetDistanceUnits(ProjectGlobals.CurrentProject, 196, 144));
             Lines.Clear();
             model.Items.Clear();
             Columns.Clear();
@@ -194,7 +195,7 @@ namespace LANTAVO.Kolon
                 PositionTooltip(model.ValueBox);
                 return;
             }
-            cmdKolon.ResourceResolver.SetEnabled(Canvas, false, 772, 796);
+            cmdKolon.ResourceResolver.SetVisible(Canvas, false, 772, 796);
             model.ProjectIndex.A = value;
             UpdateScale();
             ComputeDivisions();
@@ -213,7 +214,7 @@ namespace LANTAVO.Kolon
                 PositionTooltip(model.NameBox);
                 return;
             }
-            cmdKolon.ResourceResolver.SetEnabled(Canvas, false, 873, 881);
+            cmdKolon.ResourceResolver.SetVisible(Canvas, false, 873, 881);
             model.ProjectIndex.B = value;
             UpdateScale();
             ComputeDivisions();
@@ -224,8 +225,7 @@ namespace LANTAVO.Kolon
 
         /// <summary>
         /// The new height must exceed the layout value, otherwise only the tooltip is shown. If the
-        /// height is unchanged or the old one is below 0.1, nothing else happens, though the canvas
-        /// has already been disabled.
+        /// height is unchanged, nothing else happens, though the canvas has already been hidden.
         /// </summary>
         void OnHeightValidated(object sender, System.EventArgs e)
         {
@@ -235,16 +235,16 @@ namespace LANTAVO.Kolon
                 PositionTooltip(model.HeightBox);
                 return;
             }
-            cmdKolon.ResourceResolver.SetEnabled(Canvas, false, 374, 366);
+            cmdKolon.ResourceResolver.SetVisible(Canvas, false, 374, 366);
             double oldHeight = model.ProjectIndex.H;
 
             if (value == oldHeight) return;
-            if (oldHeight < 0.1) return;
 
             // Yes also moves the cover elevations by the height difference before the levels are
             // recomputed; No changes only the height and the levels. Both paths end by recomputing
-            // and showing the levels.
-            if (AssemblyResolver.AssemblyResolver2.ShowMessageWithOptions("\u206e\u2068\ue4d3\u2062\u200c", "\u202c\u2069⁹\ue118⁯"
+            // and showing the levels. A column with no height yet (below 0.1) takes the new one
+            // without the question.
+            if (oldHeight >= 0.1 && AssemblyResolver.AssemblyResolver2.ShowMessageWithOptions("\u206e\u2068\ue4d3\u2062\u200c", "\u202c\u2069⁹\ue118⁯"
                 , System.Windows.Forms.MessageBoxButtons.YesNo, MessageBoxIcon.Question, 81, 115) == DialogResult.Yes)
             {
                 model.ProjectIndex.H = value;
@@ -283,7 +283,7 @@ namespace LANTAVO.Kolon
         void OnLocationChanged(object sender, System.EventArgs e) => ValidateAndSave2();
 
         /// <summary>
-        /// A hit on a Free bar selects it; a hit on a bar in any other state leaves it alone. A
+        /// A hit on a free (NoStatus) bar selects it; a hit on a bar in any other state leaves it alone. A
         /// click off every bar clears the active bars.
         /// </summary>
         void OnMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -291,7 +291,7 @@ namespace LANTAVO.Kolon
             int index = FindPointIndex(AssemblyResolver.AssemblyResolver2.GetMouseCoordinate(e, 563, 546), AssemblyResolver.AssemblyResolver2.GetMouseCoordinate(e, 310, 292));
             if (index >= 0)
             {
-                if (model.Items[index].Stat == ColBarStat.Free)
+                if (model.Items[index].Stat == ColBarStat.NoStatus)
                     model.Items[index].Stat = ColBarStat.Selected;
             }
             else

@@ -19,16 +19,16 @@ namespace LANTAVO.Kolon
             {
                 ResetBarStatusTwo();
             }
-            else if (this.model.Items[num].Stat == ColBarStat.Used)
+            else if (this.model.Items[num].Stat == ColBarStat.Selected)
             {
-                // Clicking toggles only between Used and None or Avail and Used; a bar in any
+                // Clicking toggles only between Selected and NoStatus; a bar in any
                 // other state is left as it is, but the mode state and preview are still
                 // refreshed.
-                this.model.Items[num].Stat = ColBarStat.None;
+                this.model.Items[num].Stat = ColBarStat.NoStatus;
             }
-            else if (this.model.Items[num].Stat == ColBarStat.Avail)
+            else if (this.model.Items[num].Stat == ColBarStat.NoStatus)
             {
-                this.model.Items[num].Stat = ColBarStat.Used;
+                this.model.Items[num].Stat = ColBarStat.Selected;
             }
 
             // Mode state must be reapplied before drawing so the preview reflects the toggled bar.
@@ -136,7 +136,7 @@ namespace LANTAVO.Kolon
 
             // Bars are rebuilt after the new repeat is stored, because BuildBars reads BarXRep;
             // reversing the order would build from the old value.
-            cmdKolon.ResourceResolver.SetControlState<Control>(this.Canvas, false, 0x1c6, 0x1de);
+            cmdKolon.ResourceResolver.SetVisible(this.Canvas, false, 0x1c6, 0x1de);
             this.model.ProjectIndex.BarXRep = num;
             BuildBars();
             DrawPreview();
@@ -154,7 +154,7 @@ namespace LANTAVO.Kolon
                 return;
             }
 
-            cmdKolon.ResourceResolver.SetControlState<Control>(this.Canvas, false, 0x110, 0x108);
+            cmdKolon.ResourceResolver.SetVisible(this.Canvas, false, 0x110, 0x108);
             this.model.ProjectIndex.BarYRep = num;
             BuildBars();
             DrawPreview();
@@ -240,7 +240,7 @@ namespace LANTAVO.Kolon
         {
             // A new design takes its distance units from the current project; lines, items and
             // columns are cleared so nothing from the previous design is drawn.
-            this.model.ProjectIndex = new CKolon(AssemblyResolver.GetDistanceUnits<CProject>(AppState.PRJ, 0x298, 0x2cc));
+            this.model.ProjectIndex = new CKolon(AssemblyResolver.GetDistanceUnits<CProject>(ProjectGlobals.CurrentProject, 0x298, 0x2cc));
             this.Lines.Clear();
             this.model.Items.Clear();
             this.Columns.Clear();
@@ -351,13 +351,13 @@ namespace LANTAVO.Kolon
 
         private void OnSelectNoneEtr(object x, EventArgs y)
         {
-            this.RemoveColumnsOfType(ColEtrType.Hoop);
+            this.RemoveColumnsOfType(ColEtrType.Etriye);
         }
 
         private void OnSelectBothEtr(object x, EventArgs y)
         {
-            this.RemoveColumnsOfType(ColEtrType.CrossX);
-            this.RemoveColumnsOfType(ColEtrType.CrossY);
+            this.RemoveColumnsOfType(ColEtrType.Ciroz);
+            this.RemoveColumnsOfType(ColEtrType.Ciroz);
         }
 
         private void OnClearGrid(object x, EventArgs y)

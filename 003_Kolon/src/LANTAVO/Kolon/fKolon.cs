@@ -236,13 +236,13 @@ namespace LANTAVO.Kolon
         /// </summary>
         public fKolon()
         {
-            Caption = AppState.APPLPATH + AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 5, 219060819);
+            Caption = ProjectGlobals.APPLPATH + AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 5, 219060819);
             model.Spacing = -1;
-            model.Units = new XUnits(AssemblyResolver.GetDistanceUnits<CProject>(AppState.PRJ, 655, 731));
-            model.Scale = AppState.PRJ.PasPayCol;
-            PasPayRatio = AssemblyResolver.AssemblyResolver2.GetSizeValue<CProject>(AppState.PRJ, 525, 639);
+            model.Units = new XUnits(AssemblyResolver.GetDistanceUnits<CProject>(ProjectGlobals.CurrentProject, 655, 731));
+            model.Scale = ProjectGlobals.CurrentProject.PasPayCol;
+            PasPayRatio = AssemblyResolver.AssemblyResolver2.GetSizeValue<CProject>(ProjectGlobals.CurrentProject, 525, 639);
             model.Rotation = AssemblyResolver.GetCmfFactor(57, 109);
-            AderKolCount = AppState.PRJ.AderKol;
+            AderKolCount = ProjectGlobals.CurrentProject.AderKol;
             AnchorPoint = cmdKolon.GetOrigin(334, 376);
             EndPoint = cmdKolon.GetOrigin(604, 618);
             model.Points = new List<Point3d>();
@@ -254,22 +254,22 @@ namespace LANTAVO.Kolon
             model.HiddenIds = new List<ObjectId>();
             model.IdsByLayer = new Dictionary<string, ObjectIdCollection>();
             model.ColumnsByName = new Dictionary<string, CColEtr>();
-            LayerName = AppState.LAYS[5];
-            model.IsLocked = global::Properties.Resources2.GetRoundCorners<CProject>(AppState.PRJ, 114, '\u0007');
+            LayerName = ProjectGlobals.LAYS[5];
+            model.IsLocked = global::Properties.Resources2.GetRoundCorners<CProject>(ProjectGlobals.CurrentProject, 114, '\u0007');
             InitializeComponent();
             // LoadUnits reads project units only; it runs after the controls exist.
             LoadUnits();
             // ProjectIndex is created after InitializeComponent. The EtrABA and EtrUBA defaults
             // below need it to exist.
-            model.ProjectIndex = new CKolon(AssemblyResolver.GetDistanceUnits<CProject>(AppState.PRJ, 788, 832));
+            model.ProjectIndex = new CKolon(AssemblyResolver.GetDistanceUnits<CProject>(ProjectGlobals.CurrentProject, 788, 832));
             points = new List<Point>();
             Lines = new List<CLine>();
             model.Items = new List<CDonati>();
             Columns = new List<CColEtr>();
             // Cover values start from the project settings. ValidateAndSave later overwrites them
             // with the box values.
-            model.ProjectIndex.EtrABA = AppState.PRJ.PasPayKolAlt;
-            model.ProjectIndex.EtrUBA = AppState.PRJ.PasPayKolUst;
+            model.ProjectIndex.EtrABA = ProjectGlobals.CurrentProject.PasPayKolAlt;
+            model.ProjectIndex.EtrUBA = ProjectGlobals.CurrentProject.PasPayKolUst;
         }
 
         /// <summary>
@@ -288,7 +288,7 @@ namespace LANTAVO.Kolon
             // The ratio is compared with exact double equality. For example, UF 1 over
             // DbUnitFactor 1000 gives 1E-3 and selects index 1. Any ratio not in the table keeps
             // index 0.
-            double factor = AppState.PRJ.UF / AppState.PRJ.DbUnitFactor;
+            double factor = ProjectGlobals.CurrentProject.UF / ProjectGlobals.CurrentProject.DbUnitFactor;
             if (factors[0] == factor)
             {
                 num = 0;
@@ -303,9 +303,9 @@ namespace LANTAVO.Kolon
             }
             // model.Title follows the project's own unit setting, separate from the ratio used for
             // DefaultText.
-            int unitIndex = (int)AssemblyResolver.AssemblyResolver2.GetUnits<CProject>(AppState.PRJ, 'ɦ', 623);
-            model.Title = GLB.UNTSHORT[unitIndex];
-            DefaultText = GLB.UNTSHORT[num];
+            int unitIndex = (int)AssemblyResolver.AssemblyResolver2.GetUnits<CProject>(ProjectGlobals.CurrentProject, 'ɦ', 623);
+            model.Title = LocalizedLabels.UNTSHORT[unitIndex];
+            DefaultText = LocalizedLabels.UNTSHORT[num];
         }
 
         /// <summary>
@@ -340,7 +340,7 @@ namespace LANTAVO.Kolon
         }
 
         /// <summary>
-        /// Parses the bar diameter and stores it only if it is a key in AppState.DDIAS. On failure
+        /// Parses the bar diameter and stores it only if it is a key in ProjectGlobals.DDIAS. On failure
         /// the box is selected and focused, and false is returned.
         /// </summary>
         private bool ValidateBarDia()
@@ -357,7 +357,7 @@ namespace LANTAVO.Kolon
             }
             int num = global::Properties.Resources2.ParseLength<string>((string)obj, 'ŋ', 284);
             // Diameters not listed in DDIAS are refused, even when they parse.
-            if (!AppState.DDIAS.ContainsKey(num))
+            if (!ProjectGlobals.DDIAS.ContainsKey(num))
             {
                 AssemblyResolver.AssemblyResolver2.ShowMessage<string>(AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 4, 219060898), '\u0088', '\u009D');
                 BarDiaBox.SelectAll();
@@ -407,9 +407,9 @@ namespace LANTAVO.Kolon
                 cmdKolon.TryFocusControl<Control>(model.LayerBox, 478, 503);
                 return false;
             }
-            // Store the value only when the column seat is Serbest; otherwise store 0.0. The box
+            // Store the value only when the column seat sits on a footing (Temel); otherwise store 0.0. The box
             // is still required above, even when its value is dropped here.
-            model.ProjectIndex.TemelYuk = ((model.ProjectIndex.Alt == KolonOturma.Serbest) ? global::Properties.Resources2.GetTextReal<TextBox>(model.LayerBox, 121, '5') : 0.0);
+            model.ProjectIndex.TemelYuk = ((model.ProjectIndex.Alt == KolonOturma.Temel) ? global::Properties.Resources2.GetTextReal<TextBox>(model.LayerBox, 121, '5') : 0.0);
             if (AssemblyResolver.GetControlLabel<Control>(model.OriginYBox, 1009, 900) == null || global::Properties.Resources2.ParseLength<string>(AssemblyResolver.GetControlLabel<Control>(model.OriginYBox, 335, 314), 'ɠ', 566) < 1)
             {
                 AssemblyResolver.AssemblyResolver2.ShowMessage<string>(AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 3, 219060901), 'Î', 'Û');

@@ -76,6 +76,15 @@ namespace LANTAVO.MetCmds
             return true;
         }
 
+        /// <summary>
+        /// True when a project is current: the working one, else the one kept in the drawing's
+        /// dictionary, which then becomes the working one.
+        /// </summary>
+        private bool IsProjectReady()
+        {
+            return ProjectGlobals.CurrentProject != null || Utils.dicGetProject(Dbase.Database);
+        }
+
         [CommandMethod("TAL_LANTAVO", "LANTAVO_DENEME", CommandFlags.Modal)]
         public void lantavo_deneme()
         {
@@ -98,7 +107,12 @@ namespace LANTAVO.MetCmds
                 MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ƛ', 'Ǌ'), Messages.LockInvalidError, 244, 209);
                 return;
             }
+            MET_HATGOS();
+        }
 
+        /// <summary>What MET_HATGOS does past its licence gate.</summary>
+        internal void MET_HATGOS()
+        {
             IsProjectReady();
             List<ObjectId> hataliIds = new List<ObjectId>();
             // A failed search or an empty result returns without touching the current selection.
@@ -120,7 +134,12 @@ namespace LANTAVO.MetCmds
                 MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ǵ', 'Ƥ'), Messages.LockInvalidError, 560, 533);
                 return;
             }
+            MET_GRUPLA();
+        }
 
+        /// <summary>What MET_GRUPLA does past its licence gate.</summary>
+        internal void MET_GRUPLA()
+        {
             if (!IsProjectReady()) return;
             // Grouping runs only when the project has a metraj table type. With none (a stored
             // value no table builder knows), the user gets a warning and nothing runs.
@@ -141,7 +160,12 @@ namespace LANTAVO.MetCmds
                 MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('Â', '\u0093'), Messages.LockInvalidError, 777, 812);
                 return;
             }
+            MET_HEPREN();
+        }
 
+        /// <summary>What MET_HEPREN does past its licence gate.</summary>
+        internal void MET_HEPREN()
+        {
             if (!IsProjectReady()) return;
 
             // The current revision number and note go into the confirmation text, so the user sees
@@ -163,7 +187,12 @@ namespace LANTAVO.MetCmds
                 MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('Ɯ', 'Ǎ'), Messages.LockInvalidError, 926, 955);
                 return;
             }
+            MET_REVREN();
+        }
 
+        /// <summary>What MET_REVREN does past its licence gate.</summary>
+        internal void MET_REVREN()
+        {
             if (!IsProjectReady()) return;
 
             // Same confirmation pattern as MET_HEPREN, with the revision-renumber wording.
@@ -195,7 +224,12 @@ namespace LANTAVO.MetCmds
                 MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('Ĺ', 'Ũ'), Messages.LockInvalidError, 158, 187);
                 return;
             }
+            MET_BALBAG();
+        }
 
+        /// <summary>What MET_BALBAG does past its licence gate.</summary>
+        internal void MET_BALBAG()
+        {
             if (!IsProjectReady()) return;
 
             // Starts from a null id. SelectBalon fills it in only when the user picks a source.
@@ -237,7 +271,12 @@ namespace LANTAVO.MetCmds
                 MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('Ń', 'Ē'), Messages.LockInvalidError, 465, 500);
                 return;
             }
+            MET_BALKOY();
+        }
 
+        /// <summary>What MET_BALKOY does past its licence gate.</summary>
+        internal void MET_BALKOY()
+        {
             if (!IsProjectReady()) return;
             EditorHelpers.CheckDatabaseProject(null, 361, 337);
 
@@ -293,7 +332,12 @@ namespace LANTAVO.MetCmds
                 MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('π', 'Α'), Messages.LockInvalidError, 874, 847);
                 return;
             }
+            MET_REVRST();
+        }
 
+        /// <summary>What MET_REVRST does past its licence gate.</summary>
+        internal void MET_REVRST()
+        {
             if (!IsProjectReady()) return;
 
             // Revision reset runs only after an explicit Yes.
@@ -311,7 +355,12 @@ namespace LANTAVO.MetCmds
                 MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ƴ', 'ǥ'), Messages.LockInvalidError, 679, 642);
                 return;
             }
+            MET_POZRST();
+        }
 
+        /// <summary>What MET_POZRST does past its licence gate.</summary>
+        internal void MET_POZRST()
+        {
             if (!IsProjectReady()) return;
 
             // The message shows the revision that the mark reset will run under.
@@ -363,7 +412,12 @@ namespace LANTAVO.MetCmds
                 MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ϼ', 'έ'), Messages.LockInvalidError, 693, 656);
                 return;
             }
+            DP_BALCPY();
+        }
 
+        /// <summary>What DP_BALCPY does past its licence gate.</summary>
+        internal void DP_BALCPY()
+        {
             if (!IsProjectReady()) return;
 
             ObjectId orjDenye = ObjectId.Null;
@@ -430,7 +484,12 @@ namespace LANTAVO.MetCmds
                 MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('\u001B', 'I'), Messages.LockInvalidError, 141, 168);
                 return;
             }
+            DP_CAPARADEG();
+        }
 
+        /// <summary>What DP_CAPARADEG does past its licence gate.</summary>
+        internal void DP_CAPARADEG()
+        {
             if (!IsProjectReady()) return;
 
             // A negative value means the prompt was cancelled or invalid. Each input is checked
@@ -460,7 +519,12 @@ namespace LANTAVO.MetCmds
                 MetrajCommandHelpers.WriteEditorMessage(EditorHelpers.GetEditor('ϣ', 'α'), Messages.LockInvalidError, 407, 434);
                 return;
             }
+            DP_CAPDEG();
+        }
 
+        /// <summary>What DP_CAPDEG does past its licence gate.</summary>
+        internal void DP_CAPDEG()
+        {
             if (!IsProjectReady()) return;
 
             int yeniCap = Utils.PromptForInteger(Messages.NewBarDiameterPrompt);
@@ -482,7 +546,13 @@ namespace LANTAVO.MetCmds
                 MetrajCommandHelpers.WriteEditorMessage(ed, Messages.LockInvalidError, 1009, 980);
                 return;
             }
+            DP_ETRKANCA();
+        }
 
+        /// <summary>What DP_ETRKANCA does past its licence gate.</summary>
+        internal void DP_ETRKANCA()
+        {
+            Editor ed = EditorHelpers.GetEditor('Δ', 'υ');
             if (!IsProjectReady()) return;
 
             int cap = Utils.PromptForInteger(Messages.HookLengthChangePrompt);
@@ -491,7 +561,7 @@ namespace LANTAVO.MetCmds
             double kanca = 0d;
             // The hook-length prompt is formatted with the current unit text, so the user enters
             // the value in that unit.
-            if (!Utils.GetDoubleFromUser(StringTableReader.FormatMessage(Messages.NewHookLengthPrompt, ProjectGlobals.UnitShortName, '\u0352', 818), ref kanca, false, false))
+            if (!Utils.GetDoubleFromUser(StringTableReader.FormatMessage(Messages.NewHookLengthPrompt, EditorHelpers.GetUntpfString(369, 285), '\u0352', 818), ref kanca, false, false))
                 return;
 
             List<CDemir> etriyeler = new List<CDemir>();
@@ -514,7 +584,13 @@ namespace LANTAVO.MetCmds
                 MetrajCommandHelpers.WriteEditorMessage(ed, Messages.LockInvalidError, 440, 413);
                 return;
             }
+            DP_ETRBOYUT();
+        }
 
+        /// <summary>What DP_ETRBOYUT does past its licence gate.</summary>
+        internal void DP_ETRBOYUT()
+        {
+            Editor ed = EditorHelpers.GetEditor('ë', 'º');
             if (!IsProjectReady()) return;
 
             // The default of -1 makes an empty or cancelled input fall to the <= 0 check. A zero
@@ -543,7 +619,12 @@ namespace LANTAVO.MetCmds
                 MetrajCommandHelpers.WriteEditorMessage(ed, Messages.LockInvalidError, 395, 430);
                 return;
             }
+            DP_STIL();
+        }
 
+        /// <summary>What DP_STIL does past its licence gate.</summary>
+        internal void DP_STIL()
+        {
             if (!IsProjectReady()) return;
 
             OpenFileDialog dialog = new OpenFileDialog();
@@ -577,7 +658,13 @@ namespace LANTAVO.MetCmds
                 MetrajCommandHelpers.WriteEditorMessage(ed, Messages.LockInvalidError, 271, 298);
                 return;
             }
+            DP_OLCEK();
+        }
 
+        /// <summary>What DP_OLCEK does past its licence gate.</summary>
+        internal void DP_OLCEK()
+        {
+            Editor ed = EditorHelpers.GetEditor('Ŧ', 'ķ');
             if (!IsProjectReady()) return;
 
             PromptIntegerOptions pio = new PromptIntegerOptions(Messages.NewDrawingScalePrompt);
@@ -602,7 +689,12 @@ namespace LANTAVO.MetCmds
                 MetrajCommandHelpers.WriteEditorMessage(ed, Messages.LockInvalidError, 629, 592);
                 return;
             }
+            DP_DBGOSTER();
+        }
 
+        /// <summary>What DP_DBGOSTER does past its licence gate.</summary>
+        internal void DP_DBGOSTER()
+        {
             if (!IsProjectReady()) return;
 
             // The project flag and the visible texts are set together, so the stored state matches
@@ -620,7 +712,12 @@ namespace LANTAVO.MetCmds
                 MetrajCommandHelpers.WriteEditorMessage(ed, Messages.LockInvalidError, 684, 649);
                 return;
             }
+            DP_DBGIZLE();
+        }
 
+        /// <summary>What DP_DBGIZLE does past its licence gate.</summary>
+        internal void DP_DBGIZLE()
+        {
             if (!IsProjectReady()) return;
 
             ProjectGlobals.CurrentProject.ShowBkmTxt = false;

@@ -8,21 +8,16 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Colors;
 
 using LANTAVO.Main;
-using LANTAVO.Main;
 using Braviro;
 using Braviro.Acad;
-using Braviro.Civil3D;
-using Braviro.Curve;
 using Braviro.Rebar;
-using Client;
-using Braviro.AcadDB;
 
 namespace LANTAVO.Tekniker
 {
   /// <summary>
   /// A Line indicates a gridline for a LANTAVO
   /// </summary>
-  public class GLine
+  public partial class GLine
   {
     /// <summary>
     /// Object Handle

@@ -18,9 +18,9 @@ namespace LANTAVO.Tekniker
         /// </summary>
         public static bool insertLbl(Point3d Ipt, ref ObjectId Id)
         {
-            var blkPath = GlobalState.SUPTPATH;
+            var blkPath = ProjectGlobals.SUPTPATH;
             double _sc = 1;
-            var B = new Block(Utils.mDb(), blkPath as string, "POZLBL1");
+            var B = new Block(Dbase.Database, blkPath as string, "POZLBL1");
             GLine.SetInsertAngle(B, 0d, 25, ',');
             BalloonPlacer.SetInsertPoint(B, Ipt, 385, '\u0197');
             PathEditor.SetTransform(B, ReinforcementDrawer.GetTransformMatrix(421, 427), '\u0084', '\u00F6');
@@ -39,8 +39,8 @@ namespace LANTAVO.Tekniker
             // Writes the stored texts to the block, not the parsed numbers, so the label shows
             // what the user typed.
             cmdMetraj.ModifyBlockAttribute(IDREF, "TYPE", Model.PozType, false, 848, 879);
-            cmdMetraj.ModifyBlockAttribute(IDREF, "QTY", Model.Qtyt, false, 19, 44);
-            cmdMetraj.ModifyBlockAttribute(IDREF, "A1", Model.At, false, 869, 858);
+            cmdMetraj.ModifyBlockAttribute(IDREF, "QTY", Model.QtyLabel, false, 19, 44);
+            cmdMetraj.ModifyBlockAttribute(IDREF, "A1", Model.LabelA, false, 869, 858);
             Block.modifyAttrib(IDREF, "PozNo", Model.PozNo.ToString(), false);
         }
         /// <summary>
@@ -83,83 +83,83 @@ namespace LANTAVO.Tekniker
                 Model.IncludeBOM = PathEditor.IsChecked<CheckBox>(IncludeBomCheck, '\u02E9', '\u02D7');
                 Model.ShowTotal = PathEditor.IsChecked<CheckBox>(ControlGroup.NoteCheckBox, '\u02DA', '\u02E4');
             }
-            catch { BalloonPlacer.ShowMessage(GlobalState.Messages.InvalidInput(), 237, '\u00DE'); }
+            catch { BalloonPlacer.ShowMessage(TeknikerTexts.InvalidInput, 237, '\u00DE'); }
 
             // The quantity must evaluate before anything else is stored. qty supplies both the
             // repeat factor and its maximum.
             if (!ShapeDrawer.EvaluateQuantityText(GLine.GetControlText<Control>(ControlGroup.NoteTextBox, 952, 896), ref qty, 750, 703))
                 return false;
-            Model.QtyRep = qty.F;
+            Model.QtyRep = qty.Multiplier;
             SetRepeatMax(Model, (int)qty.Max, '\u0121', 329);
             // The raw quantity text is kept for the label, separate from the evaluated value.
-            Model.Qtyt = GLine.GetControlText<Control>(ControlGroup.NoteTextBox, 98, 90);
+            Model.QtyLabel = GLine.GetControlText<Control>(ControlGroup.NoteTextBox, 98, 90);
 
             // Each dimension follows the same pattern: show its warning image and stop on bad
             // input, or otherwise store the text and hide the image.
-            if (!ApplyTextValue<TextBox>(AtBox, ref Model.A, '\u034D', 820))
+            if (!ApplyTextValue<TextBox>(AtBox, ref Model.SizeA, '\u034D', 820))
             {
                 ReinforcementDrawer.SetControlState<Control>(ControlGroup.ImageSix, true, '\u02A7', 671);
                 return false;
             }
-            Model.At = GLine.GetControlText<Control>(AtBox, 675, 667);
+            Model.LabelA = GLine.GetControlText<Control>(AtBox, 675, 667);
             ReinforcementDrawer.SetControlState<Control>(ControlGroup.ImageSix, false, '\u0338', 768);
 
-            if (!ApplyTextValue<TextBox>(BtBox, ref Model.B, '\u0348', 817))
+            if (!ApplyTextValue<TextBox>(BtBox, ref Model.SizeB, '\u0348', 817))
             {
                 ReinforcementDrawer.SetControlState<Control>(ControlGroup.ImageFive, true, '\u0198', 416);
                 return false;
             }
-            Model.Bt = GLine.GetControlText<Control>(BtBox, 1018, 962);
+            Model.LabelB = GLine.GetControlText<Control>(BtBox, 1018, 962);
             ReinforcementDrawer.SetControlState<Control>(ControlGroup.ImageFive, false, '\u036B', 851);
 
-            if (!ApplyTextValue<TextBox>(ControlGroup.ScaleTextBox, ref Model.C, '\u02F0', 649))
+            if (!ApplyTextValue<TextBox>(ControlGroup.ScaleTextBox, ref Model.SizeC, '\u02F0', 649))
             {
                 ReinforcementDrawer.SetControlState<Control>(PreviewBoxB, true, '\u03CC', 1012);
                 return false;
             }
-            Model.Ct = GLine.GetControlText<Control>(ControlGroup.ScaleTextBox, 748, 724);
+            Model.LabelC = GLine.GetControlText<Control>(ControlGroup.ScaleTextBox, 748, 724);
             ReinforcementDrawer.SetControlState<Control>(PreviewBoxB, false, '\u0316', 814);
 
-            if (!ApplyTextValue<TextBox>(ControlGroup.NoteCodeTextBox, ref Model.D, '\u0397', 1006))
+            if (!ApplyTextValue<TextBox>(ControlGroup.NoteCodeTextBox, ref Model.SizeD, '\u0397', 1006))
             {
                 ReinforcementDrawer.SetControlState<Control>(ControlGroup.ImageFour, true, '\u0246', 638);
                 return false;
             }
-            Model.Dt = GLine.GetControlText<Control>(ControlGroup.NoteCodeTextBox, 693, 653);
+            Model.LabelD = GLine.GetControlText<Control>(ControlGroup.NoteCodeTextBox, 693, 653);
             ReinforcementDrawer.SetControlState<Control>(ControlGroup.ImageFour, false, 'q', 73);
 
-            if (!ApplyTextValue<TextBox>(EtBox, ref Model.E, '\u00F0', 137))
+            if (!ApplyTextValue<TextBox>(EtBox, ref Model.SizeE, '\u00F0', 137))
             {
                 ReinforcementDrawer.SetControlState<Control>(PreviewBoxA, true, '\u0151', 361);
                 return false;
             }
-            Model.Et = GLine.GetControlText<Control>(EtBox, 748, 724);
+            Model.LabelE = GLine.GetControlText<Control>(EtBox, 748, 724);
             ReinforcementDrawer.SetControlState<Control>(PreviewBoxA, false, '\u021F', 551);
 
-            if (!ApplyTextValue<TextBox>(ControlGroup.NoteValueTextBox, ref Model.F, '\u00E0', 153))
+            if (!ApplyTextValue<TextBox>(ControlGroup.NoteValueTextBox, ref Model.SizeF, '\u00E0', 153))
             {
                 ControlGroup.ImageThree.Visible = true;
                 return false;
             }
-            Model.Ft = ControlGroup.NoteValueTextBox.Text;
+            Model.LabelF = ControlGroup.NoteValueTextBox.Text;
             ControlGroup.ImageThree.Visible = false;
 
             // G and H are evaluated directly and toggle Visible instead of going through the
             // control-state helper.
-            if (!Utils.evalText(GtBox, ref Model.G))
+            if (!Utils.evalText(GtBox, ref Model.SizeG))
             {
                 ControlGroup.ImageTwo.Visible = true;
                 return false;
             }
-            Model.Gt = GtBox.Text;
+            Model.LabelG = GtBox.Text;
             ControlGroup.ImageTwo.Visible = false;
 
-            if (!Utils.evalText(HtBox, ref Model.H))
+            if (!Utils.evalText(HtBox, ref Model.SizeH))
             {
                 ControlGroup.ImageOne.Visible = true;
                 return false;
             }
-            Model.Ht = HtBox.Text;
+            Model.LabelH = HtBox.Text;
             ControlGroup.ImageOne.Visible = false;
 
             // A bad gap value stops reading without showing any warning image.
@@ -179,11 +179,11 @@ namespace LANTAVO.Tekniker
             // The weight box is updated only when the diameter has an entry. Otherwise it keeps
             // its previous text.
             var dblEPKG = 0.0;
-            if (GlobalState.DDIAS.ContainsKey(Model.Dia))
+            if (ProjectGlobals.DDIAS.ContainsKey(Model.Dia))
             {
                 // Weight is total length times the project factor times the per-diameter value.
                 // Example: 6 × 1 × 3.55 gives "21.300".
-                dblEPKG = Model.TotLen * GlobalState.PRJ.UF * GlobalState.DDIAS[Model.Dia];
+                dblEPKG = Model.TotLen * ProjectGlobals.CurrentProject.UF * ProjectGlobals.DDIAS[Model.Dia];
                 ControlGroup.StyleTextBox.Text = dblEPKG.ToString("0.000");
             }
 
@@ -217,7 +217,7 @@ namespace LANTAVO.Tekniker
             var Y = AlignCheck.Checked ? 40f : 80f;
 
             // A sample quantity is shown until At converts to a positive number.
-            var txt = (Model.At != null && Tekniker.ConvertToInt(Model.At, '[', '/') > 0) ? Model.At : "    QTY:  2Ø24      ";
+            var txt = (Model.LabelA != null && Tekniker.ConvertToInt(Model.LabelA, '[', '/') > 0) ? Model.LabelA : "    QTY:  2Ø24      ";
             graphics.DrawString(txt, font, brush, X, Y, stdFmt);
 
             // Alignment flips together with X so the length text stays anchored at the frame edge:
@@ -227,7 +227,7 @@ namespace LANTAVO.Tekniker
             X = ShowTotalCheck.Checked ? 198f : 22f;
             Y = 60;
 
-            txt = (Model.Bt != null && Tekniker.ConvertToInt(Model.Bt, '\u0196', '\u01E2') > 0) ? Model.Bt : "       L:  6.000m      ";
+            txt = (Model.LabelB != null && Tekniker.ConvertToInt(Model.LabelB, '\u0196', '\u01E2') > 0) ? Model.LabelB : "       L:  6.000m      ";
             graphics.DrawString(txt, font, brush, X, Y, stdFmt);
 
             stdFmt.Alignment = System.Drawing.StringAlignment.Center;
@@ -236,7 +236,7 @@ namespace LANTAVO.Tekniker
             Y = AlignCheck.Checked ? 80f : 40f;
 
             // Any non-empty section text replaces the sample, with no numeric check.
-            var sz = (Model.Ct != null && Model.Ct.Length > 0) ? Model.Ct : "SECTION: 30x50";
+            var sz = (Model.LabelC != null && Model.LabelC.Length > 0) ? Model.LabelC : "SECTION: 30x50";
             graphics.DrawString(sz, font, brush, X, Y, stdFmt);
 
             // The leader starts at the section text's anchor point.

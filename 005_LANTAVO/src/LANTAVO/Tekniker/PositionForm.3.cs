@@ -122,19 +122,19 @@ namespace LANTAVO.Tekniker
 			fDemirSec.GetComboItems<ComboBox>(ControlGroup.StyleComboBox, 'ι', '϶').Clear();
 			// Only the keys are listed, in the dictionary's enumeration order; the mapped double
 			// values are not shown.
-			foreach (KeyValuePair<int, double> kvp in GlobalState.DDIAS)
+			foreach (KeyValuePair<int, double> kvp in ProjectGlobals.DDIAS)
 			{
 				string key = kvp.Key.ToString();
 				fDemirSec.GetComboItems<ComboBox>(ControlGroup.StyleComboBox, 'ô', '»').Add(key);
 			}
 		}
 		/// <summary>
-		/// s is passed by reference because Utils.IsSelectable takes it by reference, so any change
-		/// it makes reaches the caller.
+		/// s is passed by reference because Utils.PickEntityOfTypes takes it by reference, so any
+		/// change it makes reaches the caller.
 		/// </summary>
 		private bool IsValidSelection(ref ObjectId s)
 		{
-			if (Utils.IsSelectable(ref s))
+			if (Utils.PickEntityOfTypes(ref s))
 				return true;
 			return false;
 		}
@@ -151,35 +151,35 @@ namespace LANTAVO.Tekniker
 			// cleared.
 			if (DEM.BkmSay >= 1)
 			{
-				ShapeDrawer.SetControlText<string, Control>(AtBox, DEM.At, 680, 667);
+				ShapeDrawer.SetControlText<string, Control>(AtBox, DEM.LabelA, 680, 667);
 			}
 			if (DEM.BkmSay >= 2)
 			{
-				ShapeDrawer.SetControlText<string, Control>(BtBox, DEM.Bt, 299, 280);
+				ShapeDrawer.SetControlText<string, Control>(BtBox, DEM.LabelB, 299, 280);
 			}
 			if (DEM.BkmSay >= 3)
 			{
-				ShapeDrawer.SetControlText<string, Control>(ControlGroup.ScaleTextBox, DEM.Ct, 696, 651);
+				ShapeDrawer.SetControlText<string, Control>(ControlGroup.ScaleTextBox, DEM.LabelC, 696, 651);
 			}
 			if (DEM.BkmSay >= 4)
 			{
-				ShapeDrawer.SetControlText<string, Control>(ControlGroup.NoteCodeTextBox, DEM.Dt, 269, 318);
+				ShapeDrawer.SetControlText<string, Control>(ControlGroup.NoteCodeTextBox, DEM.LabelD, 269, 318);
 			}
 			if (DEM.BkmSay >= 5)
 			{
-				ShapeDrawer.SetControlText<string, Control>(EtBox, DEM.Et, 5, 54);
+				ShapeDrawer.SetControlText<string, Control>(EtBox, DEM.LabelE, 5, 54);
 			}
 			if (DEM.BkmSay >= 6)
 			{
-				ShapeDrawer.SetControlText<string, Control>(ControlGroup.NoteValueTextBox, DEM.Ft, 545, 530);
+				ShapeDrawer.SetControlText<string, Control>(ControlGroup.NoteValueTextBox, DEM.LabelF, 545, 530);
 			}
 			if (DEM.BkmSay >= 7)
 			{
-				GtBox.Text = DEM.Gt;
+				GtBox.Text = DEM.LabelG;
 			}
 			if (DEM.BkmSay >= 8)
 			{
-			HtBox.Text = DEM.Ht;
+			HtBox.Text = DEM.LabelH;
 			}
 			return true;
 		}

@@ -114,7 +114,7 @@ namespace LANTAVO.Tekniker
     {
       // A mismatched key skips calcLen and reports the bar as valid.
       if ((check ^ key) - 105 == 0)
-        return PozCalculator.calcLen(ref steel);
+        return Poz.calcLen(ref steel);
       return true;
     }
     [SecuritySafeCritical]

@@ -9,18 +9,10 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.GraphicsInterface;
 using Color = Autodesk.AutoCAD.Colors.Color;
 using Autodesk.AutoCAD.Colors;
-using Autodesk.AutoCAD.GraphicsSystem;
-using Balon.Classes;
-using Balon.Frames.Vy;
 using LANTAVO.Main;
 using LANTAVO.Tekniker;
-using TRebarNetW.Classes;
-using TRebarNetW.Public;
 using Braviro;
 using Braviro.Acad;
-using Braviro.Bygg;
-using Braviro.Consts;
-using Braviro.Const;
 using Braviro.Rebar;
 
 
@@ -28,6 +20,50 @@ namespace LANTAVO.Tekniker
 {
     public partial class Tekniker : IExtensionApplication
     {
+        private const ErrorStatus LicenseError = (ErrorStatus)503;
+
+        /// <summary>
+        /// Start-up as the other modules do it (MetrajUI.Initialize): support path, licence checks,
+        /// project, revision, styles, unit format and the document reactor. A failed check stops
+        /// the rest and is shown in a message box.
+        /// </summary>
+        public void Initialize()
+        {
+            Editor editor = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor;
+            try
+            {
+                Utils.setSupportPath();
+                if (AcadLicenseState.HKE != null && AcadLicenseState.HKE.Length >= 1)
+                {
+                    if (ProjectGlobals.STILDWG == null || ProjectGlobals.STILDWG.Length <= 4) Utils.LoadLicensePaths();
+                }
+                else
+                {
+                    string issuedTo = null;
+                    if (!Utils.ReadHaspIdentifier(ref issuedTo)) Utils.LoadLicensePaths();
+                }
+                if (AcadLicenseState.LICDAYS <= 0L)
+                {
+                    if (ProjectGlobals.LICPATH != null && ProjectGlobals.LICPATH.Length > 0)
+                    {
+                        if (!Utils.CheckHaspLicense()) throw new Autodesk.AutoCAD.Runtime.Exception(LicenseError);
+                    }
+                    else if (!Utils.VerifyHaspLogin()) throw new Autodesk.AutoCAD.Runtime.Exception(LicenseError);
+                }
+                if (AcadLicenseState.Slot <= 0 && !Utils.CheckLicense()) throw new Autodesk.AutoCAD.Runtime.Exception(LicenseError);
+                Utils.dicGetProject(null);
+                Utils.ArxSetRevision(ProjectGlobals.CurrentProject);
+                Utils.ArxSetRevision(Dbase.Database);
+                if (ProjectGlobals.stylesReady != true) Utils.importStyleDwg(null);
+                Utils.setUnitFormat(ProjectGlobals.CurrentProject.UF);
+                if (ProjectGlobals._DOCREAC == null) ProjectGlobals._DOCREAC = new DocReac();
+            }
+            catch (Autodesk.AutoCAD.Runtime.Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            editor.WriteMessage(Messages.TeknikerModuleLoaded);
+        }
 
         /// <summary>
         /// Runs once when AutoCAD unloads the plug-in; afterwards no document events should reach
@@ -41,10 +77,10 @@ namespace LANTAVO.Tekniker
             {
                 // The reactor may never have been created, so detaching is skipped when it is
                 // null.
-                if (GlobalState._DOCREAC != null)
+                if (ProjectGlobals._DOCREAC != null)
                 {
                     // Tar bort DocumentReactor för AutoCAD-dokumentet
-                    GlobalState._DOCREAC.DocRemove(GlobalState._DOCREAC._OurDocument);
+                    ProjectGlobals._DOCREAC.Undo();
                 }
             }
             catch (System.Exception ex)

@@ -13,7 +13,7 @@ using AcGi = Autodesk.AutoCAD.GraphicsInterface;
 
 namespace LANTAVO.Tekniker
 {
-    public class cmdMetraj
+    public partial class cmdMetraj
     {
         public cmdMetraj()
         {

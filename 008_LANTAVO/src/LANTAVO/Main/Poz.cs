@@ -16,10 +16,9 @@ namespace LANTAVO.Main
     public partial class Poz
     {
         /// <summary>
-        /// Computed once, when the Poz class is first used, so a later change to the project's UF
-        /// is not picked up while the program runs.
+        /// 0.01 / UF of the current project, read on each use (1 while no project is open).
         /// </summary>
-        private static double dm = 0.01 / ProjectGlobals.CurrentProject.UF;
+        private static double dm { get { return ProjectGlobals.UnitScale; } }
         /// <summary>
         /// Son poz numarasını bulur.
         /// </summary>

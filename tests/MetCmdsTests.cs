@@ -1,0 +1,509 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.EditorInput;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.Runtime;
+using Autodesk.AutoCAD.Windows;
+using Braviro.Rebar;
+using LANTAVO.Main;
+using App.ContextMenus;
+using LANTAVO.MetCmds;
+using Xunit;
+using DMet = LANTAVO.DemMetraj.Metraj;
+
+namespace Tests
+{
+    /// <summary>
+    /// The quantity commands (004) behind their licence gate: each test runs what its command runs
+    /// after the check, on a new drawing with a default project and scripted prompt answers.
+    /// </summary>
+    public class MetCmdsTests
+    {
+        readonly Database db;
+
+        public MetCmdsTests()
+        {
+            db = Application.DocumentManager.Add("acad.dwt").Database;
+            ProjectGlobals.CurrentProject = new CProject();
+        }
+
+        ObjectId Add(Entity e)
+        {
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                var id = ((BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForWrite)).AppendEntity(e);
+                tr.AddNewlyCreatedDBObject(e, true);
+                tr.Commit();
+                return id;
+            }
+        }
+
+        ObjectId Bar(uint pozNo, uint dia, params double[] xy)
+        {
+            var d = new Donati();
+            for (int i = 0; i < xy.Length / 2; i++) d.AddVertexAt(i, new Point2d(xy[2 * i], xy[2 * i + 1]), 0, 0, 0);
+            d.PozNo = pozNo;
+            d.Dia = dia;
+            return Add(d);
+        }
+
+        /// <summary>
+        /// The drawing gets the 26 layers a drawing made from the product's style template has, and
+        /// the styles are taken from it as start-up takes them.
+        /// </summary>
+        void StyleLayers()
+        {
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                var lt = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForWrite);
+                for (int i = 1; i <= 26; i++)
+                {
+                    var l = new LayerTableRecord { Name = "L" + i };
+                    lt.Add(l);
+                    tr.AddNewlyCreatedDBObject(l, true);
+                }
+                tr.Commit();
+            }
+            Assert.True(Utils.importStyleDwg(db));
+        }
+
+        T Read<T>(ObjectId id) where T : DBObject
+        {
+            using (var tr = db.TransactionManager.StartTransaction()) return (T)tr.GetObject(id, OpenMode.ForRead);
+        }
+
+        List<T> All<T>() where T : Entity
+        {
+            using (var tr = db.TransactionManager.StartTransaction())
+                return ((BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForRead)).Cast<ObjectId>().Select(id => tr.GetObject(id, OpenMode.ForRead)).OfType<T>().ToList();
+        }
+
+        /// <summary>Runs the job with the input lines as the prompts' answers; returns what it wrote.</summary>
+        static string Run(string input, Action job)
+        {
+            var output = new StringWriter();
+            Editor.Output = output;
+            Editor.Input = new StringReader(input);
+            try { job(); }
+            finally { Editor.Output = Console.Out; Editor.Input = null; }
+            return output.ToString();
+        }
+
+        [Fact]
+        public void StartUpWithNoKeyShowsTheRefusalThenRegistersTheMenuAndSaysReady()
+        {
+            DialogInput.Install();
+            ProjectGlobals._DOCREAC = null;
+            var ui = new MetrajUI();
+            string shown = Run("!LIST\n!CLOSE\n", ui.Initialize);
+
+            Assert.True(shown.IndexOf("[MessageBoxForm]") < shown.IndexOf(Messages.QuantityModuleLoaded));
+            Assert.Null(ProjectGlobals._DOCREAC);
+            Assert.NotEmpty(Application.ObjectContextMenusFor(RXObject.GetClass(typeof(Donati))));
+            ui.Terminate();
+        }
+
+        [Fact]
+        public void LabelMenuWorksOnOneSelectedBarOnly()
+        {
+            LabelPositionMenu.GetInstance().BuildMenu();
+            var menu = Application.ObjectContextMenusFor(RXObject.GetClass(typeof(Donati))).Last();
+            var bar = Bar(1, 12, 0, 0, 300, 0);
+            var ed = Application.DocumentManager.MdiActiveDocument.Editor;
+            Func<int, MenuItem> item = i => (MenuItem)menu.MenuItems[i];
+
+            ed.SetImpliedSelection(new[] { bar, Bar(2, 12, 0, 50, 300, 50) });
+            menu.OnPopup();
+            Assert.False(item(0).Enabled);
+
+            ed.SetImpliedSelection(new[] { bar });
+            menu.OnPopup();
+            item(0).PerformClick();
+            Assert.Equal(1, Read<Donati>(bar).PozLblPos);
+            item(1).PerformClick();
+            Assert.Equal(0, Read<Donati>(bar).PozLblPos);
+            item(4).PerformClick();
+            Assert.Equal(0, Read<Donati>(bar).PozLblPos);
+            using (var tr = db.TransactionManager.StartTransaction()) { ((Donati)tr.GetObject(bar, OpenMode.ForWrite)).PozLblPos = 1000; tr.Commit(); }
+            item(4).PerformClick();
+            Assert.Equal(-1, Read<Donati>(bar).PozLblPos);
+        }
+
+        [Fact]
+        public void MET_HATGOS_SelectsTheBarsThatShareANumberButDiffer()
+        {
+            var a = Bar(5, 16, 0, 0, 300, 0);
+            var b = Bar(5, 16, 0, 100, 300, 100, 300, 140);
+            Bar(5, 16, 0, 200, 300, 200);
+            Bar(6, 12, 0, 300, 200, 300);
+
+            string said = Run("ALL\n\n", new cmdMetraj().MET_HATGOS);
+
+            var picked = Application.DocumentManager.MdiActiveDocument.Editor.SelectImplied().Value.GetObjectIds();
+            Assert.Equal(new[] { a, b }.OrderBy(i => i.Handle.Value), picked.OrderBy(i => i.Handle.Value));
+            Assert.EndsWith(MetrajTexts.BununulEr, said);
+        }
+
+        [Fact]
+        public void MET_GRUPLA_WarnsWhenTheProjectHasNoTableType()
+        {
+            ProjectGlobals.CurrentProject.MetTablo = (TableType)99;
+
+            string said = Run("", new cmdMetraj().MET_GRUPLA);
+
+            Assert.Equal(MetrajTexts.GruplaUyari, said);
+        }
+
+        [Fact]
+        public void DP_CAPDEG_GivesTheChosenBarsTheNewDiameter()
+        {
+            var a = Bar(1, 12, 0, 0, 300, 0);
+            var b = Bar(2, 16, 0, 100, 300, 100);
+            var c = Bar(3, 16, 0, 200, 300, 200);
+
+            Run("20\n150,0\n150,100\n\n", new cmdMetraj().DP_CAPDEG);
+
+            Assert.Equal(20u, Read<Donati>(a).Dia);
+            Assert.Equal(20u, Read<Donati>(b).Dia);
+            Assert.Equal(16u, Read<Donati>(c).Dia);
+        }
+
+        [Fact]
+        public void DP_CAPARADEG_ChangesOnlyTheBarsOfTheOldDiameter()
+        {
+            var a = Bar(1, 12, 0, 0, 300, 0);
+            var b = Bar(2, 16, 0, 100, 300, 100);
+
+            Run("16\n20\nALL\n\n", new cmdMetraj().DP_CAPARADEG);
+
+            Assert.Equal(12u, Read<Donati>(a).Dia);
+            Assert.Equal(20u, Read<Donati>(b).Dia);
+        }
+
+        [Fact]
+        public void MET_BALKOY_PutsAnUnnumberedBalloonAtTheTypedPoint()
+        {
+            StyleLayers();
+
+            Run("40,25\n", new cmdMetraj().MET_BALKOY);
+
+            var balon = Assert.Single(All<Balon>());
+            Assert.Equal(new Point3d(40, 25, 0), balon.Center);
+            Assert.Equal(0u, balon.PozNo);
+            Assert.Equal("L13", balon.PozBalLay);
+        }
+
+        [Fact]
+        public void DP_EN_AndDP_TR_SwitchTheMenuTexts()
+        {
+            var cmd = new cmdMetraj();
+            try
+            {
+                cmd.cmd_DP_EN();
+                Assert.IsType<EnglishSettings>(MetrajTexts.Session);
+                cmd.cmd_DP_TR();
+                Assert.IsType<LabelResources>(MetrajTexts.Session);
+            }
+            finally { MetrajTexts.Session = new LabelResources(); }
+        }
+
+        ObjectId Balloon(double x, double y, Action<Balon> set = null)
+        {
+            var b = new Balon();
+            b.Center = new Point3d(x, y, 0);
+            b.BalonRadius = 5;
+            if (set != null) set(b);
+            return Add(b);
+        }
+
+        [Fact]
+        public void MET_HEPREN_RenumbersEveryBarFromOne()
+        {
+            var a = Bar(7, 16, 0, 0, 300, 0);
+            var b = Bar(9, 12, 0, 100, 200, 100);
+            var c = Bar(3, 16, 0, 200, 300, 200);
+
+            Run("ALL\n\n", () => Assert.True(DMet.ResetPozNumbers2()));
+
+            Assert.Equal(new uint[] { 2, 1, 2 }, new[] { a, b, c }.Select(id => Read<Donati>(id).PozNo));
+        }
+
+        [Fact]
+        public void MET_REVREN_RenumbersOnlyTheCurrentRevisionAfterTheLastNumber()
+        {
+            ProjectGlobals.CurrentProject.RevNo = 1;
+            var old = Bar(4, 16, 0, 0, 300, 0);
+            var current = Bar(2, 12, 0, 100, 200, 100);
+            using (var tr = db.TransactionManager.StartTransaction()) { ((Donati)tr.GetObject(current, OpenMode.ForWrite)).RevNo = 1; tr.Commit(); }
+
+            Run("ALL\n\nALL\n\n", () => Assert.True(DMet.ResetPozNumbersByRevision()));
+
+            Assert.Equal(4u, Read<Donati>(old).PozNo);
+            Assert.Equal(5u, Read<Donati>(current).PozNo);
+        }
+
+        [Fact]
+        public void MET_POZSIL_ClearsTheNumbersOfTheChosenBars()
+        {
+            var a = Bar(4, 16, 0, 0, 300, 0);
+            var b = Bar(5, 12, 0, 100, 200, 100);
+
+            Run("150,0\n\n", () => Poz.cmdPozSil(false));
+
+            Assert.Equal(0u, Read<Donati>(a).PozNo);
+            Assert.Equal(5u, Read<Donati>(b).PozNo);
+        }
+
+        [Fact]
+        public void MET_REVRST_StartsRevisionZeroAndClearsTheNumbers()
+        {
+            ProjectGlobals.CurrentProject.RevNo = 3;
+            var a = Bar(4, 16, 0, 0, 300, 0);
+
+            Run("ALL\n\n", () => Assert.True(DMet.cmdRevReset()));
+
+            Assert.Equal(0, ProjectGlobals.CurrentProject.RevNo);
+            Assert.Equal(0u, Read<Donati>(a).PozNo);
+            Assert.Equal(0u, Read<Donati>(a).RevNo);
+        }
+
+        [Fact]
+        public void MET_POZRST_ClearsTheNumbersOfTheCurrentRevisionOnly()
+        {
+            ProjectGlobals.CurrentProject.RevNo = 2;
+            var old = Bar(4, 16, 0, 0, 300, 0);
+            var current = Bar(5, 12, 0, 100, 200, 100);
+            using (var tr = db.TransactionManager.StartTransaction()) { ((Donati)tr.GetObject(current, OpenMode.ForWrite)).RevNo = 2; tr.Commit(); }
+
+            Run("ALL\n\n", () => Assert.True(DMet.cmdPozReset()));
+
+            Assert.Equal(4u, Read<Donati>(old).PozNo);
+            Assert.Equal(0u, Read<Donati>(current).PozNo);
+        }
+
+        [Fact]
+        public void MET_BALBAG_LinksTheSecondBalloonToTheFirst()
+        {
+            var source = Balloon(0, 0);
+            var second = Balloon(100, 0);
+
+            string said = Run("0,0\n100,0\n", new cmdMetraj().MET_BALBAG);
+
+            Assert.Equal(second.OldIdPtr.ToInt64(), Read<Balon>(source).ChildId1);
+            Assert.False(Read<Balon>(second).IsHighlighted);
+            Assert.EndsWith(Messages.ConnectedPozWarning, said);
+        }
+
+        [Fact]
+        public void DP_BALCPY_PlacesABalloonLinkedToThePickedBar()
+        {
+            StyleLayers();
+            var bar = Bar(3, 16, 0, 0, 300, 0);
+            string normal = TableTemplate.DecodeString(963051793, null, 2);
+
+            string said = Run("150,0\n" + normal + "\n150,60\n", new cmdMetraj().DP_BALCPY);
+
+            var balon = Assert.Single(All<Balon>());
+            Assert.Equal(new Point3d(150, 60, 0), balon.Center);
+            Assert.Equal(3u, balon.PozNo);
+            Assert.False(balon.InclBom);
+            Assert.Equal(balon.ObjectId.OldIdPtr.ToInt64(), Read<Donati>(bar).Child1);
+            Assert.Contains(Messages.ConnectedPozWarning, said);
+        }
+
+        [Fact]
+        public void DP_BALCPY_FromABalloonLinksTheCopyInTheBalloonsFreeSlot()
+        {
+            var source = Balloon(0, 0, b => { b.PozNo = 4; b.ChildId1 = Balloon(50, 50).OldIdPtr.ToInt64(); });
+            StyleLayers();
+
+            Run("0,0\n" + TableTemplate.DecodeString(963051793, null, 2) + "\n0,60\n", new cmdMetraj().DP_BALCPY);
+
+            var copy = All<Balon>().Single(b => b.Center == new Point3d(0, 60, 0));
+            Assert.Equal(4u, copy.PozNo);
+            Assert.Equal(copy.ObjectId.OldIdPtr.ToInt64(), Read<Balon>(source).ChildId2);
+        }
+
+        [Fact]
+        public void DP_BALCPY_CancelledDragAddsNothingAndSaysNothingLinked()
+        {
+            StyleLayers();
+            var bar = Bar(3, 16, 0, 0, 300, 0);
+
+            string said = Run("150,0\n" + TableTemplate.DecodeString(963051793, null, 2) + "\nESC\n", new cmdMetraj().DP_BALCPY);
+
+            Assert.Empty(All<Balon>());
+            Assert.Equal(0, Read<Donati>(bar).Child1);
+            Assert.DoesNotContain(Messages.ConnectedPozWarning, said);
+        }
+
+        [Fact]
+        public void MET_ARALIK_PlacesASpacingBalloonAtTheDraggedPoint()
+        {
+            StyleLayers();
+            Run("5\n12\n20\n0\n100,100\n", () => Assert.True(DMet.cmdAralık()));
+
+            var balon = Assert.Single(All<Balon>());
+            Assert.True(balon.IsGapDim);
+            Assert.Equal(12u, balon.Dia);
+            Assert.Equal(new Point3d(100, 100, 0), balon.Center);
+        }
+
+        [Fact]
+        public void MET_ARLTOP_LinksTheSpacingBalloonsToTheChosenOne()
+        {
+            Action<Balon> gap = b => { b.IsGapDim = true; b.Dia = 12; b.Qty = 3; };
+            var g1 = Balloon(0, 0, gap);
+            var g2 = Balloon(100, 0, gap);
+            var target = Balloon(200, 0);
+
+            Run("0,0\n100,0\nESC\n200,0\n", () => Assert.True(DMet.cmdAralıkTopla()));
+
+            Assert.Equal(target.OldIdPtr.ToInt64(), Read<Balon>(g1).ChildId1);
+            Assert.Equal(target.OldIdPtr.ToInt64(), Read<Balon>(g2).ChildId1);
+        }
+
+        [Fact]
+        public void DP_STA2DNT_RefusesAPickedTextWithoutTheDiameterSign()
+        {
+            Add(new DBText { Position = new Point3d(0, 0, 0), Height = 2.5, TextString = "4x16/20" });
+
+            string said = Run("0,0\n", () => Assert.False(ModifyEx.UpdateDimensionQuantity()));
+
+            Assert.EndsWith(App.Icons.RebarNative.DecodeString(18, 5, 312217679, 20), said);
+        }
+
+        [Fact]
+        public void DP_ETRKANCA_GivesTheStirrupsOfTheDiameterTheNewHook()
+        {
+            string stirrup = StringTables.DecodeString(1776711295, '\u0014', 3, null);
+            var a = Balloon(0, 0, b => { b.PozType = stirrup; b.Dia = 10; });
+            var b2 = Balloon(100, 0, b => { b.PozType = stirrup; b.Dia = 8; });
+
+            string said = Run("10\n15\nALL\n\n", new cmdMetraj().DP_ETRKANCA);
+
+            Assert.Equal("15", Read<Balon>(a).get_GonTxt(2));
+            Assert.NotEqual("15", Read<Balon>(b2).get_GonTxt(2));
+            Assert.EndsWith(string.Format(Messages.StirrupsChangedMessage, 1), said);
+        }
+
+        [Fact]
+        public void DP_ETRBOYUT_GivesTheStirrupsTheNewSize()
+        {
+            string stirrup = StringTables.DecodeString(1776711288, '=', 4, null);
+            var a = Balloon(0, 0, b => b.PozType = stirrup);
+            var other = Balloon(100, 0);
+
+            Run("30\n50\nALL\n\n", new cmdMetraj().DP_ETRBOYUT);
+
+            Assert.Equal("30", Read<Balon>(a).get_GonTxt(0));
+            Assert.Equal("50", Read<Balon>(a).get_GonTxt(1));
+            Assert.NotEqual("30", Read<Balon>(other).get_GonTxt(0));
+        }
+
+        [Fact]
+        public void DP_OLCEK_ScalesTheProjectAndTheChosenBars()
+        {
+            var prj = ProjectGlobals.CurrentProject;
+            prj.PaftaOlcek = 50;
+            prj.BalonScale = 10;
+            Bar(1, 12, 0, 0, 300, 0);
+
+            Run("100\nALL\n\n", new cmdMetraj().DP_OLCEK);
+
+            Assert.Equal(100, prj.PaftaOlcek);
+            Assert.Equal(20, prj.BalonScale);
+        }
+
+        [Fact]
+        public void DP_STIL_TakesTheChosenStyleDrawing()
+        {
+            string style = Path.Combine(Path.GetTempPath(), "MetCmdsStyle.dwg"), before = ProjectGlobals.STILDWG;
+            File.WriteAllText(style, "");
+            DialogInput.Install();
+            try
+            {
+                string said = Run("!LIST\n!SET fileNameComboBox " + style + "\n!CLICK openSaveButton\n", new cmdMetraj().DP_STIL);
+
+                Assert.Contains("] " + MetrajTexts.Session.STILDWG, said);
+                Assert.Equal(style, ProjectGlobals.STILDWG);
+            }
+            finally { ProjectGlobals.STILDWG = before; }
+        }
+
+        [Fact]
+        public void DP_DBGOSTER_AndDP_DBGIZLE_ShowAndHideTheLegTexts()
+        {
+            var bar = Bar(1, 12, 0, 0, 300, 0, 300, 50);
+            var cmd = new cmdMetraj();
+
+            cmd.DP_DBGOSTER();
+            Assert.True(ProjectGlobals.CurrentProject.ShowBkmTxt);
+            Assert.True(Read<Donati>(bar).UseDbText);
+            cmd.DP_DBGIZLE();
+            Assert.False(ProjectGlobals.CurrentProject.ShowBkmTxt);
+            Assert.False(Read<Donati>(bar).UseDbText);
+        }
+
+        [Fact]
+        public void DP_ARLOKU_StoresTheArrowTypeAndGivesItToTheBars()
+        {
+            var bar = Bar(1, 12, 0, 0, 300, 0);
+
+            Run("2\n", () => Assert.True(ModifyEx.PromptAndSaveAraOku()));
+
+            Assert.Equal(2, ProjectGlobals.CurrentProject.AraOku);
+            Assert.Equal(2u, Read<Donati>(bar).AraOku);
+        }
+
+        [Fact]
+        public void DP_ETKDEG_GivesTheChosenBalloonTheLabelType()
+        {
+            var b = Balloon(0, 0);
+
+            Run("3\n0,0\n", () => Assert.True(ModifyEx.PromptLabelTypeAndApply()));
+
+            Assert.Equal(3u, Read<Balon>(b).LblType);
+        }
+
+        [Fact]
+        public void DP_ETKLGOS_ShowsTheTotalOnTheChosenBalloon()
+        {
+            var b = Balloon(0, 0);
+
+            Run("0,0\n", () => Assert.True(ModifyEx.ShowBalloonTotal()));
+
+            Assert.True(Read<Balon>(b).ShowTotal);
+        }
+
+        [Fact]
+        public void LANTAVO_DENEME_PrintsItsUnitTrial()
+        {
+            string said = Run("", new cmdMetraj().lantavo_deneme);
+
+            Assert.Equal(MetrajCommandHelpers.AcadOperations.StringTableReader.GetCachedString(0, 1265350399, null), said);
+        }
+
+        [Fact]
+        public void MET_SONPOZ_RunsFromTheHostInput()
+        {
+            var host = new ProcessStartInfo("mono", Path.Combine(Path.GetDirectoryName(typeof(MetCmdsTests).Assembly.Location), "AcadHost.exe"))
+            {
+                UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true
+            };
+            using (var p = Process.Start(host))
+            {
+                p.StandardInput.Write("!CLOSE\n!CLOSE\n!CLOSE\n!CLOSE\nMET_SONPOZ\n\nQUIT\n");
+                p.StandardInput.Close();
+                string shown = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                Assert.Contains("Command: MET_SONPOZ\nSelect objects: \n" + MetrajCommandHelpers.AcadOperations.StringTableReader.GetCachedString(3, 1265350345, null), shown);
+            }
+        }
+    }
+}
