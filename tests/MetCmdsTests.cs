@@ -407,7 +407,7 @@ namespace Tests
         }
 
         [Fact]
-        public void DP_OLCEK_ScalesTheProjectAndTheChosenBars()
+        public void DP_OLCEK_RescalesTheProjectToTheNewDrawingScale()
         {
             var prj = ProjectGlobals.CurrentProject;
             prj.PaftaOlcek = 50;
@@ -428,7 +428,7 @@ namespace Tests
             DialogInput.Install();
             try
             {
-                string said = Run("!LIST\n!SET fileNameComboBox " + style + "\n!CLICK openSaveButton\n", new cmdMetraj().DP_STIL);
+                string said = Run("!LIST\n!SET fileNameComboBox " + Path.GetDirectoryName(style) + "\n!CLICK openSaveButton\n!SET fileNameComboBox " + Path.GetFileName(style) + "\n!CLICK openSaveButton\n", new cmdMetraj().DP_STIL);
 
                 Assert.Contains("] " + MetrajTexts.Session.STILDWG, said);
                 Assert.Equal(style, ProjectGlobals.STILDWG);

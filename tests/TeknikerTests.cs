@@ -11,10 +11,6 @@ using LANTAVO.Main;
 using LANTAVO.Tekniker;
 using Xunit;
 
-// The stand-in's prompt input and output (Editor.Input, Editor.Output) are shared by every test,
-// so the test classes run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests
 {
     public class TeknikerTests

@@ -305,6 +305,8 @@ internal sealed class ControlHelpers
 	static internal void SetDefaultDistance<T>(T options, double value, char key1, char key2) where T : Autodesk.AutoCAD.EditorInput.PromptDistanceOptions
 	{
 		options.DefaultValue = value;
+		// The value is offered: Enter accepts it.
+		options.UseDefaultValue = true;
 	}
 
 	[global::System.Security.SecuritySafeCritical()]

@@ -262,6 +262,7 @@ namespace LANTAVO.Kiris
             {
                 return false;
             }
+            b = text;
             // A picked text that does not contain the label pattern is accepted as it stands; only
             // a matching text goes through the name check and block insertion.
             if (!KirisMessages.ContainsText(text, LookupCachedString(26551016, typeof(LabelFormat), 1), 887, 849))
@@ -272,6 +273,7 @@ namespace LANTAVO.Kiris
             {
                 return false;
             }
+            b = text;
             return this.PromptAndInsertBlock(text);
         }
 

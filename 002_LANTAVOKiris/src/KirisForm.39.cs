@@ -22,7 +22,7 @@ namespace LANTAVO.Kiris
         {
             // The tables are not in the tree: a stable token stands for the entry (see DESIGN.md).
             if (charTable == null)
-                return "#" + (id ^ key);
+                return "$" + (id ^ key);
             int offset = id ^ 26551060 ^ key;
             char[] table = (char[])charTable;
             // The cache slot comes from two table chars, so different offsets can share a slot and

@@ -8,7 +8,8 @@
 //   !CELL <grid> <row> <col> <v>  value of a grid cell (rows are added as needed)
 //   !CLICK <control>              clicks a button, a menu item or any control
 //   !CLOSE                        closes the dialog
-// A control is named by its Name or by the field that holds it. Inside a modal dialog every line
+// A control is named by its Name or by the field that holds it; a button also by its caption.
+// Inside a modal dialog every line
 // is read this way; a prompt that a click starts reads its own lines as usual.
 using System;
 using System.Collections.Generic;
@@ -58,7 +59,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         /// <summary>The control or menu item named so, searched among the controls and then the fields of the form and of the objects its fields hold.</summary>
         static object Find(Form form, string name)
         {
-            var c = All(form).FirstOrDefault(x => x.Name == name);
+            var c = All(form).FirstOrDefault(x => x.Name == name) ?? All(form).OfType<ButtonBase>().FirstOrDefault(b => b.Text.Replace("&", "") == name);
             if (c != null) return c;
             foreach (var strip in All(form).OfType<ToolStrip>().Concat(form.MainMenuStrip == null ? new ToolStrip[0] : new ToolStrip[] { form.MainMenuStrip }))
             {
@@ -118,6 +119,11 @@ namespace Autodesk.AutoCAD.ApplicationServices
                 if (verb == "LIST")
                 {
                     output.WriteLine("[" + form.GetType().Name + "] " + form.Text);
+                    // A message box (Mono's) keeps its text in a field and its buttons unnamed.
+                    var message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    if (message != null) output.WriteLine("  " + message.GetValue(form));
+                    foreach (var b in All(form).OfType<ButtonBase>().Where(b => string.IsNullOrEmpty(b.Name)))
+                        output.WriteLine("  (" + b.GetType().Name + ") " + b.Text.Replace("&", ""));
                     foreach (var c in All(form).Where(c => !string.IsNullOrEmpty(c.Name)))
                         output.WriteLine("  " + c.Name + " (" + c.GetType().Name + ") = " + Value(c));
                     return true;
