@@ -58,6 +58,8 @@ namespace Braviro.Acad
             d = 0;
             if (s == null) return false;
             s = s.Trim();
+            // A level as formatElevation writes it ("±0.00") reads back.
+            if (s.StartsWith("±")) s = s.Substring(1);
             if (s.IndexOf(',') >= 0 && s.IndexOf('.') < 0) s = s.Replace(',', '.');
             return double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d) && !double.IsNaN(d) && !double.IsInfinity(d);
         }

@@ -17,15 +17,17 @@ using AcApp = Autodesk.AutoCAD.ApplicationServices.Application;
 namespace Tests
 {
     /// <summary>
-    /// The beam designer behind the licence gate: the project, style layers and support path that
-    /// Kiris's start-up leaves once its checks pass, then KirisForm's own controls and handlers on a
-    /// new drawing holding a main axis name, two axis lines with their names and a beam name.
+    /// The beam designer behind the licence gate: the project, style layers and paths Kiris's
+    /// start-up leaves once its checks pass, then KirisForm's own controls and handlers on a new
+    /// drawing that holds a main axis name K, two axis lines with their names A and B (500 apart)
+    /// and a beam label "K1 25/50".
     /// </summary>
     public class KirisTests : IDisposable
     {
         readonly KirisForm form;
         readonly Database db;
         readonly StringWriter output = new StringWriter();
+        readonly ObjectId lineA, lineB;
 
         public KirisTests()
         {
@@ -35,6 +37,7 @@ namespace Tests
             db = AcApp.DocumentManager.Add("acad.dwt").Database;
             ProjectGlobals.CurrentProject = new CProject();
             Utils.setSupportPath();
+            Utils.LoadLicensePaths();
             using (var tr = db.TransactionManager.StartTransaction())
             {
                 var lt = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForWrite);
@@ -49,14 +52,16 @@ namespace Tests
                     new DBText { Position = new Point3d(0, 1000, 0), Height = 10, TextString = "K" },
                     new DBText { Position = new Point3d(0, 700, 0), Height = 10, TextString = "A" },
                     new DBText { Position = new Point3d(500, 700, 0), Height = 10, TextString = "B" },
-                    new Line(new Point3d(0, 0, 0), new Point3d(0, 600, 0)),
-                    new Line(new Point3d(500, 0, 0), new Point3d(500, 600, 0)) })
+                    new DBText { Position = new Point3d(250, 800, 0), Height = 10, TextString = "K1 25/50" } })
                 {
                     ms.AppendEntity(e);
                     tr.AddNewlyCreatedDBObject(e, true);
                 }
+                lineA = ms.AppendEntity(new Line(new Point3d(0, 0, 0), new Point3d(0, 600, 0)));
+                lineB = ms.AppendEntity(new Line(new Point3d(500, 0, 0), new Point3d(500, 600, 0)));
                 tr.Commit();
             }
+            // As start-up leaves it: the style layers checked (LAYS read from the drawing).
             Utils.importStyleDwg(db);
             form = new KirisForm();
             form.Show();
@@ -81,21 +86,6 @@ namespace Tests
             return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(owner, args);
         }
 
-        /// <summary>Clicks the named button or menu item with the input lines its prompts read.</summary>
-        void Click(string name, string input)
-        {
-            Editor.Input = new StringReader(input);
-            object target = All(form).FirstOrDefault(c => c.Name == name) ?? Get(form, name);
-            var control = target as Control;
-            if (control != null)
-            {
-                for (var p = control.Parent; p != null; p = p.Parent)
-                    if (p is TabPage) ((TabControl)p.Parent).SelectedTab = (TabPage)p;
-                ((Button)control).PerformClick();
-            }
-            else ((ToolStripItem)target).PerformClick();
-        }
-
         static IEnumerable<Control> All(Control parent)
         {
             foreach (Control c in parent.Controls)
@@ -103,6 +93,24 @@ namespace Tests
                 yield return c;
                 foreach (var d in All(c)) yield return d;
             }
+        }
+
+        /// <summary>Clicks the named button (its page brought to front) or menu item; its prompts and dialogs read the input lines.</summary>
+        void Click(string name, string input) { Click(form, name, input); }
+
+        static void Click(KirisForm f, string name, string input)
+        {
+            Editor.Input = new StringReader(input);
+            object target = All(f).FirstOrDefault(c => c.Name == name) ?? Get(f, name);
+            var control = target as Control;
+            if (control == null)
+            {
+                ((ToolStripItem)target).PerformClick();
+                return;
+            }
+            for (var p = control.Parent; p != null; p = p.Parent)
+                if (p is TabPage) ((TabControl)p.Parent).SelectedTab = (TabPage)p;
+            ((Button)control).PerformClick();
         }
 
         List<DBObject> Entities()
@@ -114,51 +122,251 @@ namespace Tests
             }
         }
 
-        List<CAks> Axes { get { return (List<CAks>)Get(form, "aksList"); } }
+        List<CAks> Axes { get { return AxesOf("K"); } }
+        List<CAks> AxesOf(string mainAxis) { return ((List<CAks>)Get(form, "aksList")).Where(a => a.MainAxis == mainAxis).OrderBy(a => a.Index).ToList(); }
         List<CKiris> Beams { get { return (List<CKiris>)Get(form, "KIRS"); } }
+        DataGridView Bars { get { return (DataGridView)Get(form, "axisSettings.BarGrid"); } }
 
-        /// <summary>Main axis K picked from its text; axes A and B picked with their lines and column faces 20 and 30.</summary>
+        /// <summary>Main axis K picked from its text; its axes A and B, each a name text, a line and two column faces.</summary>
         void AddAxes()
         {
             Click("ApplyButton", "0,1000\n");
             Click("actionButton", "0,700\n0,300\n20\n30\n500,700\n500,300\n\n\nESC\n");
         }
 
-        [Fact]
-        public void Explore()
+        /// <summary>Group G named in the group box and added.</summary>
+        static void AddGroup(KirisForm f)
         {
-            AddAxes();
-            var combo = (ComboBox)Get(form, "AxisComboBox");
-            combo.Text = "G";
-            Click("addGroupButton", "");
+            ((ComboBox)Get(f, "AxisComboBox")).Text = "G";
+            Click(f, "addGroupButton", "");
+        }
+
+        /// <summary>Group G; the main axis, level 0 and section picked from the drawing; beam K1 picked from A (left support) to B (right support), the span offered accepted.</summary>
+        void AddBeam()
+        {
+            var group = (ComboBox)Get(form, "AxisComboBox");
+            AddGroup(form);
+            Click("applyButton", "0,1000\n0\n250,800\n");
+            ((TextBox)Get(form, "valueTextBox2")).Text = "1";
             Click("pickBeamButton", "K1\n0,300\n$26550483\n500,300\n$26552763\n\n");
-            combo.SelectedIndex = -1;
-            combo.SelectedIndex = 0;
-            var bars = (DataGridView)Get(form, "axisSettings.BarGrid");
-            System.Console.WriteLine("bar rows " + bars.Rows.Count);
-            bars[1, 0].Value = 2; bars[2, 0].Value = 12; bars[7, 0].Value = 3; bars[8, 0].Value = 14;
-            var k = Beams[0];
-            System.Console.WriteLine("mon " + k.monQty + "x" + k.monDia + " ack " + k.ackQty + "x" + k.ackDia + " b=" + k.b + " h=" + k.h + " elev=" + k.Elev);
-            k.b = 25; k.h = 50;
-            try { Click("ActionButton", "0,0\n"); } catch (Exception ex) { System.Console.WriteLine(ex); }
+            // The group chosen again shows its beams and their bars.
+            group.SelectedIndex = -1;
+            group.SelectedIndex = 0;
+        }
+
+        /// <summary>The bar counts and diameters typed into the beam's row of the bar grid, by column.</summary>
+        void SetBars(params int[] values)
+        {
+            for (int i = 0; i < values.Length; i++)
+                Bars[i + 1, 0].Value = values[i];
+        }
+
+        /// <summary>
+        /// The draw button: it stores the beams and stops where its frame comes from the support
+        /// path's library drawing (which the stand-in cannot read); the steps that follow it then
+        /// draw with the frame at 0,-2000.
+        /// </summary>
+        List<DBObject> Draw()
+        {
+            Click("ActionButton", "");
+            var settings = Get(form, "axisSettings");
+            settings.GetType().GetField("BasePoint", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, new Point3d(0, -2000, 0));
+            foreach (var step in new[] { "DrawDimensions", "DrawSectionDimensions", "BuildLabels", "BuildAxisGroups", "ProcessKirisList", "DrawSections" })
+                Call(form, step);
+            return Entities();
+        }
+
+        static string Describe(Donati d) { return d.Dia + "x" + d.Qty + ":" + d.AvLen; }
+
+        [Fact]
+        public void WithoutAKeyTheStartUpIsRefusedAndHooksNothing()
+        {
+            string key = AcadLicenseState.HKE;
+            ProjectGlobals._DOCREAC = null;
+            output.GetStringBuilder().Clear();
             try
             {
-                Call(form, "LoadProjectSettings");
-                System.Console.WriteLine("styles " + Call(form, "EnsureDimStyles"));
-                System.Console.WriteLine("insert " + Call(form, "PromptInsertPoint"));
-                var settings = Get(form, "axisSettings");
-                settings.GetType().GetField("BasePoint", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, new Point3d(0, -2000, 0));
-                foreach (var step in new[] { "DrawDimensions", "DrawSectionDimensions", "BuildLabels", "BuildAxisGroups", "ProcessKirisList", "DrawSections" })
-                {
-                    System.Console.WriteLine(step);
-                    System.Console.WriteLine(step + " -> " + Call(form, step));
-                }
+                new Kiris().Initialize();
+                Assert.Null(ProjectGlobals._DOCREAC);
+                // The code's own refusal (a hidden text: its token).
+                Assert.Contains("$26553899", output.ToString());
             }
-            catch (Exception ex) { System.Console.WriteLine(ex); }
-            System.Console.WriteLine(output.ToString());
-            foreach (var e in Entities()) System.Console.WriteLine(e.GetType().Name + " " + ((Entity)e).Layer);
-            System.Console.WriteLine(string.Join("; ", Axes.Select(a => a.MainAxis + "/" + a.Name + " " + a.S1A + " " + a.S2A + " h=" + a.Handle)));
-            System.Console.WriteLine(string.Join("; ", Beams.Select(b => b.MainAxis + "/" + b.Name + " " + b.AksL + "-" + b.AksR + " L=" + b.L + " G=" + b.Grup)));
+            finally
+            {
+                AcadLicenseState.HKE = key;
+            }
+        }
+
+        [Fact]
+        public void KirKirisOpensTheBeamDesigner()
+        {
+            new cmdKiris().cmd_KIR_KIRIS();
+            var opened = System.Windows.Forms.Application.OpenForms.OfType<KirisForm>().Last();
+            Assert.NotSame(form, opened);
+            Assert.True(opened.Visible);
+            opened.Dispose();
+        }
+
+        [Fact]
+        public void AxesAddedToAMainAxisAreStoredOnTheirLinesAndReadBackWhenABeamIsPicked()
+        {
+            AddAxes();
+
+            Assert.Equal(new[] { "A 1 20 30", "B 2 20 20" }, Axes.Select(a => a.Name + " " + a.Index + " " + a.S1A + " " + a.S2A));
+            string name = null;
+            Assert.True(XData.XDreadString(lineB, "$660537658", ref name));
+            Assert.Equal("B", name);
+
+            // The beam's supports come from the lines alone (no name text is asked for).
+            AddBeam();
+            var beam = Beams.Single();
+            Assert.Equal("A-B 20/30 20/20 G", beam.AksL + "-" + beam.AksR + " " + beam.S1BL + "/" + beam.S2BL + " " + beam.S1BR + "/" + beam.S2BR + " " + beam.Grup);
+        }
+
+        [Fact]
+        public void ABeamPickedBetweenTwoAxesGetsTheirDistanceAsItsSpan()
+        {
+            AddAxes();
+            AddBeam();
+
+            var beam = Beams.Single();
+            Assert.Equal("K1 K 25x50 at 0 span 500", beam.Name + " " + beam.MainAxis + " " + beam.b + "x" + beam.h + " at " + beam.Elev + " span " + beam.L);
+            Assert.Contains("<500>", output.ToString());
+        }
+
+        [Fact]
+        public void DrawingASmallBeamAddsItsOutlineBarsAndDimensions()
+        {
+            AddAxes();
+            AddBeam();
+            // Montage 2Ø12, span 3Ø14, web 1 row of 2Ø10.
+            SetBars(2, 12, 0, 0, 0, 0, 3, 14, 0, 0, 0, 0, 1, 2, 10);
+
+            var all = Draw();
+
+            var bars = all.OfType<Donati>().ToList();
+            // Montage and span bars run from face to face less 7.5, hooked by 1.2Ø+0.8 rounded
+            // up (15 and 17); the web bar is straight, 2.5 inside the faces.
+            Assert.Contains("12x2:555", bars.Select(Describe));
+            Assert.Contains("14x3:559", bars.Select(Describe));
+            Assert.Contains("10x2:535", bars.Select(Describe));
+            var top = bars.Single(d => d.Dia == 12);
+            Assert.Equal(new[] { "7.5,-2337.5", "7.5,-2322.5", "532.5,-2322.5", "532.5,-2337.5" },
+                         Enumerable.Range(0, top.NumberOfVertices).Select(i => top.GetPoint2dAt(i).X + "," + top.GetPoint2dAt(i).Y));
+            // Stirrups Ø10 in three zones (dense at the ends).
+            Assert.Equal(new uint[] { 11, 15, 11 }, bars.Where(d => d.Layer == "KIRIS_15").Select(d => d.Qty));
+            // The span dimension from axis A to axis B and the beam's faces in the elevation.
+            Assert.Contains(all.OfType<RotatedDimension>(), d => Math.Abs(d.XLine1Point.X - 20) < 1e-9 && Math.Abs(d.XLine2Point.X - 520) < 1e-9);
+            Assert.True(all.OfType<Line>().Count(l => l.Layer == "KIRIS_2") >= 4);
+        }
+
+        [Fact]
+        public void ABeamWiderThanTheTripleStirrupWidthGetsAllThreeStirrups()
+        {
+            AddAxes();
+            AddBeam();
+            Beams.Single().b = 120;
+            SetBars(2, 12, 0, 0, 0, 0, 3, 14);
+
+            var stirrups = Draw().OfType<Donati>().Where(d => d.Layer == "KIRIS_15").ToList();
+
+            // Outer, the doubled inner pair and the middle one in each of the three zones.
+            Assert.Equal(9, stirrups.Count);
+            Assert.NotEqual(ObjectId.Null, Beams.Single().IdEtr3[0]);
+        }
+
+        [Fact]
+        public void AMainAxisCopiedToAnotherTakesItsAxesAndADeletedOneLeavesNone()
+        {
+            AddAxes();
+
+            Click("imageButton", "!SET noteTextBox L\n!CLICK ButtonOk\n");
+
+            Assert.Equal("L", Get(form, "axisSettings.MainAxis"));
+            Assert.Equal(new[] { "A", "B" }, AxesOf("L").Select(a => a.Name));
+            Assert.Equal(new[] { "A", "B" }, AxesOf("K").Select(a => a.Name));
+
+            Click("axisSettings.toolStripButton", "!CLICK OK\n");
+            Assert.Empty(AxesOf("L"));
+            Assert.Equal("K", Get(form, "axisSettings.MainAxis"));
+        }
+
+        [Fact]
+        public void AnAxisMovedDownSwapsItsPlaceAndADeletedOneClosesTheGap()
+        {
+            AddAxes();
+            Click("ApplyButton", "0,700\n");
+            // Main axis A (its name picked): axes K, A and B (the name texts) on the two lines.
+            Click("actionButton", "0,1000\n0,300\n10\n10\n0,700\n0,300\n\n\n500,700\n500,300\n\n\nESC\n");
+            var grid = (DataGridView)Get(form, "axisSettings.AxisGrid");
+            Assert.Equal(3, grid.Rows.Count);
+
+            Call(form, "OnAksRowSelected", grid, new DataGridViewCellEventArgs(2, 0));
+            Click("RenameMenuItem", "");
+            Assert.Equal(new[] { "A", "K", "B" }, AxesOf("A").Select(a => a.Name));
+
+            Call(form, "OnAksRowSelected", grid, new DataGridViewCellEventArgs(2, 1));
+            Click("contextMenuItem", "!CLICK Yes\n");
+            Assert.Equal(new[] { "A 1", "B 2" }, AxesOf("A").Select(a => a.Name + " " + a.Index));
+            Assert.Equal(2, grid.Rows.Count);
+        }
+
+        [Fact]
+        public void ABeamTypedIntoTheGridTakesItsSupportsFromItsAxes()
+        {
+            AddAxes();
+            AddGroup(form);
+            var grid = (DataGridView)Get(form, "axisSettings.Grid");
+            grid.Rows.Add();
+            foreach (var cell in new[] { Tuple.Create(0, "k3"), Tuple.Create(3, "A"), Tuple.Create(4, "B"), Tuple.Create(9, "480") })
+            {
+                grid[cell.Item1, 0].Value = cell.Item2;
+                Call(form, "OnGridCellActivated", grid, new DataGridViewCellEventArgs(cell.Item1, 0));
+            }
+
+            var beam = Beams.Single();
+            Assert.Equal("K3 K G A-B 20/30 20/20 480", beam.Name + " " + beam.MainAxis + " " + beam.Grup + " " + beam.AksL + "-" + beam.AksR + " " + beam.S1BL + "/" + beam.S2BL + " " + beam.S1BR + "/" + beam.S2BR + " " + beam.L);
+            Assert.Equal("K3", grid[0, 0].Value);
+        }
+
+        [Fact]
+        public void AGroupsSystemNameIsKeptInTheDrawingAndReadBack()
+        {
+            AddAxes();
+            AddBeam();
+            ((TextBox)Get(form, "axisSettings.SistemTextBox")).Text = "K1-K9";
+
+            using (var again = new KirisForm())
+            {
+                again.Show();
+                // The axes are picked again (they are not read back, see the report); the beams are.
+                Click(again, "ApplyButton", "0,1000\n");
+                Click(again, "actionButton", "0,700\n0,300\n20\n30\n500,700\n500,300\n\n\nESC\n");
+                AddGroup(again);
+                Assert.Equal("K1", ((List<CKiris>)Get(again, "KIRS")).Single().Name);
+                Assert.Equal("K1-K9", ((TextBox)Get(again, "axisSettings.SistemTextBox")).Text);
+            }
+        }
+
+        [Fact]
+        public void TheStirrupDialogRefusesATooSmallDiameterAndCancelLeavesTheBeam()
+        {
+            AddAxes();
+            AddBeam();
+            var grid = (DataGridView)Get(form, "axisSettings.Grid");
+            var beam = Beams.Single();
+            int dia = beam.EtrDia1;
+
+            // Column 10 opens the stirrup dialog: Ø6 is refused (the dialog stays), Cancel closes it.
+            Editor.Input = new StringReader("!SET etrDia1TextBox 6\n!CLICK confirmButton\n!CLOSE\n!CLICK button1\n");
+            Call(form, "OnGridCellEdit", grid, new DataGridViewCellEventArgs(10, 0));
+
+            Assert.Equal(dia, beam.EtrDia1);
+
+            Editor.Input = new StringReader("!SET etrDia1TextBox 12\n!CLICK confirmButton\n");
+            Call(form, "OnGridCellEdit", grid, new DataGridViewCellEventArgs(10, 0));
+
+            Assert.Equal(12, beam.EtrDia1);
         }
     }
 }

@@ -111,7 +111,7 @@ namespace LANTAVO.Kiris {
                     // assignment, whatever the right-side match was.
                     axisSettings.CurrentKiris = leftBeam;
                 } else {
-                    rightBeam = selectedKirises.First(closure.MatchesRightTargetPlain);
+                    rightBeam = selectedKirises.FirstOrDefault(closure.MatchesRightTargetPlain);
                     axisSettings.CurrentKiris = rightBeam;
                 }
                 // When no beam matches the left side, leftBeam is null and is passed on as null.
@@ -121,10 +121,10 @@ namespace LANTAVO.Kiris {
                 axisSettings.CurrentKiris = leftBeam;
                 axisSettings.CurrentKiris = axisSettings.CurrentKiris;
                 if (axisSettings.active) {
-                    TryBuildDimensions(closure.Target, rightBeam, leftBeam, isFirst, isLast, ref sectionCount);
+                    TryBuildDimensions(closure.Target, leftBeam, rightBeam, isFirst, isLast, ref sectionCount);
                 }
                 if (flipSide) {
-                    CalculateRebarLayout(closure.Target, rightBeam, leftBeam, isFirst, isLast);
+                    CalculateRebarLayout(closure.Target, leftBeam, rightBeam, isFirst, isLast);
                 }
             }
             return true;

@@ -148,8 +148,8 @@ namespace LANTAVO.Kiris
 				cmdKiris.SetSelectedIndex<ListControl>(axisComboBox, 0, 710, 717);
 				return;
 			}
-			// With no axes, status text, name box and preview are reset to their empty state.
-			if (GetComboItems<ComboBox>(axisComboBox, 35, 'J').Count == 0)
+			// With no main axes, status text, name box and preview are reset to their empty state.
+			if (GetComboItems<ComboBox>(axisComboBox2, 35, 'J').Count == 0)
 			{
 				BeamPrompts.SetControlText<Control, string>(axisSettings.StatusText, LookupCachedString(26551022, typeof(Section.DemirPredicates), 7), 638, 'ȶ');
 				BeamPrompts.SetControlText<Control, string>(nameTextBox, LookupCachedString(26551023, typeof(KirisFilter), 6), 988, 'Δ');

@@ -27,7 +27,7 @@ namespace LANTAVO.Kiris
 			adet = cmdKiris.DecodeString(null, '\u0019', 660539869, 7);
 			lyı = ProjectGlobals.LAYS[13];
 
-			TryAssignSystem(h, DemirTipi.UstIlave, ref ad, Dir.Left);
+			TryAssignSystem(h, DemirTipi.Govde, ref ad, Dir.Left);
 			py = h1;
 
 			if (b.MesnL == OturmaTipi.Console)
@@ -91,7 +91,7 @@ namespace LANTAVO.Kiris
 
 			Ad1 = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 239, '\u00C0') * 0.1 * axisSettings.Scale;
 
-			TryAssignSystem(h, DemirTipi.UstIlave, ref ad, Dir.Left);
+			TryAssignSystem(h, DemirTipi.Govde, ref ad, Dir.Left);
 
 			py = h1;
 			px = axisSettings.AxisPositions[b.AksR] - ad.Dia * Ad1 + h.S2BL;

@@ -24,6 +24,8 @@ namespace LANTAVO.Kiris
             Section.SetLineAlignment(m, StringAlignment.Far, 109, 47);
             float x = 0f, y = 0f;
             string PenH;
+            if (SelectedKiris == null)
+                return;
             PenH = SelectedKiris.h.ToString();
             int xH = 0, yH = 0; string HasilK;
             HasilK = SelectedKiris.b.ToString();

@@ -81,8 +81,8 @@ namespace LANTAVO.Kiris
 
             if (!TryParseDimensions(r.StringResult, ref x, ref y)) return false;
 
-            SelectedKiris.b = x;
-            SelectedKiris.h = y;
+            EditedItem.b = x;
+            EditedItem.h = y;
             axisSettings.WidthTextBox.Text = x.ToString(); valueTextBox.Text = y.ToString();
             return true;
         }
@@ -117,8 +117,8 @@ namespace LANTAVO.Kiris
                     break;
                 ed.WriteMessage(cmdKiris.DecodeString(null, 'ó', 660537880, 8));
             }
-            SelectedKiris.b = x;
-            SelectedKiris.h = y;
+            EditedItem.b = x;
+            EditedItem.h = y;
             axisSettings.WidthTextBox.Text = x.ToString();
             valueTextBox.Text = y.ToString();
 

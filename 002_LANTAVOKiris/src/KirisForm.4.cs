@@ -228,8 +228,7 @@ namespace LANTAVO.Kiris
             // previewBox, so marks stay on that image across calls.
             Graphics graph = Graphics.FromImage(newImage);
 
-            // DrawCrossSection reads SelectedKiris without a null check, so index -1 (no beam
-            // selected) must not lead to any member use there.
+            // With no beam selected (index -1) the texts and bar lines that need one are left out.
             DrawSubtitle(index, graph, true);
             DrawLabel(index, graph, true);
             DrawValueText(index, graph);
@@ -295,6 +294,8 @@ namespace LANTAVO.Kiris
                     break;
             }
 
+            if (SelectedKiris == null)
+                return;
             SolidBrush sb = new SolidBrush(ResolveColor(871, '\u0333'));
             Pen p = new Pen(sb);
 

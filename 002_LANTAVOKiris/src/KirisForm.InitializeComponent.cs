@@ -45,6 +45,7 @@ namespace LANTAVO.Kiris
             Button toDwgButton = NewButton("toDwgButton", "Çizime", 340, 40, OnToDwgClick);
             c.AxisGrid = NewGrid("AxisGrid", 10, 72, 560, 300);
             c.AxisGrid.ReadOnly = true;
+            c.AxisGrid.AllowUserToAddRows = false;
             summaryColumnOne = NewColumn("#", "");
             summaryColumnTwo = NewColumn("Desc", "");
             nameColumn2 = NewColumn("Name", "");

@@ -100,9 +100,9 @@ namespace LANTAVO.Kiris
                 CKiris left = selectedKirises.FirstOrDefault(k => k.AksR == axis.Name);
                 bool isFirst = ReferenceEquals(axis, axes.First()), isLast = ReferenceEquals(axis, axes.Last());
                 if (axisSettings.active)
-                    TryBuildDimensions(axis, right, left, isFirst, isLast, ref sectionCount);
+                    TryBuildDimensions(axis, left, right, isFirst, isLast, ref sectionCount);
                 if (flipSide)
-                    CalculateRebarLayout(axis, right, left, isFirst, isLast);
+                    CalculateRebarLayout(axis, left, right, isFirst, isLast);
             }
             return true;
         }
@@ -159,12 +159,12 @@ namespace LANTAVO.Kiris
             ExportAksToDatabase();
         }
 
-        /// <summary>A beam of the current main axis and group, with the picked elevation and section, defined by picking its name and axes.</summary>
+        /// <summary>A beam of the current main axis and group with the form's level, section and count (refused as ValidateAndSave says), defined by picking its name and axes.</summary>
         private void OnPickBeamClick(object sender, EventArgs e)
         {
+            if (!ValidateAndSave())
+                return;
             SelectedKiris = (CKiris)EditedItem.Clone();
-            SelectedKiris.MainAxis = axisSettings.MainAxis;
-            SelectedKiris.Grup = GroupFilter;
             Hide();
             ProcessKirisCommand();
             Show();

@@ -292,8 +292,8 @@ namespace LANTAVO.Kiris
 
         internal static string ToStringOrNull<T0>(T0 value, short key1, int key2)
         {
-            // value must not be null, because a null value throws NullReferenceException here.
-            return ((object)value).ToString();
+            // A null value (an empty cell, a row with no tag) gives null.
+            return value == null ? null : ((object)value).ToString();
         }
 
         internal static Vector2d GetVectorBetween(ref Point2d from, Point2d to, int key1, char key2)

@@ -52,8 +52,11 @@ namespace LANTAVO.Kiris
             c.optionCheckBox.Click += allRadio_Click;
             label3 = NewLabel("label3", "", 12, 292);
             label4 = NewLabel("label4", "", 320, 292);
-            c.confirmButton = new Button { Name = "confirmButton", Text = "Tamam", DialogResult = DialogResult.OK, Location = new Point(440, 290), Size = new Size(85, 23) };
+            c.confirmButton = new Button { Name = "confirmButton", Text = "Tamam", Location = new Point(440, 290), Size = new Size(85, 23) };
             c.confirmButton.Click += Tm_Click;
+            // OK closes only after Tm_Click has checked the values (Mono would close for a
+            // DialogResult button before its click handlers run).
+            c.confirmButton.Click += (s, e) => { if (cancelClose) cancelClose = false; else DialogResult = DialogResult.OK; };
             button1 = new Button { Name = "button1", Text = "İptal", DialogResult = DialogResult.Cancel, Location = new Point(535, 290), Size = new Size(85, 23) };
 
             Name = "fEtriye";

@@ -168,8 +168,8 @@ public partial class Utils
 	}
 	public static bool getGrupAkses(List<CAks> Akss, CKiris KirFirst, CKiris KirLast, ref List<CAks> GrpAkss)
 	{
-		// A "Baş" end is replaced by the other end's axis name. The final list filters by Index
-		// range only, not by main axis, so equal indexes on other main axes also enter GrpAkss.
+		// A "Baş" end is replaced by the other end's axis name. The group is the axes of the last
+		// beam's main axis between the two end axes, by Index.
 		var Akss2 = (Akss.Where(aks => aks.MainAxis == KirLast.MainAxis).OrderBy(aks => aks.Index)).ToList();
 		string LFirst = KirFirst.AksL == "Baş" ? KirFirst.AksR : KirFirst.AksL;
 		string LLast = KirLast.AksR == "Baş" ? KirLast.AksL : KirLast.AksR;
@@ -179,7 +179,7 @@ public partial class Utils
 		if (Akss2.Count(a => a.Name == LLast) <= 0) return false; // akslar sıkıntılı
 		int Idx1 = Akss2.First(a => a.Name == LFirst).Index;
 		int Idx2 = Akss2.First(a => a.Name == LLast).Index;
-		GrpAkss = Akss.Where(a => a.Index >= Idx1 && a.Index <= Idx2).OrderBy(a => a.Index).ToList();
+		GrpAkss = Akss2.Where(a => a.Index >= Idx1 && a.Index <= Idx2).ToList();
 		return true;
 	}
 	public static int getAksIndex(List<CAks> Akss, string MainAxis, int Idx)

@@ -147,15 +147,14 @@ namespace LANTAVO.Main
                 case 3:
                     {
                         pt = fDemirTip.GetPoint2dAt(Pts, 0, 713, 'ʁ');
-                        // In this branch the two leg lengths only decide which side gets the
-                        // label. SizeA and SizeB are set to 0 here.
+                        // The two legs give SizeA and SizeB; the longer one takes the label.
                         double FirstLen = fBalon.GetDistance2d(ref pt, fDemirTip.GetPoint2dAt(Pts, 1, 965, '\u038D'), 'ʧ', 728) + 0.1;
                         pt = fDemirTip.GetPoint2dAt(Pts, 1, 33, 'i');
                         double SecondLen = fBalon.GetDistance2d(ref pt, fDemirTip.GetPoint2dAt(Pts, 2, 586, 'Ȃ'), 'ʈ', 759) + 0.1;
                         Dem.SizeA.Multiplier = 1;
-                        Dem.SizeA.Min = Dem.SizeA.Max = 0;
+                        Dem.SizeA.Min = Dem.SizeA.Max = (int)FirstLen;
                         Dem.SizeB.Multiplier = 1;
-                        Dem.SizeB.Min = Dem.SizeB.Max = 0;
+                        Dem.SizeB.Min = Dem.SizeB.Max = (int)SecondLen;
                         Dem.Formula = FormulaType.Normal;
                         Dem.PozType = StringTables.DecodeString(1776711582, '\u0016', 3, null);
                         Dem.LabelA = getBoyutText(Dem.SizeA);
