@@ -92,7 +92,7 @@ namespace Braviro.Acad
                 double k = UnitFactor(btr.Units, UVAL);
                 var br = new BlockReference(InsPt, btrId) { ScaleFactors = new Scale3d(InsScale.X * k, InsScale.Y * k, InsScale.Z * k), Rotation = InsAngle };
                 br.SetDatabaseDefaults(db);
-                if (!string.IsNullOrEmpty(InsLayer)) br.Layer = Layer(tr, db, InsLayer);
+                if (!string.IsNullOrEmpty(InsLayer)) br.Layer = SymTbl.AddRecord<LayerTableRecord>(tr, db.LayerTableId, InsLayer);
                 var space = (BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForWrite);
                 var id = space.AppendEntity(br);
                 tr.AddNewlyCreatedDBObject(br, true);
@@ -130,29 +130,13 @@ namespace Braviro.Acad
                 try
                 {
                     side.ReadDwgFile(file, FileShare.Read, true, "");
-                    using (var c = new DbCopy(side, db))
-                    {
-                        if (!copy(c)) return false;
-                        c.Commit();
-                        return true;
-                    }
                 }
                 catch (Autodesk.AutoCAD.Runtime.Exception)
                 {
                     return false;
                 }
+                return DbCopy.Run(side, db, copy);
             }
-        }
-
-        static string Layer(Transaction tr, Database db, string layer)
-        {
-            var lt = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForRead);
-            if (lt.Has(layer)) return layer;
-            lt.UpgradeOpen();
-            var rec = new LayerTableRecord { Name = layer };
-            lt.Add(rec);
-            tr.AddNewlyCreatedDBObject(rec, true);
-            return layer;
         }
 
         static double Metres(UnitsValue u)
@@ -178,17 +162,7 @@ namespace Braviro.Acad
         static bool Has(Database db, string name) { return !getBtrId(db, name).IsNull; }
 
         /// <summary>The block definition of that name, or ObjectId.Null.</summary>
-        public static ObjectId getBtrId(Database db, string name)
-        {
-            if (db == null || string.IsNullOrEmpty(name)) return ObjectId.Null;
-            using (var tr = db.TransactionManager.StartOpenCloseTransaction())
-            {
-                var bt = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);
-                var id = bt.Has(name) ? bt[name] : ObjectId.Null;
-                tr.Commit();
-                return id;
-            }
-        }
+        public static ObjectId getBtrId(Database db, string name) { return db == null ? ObjectId.Null : SymTbl.Record(db, db.BlockTableId, name); }
 
         public static bool hasBlock(Database db, string name, ref ObjectId id)
         {

@@ -12,14 +12,14 @@ namespace Braviro.Acad
     sealed class DbCopy : IDisposable
     {
         /// <summary>Properties that only repeat another one (copying them would undo it).</summary>
-        static readonly HashSet<string> aliases = new HashSet<string> { "ColorIndex", "Diameter", "HorizontalMode", "VerticalMode" };
+        static readonly HashSet<string> aliases = new HashSet<string> { "HorizontalMode", "VerticalMode" };
         static readonly RowType[] rowTypes = { RowType.DataRow, RowType.TitleRow, RowType.HeaderRow };
 
         readonly Database src, dest;
         readonly Transaction tr, srcTr;
         readonly Dictionary<ObjectId, ObjectId> map = new Dictionary<ObjectId, ObjectId>();
 
-        internal DbCopy(Database src, Database dest)
+        DbCopy(Database src, Database dest)
         {
             this.src = src;
             this.dest = dest;
@@ -27,7 +27,23 @@ namespace Braviro.Acad
             tr = dest.TransactionManager.StartTransaction();
         }
 
-        internal void Commit() { tr.Commit(); }
+        /// <summary>Runs copy from src into dest in one transaction, kept when copy succeeds; false when it fails or the drawing refuses it.</summary>
+        internal static bool Run(Database src, Database dest, Func<DbCopy, bool> copy)
+        {
+            try
+            {
+                using (var c = new DbCopy(src, dest))
+                {
+                    if (!copy(c)) return false;
+                    c.tr.Commit();
+                    return true;
+                }
+            }
+            catch (Autodesk.AutoCAD.Runtime.Exception)
+            {
+                return false;
+            }
+        }
 
         public void Dispose()
         {
@@ -215,7 +231,7 @@ namespace Braviro.Acad
             var xd = from.XData;
             if (xd == null) return;
             foreach (var tv in xd.AsArray().Where(v => v.TypeCode == (short)DxfCode.ExtendedDataRegAppName))
-                XdBase.RegisterApp(tr, dest, (string)tv.Value);
+                SymTbl.AddRecord<RegAppTableRecord>(tr, dest.RegAppTableId, (string)tv.Value);
             to.XData = xd;
         }
     }

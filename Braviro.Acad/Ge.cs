@@ -28,8 +28,6 @@ namespace Braviro.Acad
 
     public static class GeometryExtensions
     {
-        public static Point2d acutPolar(Point2d pt, double distance, double angle) { return Ge.acutPolar(pt, distance, angle); }
-
         public static Point2d Midpoint(Point2d a, Point2d b) { return Ge.Midpoint(a, b); }
     }
 
@@ -62,12 +60,8 @@ namespace Braviro.Acad
                     int n = pl.NumberOfVertices, segments = n < 2 ? 0 : pl.Closed ? n : n - 1;
                     for (int i = 0; i < segments; i++)
                     {
-                        var a = pl.GetPoint2dAt(i);
-                        var b = pl.GetPoint2dAt((i + 1) % n);
-                        double chord = a.GetDistanceTo(b), bulge = pl.GetBulgeAt(i);
-                        if (bulge == 0 || chord == 0) { lengths.Add(chord); continue; }
-                        double sweep = 4 * Math.Atan(Math.Abs(bulge));
-                        lengths.Add(chord / (2 * Math.Sin(sweep / 2)) * sweep);
+                        var type = pl.GetSegmentType(i);
+                        lengths.Add(type == SegmentType.Arc ? pl.GetArcSegment2dAt(i).Length : type == SegmentType.Line ? pl.GetLineSegment2dAt(i).Length : 0);
                     }
                 }
                 tr.Commit();

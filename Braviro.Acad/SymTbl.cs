@@ -73,10 +73,10 @@ namespace Braviro.Acad
         /// </summary>
         public static bool importTxtStyle(Database from, Database to) { return Import(from, to, c => c.ImportRecords(d => d.TextStyleTableId)); }
 
-        /// <summary>Copies every layer of from into to (with the linetypes they use); a layer to has already takes from's settings.</summary>
+        /// <summary>Copies every layer of from into to; a layer to has already takes from's settings.</summary>
         public static bool importLayer(Database from, Database to) { return Import(from, to, c => c.ImportRecords(d => d.LayerTableId)); }
 
-        /// <summary>Copies every dimension style of from into to (with the text styles they use).</summary>
+        /// <summary>Copies every dimension style of from into to; a style to has already takes from's settings.</summary>
         public static bool importDimStyle(Database from, Database to) { return Import(from, to, c => c.ImportRecords(d => d.DimStyleTableId)); }
 
         /// <summary>Copies every table style of from into to (with the text styles they use).</summary>
@@ -84,23 +84,11 @@ namespace Braviro.Acad
 
         static bool Import(Database from, Database to, Action<DbCopy> copy)
         {
-            if (from == null || to == null || from == to) return false;
-            try
-            {
-                using (var c = new DbCopy(from, to))
-                {
-                    copy(c);
-                    c.Commit();
-                }
-                return true;
-            }
-            catch (Autodesk.AutoCAD.Runtime.Exception)
-            {
-                return false;
-            }
+            return from != null && to != null && from != to && DbCopy.Run(from, to, c => { copy(c); return true; });
         }
 
-        static ObjectId Record(Database db, ObjectId tableId, string name)
+        /// <summary>The record of that name in the symbol table, or ObjectId.Null.</summary>
+        internal static ObjectId Record(Database db, ObjectId tableId, string name)
         {
             if (db == null || string.IsNullOrEmpty(name)) return ObjectId.Null;
             using (var tr = db.TransactionManager.StartOpenCloseTransaction())
@@ -110,6 +98,18 @@ namespace Braviro.Acad
                 tr.Commit();
                 return id;
             }
+        }
+
+        /// <summary>Adds a record of that name to the symbol table unless it has one; returns the name.</summary>
+        internal static string AddRecord<T>(Transaction tr, ObjectId tableId, string name) where T : SymbolTableRecord, new()
+        {
+            var table = (SymbolTable)tr.GetObject(tableId, OpenMode.ForRead);
+            if (table.Has(name)) return name;
+            table.UpgradeOpen();
+            var r = new T { Name = name };
+            table.Add(r);
+            tr.AddNewlyCreatedDBObject(r, true);
+            return name;
         }
 
         static bool Change<T>(ObjectId id, Action<T> change) where T : DBObject

@@ -13,16 +13,20 @@ namespace Braviro.Acad
         public static bool appendXData(ObjectId id, string app, string value)
         {
             if (id.IsNull || !id.IsValid || id.IsErased || string.IsNullOrEmpty(app)) return false;
+            SetXData(id, app, new TypedValue((int)DxfCode.ExtendedDataAsciiString, value ?? ""));
+            return true;
+        }
+
+        /// <summary>Sets the entity's extended data of app to the values (replacing what app had; other applications stay).</summary>
+        internal static void SetXData(ObjectId id, string app, params TypedValue[] values)
+        {
             var db = id.Database;
             using (var tr = db.TransactionManager.StartTransaction())
             {
-                XdBase.RegisterApp(tr, db, app);
-                var obj = tr.GetObject(id, OpenMode.ForWrite);
-                obj.XData = new ResultBuffer(new TypedValue((int)DxfCode.ExtendedDataRegAppName, app),
-                    new TypedValue((int)DxfCode.ExtendedDataAsciiString, value ?? ""));
+                SymTbl.AddRecord<RegAppTableRecord>(tr, db.RegAppTableId, app);
+                tr.GetObject(id, OpenMode.ForWrite).XData = new ResultBuffer(new[] { new TypedValue((int)DxfCode.ExtendedDataRegAppName, app) }.Concat(values).ToArray());
                 tr.Commit();
             }
-            return true;
         }
 
         /// <summary>The first string of the entity's extended data of app; false when it has none.</summary>
@@ -94,14 +98,7 @@ namespace Braviro.Acad
         /// <summary>The data of the Xrecord NOD/dict/item, or null.</summary>
         public static ResultBuffer getDicListItem(Database db, string dict, string item)
         {
-            if (db == null || string.IsNullOrEmpty(item)) return null;
-            using (var tr = db.TransactionManager.StartTransaction())
-            {
-                var d = Dictionaries.Open(tr, db, false, dict);
-                var xr = d == null || !d.Contains(item) ? null : tr.GetObject(d.GetAt(item), OpenMode.ForRead) as Xrecord;
-                tr.Commit();
-                return xr == null || xr.Data == null ? null : new ResultBuffer(xr.Data.AsArray());
-            }
+            return db == null || string.IsNullOrEmpty(item) ? null : Dictionaries.Get(db, item, dict);
         }
 
         /// <summary>Stores rb as the Xrecord NOD/dict/item, replacing the one there; false when the drawing refuses it.</summary>
@@ -110,15 +107,7 @@ namespace Braviro.Acad
             if (db == null || string.IsNullOrEmpty(item)) return false;
             try
             {
-                using (var tr = db.TransactionManager.StartTransaction())
-                {
-                    var d = Dictionaries.Open(tr, db, true, dict);
-                    d.UpgradeOpen();
-                    var xr = new Xrecord { Data = new ResultBuffer(rb == null ? new TypedValue[0] : rb.AsArray()) };
-                    d.SetAt(item, xr);
-                    tr.AddNewlyCreatedDBObject(xr, true);
-                    tr.Commit();
-                }
+                Dictionaries.Put(db, item, rb, dict);
                 return true;
             }
             catch (Autodesk.AutoCAD.Runtime.Exception)
@@ -152,6 +141,32 @@ namespace Braviro.Acad
                 d = sub;
             }
             return d;
+        }
+
+        /// <summary>The data of the Xrecord key of NOD/names[0]/…, or null.</summary>
+        internal static ResultBuffer Get(Database db, string key, params string[] names)
+        {
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                var d = Open(tr, db, false, names);
+                var xr = d == null || !d.Contains(key) ? null : tr.GetObject(d.GetAt(key), OpenMode.ForRead) as Xrecord;
+                tr.Commit();
+                return xr == null || xr.Data == null ? null : new ResultBuffer(xr.Data.AsArray());
+            }
+        }
+
+        /// <summary>Stores rb as the Xrecord key of NOD/names[0]/… (the dictionaries made as needed), replacing the one there.</summary>
+        internal static void Put(Database db, string key, ResultBuffer rb, params string[] names)
+        {
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                var d = Open(tr, db, true, names);
+                d.UpgradeOpen();
+                var xr = new Xrecord { Data = new ResultBuffer(rb == null ? new TypedValue[0] : rb.AsArray()) };
+                d.SetAt(key, xr);
+                tr.AddNewlyCreatedDBObject(xr, true);
+                tr.Commit();
+            }
         }
     }
 }

@@ -2,7 +2,6 @@
 // a drawing: an XdBase object is binary-serialized into an Xrecord of the named-object dictionary or
 // into an entity's extended data, and read back into an object of the same class.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -19,28 +18,14 @@ namespace Braviro.Acad
         const int ChunkSize = 127;
 
         /// <summary>Saves this object under NOD/dict/key.</summary>
-        public void setDicData(Database db, string dict, string key)
-        {
-            using (var tr = db.TransactionManager.StartTransaction())
-            {
-                var d = SubDictionary(tr, db.NamedObjectsDictionaryId, dict, true);
-                d.SetAt(key, new Xrecord { Data = ToChunks(DxfCode.BinaryChunk) });
-                tr.Commit();
-            }
-        }
+        public void setDicData(Database db, string dict, string key) { Dictionaries.Put(db, key, ToChunks(DxfCode.BinaryChunk), dict); }
 
         /// <summary>Saves this object as element key of the list NOD/dict/list; false when the drawing refuses it.</summary>
         public bool setDicListElem(Database db, string dict, string list, string key)
         {
             try
             {
-                using (var tr = db.TransactionManager.StartTransaction())
-                {
-                    var d = SubDictionary(tr, db.NamedObjectsDictionaryId, dict, true);
-                    d = SubDictionary(tr, d.ObjectId, list, true);
-                    d.SetAt(key, new Xrecord { Data = ToChunks(DxfCode.BinaryChunk) });
-                    tr.Commit();
-                }
+                Dictionaries.Put(db, key, ToChunks(DxfCode.BinaryChunk), dict, list);
                 return true;
             }
             catch (Autodesk.AutoCAD.Runtime.Exception)
@@ -54,17 +39,7 @@ namespace Braviro.Acad
         {
             try
             {
-                var db = id.Database;
-                using (var tr = db.TransactionManager.StartTransaction())
-                {
-                    RegisterApp(tr, db, app);
-                    var obj = tr.GetObject(id, OpenMode.ForWrite);
-                    var rb = ToChunks(DxfCode.ExtendedDataBinaryChunk);
-                    var values = new List<TypedValue> { new TypedValue((int)DxfCode.ExtendedDataRegAppName, app) };
-                    values.AddRange(rb.AsArray());
-                    obj.XData = new ResultBuffer(values.ToArray());
-                    tr.Commit();
-                }
+                XData.SetXData(id, app, ToChunks(DxfCode.ExtendedDataBinaryChunk).AsArray());
                 return true;
             }
             catch (Autodesk.AutoCAD.Runtime.Exception)
@@ -74,29 +49,10 @@ namespace Braviro.Acad
         }
 
         /// <summary>The object stored under NOD/dict/key, or null when there is none or it cannot be read.</summary>
-        public static object getDicData(Database db, string dict, string key, string assmName)
-        {
-            using (var tr = db.TransactionManager.StartTransaction())
-            {
-                var d = SubDictionary(tr, db.NamedObjectsDictionaryId, dict, false);
-                var result = d == null ? null : ReadRecord(tr, d, key, assmName);
-                tr.Commit();
-                return result;
-            }
-        }
+        public static object getDicData(Database db, string dict, string key, string assmName) { return FromChunks(Dictionaries.Get(db, key, dict), assmName); }
 
         /// <summary>The element key of the list NOD/dict/list, or null.</summary>
-        public static object getDicListElem(Database db, string dict, string list, string key, string assmName)
-        {
-            using (var tr = db.TransactionManager.StartTransaction())
-            {
-                var d = SubDictionary(tr, db.NamedObjectsDictionaryId, dict, false);
-                if (d != null) d = SubDictionary(tr, d.ObjectId, list, false);
-                var result = d == null ? null : ReadRecord(tr, d, key, assmName);
-                tr.Commit();
-                return result;
-            }
-        }
+        public static object getDicListElem(Database db, string dict, string list, string key, string assmName) { return FromChunks(Dictionaries.Get(db, key, dict, list), assmName); }
 
         /// <summary>The object stored in the entity's extended data under app, or null.</summary>
         public static object XdNewFromEntity(ObjectId id, string app, string assmName)
@@ -105,37 +61,8 @@ namespace Braviro.Acad
             {
                 var rb = tr.GetObject(id, OpenMode.ForRead).GetXDataForApplication(app);
                 tr.Commit();
-                return rb == null ? null : FromChunks(rb, assmName);
+                return FromChunks(rb, assmName);
             }
-        }
-
-        static DBDictionary SubDictionary(Transaction tr, ObjectId parentId, string name, bool create)
-        {
-            var parent = (DBDictionary)tr.GetObject(parentId, OpenMode.ForRead);
-            if (parent.Contains(name)) return tr.GetObject(parent.GetAt(name), OpenMode.ForRead) as DBDictionary;
-            if (!create) return null;
-            parent.UpgradeOpen();
-            var d = new DBDictionary();
-            parent.SetAt(name, d);
-            tr.AddNewlyCreatedDBObject(d, true);
-            return d;
-        }
-
-        static object ReadRecord(Transaction tr, DBDictionary d, string key, string assmName)
-        {
-            if (!d.Contains(key)) return null;
-            var xr = tr.GetObject(d.GetAt(key), OpenMode.ForRead) as Xrecord;
-            return xr == null || xr.Data == null ? null : FromChunks(xr.Data, assmName);
-        }
-
-        internal static void RegisterApp(Transaction tr, Database db, string app)
-        {
-            var table = (RegAppTable)tr.GetObject(db.RegAppTableId, OpenMode.ForRead);
-            if (table.Has(app)) return;
-            table.UpgradeOpen();
-            var r = new RegAppTableRecord { Name = app };
-            table.Add(r);
-            tr.AddNewlyCreatedDBObject(r, true);
         }
 
         ResultBuffer ToChunks(DxfCode code)
@@ -154,7 +81,7 @@ namespace Braviro.Acad
 
         static object FromChunks(ResultBuffer rb, string assmName)
         {
-            var bytes = rb.AsArray().Where(v => v.Value is byte[]).SelectMany(v => (byte[])v.Value).ToArray();
+            var bytes = rb == null ? new byte[0] : rb.AsArray().Where(v => v.Value is byte[]).SelectMany(v => (byte[])v.Value).ToArray();
             if (bytes.Length == 0) return null;
             try
             {

@@ -14,6 +14,8 @@ using LANTAVO.Main;
 using Xunit;
 using AcApp = Autodesk.AutoCAD.ApplicationServices.Application;
 
+using static Tests.Reflect;
+
 namespace Tests
 {
     /// <summary>
@@ -72,18 +74,6 @@ namespace Tests
             if (!form.IsDisposed) form.Dispose();
             Editor.Input = null;
             Editor.Output = Console.Out;
-        }
-
-        static object Get(object owner, string path)
-        {
-            foreach (var name in path.Split('.'))
-                owner = owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-            return owner;
-        }
-
-        static object Call(object owner, string method, params object[] args)
-        {
-            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(owner, args);
         }
 
         static IEnumerable<Control> All(Control parent)

@@ -216,8 +216,8 @@ namespace LANTAVO.Kiris
             bt = new Point2dCollection();
             bq = new Point3d(b, bs, 0);
             br = new Point3d(h, bs, 0);
-            PointListHelper.PushPoint<Point2dCollection>(bt, new Point2d(BeamPrompts.GetPointCoordinate(ref bq, 186, 201), BeamPrompts.GetPointCoordinate(ref bq, 98, 22)), 33, 103);
-            PointListHelper.PushPoint<Point2dCollection>(bt, new Point2d(BeamPrompts.GetPointCoordinate(ref br, 934, 981), BeamPrompts.GetPointCoordinate(ref br, 48, 68)), 170, 236);
+            PointListHelper.AddPoint<Point2dCollection>(bt, new Point2d(BeamPrompts.GetPointCoordinate(ref bq, 186, 201), BeamPrompts.GetPointCoordinate(ref bq, 98, 22)), 33, 103);
+            PointListHelper.AddPoint<Point2dCollection>(bt, new Point2d(BeamPrompts.GetPointCoordinate(ref br, 934, 981), BeamPrompts.GetPointCoordinate(ref br, 48, 68)), 170, 236);
 
             // The span between the two label points is the length used for the stirrup count.
             bx = Section.DistanceBetween(ref bq, br, 815, 770);

@@ -275,7 +275,7 @@ namespace LANTAVO.Kiris
             // With more than one web row the quantity text shows rows and bars per row; otherwise
             // it shows the plain count.
             if (b.govNOR > 1)
-                demir.QtyLabel = fBar.FormatString(LookupCachedString(26553060, typeof(Section.BlockHost), 4), b.govNOR, BeamPrompts.GetQuantity(demir, 749, 650), 800, 884);
+                demir.QtyLabel = DicHelpers.FormatText(LookupCachedString(26553060, typeof(Section.BlockHost), 4), b.govNOR, BeamPrompts.GetQuantity(demir, 749, 650), 800, 884);
             else
                 demir.QtyLabel = demir.Qty.ToString();
 

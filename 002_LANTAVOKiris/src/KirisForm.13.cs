@@ -1,6 +1,5 @@
 using Autodesk.AutoCAD.Geometry;
 using LANTAVO.Main;
-using LANTAVO.Main;
 using System.Linq;
 using System.Windows.Forms;
 

@@ -48,7 +48,7 @@ namespace LANTAVO.Kiris {
             if (count <= 1) {
                 rebar.QtyLabel = BeamPrompts.GetQuantity(rebar, 978, 949).ToString();
             } else {
-                rebar.QtyLabel = fBar.FormatString(LookupCachedString(26553057, typeof(Resources2.ResourceKey), 1), count, BeamPrompts.GetQuantity(rebar, 498, 405), 373, 289);
+                rebar.QtyLabel = DicHelpers.FormatText(LookupCachedString(26553057, typeof(Resources2.ResourceKey), 1), count, BeamPrompts.GetQuantity(rebar, 498, 405), 373, 289);
             }
             AddBoundary(points, rebar, layer, KirisHelper.ReadProjectFlags(ProjectGlobals.CurrentProject, 51, 'n'), axisSettings.showText);
             rebar.govRows = count;
@@ -111,7 +111,7 @@ namespace LANTAVO.Kiris {
                     // assignment, whatever the right-side match was.
                     axisSettings.CurrentKiris = leftBeam;
                 } else {
-                    rightBeam = selectedKirises.FirstOrDefault(closure.MatchesRightTargetPlain);
+                    rightBeam = selectedKirises.First(closure.MatchesRightTargetPlain);
                     axisSettings.CurrentKiris = rightBeam;
                 }
                 // When no beam matches the left side, leftBeam is null and is passed on as null.
@@ -121,10 +121,10 @@ namespace LANTAVO.Kiris {
                 axisSettings.CurrentKiris = leftBeam;
                 axisSettings.CurrentKiris = axisSettings.CurrentKiris;
                 if (axisSettings.active) {
-                    TryBuildDimensions(closure.Target, leftBeam, rightBeam, isFirst, isLast, ref sectionCount);
+                    TryBuildDimensions(closure.Target, rightBeam, leftBeam, isFirst, isLast, ref sectionCount);
                 }
                 if (flipSide) {
-                    CalculateRebarLayout(closure.Target, leftBeam, rightBeam, isFirst, isLast);
+                    CalculateRebarLayout(closure.Target, rightBeam, leftBeam, isFirst, isLast);
                 }
             }
             return true;

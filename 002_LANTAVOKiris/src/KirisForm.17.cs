@@ -1,6 +1,5 @@
 using Autodesk.AutoCAD.Geometry;
 using LANTAVO.Main;
-using LANTAVO.Main;
 using System.Windows.Forms;
 
 namespace LANTAVO.Kiris
@@ -85,7 +84,7 @@ namespace LANTAVO.Kiris
         // A short anchorage is replaced by a bent end at the right face, with its own dimension.
         if (widthA < span)
         {
-          PointListHelper.TrimPoints(points, 914, 'ψ');
+          PointListHelper.ClearPoints(points, 914, 'ψ');
           x = axisSettings.AxisPositions[kiris.AksL] + kiris.S2BL - demir.Dia * unitA;
           points.Add(new Point2d(x, y));
           index = 1;

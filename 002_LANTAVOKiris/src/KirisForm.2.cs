@@ -16,7 +16,7 @@ namespace LANTAVO.Kiris
 			distanceList.Clear();
 			// If the stored spacing string cannot be split, the list stays empty because it was
 			// cleared first.
-			if (!cmdKiris.SplitStringList<string>(ProjectGlobals.CurrentProject.MGYuv, ';', ref values, 348, 'ĺ'))
+			if (!App.Icons.FlagState.SplitStringList<string>(ProjectGlobals.CurrentProject.MGYuv, ';', ref values, 348, 'ĺ'))
 			{
 				return;
 			}

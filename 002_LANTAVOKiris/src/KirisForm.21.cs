@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using LANTAVO.Main;
-using LANTAVO.Main;
 using Braviro.Acad;
 using Autodesk.AutoCAD.Geometry;
 

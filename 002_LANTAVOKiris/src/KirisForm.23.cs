@@ -26,7 +26,7 @@ namespace LANTAVO.Kiris
             // The bar sits at the beam's bottom face, raised by the cover-type setting.
             y = elevation - beam.h + axisSettings.Cover;
             x = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 844, 831) + nextBeam.X - rebar.Dia * factor + nextBeam.S2BL;
-            PointListHelper.Ⴗ(points, new Point2d(x, y), 86, 16);
+            PointListHelper.AddPoint(points, new Point2d(x, y), 86, 16);
 
             var axisX = axisSettings.AxisPositions[nextBeam.AksR];
             var barLength = rebar.Dia * factor;
@@ -34,7 +34,7 @@ namespace LANTAVO.Kiris
             // axis, less its S1BR.
             x = axisX + barLength - nextBeam.S1BR;
 
-            PointListHelper.Ⴗ(points, new Point2d(x, y), 437, 499);
+            PointListHelper.AddPoint(points, new Point2d(x, y), 437, 499);
             // Rounding runs before the dimension so the drawn dimension starts from the rounded
             // first point.
             KirisHelper.TryRoundBarLength(ref points, axisSettings.Scale, true, Dir.Right, 72, 77);

@@ -146,7 +146,7 @@ namespace LANTAVO.Kiris
             if (bv <= 1)
                 bp.QtyLabel = BeamPrompts.GetQuantity<CLD>(bp, 884, 787).ToString();
             else
-                bp.QtyLabel = fBar.FormatString<object, string, object>(LookupCachedString(26553064, typeof(KirisForm.AksClosure), 8), (object)bv, (object)BeamPrompts.GetQuantity<CLD>(bp, 266, 365), 143, 219);
+                bp.QtyLabel = LANTAVO.Main.DicHelpers.FormatText<object, string, object>(LookupCachedString(26553064, typeof(KirisForm.AksClosure), 8), (object)bv, (object)BeamPrompts.GetQuantity<CLD>(bp, 266, 365), 143, 219);
             AddBoundary(bx, bp, LANTAVO.Main.ProjectGlobals.LAYS[5], KirisHelper.ReadProjectFlags<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 1019, 'Φ'), axisSettings.showText);
             bp.govRows = bv;
             br = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 278, 354) - bs * bv;

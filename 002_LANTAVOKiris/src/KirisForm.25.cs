@@ -1,7 +1,6 @@
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.DatabaseServices;
 using LANTAVO.Main;
-using LANTAVO.Main;
 
 
 namespace LANTAVO.Kiris
@@ -55,7 +54,7 @@ namespace LANTAVO.Kiris
 				}
 			}
 
-			PointListHelper.InsertPoint(ps, new Point2d(px, py), 223, 153);
+			PointListHelper.AddPoint(ps, new Point2d(px, py), 223, 153);
 
 			if (h.MesnR == OturmaTipi.Console)
 			{
@@ -95,10 +94,10 @@ namespace LANTAVO.Kiris
 
 			py = h1;
 			px = axisSettings.AxisPositions[b.AksR] - ad.Dia * Ad1 + h.S2BL;
-			PointListHelper.InsertPoint(ps, new Point2d(px, py), 523, 589);
+			PointListHelper.AddPoint(ps, new Point2d(px, py), 523, 589);
 
 			px = axisSettings.AxisPositions[h.AksR] + ad.Dia * Ad1 - h.S1BR;
-			PointListHelper.InsertPoint(ps, new Point2d(px, py), 31, 89);
+			PointListHelper.AddPoint(ps, new Point2d(px, py), 31, 89);
 
 			// Rounding comes after both points are inserted because it works on the finished point
 			// list.
@@ -327,9 +326,9 @@ namespace LANTAVO.Kiris
 			// d1 steps the start inward by one cover layer. It is zeroed when the left end
 			// anchors, so the right end is not shifted twice.
 			px += d2 - d1;
-			PointListHelper.InsertPoint(@as, new Point2d(px, py), 961, 903);
+			PointListHelper.AddPoint(@as, new Point2d(px, py), 961, 903);
 			py += b.h - axisSettings.Cover * 2;
-			PointListHelper.InsertPoint(@as, new Point2d(px, py), 290, 356);
+			PointListHelper.AddPoint(@as, new Point2d(px, py), 290, 356);
 
 			if (b.MesnL != OturmaTipi.Console)
 			{
@@ -371,7 +370,7 @@ namespace LANTAVO.Kiris
 				}
 			}
 
-			PointListHelper.InsertPoint(@as, new Point2d(px, py), 461, 395);
+			PointListHelper.AddPoint(@as, new Point2d(px, py), 461, 395);
 			py = s - (b.h - axisSettings.Cover);
 
 			if (gV == 3)

@@ -5,7 +5,6 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using System.Windows.Forms;
 using LANTAVO.Main;
-using LANTAVO.Main;
 
 namespace LANTAVO.Kiris
 {

@@ -20,8 +20,8 @@ namespace LANTAVO.Kiris
                 12, FontStyle.Italic);
             SolidBrush irm = new SolidBrush(ResolveColor(362, 'ľ'));
             StringFormat m = new StringFormat();
-            fCopyMainAxis.SetAlignment(m, StringAlignment.Center, 'A', 'K');
-            Section.SetLineAlignment(m, StringAlignment.Far, 109, 47);
+            SecDntJig.SetAlignment(m, StringAlignment.Center, 'A', 'K');
+            BalonJig.SetLineAlignment(m, StringAlignment.Far, 109, 47);
             float x = 0f, y = 0f;
             string PenH;
             if (SelectedKiris == null)
@@ -93,7 +93,7 @@ namespace LANTAVO.Kiris
                     x = 111;
                     break;
             }
-            Section.DrawTextAt<string, StringFormat, Brush, Graphics, Font>(g, HasilK, arialB, irm, xH, yH, m, 678, 699);
+            DicHelpers.DrawText<string, Font, Brush, Graphics, StringFormat>(g, HasilK, arialB, irm, xH, yH, m, 678, 699);
             // The translation uses the visible clip height, so after rotating by 270 degrees the
             // label's x runs up from the bottom edge and its y runs rightward.
             RectangleF bounds = BeamPrompts.GetVisibleBounds(g, '[', 41);
@@ -116,8 +116,8 @@ namespace LANTAVO.Kiris
             Font arialB = new Font(LookupCachedString(26550551, typeof(LabelStrings), 3), 12, FontStyle.Italic);
             SolidBrush irm = new SolidBrush(ResolveColor(27, 'O'));
             StringFormat m = new StringFormat();
-            fCopyMainAxis.SetAlignment(m, StringAlignment.Center, 'ţ', 'ũ');
-            Section.SetLineAlignment(m, StringAlignment.Far, 911, 973);
+            SecDntJig.SetAlignment(m, StringAlignment.Center, 'ţ', 'ũ');
+            BalonJig.SetLineAlignment(m, StringAlignment.Far, 911, 973);
             int x1 = 0, x2 = 0, x3 = 0, y = 0;
             string Hasil1D = LookupCachedString(26551019, typeof(KirisHelper.StringSource), 2);
             string Hasil2D = LookupCachedString(26551022, typeof(Section), 7);
@@ -165,9 +165,9 @@ namespace LANTAVO.Kiris
             // Alignment changes between calls because each of the three labels is anchored
             // differently to its x: near for the first, far for the second, centered for the
             // third.
-            fCopyMainAxis.SetAlignment(m, StringAlignment.Near, 'ȣ', 'ȩ');
-            Section.DrawTextAt<string, StringFormat, Brush, Graphics, Font>(g, Hasil1D, arialB, irm, x1, y, m, 402, 399);
-            fCopyMainAxis.SetAlignment(m, StringAlignment.Far, 'Ϊ', 'Π');
+            SecDntJig.SetAlignment(m, StringAlignment.Near, 'ȣ', 'ȩ');
+            DicHelpers.DrawText<string, Font, Brush, Graphics, StringFormat>(g, Hasil1D, arialB, irm, x1, y, m, 402, 399);
+            SecDntJig.SetAlignment(m, StringAlignment.Far, 'Ϊ', 'Π');
             g.DrawString(Hasil2D, arialB, irm, x2, y, m);
             m.Alignment = StringAlignment.Center;
             g.DrawString(Hasila3D, arialB, irm, x3, y, m);
@@ -181,8 +181,8 @@ namespace LANTAVO.Kiris
             Font arialB = new Font(LookupCachedString(26550544, typeof(KirisFilter), 4), 12, FontStyle.Italic);
             SolidBrush irm = new SolidBrush(ResolveColor(438, 'Ǣ'));
             StringFormat m = new StringFormat();
-            fCopyMainAxis.SetAlignment(m, StringAlignment.Center, 'ƴ', 'ƾ');
-            Section.SetLineAlignment(m, StringAlignment.Far, 695, 757);
+            SecDntJig.SetAlignment(m, StringAlignment.Center, 'ƴ', 'ƾ');
+            BalonJig.SetLineAlignment(m, StringAlignment.Far, 695, 757);
             int x1 = 0, x2 = 0, x3 = 0, y = 0;
             double h2H = 0, db = 0, LcN = 0;
             string GG1, G;
@@ -232,7 +232,7 @@ namespace LANTAVO.Kiris
                     y = 169;
                     break;
             }
-            Section.DrawTextAt<string, StringFormat, Brush, Graphics, Font>(g, GG1, arialB, irm, x1, y, m, 171, 182);
+            DicHelpers.DrawText<string, Font, Brush, Graphics, StringFormat>(g, GG1, arialB, irm, x1, y, m, 171, 182);
             g.DrawString(GG1, arialB, irm, x2, y, m);
             g.DrawString(G, arialB, irm, x3, y, m);
         }
@@ -241,8 +241,8 @@ namespace LANTAVO.Kiris
             Font arialB = new Font(LookupCachedString(26550550, typeof(Kiris), 2), 12, FontStyle.Italic);
             SolidBrush irm = new SolidBrush(ResolveColor(620, 'ȸ'));
             StringFormat m = new StringFormat();
-            fCopyMainAxis.SetAlignment(m, StringAlignment.Center, 'ʥ', 'ʯ');
-            Section.SetLineAlignment(m, StringAlignment.Far, 789, 855);
+            SecDntJig.SetAlignment(m, StringAlignment.Center, 'ʥ', 'ʯ');
+            BalonJig.SetLineAlignment(m, StringAlignment.Far, 789, 855);
             float y = 0, x = 0;
             double value;
             // A null selection is treated like a zero height.

@@ -15,8 +15,8 @@ namespace LANTAVO.Kiris
             StringFormat format = new StringFormat();
             // Labels are centred vertically and far-aligned horizontally, so each X marks the
             // right end of its text.
-            fCopyMainAxis.SetLineAlignment<StringFormat>(format, StringAlignment.Center, 'Œ', 'Ř');
-            Section.SetAlignment<StringFormat>(format, StringAlignment.Far, 598, 532);
+            BalonJig.SetLineAlignment<StringFormat>(format, StringAlignment.Center, 'Œ', 'Ř');
+            SecDntJig.SetAlignment<StringFormat>(format, StringAlignment.Far, 598, 532);
 
             int upperY = 0, lowerY = 0;
             int leftX1 = 0, leftX2 = 0, rightX1 = 0, rightX2 = 0;
@@ -114,13 +114,13 @@ namespace LANTAVO.Kiris
             // When s is set, the upper labels are skipped and only the bottom row is drawn.
             if (!s)
             {
-                Section.DrawText<string, StringFormat, Brush, Graphics, Font>(h, s1UpperLeft, font, brush, leftX1, upperY, format, 966, 987);
-                Section.DrawText<string, StringFormat, Brush, Graphics, Font>(h, s1UpperRight, font, brush, rightX1, upperY, format, 763, 742);
-                Section.DrawText<string, StringFormat, Brush, Graphics, Font>(h, s2UpperLeft, font, brush, leftX2, upperY, format, 459, 470);
-                Section.DrawText<string, StringFormat, Brush, Graphics, Font>(h, s2UpperRight, font, brush, rightX2, upperY, format, 106, 119);
+                DicHelpers.DrawText<string, Font, Brush, Graphics, StringFormat>(h, s1UpperLeft, font, brush, leftX1, upperY, format, 966, 987);
+                DicHelpers.DrawText<string, Font, Brush, Graphics, StringFormat>(h, s1UpperRight, font, brush, rightX1, upperY, format, 763, 742);
+                DicHelpers.DrawText<string, Font, Brush, Graphics, StringFormat>(h, s2UpperLeft, font, brush, leftX2, upperY, format, 459, 470);
+                DicHelpers.DrawText<string, Font, Brush, Graphics, StringFormat>(h, s2UpperRight, font, brush, rightX2, upperY, format, 106, 119);
             }
 
-            Section.DrawText<string, StringFormat, Brush, Graphics, Font>(h, s1BottomLeft, font, brush, leftX1, lowerY, format, 195, 222);
+            DicHelpers.DrawText<string, Font, Brush, Graphics, StringFormat>(h, s1BottomLeft, font, brush, leftX1, lowerY, format, 195, 222);
             h.DrawString(s1BottomRight, font, brush, (float)rightX1, (float)lowerY, format);
             h.DrawString(s2BottomLeft, font, brush, (float)leftX2, (float)lowerY, format);
             h.DrawString(s2BottomRight, font, brush, (float)rightX2, (float)lowerY, format);
@@ -136,8 +136,8 @@ namespace LANTAVO.Kiris
             Font font = new Font(LookupCachedString(26550546, typeof(FallbackAxisMatcher), 6), 15f);
             SolidBrush brush = new SolidBrush(ResolveColor(238, 'º'));
             StringFormat format = new StringFormat();
-            fCopyMainAxis.SetLineAlignment<StringFormat>(format, StringAlignment.Near, 'ˁ', 'ˋ');
-            Section.SetAlignment<StringFormat>(format, StringAlignment.Far, 609, 547);
+            BalonJig.SetLineAlignment<StringFormat>(format, StringAlignment.Near, 'ˁ', 'ˋ');
+            SecDntJig.SetAlignment<StringFormat>(format, StringAlignment.Far, 609, 547);
             // The point starts at the origin, so any case that does not set it draws the text at
             // (0, 0).
             Point point = new Point(0, 0);
@@ -184,8 +184,8 @@ namespace LANTAVO.Kiris
             Font font = new Font(LookupCachedString(26550548, typeof(ElevationFontKey), 0), 18f);
             SolidBrush brush = new SolidBrush(ResolveColor(559, 'ɻ'));
             StringFormat format = new StringFormat();
-            fCopyMainAxis.SetLineAlignment<StringFormat>(format, StringAlignment.Center, '˴', '˾');
-            Section.SetAlignment<StringFormat>(format, StringAlignment.Center, 56, 122);
+            BalonJig.SetLineAlignment<StringFormat>(format, StringAlignment.Center, '˴', '˾');
+            SecDntJig.SetAlignment<StringFormat>(format, StringAlignment.Center, 56, 122);
 
             int firstX = 0, firstY = 19;
             int secondX = 0, secondY = 19;
@@ -241,7 +241,7 @@ namespace LANTAVO.Kiris
                     break;
             }
 
-            Section.DrawText<string, StringFormat, Brush, Graphics, Font>(h, title, font, brush, titleX, titleY, format, 812, 817);
+            DicHelpers.DrawText<string, Font, Brush, Graphics, StringFormat>(h, title, font, brush, titleX, titleY, format, 812, 817);
             h.DrawString(firstText, font, brush, (float)firstX, (float)firstY, format);
             // In cases 1 and 2, secondText keeps its placeholder and is drawn at X = 0.
             h.DrawString(secondText, font, brush, (float)secondX, (float)secondY, format);
@@ -315,7 +315,7 @@ namespace LANTAVO.Kiris
             if (EditedItem.b <= 0d)
             {
                 ShowMessageDialog<string, string>(LookupCachedString(26551188, typeof(ControlHelpers), 0), cmdKiris.DecodeString(null, 'ä', 660540259, 8), 54, 16);
-                cmdKiris.SelectAllText<TextBoxBase>(axisSettings.WidthTextBox, 'Ȧ', 'ȩ');
+                fLisans.SelectAllText<TextBoxBase>(axisSettings.WidthTextBox, 'Ȧ', 'ȩ');
                 BeamPrompts.TryFocusControl<Control>(axisSettings.WidthTextBox, 'Ǚ', 'Ɛ');
                 return false;
             }
@@ -324,7 +324,7 @@ namespace LANTAVO.Kiris
             if (EditedItem.h <= 0d)
             {
                 ShowMessageDialog<string, string>(LookupCachedString(26551184, typeof(Selectors), 4), cmdKiris.DecodeString(null, '\u0014', 660540268, 7), 48, 22);
-                cmdKiris.SelectAllText<TextBoxBase>(valueTextBox, 'Ǫ', 'ǥ');
+                fLisans.SelectAllText<TextBoxBase>(valueTextBox, 'Ǫ', 'ǥ');
                 valueTextBox.Focus();
                 return false;
             }

@@ -59,7 +59,7 @@ namespace LANTAVO.Kiris
             kod_strings = new StringCollection();
             // The picked text is split on spaces; at most two parts are accepted, and only the
             // first becomes the name.
-            cmdKiris.SplitStringList(kod, ' ', ref kod_strings, 226, '\u0084');
+            App.Icons.FlagState.SplitStringList(kod, ' ', ref kod_strings, 226, '\u0084');
 
             if (kod_strings.Count > 2)
             {

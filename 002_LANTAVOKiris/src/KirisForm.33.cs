@@ -102,7 +102,7 @@ namespace LANTAVO.Kiris
                 // The picked text is split on spaces. One word is read as the size itself; with
                 // two words the second is the size, as in a label "K101 30/60"; three or more
                 // words are rejected and the user picks again.
-                cmdKiris.SplitStringList(text, ' ', ref SS, 226, '\u0084');
+                App.Icons.FlagState.SplitStringList(text, ' ', ref SS, 226, '\u0084');
                 if (SS.Count > 2)
                 {
                     ed.WriteMessage(cmdKiris.DecodeString(null, '\u0098', 660537878, 6));
@@ -133,15 +133,15 @@ namespace LANTAVO.Kiris
         bool TryParseDimensions(string G1, ref double x, ref double y)
         {
             StringCollection d = new StringCollection();
-            cmdKiris.SplitStringList(G1, '/', ref d, 638, 'Ș');
+            App.Icons.FlagState.SplitStringList(G1, '/', ref d, 638, 'Ș');
             if (d.Count < 2)
             {
-                cmdKiris.SplitStringList(G1, 'x', ref d, 65, '\'');
+                App.Icons.FlagState.SplitStringList(G1, 'x', ref d, 65, '\'');
                 if (d.Count < 2)
                 {
-                    cmdKiris.SplitStringList(G1, 'X', ref d, 231, '\u0081');
+                    App.Icons.FlagState.SplitStringList(G1, 'X', ref d, 231, '\u0081');
                     if (d.Count < 2)
-                        cmdKiris.SplitStringList(G1, '-', ref d, 285, 'Ż');
+                        App.Icons.FlagState.SplitStringList(G1, '-', ref d, 285, 'Ż');
                 }
             }
             if (d.Count < 2)

@@ -23,7 +23,7 @@ namespace LANTAVO.Kiris
 					copy.MainAxis = destinationAxis;
 					// Each copy gets a new name built from the destination axis and the source
 					// beam's name, so copies on different axes stay apart.
-					copy.Name = fBar.FormatString<object, string, object>(cmdKiris.DecodeString(null, 'û', 660537373, 0), destinationAxis, current.Name, 872, 828);
+					copy.Name = DicHelpers.FormatText<object, string, object>(cmdKiris.DecodeString(null, 'û', 660537373, 0), destinationAxis, current.Name, 872, 828);
 					KIRS.Add(copy);
 				}
 				return true;
@@ -100,10 +100,10 @@ namespace LANTAVO.Kiris
 			// - 1). Otherwise the edited values are used only if the inputs validate.
 			if (rowIndex > 0)
 			{
-				SelectedKiris.Elev = KirisHelper.ConvertToDouble<object>(BeamPrompts.GetCellValue<DataGridViewCell>(GetGridCell<DataGridView, string>(axisSettings.Grid, cmdKiris.DecodeString(null, '£', 660541144, 4), rowIndex - 1, 950, 909), 914, 1001), 711, 673);
+				SelectedKiris.Elev = LayProp.ParseDouble<object>(BeamPrompts.GetCellValue<DataGridViewCell>(GetGridCell<DataGridView, string>(axisSettings.Grid, cmdKiris.DecodeString(null, '£', 660541144, 4), rowIndex - 1, 950, 909), 914, 1001), 711, 673);
 				SelectedKiris.BenzerAdet = EditedItem.BenzerAdet;
-				SelectedKiris.b = KirisHelper.ConvertToDouble<object>(BeamPrompts.GetCellValue<DataGridViewCell>(GetGridCell<DataGridView, string>(axisSettings.Grid, cmdKiris.DecodeString(null, '#', 660539738, 4), rowIndex - 1, 107, 80), 902, 1021), 1001, 911);
-				SelectedKiris.h = KirisHelper.ConvertToDouble<object>(BeamPrompts.GetCellValue<DataGridViewCell>(GetGridCell<DataGridView, string>(axisSettings.Grid, LookupCachedString(26550642, typeof(AxisNameChecker), 0), rowIndex - 1, 774, 829), 285, 358), 530, 628);
+				SelectedKiris.b = LayProp.ParseDouble<object>(BeamPrompts.GetCellValue<DataGridViewCell>(GetGridCell<DataGridView, string>(axisSettings.Grid, cmdKiris.DecodeString(null, '#', 660539738, 4), rowIndex - 1, 107, 80), 902, 1021), 1001, 911);
+				SelectedKiris.h = LayProp.ParseDouble<object>(BeamPrompts.GetCellValue<DataGridViewCell>(GetGridCell<DataGridView, string>(axisSettings.Grid, LookupCachedString(26550642, typeof(AxisNameChecker), 0), rowIndex - 1, 774, 829), 285, 358), 530, 628);
 			}
 			else if (ValidateInputs())
 			{

@@ -103,7 +103,7 @@ namespace LANTAVO.Kiris
             }
             catch (System.Exception ccc)
             {
-                fEtriye.ShowMessageBox(ControlHelpers.GetExceptionMessage(ccc, 276, 'Ġ'), 296, 325);
+                StringTables.ShowMessage(ControlHelpers.GetExceptionMessage(ccc, 276, 'Ġ'), 296, 325);
             }
             if (result != DialogResult.OK)
             {
@@ -115,7 +115,7 @@ namespace LANTAVO.Kiris
             // before building main axes from it.
             if (this.aksList.Count <= 0)
             {
-                fEtriye.ShowMessageBox(LookupCachedString(26554185, typeof(Section.DemirPredicates), 7), 238, 131);
+                StringTables.ShowMessage(LookupCachedString(26554185, typeof(Section.DemirPredicates), 7), 238, 131);
                 return false;
             }
             Utils.getMainAxisList(this.aksList, this.axisSettings.MainAxes);

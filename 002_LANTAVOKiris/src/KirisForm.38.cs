@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using LANTAVO.Main;
-using LANTAVO.Main;
 using acamdg = Autodesk.AutoCAD.ApplicationServices;
 using adb = Autodesk.AutoCAD.DatabaseServices;
 

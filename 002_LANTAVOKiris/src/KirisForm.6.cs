@@ -181,7 +181,7 @@ namespace LANTAVO.Kiris
             BlockReference br = new BlockReference(new Point3d(0, 0, 0), bid);
             KirisMessages.SetScaleFactors(br, new Scale3d(width, height, 1), 510, 510);
             global::App.Icons.BlockPlacementJig bjig = new global::App.Icons.BlockPlacementJig(br);
-            PromptResult pr = KirisHelper.RunJigDrag(ControlHelpers.GetEditor(575, 622), bjig, '\u007F', 104);
+            PromptResult pr = EnglishHeaders.RunDrag(ControlHelpers.GetEditor(575, 622), bjig, '\u007F', 104);
 
             if (pr.Status != PromptStatus.OK)
                 return false;
@@ -230,14 +230,14 @@ namespace LANTAVO.Kiris
         {
             Database db = cmdKiris.GetDatabase(394, 'Ƃ');
             Point3d pS;
-            pS = fEtriye.GetPolarPoint(axisSettings.BasePoint, dist, 0, 188, 133);
+            pS = App.Icons.FlagState.PolarPoint(axisSettings.BasePoint, dist, 0, 188, 133);
             // Turn 90° (π/2 rad) from the column point to start the axis line 40 text units above
             // the base line.
-            pS = fEtriye.GetPolarPoint(pS, 40 * axisSettings.Scale, 1.5707963267948966, 52, 13);
+            pS = App.Icons.FlagState.PolarPoint(pS, 40 * axisSettings.Scale, 1.5707963267948966, 52, 13);
             Point3d sP;
             // Run the line straight down (3π/2 rad) by the full marker height, so it spans the
             // dimension and section area.
-            sP = fEtriye.GetPolarPoint(pS, alintYuksekligi, 4.71238898038469, 71, 126);
+            sP = App.Icons.FlagState.PolarPoint(pS, alintYuksekligi, 4.71238898038469, 71, 126);
             Line lin;
             lin = new Line(pS, sP);
             fCopyMainAxis.SetEntityLayer(lin, ProjectGlobals.LAYS[0], '½', '\u008B');

@@ -36,7 +36,7 @@ namespace LANTAVO.Kiris {
       // The label is shifted 25 scaled units to the right of the given point.
       cmdKiris.SetInsertPoint(blk, new Point3d(BeamPrompts.GetPointCoordinate(ref b, 655, 764) + 25d * axisSettings.Scale,
         BeamPrompts.GetPointCoordinate(ref b, 208, 164), 0d), 645, 'ʏ');
-      KirisHelper.SetBlockLayer(blk, ProjectGlobals.LAYS[19], 'ǫ', 414);
+      TableTemplate.SetInsertLayer(blk, ProjectGlobals.LAYS[19], 'ǫ', 414);
       if (!Section.PrepareAndInsertBlock(blk, '̡', 815))
         return false;
       blk.insert();
@@ -51,9 +51,9 @@ namespace LANTAVO.Kiris {
       // Adding a quarter turn places the text perpendicular to the side; the rotation below
       // removes it again so the text runs along the side.
       double Ang = KirisHelper.GetAngleBetweenPoints(P1, P2, 'Ñ', 213) + Math.PI / 2; // txt angle for side
-      P0 = fEtriye.GetPolarPoint(P0, 0.05 / ProjectGlobals.CurrentProject.UF, Ang, 719, 758); // txt pos
+      P0 = App.Icons.FlagState.PolarPoint(P0, 0.05 / ProjectGlobals.CurrentProject.UF, Ang, 719, 758); // txt pos
       DBText t = new DBText();
-      cmdKiris.SetJustify(t, AttachmentPoint.BaseCenter, 31, '}');
+      App.Icons.BlockPlacementJig.SetTextJustify(t, AttachmentPoint.BaseCenter, 31, '}');
       KirisMessages.SetPosition(t, P0, 963, 935);
       BeamPrompts.SetTextAlignmentPoint(t, P0, 'α', 941);
       BeamPrompts.SetTextHeight(t, Ht, 945, 934);
@@ -72,7 +72,7 @@ namespace LANTAVO.Kiris {
 
       // set text
       DBText t = new DBText();
-      cmdKiris.SetJustify(t, AttachmentPoint.BottomLeft, 506, 'Ƙ');
+      App.Icons.BlockPlacementJig.SetTextJustify(t, AttachmentPoint.BottomLeft, 506, 'Ƙ');
       KirisMessages.SetPosition(t, P, 419, 455);
       BeamPrompts.SetTextAlignmentPoint(t, P, '˸', 740);
       BeamPrompts.SetTextHeight(t, Ht, 837, 850);

@@ -73,7 +73,7 @@ namespace LANTAVO.Kiris
 
             // The offset point sits at a right angle to the P1-P2 line, at distance AykUz, on the
             // side chosen by the sign of Driy.
-            P3 = fEtriye.GetPolarPoint(P1, AykUz * Driy, Alfa + Math.PI * 0.5, 982, 1007);
+            P3 = App.Icons.FlagState.PolarPoint(P1, AykUz * Driy, Alfa + Math.PI * 0.5, 982, 1007);
             D = new RotatedDimension();
             fCopyMainAxis.SetEntityLayer<string, Entity>(D, Lay, 'ɺ', 'Ɍ');
 
@@ -82,7 +82,7 @@ namespace LANTAVO.Kiris
             fEtriye.SetDimensionPoints<RotatedDimension>(D, P3, 925, 994);
 
             if (DimText != null) SetDimensionText<Dimension, string>(D, DimText, 118, 67);
-            fEtriye.SetDimensionStyle<Dimension>(D, fBar.GetDimStyleIdByName<string, Database>(cmd.GetDatabase(152, '\u0090'), DimSt, 655, 680), 'ɔ', 570);
+            ABlock.SetDimensionStyle<Dimension>(D, fBar.GetDimStyleIdByName<string, Database>(cmd.GetDatabase(152, '\u0090'), DimSt, 655, 680), 'ɔ', 570);
             if (NoText)
                 D.DimensionText = LookupCachedString(26553004, typeof(Kiris), 3);
 

@@ -63,15 +63,18 @@ namespace LANTAVO.Kiris
             internal bool MatchesAksLeftNameChecked(CKiris k) { return k.AksL == Target.Name; }
         }
 
-        /// <summary>The beams starting (right of the axis) or ending (left of it) on the target axis.</summary>
+        /// <summary>
+        /// The beams whose right end (AksR) or left end (AksL) is the target axis: none ends on the
+        /// first axis and none starts on the last, the two cases TryBuildAxes checks for.
+        /// </summary>
         internal sealed class AxisClosure
         {
             internal CAks Target;
-            internal bool MatchesRightTarget(CKiris k) { return k.AksL == Target.Name; }
-            internal bool MatchesRightTargetChecked(CKiris k) { return k.AksL == Target.Name; }
-            internal bool MatchesRightTargetPlain(CKiris k) { return k.AksL == Target.Name; }
-            internal bool MatchesLeftTarget(CKiris k) { return k.AksR == Target.Name; }
-            internal bool MatchesLeftTargetChecked(CKiris k) { return k.AksR == Target.Name; }
+            internal bool MatchesRightTarget(CKiris k) { return k.AksR == Target.Name; }
+            internal bool MatchesRightTargetChecked(CKiris k) { return k.AksR == Target.Name; }
+            internal bool MatchesRightTargetPlain(CKiris k) { return k.AksR == Target.Name; }
+            internal bool MatchesLeftTarget(CKiris k) { return k.AksL == Target.Name; }
+            internal bool MatchesLeftTargetChecked(CKiris k) { return k.AksL == Target.Name; }
         }
 
         internal sealed class AksRightLeftFilter

@@ -1,6 +1,5 @@
 namespace LANTAVO.Kiris
 {
-	using LANTAVO.Main;
 	using Autodesk.AutoCAD.Geometry;
 	using System;
 	using System.Windows.Forms;
@@ -115,7 +114,7 @@ namespace LANTAVO.Kiris
 		{
 			Editor editor = GetActiveEditor('î', 228);
 			PromptPointOptions options = new PromptPointOptions(LookupCachedString(26552543, typeof(KirisHelper), 5));
-			PromptPointResult result = fEtriye.PromptForPoint<Editor, PromptPointOptions>(editor, options, 258, 369) as PromptPointResult;
+			PromptPointResult result = LabelSourceBase.PromptForPoint<PromptPointOptions, Editor>(editor, options, 258, 369) as PromptPointResult;
 			if (PointListHelper.GetStatus<PromptResult>(result, 969, 'Ψ') != PromptStatus.OK)
 				return false;
 			ObjectId blockId = default(ObjectId);
@@ -140,7 +139,7 @@ namespace LANTAVO.Kiris
 			try {
 				result = fCopyMainAxis.ShowCommonDialog<IWin32Window, CommonDialog>(dialog, this, 240, '\u0098');
 			} catch (Exception ex) {
-				fEtriye.ShowMessageBox<string>(ControlHelpers.GetExceptionMessage<Exception>(ex, 467, 'ǧ'), 866, 783);
+				StringTables.ShowMessage<string>(ControlHelpers.GetExceptionMessage<Exception>(ex, 467, 'ǧ'), 866, 783);
 			}
 			if (result != DialogResult.OK) {
 				fileName = LookupCachedString(26551019, typeof(KirisForm.DimStyleSourceA), 2);
@@ -166,7 +165,7 @@ namespace LANTAVO.Kiris
 				// check below turns that into a plain false.
 				KirisMessages.DisposeWrapper<Autodesk.AutoCAD.Runtime.DisposableWrapper>(database, 858, 782);
 				database = null;
-				fEtriye.ShowMessageBox<string>(ControlHelpers.GetExceptionMessage<Exception>(ex, 5, '1'), 34, 79);
+				StringTables.ShowMessage<string>(ControlHelpers.GetExceptionMessage<Exception>(ex, 5, '1'), 34, 79);
 			}
 			if (database == null)
 				return false;
@@ -185,7 +184,7 @@ namespace LANTAVO.Kiris
 				XdBase aks = aksList[i];
 				// Each record is stored under its list position as key, so the stored order
 				// follows aksList rather than Index.
-				fEtriye.SetXdDictionaryElement<string, XdBase, Database, string, string>(aks, database, cmdKiris.DecodeString(null, 'j', 660537992, 4), cmdKiris.DecodeString(null, 'A', 660539339, 6), i.ToString(), 781, 875);
+				DbReacKir.SetDictionaryListElement<string, XdBase, Database, string, string>(aks, database, cmdKiris.DecodeString(null, 'j', 660537992, 4), cmdKiris.DecodeString(null, 'A', 660539339, 6), i.ToString(), 781, 875);
 			}
 			return true;
 		}

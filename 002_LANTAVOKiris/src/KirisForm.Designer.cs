@@ -103,7 +103,7 @@ namespace LANTAVO.Kiris
             string layer = ProjectGlobals.LAYS[18];
             Point3d center;
             Point3d endPt;
-            center = endPt = PointListHelper.GetStartPoint(360, 340);
+            center = endPt = App.Icons.BlockPlacementJig.OriginPoint(360, 340);
             List<CAks> list = null;
             if (!Utils.getGrupAkses(this.aksList, this.selectedKirises.First(), this.selectedKirises.Last(), ref list))
             {
@@ -121,15 +121,15 @@ namespace LANTAVO.Kiris
                 axisOffset = matcher.NameEntry.Value - BeamPrompts.GetPointCoordinate(ref this.axisSettings.BasePoint, 463, 444);
                 if (item.S1U + item.S2U >= 0.1 * this.axisSettings.Scale)
                 {
-                    center = fEtriye.GetPolarPoint(this.axisSettings.BasePoint, axisOffset - gap - item.S1U, 0.0, 990, 999);
-                    center = fEtriye.GetPolarPoint(center, 0.2 / this.ElevationFactor, 1.5707963267948966, 193, 248);
-                    endPt = fEtriye.GetPolarPoint(center, item.S1U + item.S2U + 2.0 * gap, 0.0, 868, 861);
+                    center = App.Icons.FlagState.PolarPoint(this.axisSettings.BasePoint, axisOffset - gap - item.S1U, 0.0, 990, 999);
+                    center = App.Icons.FlagState.PolarPoint(center, 0.2 / this.ElevationFactor, 1.5707963267948966, 193, 248);
+                    endPt = App.Icons.FlagState.PolarPoint(center, item.S1U + item.S2U + 2.0 * gap, 0.0, 868, 861);
                     this.DrawLine(center, endPt, layer);
                 }
                 else
                 {
-                    center = fEtriye.GetPolarPoint(this.axisSettings.BasePoint, axisOffset - gap - item.S1A, 0.0, 77, 116);
-                    center = fEtriye.GetPolarPoint(center, 1.4 / this.ElevationFactor + this.baseOffset2, 4.71238898038469, 639, 582);
+                    center = App.Icons.FlagState.PolarPoint(this.axisSettings.BasePoint, axisOffset - gap - item.S1A, 0.0, 77, 116);
+                    center = App.Icons.FlagState.PolarPoint(center, 1.4 / this.ElevationFactor + this.baseOffset2, 4.71238898038469, 639, 582);
                     endPt = Braviro.Acad.Ge.acutPolar(center, item.S1A + item.S2A + 2.0 * gap, 0.0);
                     this.DrawLine(center, endPt, layer);
                 }

@@ -46,9 +46,9 @@ namespace LANTAVO.Kiris
             c.AxisGrid = NewGrid("AxisGrid", 10, 72, 560, 300);
             c.AxisGrid.ReadOnly = true;
             c.AxisGrid.AllowUserToAddRows = false;
-            summaryColumnOne = NewColumn("#", null);
-            summaryColumnTwo = NewColumn("Desc", null);
-            nameColumn2 = NewColumn("Name", null);
+            summaryColumnOne = NewColumn("summaryColumnOne", null);
+            summaryColumnTwo = NewColumn("summaryColumnTwo", null);
+            nameColumn2 = NewColumn("nameColumn2", null);
             ValueColumn = NewColumn(LookupCachedString(26550530, typeof(AxisNameChecker), 3), null);
             valueColumn2 = NewColumn(cmdKiris.DecodeString(null, 's', 660539788, 1), null);
             summaryColumnThree = NewColumn(LookupCachedString(26550537, typeof(KirisFilter), 0), null);
@@ -123,7 +123,7 @@ namespace LANTAVO.Kiris
             c.BarBeamText = NewTextBox("BarBeamText", 10, 10, 120, true);
             c.BarGrid = NewGrid("BarGrid", 10, 40, 760, 200);
             c.BarGrid.AllowUserToAddRows = false;
-            GroupColumn = NewColumn("Name", null);
+            GroupColumn = NewColumn("GroupColumn", null);
             GroupColumn.ReadOnly = true;
             c.BarGrid.Columns.Add(GroupColumn);
             foreach (string name in new[] {
@@ -167,7 +167,7 @@ namespace LANTAVO.Kiris
             cellPasteMenuItem.Text = "cellPasteMenuItem";
             EditMenuItem.DropDownItems.AddRange(new ToolStripItem[] { c.CopyItem, cellCopyMenuItem, cellPasteMenuItem });
             helpMenuItem.Name = "helpMenuItem";
-            helpMenuItem.Text = "?";
+            helpMenuItem.Text = "helpMenuItem";
             MainMenu.Name = "MainMenu";
             MainMenu.Items.AddRange(new ToolStripItem[] { EditMenuItem, helpMenuItem });
 

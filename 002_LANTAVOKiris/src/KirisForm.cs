@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using LANTAVO.Main;
-using LANTAVO.Main;
 
 namespace LANTAVO.Kiris
 {

@@ -1,8 +1,6 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using Braviro.Acad;
 using LANTAVO.Main;
@@ -26,11 +24,6 @@ namespace LANTAVO.Kiris
         internal static void SetProjectRevision<T0>(T0 project, char key1, char key2) where T0 : CProject
         {
             Utils.ArxSetRevision(project);
-        }
-
-        internal static Assembly GetTypeAssembly<T0>(T0 type, int key1, char key2) where T0 : Type
-        {
-            return type.Assembly;
         }
 
         /// <summary>
@@ -58,11 +51,6 @@ namespace LANTAVO.Kiris
         internal static DataGridViewColumn FindColumnByName<T0, T1>(T0 columns, T1 name, char key1, int key2) where T0 : DataGridViewColumnCollection where T1 : class
         {
             return columns[(string)(object)name];
-        }
-
-        internal static double ConvertToDouble<T0>(T0 value, int key1, int key2)
-        {
-            return Convert.ToDouble(value);
         }
 
         internal static CKiris CloneKiris<T0>(T0 kiris, int key1, int key2) where T0 : CKiris
@@ -124,16 +112,6 @@ namespace LANTAVO.Kiris
         internal static void SyncKirisToKesit(CKiris kiris, ref CKesit kesit, char key1, char key2)
         {
             Utils.setKiris2Kesit(kiris, ref kesit);
-        }
-
-        internal static PromptResult RunJigDrag(Editor editor, Jig jig, char key1, int key2)
-        {
-            return editor.Drag(jig);
-        }
-
-        internal static void SetBlockLayer(Block block, string layer, char key1, int key2)
-        {
-            block.InsLayer = layer;
         }
 
         internal static void SetBlockScale<T0>(T0 block, Scale3d scale, int key1, int key2) where T0 : Block

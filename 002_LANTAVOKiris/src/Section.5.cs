@@ -113,7 +113,7 @@ namespace LANTAVO.Kiris
             string supportPath = ProjectGlobals.SUPTPATH;
             string blockName = KirisForm.LookupCachedString(26551007, typeof(fEtriye), 5);
             CDemir demir;
-            if (!TryResolveDemir(DemirTipi.Etriye, out demir))
+            if (!TryResolveDemir(DemirTipi.Aciklik, out demir))
             {
                 return;
             }
@@ -157,7 +157,7 @@ namespace LANTAVO.Kiris
         }
         private void DrawGovernorBlock()
         {
-            Point3d point = PointListHelper.GetDefaultPoint(579, 639);
+            Point3d point = App.Icons.BlockPlacementJig.OriginPoint(579, 639);
             double firstRowY = 0d;
             Database database = cmdKiris.GetDatabase(308, 'ļ');
             string supportPath = ProjectGlobals.SUPTPATH;

@@ -214,7 +214,7 @@ namespace LANTAVO.Kiris
 			fCopyMainAxis.SetEntityLayer<string, Entity>(polyline, layer, '\u015A', '\u016C');
 			for (int i = 0; i < GetPointCount<Point2dCollection>(points, '\u0118', 317); i++)
 			{
-				PointListHelper.AddVertex<Polyline>(polyline, i, fBar.GetPoint<Point2dCollection>(points, i, 365, 374), 0.0, 0.0, 0.0, 850, '\u0327');
+				TableTemplate.AppendVertex<Polyline>(polyline, i, fBar.GetPoint<Point2dCollection>(points, i, 365, 374), 0.0, 0.0, 0.0, 850, '\u0327');
 			}
 			if (GetPointCount<Point2dCollection>(points, '\u029A', 703) > 2)
 			{
@@ -237,7 +237,7 @@ namespace LANTAVO.Kiris
 			Point3d point3d = new Point3d(BeamPrompts.GetPointCoordinate(ref this.context.Location, 345, 298), BeamPrompts.GetPointCoordinate(ref this.context.Location, 463, 443), BeamPrompts.GetPointZ(ref this.context.Location, 830, '\u030A'));
 			// The name underline spans the beam width plus 20 units. The label sits 30 units above
 			// the midpoint of that line, bottom-centre attached.
-			Point3d point3d2 = fEtriye.GetPolarPoint(point3d, this.kiris.b + 20.0 * this.context.Offset, 0.0, 569, 512);
+			Point3d point3d2 = App.Icons.FlagState.PolarPoint(point3d, this.kiris.b + 20.0 * this.context.Offset, 0.0, 569, 512);
 			this.CreateLine(point3d, point3d2, layer);
 			point3d = fBar.GetMidpoint(point3d, point3d2, '\u01B1', '\u01E1');
 			Vector3d vector3d = KirisForm.GetXAxisVector(372, '\u0112');
@@ -246,14 +246,14 @@ namespace LANTAVO.Kiris
 			point3d = PointListHelper.Displace(point3d, vector3d, 804, 808);
 			object text = fCopyMainAxis.FormatText<string, object>(cmdKiris.DecodeString(null, '7', 660539853, 4), this.kiris.SectionName, 1022, '\u03FC');
 			this.AddValueText(point3d, AttachmentPoint.BottomCenter, height, text as string);
-			point3d = fEtriye.GetPolarPoint(this.context.Location, 12.0 * this.context.Offset, 4.71238898038469, 414, 423);
-			point3d2 = fEtriye.GetPolarPoint(point3d, 10.0 * this.context.Offset, 0.0, 62, 7);
+			point3d = App.Icons.FlagState.PolarPoint(this.context.Location, 12.0 * this.context.Offset, 4.71238898038469, 414, 423);
+			point3d2 = App.Icons.FlagState.PolarPoint(point3d, 10.0 * this.context.Offset, 0.0, 62, 7);
 			this.CreateLine(point3d, point3d2, layer);
 			// The outline's vertical edges are shortened by 0.12 divided by Length, which ties
 			// this inset to the drawing's length unit.
-			point3d = fEtriye.GetPolarPoint(point3d2, this.kiris.h - 0.12 / this.context.Length, 4.71238898038469, 334, 375);
+			point3d = App.Icons.FlagState.PolarPoint(point3d2, this.kiris.h - 0.12 / this.context.Length, 4.71238898038469, 334, 375);
 			this.CreateLine(point3d2, point3d, layer);
-			point3d2 = fEtriye.GetPolarPoint(point3d, this.kiris.b, 0.0, 388, 445);
+			point3d2 = App.Icons.FlagState.PolarPoint(point3d, this.kiris.b, 0.0, 388, 445);
 			this.CreateLine(point3d, point3d2, layer);
 			point3d = Braviro.Acad.Ge.acutPolar(point3d2, this.kiris.h - 0.12 / this.context.Length, 1.5707963267948966);
 			this.CreateLine(point3d2, point3d, layer);
@@ -268,14 +268,14 @@ namespace LANTAVO.Kiris
 			double num = BeamPrompts.GetPointCoordinate(ref this.context.Location, 97, 18) + 0.1 / this.context.Length;
 			double x = BeamPrompts.GetPointCoordinate(ref this.context.Location, 41, 93) - this.kiris.h - 5.0 * this.context.Offset;
 			Point3d point3d = new Point3d(num, x, 0.0);
-			Point3d item = fEtriye.GetPolarPoint(point3d, this.kiris.b, 0.0, 335, 374);
+			Point3d item = App.Icons.FlagState.PolarPoint(point3d, this.kiris.b, 0.0, 335, 374);
 			KirisForm.addDim(cmdKiris.DecodeString(null, '\u00BD', 660539865, 3), ProjectGlobals.LAYS[13], null, point3d, item, 25.0 * this.context.Offset, false, false);
 			num = BeamPrompts.GetPointCoordinate(ref this.context.Location, 361, 282);
 			x = BeamPrompts.GetPointCoordinate(ref this.context.Location, 819, 839) - this.kiris.h;
 			point3d = new Point3d(num, x, 0.0);
 			// The height dimension runs upward from the section bottom through h, with the
 			// dimension line offset by 15.
-			item = fEtriye.GetPolarPoint(point3d, this.kiris.h, 1.5707963267948966, 1010, 971);
+			item = App.Icons.FlagState.PolarPoint(point3d, this.kiris.h, 1.5707963267948966, 1010, 971);
 			KirisForm.addDim(cmdKiris.DecodeString(null, '\u00FA', 660539858, 8), ProjectGlobals.LAYS[13], null, point3d, item, 15.0 * this.context.Offset, true, false);
 		}
 

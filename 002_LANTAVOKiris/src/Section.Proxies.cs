@@ -31,12 +31,7 @@ namespace LANTAVO.Kiris
 
         internal static void InsertPoint<T0>(T0 points, int index, Point3d point, int key1, int key2) where T0 : Point3dCollection
         {
-            points.Insert(System.Math.Min(index, points.Count), point);
-        }
-
-        internal static Point2d GetMidpoint(Point2d first, Point2d second, int key1, char key2)
-        {
-            return Ge.Midpoint(first, second);
+            points.Insert(index, point);
         }
 
         internal static int GetPointCount<T0>(T0 points, char key1, int key2) where T0 : Point2dCollection
@@ -87,26 +82,6 @@ namespace LANTAVO.Kiris
                 case 0: control.AutoSize = value; break;
                 case 1: control.Enabled = value; break;
             }
-        }
-
-        internal static void SetAlignment<T0>(T0 format, StringAlignment alignment, int key1, int key2) where T0 : class
-        {
-            ((StringFormat)(object)format).Alignment = alignment;
-        }
-
-        internal static void SetLineAlignment<T0>(T0 format, StringAlignment alignment, int key1, int key2) where T0 : class
-        {
-            ((StringFormat)(object)format).LineAlignment = alignment;
-        }
-
-        internal static void DrawText<T0, T1, T2, T3, T4>(T3 graphics, T0 text, T4 font, T2 brush, float x, float y, T1 format, int key1, int key2) where T0 : class where T2 : Brush
-        {
-            ((Graphics)(object)graphics).DrawString((string)(object)text, (Font)(object)font, brush, x, y, (StringFormat)(object)format);
-        }
-
-        internal static void DrawTextAt<T0, T1, T2, T3, T4>(T3 graphics, T0 text, T4 font, T2 brush, float x, float y, T1 format, int key1, int key2) where T0 : class where T2 : Brush
-        {
-            ((Graphics)(object)graphics).DrawString((string)(object)text, (Font)(object)font, brush, x, y, (StringFormat)(object)format);
         }
     }
 }

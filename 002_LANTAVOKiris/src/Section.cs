@@ -41,7 +41,7 @@ namespace LANTAVO.Kiris
             if (ProjectGlobals.stylesReady)
                 return true;
 
-            cmdKiris.WriteEditorMessage(ControlHelpers.GetEditor(100, 53), cmdKiris.DecodeString(null, 'Y', 660539921, 6), 107, '3');
+            MarkerNames.WriteEditorMessage(ControlHelpers.GetEditor(100, 53), cmdKiris.DecodeString(null, 'Y', 660539921, 6), 107, '3');
             return false;
         }
 
@@ -234,35 +234,35 @@ namespace LANTAVO.Kiris
             double dblYukselme = fCopyMainAxis.ApplyMathFunction(dblAci, '\n', 100) * barLength - dblKanca;
 
             Point2d point = KirisForm.ComputePolarPoint(basePoint, dblYukselme, Math.PI / 2, 'ɲ', 577);
-            PointListHelper.AppendPoint(points, point, 145, 215);
+            PointListHelper.AddPoint(points, point, 145, 215);
             AddText(point, AttachmentPoint.BottomRight, dblKanca * unitFactor);
 
             point = KirisForm.ComputePolarPoint(point, dblKanca, Math.PI / 2, '\u008F', 188);
-            PointListHelper.AppendPoint(points, point, 905, 975);
+            PointListHelper.AddPoint(points, point, 905, 975);
 
             point = KirisForm.ComputePolarPoint(point, barLength, dblTersAci, 'Ύ', 957);
-            PointListHelper.AppendPoint(points, point, 569, 639);
+            PointListHelper.AddPoint(points, point, 569, 639);
             AddLeaderText(fBar.GetPoint(points, 1, 812, 823), point, Dir.Up, barLength * unitFactor);
 
             // The points are numbered in the order they are appended, so indices 1 to 4 are the
             // top-left, bottom-left, bottom-right and top-right corners. The leader and balloon
             // lookups below depend on this order.
             point = KirisForm.ComputePolarPoint(point, height, 3 * Math.PI / 2, 'ȓ', 544);
-            PointListHelper.AppendPoint(points, point, 700, 762);
+            PointListHelper.AddPoint(points, point, 700, 762);
             AddLeaderText(fBar.GetPoint(points, 2, 193, 218), point, Dir.None, height * unitFactor);
 
             point = KirisForm.ComputePolarPoint(point, barLength, 0, '\u036E', 861);
-            PointListHelper.AppendPoint(points, point, 700, 762);
+            PointListHelper.AddPoint(points, point, 700, 762);
             AddLeaderText(fBar.GetPoint(points, 3, 414, 389), point, Dir.Down, barLength * unitFactor);
 
             // The right side stops 3 * Offset short of the full height, which leaves room for the
             // closing hook drawn next.
             point = KirisForm.ComputePolarPoint(point, height - 3 * context.Offset, Math.PI / 2, 'Ə', 444);
-            PointListHelper.AppendPoint(points, point, 54, 112);
+            PointListHelper.AddPoint(points, point, 54, 112);
             AddLeaderText(fBar.GetPoint(points, 4, 431, 436), point, Dir.Left, height * unitFactor);
 
             point = KirisForm.ComputePolarPoint(point, dblKanca, 5 * Math.PI / 4, ',', 31);
-            PointListHelper.AppendPoint(points, point, 273, 343);
+            PointListHelper.AddPoint(points, point, 273, 343);
             AddText(point, AttachmentPoint.TopLeft, dblKanca * unitFactor);
 
             double dblKalinlik;

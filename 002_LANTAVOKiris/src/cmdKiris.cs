@@ -1,4 +1,3 @@
-using System.Collections.Specialized;
 using System.Drawing;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -64,11 +63,6 @@ namespace LANTAVO.Kiris
             return project.AderA;
         }
 
-        internal static bool SplitStringList<T0>(T0 text, char separator, ref StringCollection items, int key1, char key2) where T0 : class
-        {
-            return XStr.sepStrList((string)(object)text, separator, ref items);
-        }
-
         internal static void SetControlSize<T0>(T0 control, Size size, int key1, char key2) where T0 : Control
         {
             control.Size = size;
@@ -77,11 +71,6 @@ namespace LANTAVO.Kiris
         internal static void SetSelectedIndex<T0>(T0 control, int index, int key1, int key2) where T0 : ListControl
         {
             control.SelectedIndex = index;
-        }
-
-        internal static void SelectAllText<T0>(T0 textBox, char key1, char key2) where T0 : TextBoxBase
-        {
-            textBox.SelectAll();
         }
 
         internal static Point2d[] ToPointArray<T0>(T0 points, int key1, char key2) where T0 : Point2dCollection
@@ -99,11 +88,6 @@ namespace LANTAVO.Kiris
             block.InsAngle = angle;
         }
 
-        internal static void SetJustify<T0>(T0 text, AttachmentPoint justify, int key1, char key2) where T0 : DBText
-        {
-            text.Justify = justify;
-        }
-
         internal static void SetCircleCenter<T0>(T0 circle, Point3d center, char key1, char key2) where T0 : Circle
         {
             circle.Center = center;
@@ -112,11 +96,6 @@ namespace LANTAVO.Kiris
         internal static void SetPolylineClosed<T0>(T0 polyline, bool closed, int key1, char key2) where T0 : Polyline
         {
             polyline.Closed = closed;
-        }
-
-        internal static void WriteEditorMessage<T0>(Editor editor, T0 message, int key1, char key2) where T0 : class
-        {
-            editor.WriteMessage((string)(object)message);
         }
 
         /// <summary>Asks for a point with the prompt; point keeps its value unless one is given.</summary>

@@ -10,11 +10,6 @@ namespace LANTAVO.Kiris
 {
     public partial class fBar
     {
-        internal static void CloseForm<T0>(T0 form, char key1, char key2) where T0 : Form
-        {
-            form.Close();
-        }
-
         internal static DialogResult ShowDialogResult<T0>(T0 form, int key1, int key2) where T0 : Form
         {
             return form.ShowDialog();
@@ -39,11 +34,6 @@ namespace LANTAVO.Kiris
         internal static bool MoveNext<T0>(T0 enumerator, int key1, int key2) where T0 : StringEnumerator
         {
             return enumerator.MoveNext();
-        }
-
-        internal static string FormatString<T0, T1, T2>(T1 format, T0 arg0, T2 arg1, int key1, int key2) where T1 : class
-        {
-            return string.Format((string)(object)format, arg0, arg1);
         }
 
         internal static string ToUpperText<T0>(T0 text, int key1, int key2) where T0 : class

@@ -73,7 +73,7 @@ namespace LANTAVO.Kiris
 		{
 			inputs = new Section.InputForm();
 			bar = new CDemir();
-			inputs.BasePoint = PointListHelper.GetInitialPoint(343, 363);
+			inputs.BasePoint = App.Icons.BlockPlacementJig.OriginPoint(343, 363);
 			inputs.TargetId = Autodesk.AutoCAD.DatabaseServices.ObjectId.Null;
 			// Scaled by the project's UF factor; with UF = 1 this is 0.01, with UF = 0.01 it is 1.
 			inputs.Distance = 0.01 / ProjectGlobals.CurrentProject.UF;
@@ -151,7 +151,7 @@ namespace LANTAVO.Kiris
 			// materials.
 			if (bar.Dia == 0)
 			{
-				fEtriye.ShowMessageBox<string>(cmdKiris.DecodeString(null, '|', 660540433, 1), 47, 66);
+				StringTables.ShowMessage<string>(cmdKiris.DecodeString(null, '|', 660540433, 1), 47, 66);
 				diameterTextBox.Focus();
 				diameterTextBox.SelectAll();
 				return false;

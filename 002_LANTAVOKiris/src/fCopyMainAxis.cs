@@ -119,7 +119,7 @@ namespace LANTAVO.Kiris
                 S = new StringCollection();
                 // If the split fails, the whole text becomes a single target. For example, "3"
                 // gives the one entry "3".
-                if (!cmdKiris.SplitStringList(i, ',', ref S, 886, '̐'))
+                if (!App.Icons.FlagState.SplitStringList(i, ',', ref S, 886, '̐'))
                     AddToCollection(S, i, 330, 259);
                 // Refilled rather than appended, so DESTS always mirrors the current text.
                 // Duplicates are kept.
@@ -137,7 +137,7 @@ namespace LANTAVO.Kiris
         /// </summary>
         private void OkClick(object sender, EventArgs e)
         {
-            fBar.CloseForm(this, '̷', '͈');
+            ModifyEx.CloseForm(this, '̷', '͈');
         }
         /// <summary>
         /// Re-evaluates the targets so ticking or unticking the confirmation toggles OK at once.
@@ -428,63 +428,71 @@ namespace LANTAVO.Kiris
         /// </summary>
         internal sealed class FormControls
         {
-            internal IContainer components;
-            internal ToolTip toolTip;
-            // Main axes, the group (system) names, the current main axis, and the X of each axis
-            // of the drawn run by name.
             internal List<string> MainAxes;
             internal List<string> GroupNames;
-            internal string MainAxis;
             internal Dictionary<string, double> AxisPositions;
-            internal string mainAxisType;
-            internal string Caption;
-            // Grids: beams of the main axis, axes of the main axis, bars per beam.
+            internal string MainAxis;
+            internal IContainer components;
+            internal ToolTip toolTip;
             internal DataGridView Grid;
-            internal DataGridView AxisGrid;
-            internal DataGridView BarGrid;
+            internal Label StatusText;
             internal TabControl Tabs;
             internal TabPage firstTabPage;
-            internal TabPage secondTabPage;
-            internal Label StatusText;
-            internal Label UnitLabel;
-            internal TextBox FirstBeamText;
-            internal TextBox SistemTextBox;
-            internal TextBox BarBeamText;
-            internal TextBox WidthTextBox;
-            internal TextBox ElevationTextBox;
-            internal PictureBox SeatPicture;
-            internal ToolStripButton toolStripButton;
-            internal Button imageButton;
             internal ToolStripMenuItem CopyItem;
             internal ToolStripMenuItem DeleteBeamItem;
+            internal PictureBox SeatPicture;
+            internal DataGridViewTextBoxColumn column1;
+            internal DataGridViewTextBoxColumn column2;
+            internal DataGridViewTextBoxColumn column3;
+            internal DataGridViewTextBoxColumn column4;
+            internal Label UnitLabel;
+            internal Label label2;
+            internal Label label3;
+            internal Label label4;
+            internal TextBox FirstBeamText;
+            internal TextBox SistemTextBox;
+            internal Label label5;
+            internal DataGridView AxisGrid;
             internal ToolStripMenuItem ClearUiItem;
             internal ToolStripMenuItem ClearAiItem;
             internal ToolStripMenuItem ClearGovItem;
             internal ToolStripMenuItem CopyBarsItem;
+            internal ToolStripMenuItem menuItem7;
+            internal TabPage secondTabPage;
+            internal TextBox BarBeamText;
+            internal DataGridView BarGrid;
+            internal TextBox WidthTextBox;
+            internal Label label6;
+            internal Label label7;
+            internal DataGridViewTextBoxColumn column5;
+            internal DataGridViewTextBoxColumn column6;
+            internal DataGridViewTextBoxColumn column7;
+            internal DataGridViewTextBoxColumn column8;
+            internal DataGridViewTextBoxColumn column9;
+            internal DataGridViewTextBoxColumn column10;
+            internal DataGridViewTextBoxColumn column11;
+            internal DataGridViewTextBoxColumn column12;
+            internal DataGridViewTextBoxColumn column13;
+            internal DataGridViewTextBoxColumn column14;
+            internal DataGridViewTextBoxColumn column15;
+            internal DataGridViewTextBoxColumn column16;
+            internal DataGridViewTextBoxColumn column17;
+            internal DataGridViewTextBoxColumn column18;
+            internal ToolStripMenuItem menuItem8;
+            internal ToolStripSeparator separator;
+            internal ToolStripMenuItem menuItem9;
+            internal ToolStripMenuItem menuItem10;
+            internal ToolStripMenuItem menuItem11;
+            internal ToolStripMenuItem menuItem12;
             internal DataGridViewComboBoxColumn SeatRightColumn;
+            internal DataGridViewTextBoxColumn column19;
+            internal DataGridViewTextBoxColumn column20;
             internal DataGridViewButtonColumn StirrupColumn;
-            // Selection.
-            internal CAks CurrentAks;
-            internal string AksName;
-            internal int AksIndex;
-            internal int AksRowCount;
-            internal bool isSelected;
-            internal int BarRow;
-            internal int jumpFrom;
-            internal int jumpTo;
-            internal CKirGrp KirGroup;
             internal CKiris FirstBeam;
             internal CKiris LastBeam;
             internal CKiris CurrentKiris;
             internal ObjectId LastId;
-            internal bool Updating;
-            internal bool NewRow;
-            internal bool AutoFill;
-            internal bool active;
-            internal bool showText;
-            // Drawing settings (LoadProjectSettings, PromptInsertPoint).
             internal double Scale;
-            internal Point3d BasePoint;
             internal double Cover;
             internal double MaxLength;
             internal double MFB2;
@@ -495,11 +503,34 @@ namespace LANTAVO.Kiris
             internal double AltAdvAraligi;
             internal double lineScale;
             internal double spaceLabel;
-            internal bool boolKrsTxt;
-            // Layout offsets the tree never sets (they stay 0 / false).
             internal double MinOffset;
             internal double SavedMinOffset;
             internal double LayerSpacing;
+            internal Point3d BasePoint;
+            internal int AksIndex;
+            internal bool isSelected;
+            internal bool Updating;
+            internal CKiris beam4;
+            internal CKiris beam5;
+            internal CKirGrp KirGroup;
+            internal bool NewRow;
+            internal bool AutoFill;
+            internal CAks CurrentAks;
+            internal string AksName;
+            internal bool active;
+            internal int jumpFrom;
+            internal int jumpTo;
+            // Names the callers use beyond the fields above.
+            internal string mainAxisType;
+            internal string Caption;
+            internal TextBox ElevationTextBox;
+            internal ToolStripButton toolStripButton;
+            internal Button imageButton;
+            internal int AksRowCount;
+            internal int BarRow;
+            internal bool showText;
+            internal bool boolKrsTxt;
+            // Layout values the tree never sets (they stay 0 / false).
             internal bool HasSecondLayer;
             internal double LabelOffset;
             internal double BandHeight;

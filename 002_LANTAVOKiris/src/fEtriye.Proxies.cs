@@ -1,7 +1,5 @@
-using System;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using Braviro.Acad;
 using LANTAVO.Main;
@@ -28,11 +26,6 @@ namespace LANTAVO.Kiris
         internal static string GetAssemblyName(char key1, int key2)
         {
             return CKirGrp.AssmName;
-        }
-
-        internal static Point3d GetPolarPoint(Point3d point, double distance, double angle, int key1, int key2)
-        {
-            return Ge.acutPolar(point, distance, angle);
         }
 
         internal static double GetPointDistance(ref Point2d point, Point2d other, int key1, char key2)
@@ -65,11 +58,6 @@ namespace LANTAVO.Kiris
             return block.prepare();
         }
 
-        internal static PromptResult PromptForPoint<T0, T1>(T0 editor, T1 options, int key1, int key2) where T0 : Editor where T1 : PromptPointOptions
-        {
-            return editor.GetPoint(options);
-        }
-
         internal static int ReadIntFromBox<T0>(T0 box, int key1, char key2) where T0 : Control
         {
             return XStr.getInt(box);
@@ -91,11 +79,6 @@ namespace LANTAVO.Kiris
             }
         }
 
-        internal static void SetDimensionStyle<T0>(T0 dimension, ObjectId style, char key1, int key2) where T0 : Dimension
-        {
-            dimension.DimensionStyle = style;
-        }
-
         internal static void SetFileFilter<T0, T1>(T1 dialog, T0 filter, int key1, int key2) where T0 : class where T1 : FileDialog
         {
             dialog.Filter = (string)(object)filter;
@@ -104,16 +87,6 @@ namespace LANTAVO.Kiris
         internal static void SetRestoreDirectory<T0>(T0 dialog, bool value, int key1, int key2) where T0 : FileDialog
         {
             dialog.RestoreDirectory = value;
-        }
-
-        internal static void SetXdDictionaryElement<T0, T1, T2, T3, T4>(T1 record, T2 db, T0 dictionary, T3 list, T4 element, int key1, int key2) where T0 : class where T1 : XdBase where T2 : Database where T3 : class where T4 : class
-        {
-            record.setDicListElem(db, (string)(object)dictionary, (string)(object)list, (string)(object)element);
-        }
-
-        internal static void ShowMessageBox<T0>(T0 text, int key1, int key2) where T0 : class
-        {
-            MessageBox.Show((string)(object)text);
         }
 
         internal static string TrimString(string text, char[] chars, char key1, int key2)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LANTAVO.Main;
-using LANTAVO.Main;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
@@ -210,7 +209,7 @@ namespace LANTAVO.Kiris
         void AddLeaderText(Point2d start, Point2d end, Dir dir, object bar1)
         {
             var attachment = AttachmentPoint.BaseCenter;
-            var vPoint = GetMidpoint(start, end, 584, 'ȃ');
+            var vPoint = TableTemplate.ComputeMidpoint(start, end, 584, 'ȃ');
             // The text is set perpendicular to the leader, offset 3 offsets from its midpoint.
             var angle = start.GetVectorTo(end).Angle - Math.PI / 2;
 

@@ -93,7 +93,7 @@ internal sealed partial class AssemblyResolver
 	internal sealed partial class AssemblyResolver2
 	{
 		/// <summary>
-		/// Decoder whose table is not in the tree: a stable token "#n" with n = id ^ key, so equal
+		/// Decoder whose table is not in the tree: a stable token "$n" with n = id ^ key, so equal
 		/// texts stay equal and different ones different; the first two arguments are never read.
 		/// </summary>
 		internal static string DecodeString(object unused1, object unused2, int key, int id)

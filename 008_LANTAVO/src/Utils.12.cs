@@ -15,21 +15,6 @@ using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 public partial class Utils
 {
     #region NETLIC
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
     #endregion
     // #########################################################################
     //LANTAVO gibi kodlar

@@ -2,7 +2,6 @@ using System.Globalization;
 using System.Runtime.InteropServices;
 using Braviro.Acad;
 using LANTAVO.Main;
-using LANTAVO.Main;
 using App.Icons;
 using Aladdin.HASP;
 using Autodesk.AutoCAD.ApplicationServices;
@@ -10,7 +9,6 @@ using Autodesk.AutoCAD.EditorInput;
 
 public partial class Utils
 {
-
     /// <summary>
     /// Reads the module flags and versions from the dongle file. Any login or read failure clears
     /// the license state and returns false.

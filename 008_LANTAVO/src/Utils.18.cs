@@ -6,7 +6,6 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.DatabaseServices;
 using Braviro.Rebar;
-using LANTAVO.Main;
 using LANTAVO.DemMetraj;
 using LANTAVO.Main;
 using App.Icons;

@@ -22,12 +22,6 @@ public partial class Utils {
 
 #region dll
 
-
-
-
-
-
-
 #endregion
 
 #region Text

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using LANTAVO.Main;
-using LANTAVO.Main;
 
 public partial class Utils
 {

@@ -3,7 +3,6 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using LANTAVO.Main;
-using LANTAVO.Main;
 using System;
 using System.Collections.Generic;
 using Braviro.Rebar;

@@ -19,18 +19,14 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
     public class Document : DisposableWrapper
     {
-        internal Document(string name, Database db) : base(NewAddress(), true)
+        internal Document(Database db) : base(NewAddress(), true)
         {
-            Name = name;
             Database = db;
             Editor = new Editor(this);
         }
 
-        public string Name { get; private set; }
         public Database Database { get; private set; }
         public Editor Editor { get; private set; }
-        public Hashtable UserData { get; } = new Hashtable();
-        public bool IsActive { get { return Application.DocumentManager.MdiActiveDocument == this; } }
 
         public DocumentLock LockDocument() { return new DocumentLock(); }
 
@@ -52,14 +48,10 @@ namespace Autodesk.AutoCAD.ApplicationServices
     {
         readonly List<Document> documents = new List<Document>();
         Document active;
-        int created;
 
         public event DocumentCollectionEventHandler DocumentCreated;
         public event DocumentCollectionEventHandler DocumentBecameCurrent;
         public event DocumentCollectionEventHandler DocumentToBeDeactivated;
-        public event DocumentCollectionEventHandler DocumentToBeDestroyed;
-
-        public int Count { get { return documents.Count; } }
 
         public Document MdiActiveDocument
         {
@@ -78,12 +70,10 @@ namespace Autodesk.AutoCAD.ApplicationServices
             }
         }
 
-        public Document CurrentDocument { get { return MdiActiveDocument; } }
-
         /// <summary>A new empty drawing that becomes the current document; until it is saved its file name is the template's, as in AutoCAD.</summary>
         public Document Add(string templateFileName)
         {
-            var doc = new Document("Drawing" + (++created) + ".dwg", new Database(true, false) { Filename = templateFileName ?? "" });
+            var doc = new Document(new Database(true, false) { Filename = templateFileName ?? "" });
             documents.Add(doc);
             if (active == null)
             {
@@ -93,17 +83,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
             if (DocumentCreated != null) DocumentCreated(this, new DocumentCollectionEventArgs(doc));
             MdiActiveDocument = doc;
             return doc;
-        }
-
-        public void Close(Document doc)
-        {
-            if (DocumentToBeDestroyed != null) DocumentToBeDestroyed(this, new DocumentCollectionEventArgs(doc));
-            documents.Remove(doc);
-            if (active == doc)
-            {
-                active = null;
-                if (documents.Count > 0) MdiActiveDocument = documents[documents.Count - 1];
-            }
         }
 
         public IEnumerator GetEnumerator() { return documents.ToList().GetEnumerator(); }
@@ -147,19 +126,9 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
         public static void ShowModelessDialog(System.Windows.Forms.Form formToShow) { formToShow.Show(); }
 
-        public static void ShowAlertDialog(string message)
-        {
-            documents.MdiActiveDocument.Editor.WriteMessage("\n[ALERT] " + message + "\n");
-        }
-
         public static void AddObjectContextMenuExtension(RXClass rxclass, Windows.ContextMenuExtension extension)
         {
             objectMenus.Add(new KeyValuePair<RXClass, Windows.ContextMenuExtension>(rxclass, extension));
-        }
-
-        public static void RemoveObjectContextMenuExtension(RXClass rxclass, Windows.ContextMenuExtension extension)
-        {
-            objectMenus.RemoveAll(p => p.Key == rxclass && p.Value == extension);
         }
 
         /// <summary>The context menus registered for the class of the objects in the implied selection, as a right click would show them.</summary>
@@ -175,55 +144,41 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
     public static class Application
     {
         public static DocumentCollection DocumentManager { get { return ApplicationServices.Application.DocumentManager; } }
-        public static object GetSystemVariable(string name) { return ApplicationServices.Application.GetSystemVariable(name); }
         public static void SetSystemVariable(string name, object value) { ApplicationServices.Application.SetSystemVariable(name, value); }
     }
 }
 
 namespace Autodesk.AutoCAD.Colors
 {
-    public enum ColorMethod { ByLayer = 192, ByBlock = 193, ByColor = 194, ByAci = 195, ByPen = 196, Foreground = 197, None = 200 }
+    public enum ColorMethod { ByLayer = 192, ByAci = 195 }
 
     public class Color
     {
-        Color(ColorMethod method, short index, byte r, byte g, byte b)
+        Color(ColorMethod method, short index)
         {
             ColorMethod = method;
             ColorIndex = index;
-            Red = r; Green = g; Blue = b;
         }
 
         public ColorMethod ColorMethod { get; private set; }
         public short ColorIndex { get; private set; }
-        public byte Red { get; private set; }
-        public byte Green { get; private set; }
-        public byte Blue { get; private set; }
-        public bool IsByLayer { get { return ColorMethod == ColorMethod.ByLayer; } }
-        public bool IsByBlock { get { return ColorMethod == ColorMethod.ByBlock; } }
 
         public static Color FromColorIndex(ColorMethod colorMethod, short colorIndex)
         {
             if (colorMethod == ColorMethod.ByLayer) colorIndex = 256;
-            if (colorMethod == ColorMethod.ByBlock) colorIndex = 0;
-            return new Color(colorMethod, colorIndex, 0, 0, 0);
+            return new Color(colorMethod, colorIndex);
         }
-
-        public static Color FromRgb(byte red, byte green, byte blue) { return new Color(ColorMethod.ByColor, 0, red, green, blue); }
 
         public override bool Equals(object obj)
         {
             var c = obj as Color;
-            return c != null && c.ColorMethod == ColorMethod && c.ColorIndex == ColorIndex && c.Red == Red && c.Green == Green && c.Blue == Blue;
+            return c != null && c.ColorMethod == ColorMethod && c.ColorIndex == ColorIndex;
         }
-        public override int GetHashCode() { return ((int)ColorMethod << 16) ^ ColorIndex ^ (Red << 8) ^ Green ^ (Blue << 4); }
-        public override string ToString() { return ColorMethod == ColorMethod.ByColor ? Red + "," + Green + "," + Blue : ColorMethod == ColorMethod.ByAci ? ColorIndex.ToString() : ColorMethod.ToString(); }
+        public override int GetHashCode() { return ((int)ColorMethod << 16) ^ ColorIndex; }
+        public override string ToString() { return ColorMethod == ColorMethod.ByAci ? ColorIndex.ToString() : ColorMethod.ToString(); }
     }
 
-    public struct Transparency
-    {
-        public Transparency(byte alpha) { Alpha = alpha; }
-        public byte Alpha { get; private set; }
-    }
+    public struct Transparency { }
 }
 
 namespace Autodesk.AutoCAD.Windows
@@ -234,8 +189,6 @@ namespace Autodesk.AutoCAD.Windows
         public string Text { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
-        public bool Checked { get; set; }
-        public MenuItemCollection MenuItems { get; } = new MenuItemCollection();
         public event EventHandler Click;
 
         /// <summary>What choosing the item in the menu does.</summary>
@@ -246,9 +199,7 @@ namespace Autodesk.AutoCAD.Windows
     {
         readonly List<MenuItem> items = new List<MenuItem>();
         public int Add(MenuItem value) { items.Add(value); return items.Count - 1; }
-        public int Count { get { return items.Count; } }
         public MenuItem this[int index] { get { return items[index]; } }
-        public void Remove(MenuItem value) { items.Remove(value); }
         public IEnumerator GetEnumerator() { return items.ToList().GetEnumerator(); }
     }
 
@@ -259,7 +210,6 @@ namespace Autodesk.AutoCAD.Windows
 
     public class ContextMenuExtension : Menu, IDisposable
     {
-        public string Title { get; set; }
         public event EventHandler Popup;
 
         /// <summary>Raised when the menu is about to open, so its handler can enable the items.</summary>

@@ -1,8 +1,7 @@
-// Part of the stand-in for the AutoCAD .NET API written for this project: block references, attributes, dynamic block properties.
+// Part of the stand-in for the AutoCAD .NET API written for this project: block references and attributes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
@@ -12,7 +11,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class BlockReference : Entity
     {
         readonly AttributeCollection attributes;
-        Dictionary<string, object> dynamicValues;
 
         public BlockReference(Point3d position, ObjectId blockTableRecord)
         {
@@ -25,7 +23,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId BlockTableRecord { get; set; }
         public Scale3d ScaleFactors { get; set; } = new Scale3d(1, 1, 1);
         public double Rotation { get; set; }
-        public Vector3d Normal { get; set; } = Vector3d.ZAxis;
         public string Name { get { var r = BlockTableRecord.Object as SymbolTableRecord; return r == null ? "" : r.Name; } }
         public AttributeCollection AttributeCollection { get { return attributes; } }
 
@@ -96,25 +93,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
             foreach (var id in attributes.All) if (id.Object != null) id.Object.Erase(erasing);
         }
 
-        public bool IsDynamicBlock { get { var def = Definition; return def != null && def.IsDynamicBlock; } }
+        /// <summary>No block is dynamic here: dynamic blocks are made in AutoCAD's block editor and come from drawing files, which the stand-in does not read.</summary>
+        public bool IsDynamicBlock { get { return false; } }
 
-        /// <summary>The dynamic properties the definition declares, with this reference's values (the defaults until set).</summary>
-        public DynamicBlockReferencePropertyCollection DynamicBlockReferencePropertyCollection
-        {
-            get
-            {
-                var def = Definition;
-                if (dynamicValues == null) dynamicValues = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-                var props = new List<DynamicBlockReferenceProperty>();
-                if (def != null)
-                    foreach (var d in def.DynamicProperties)
-                    {
-                        if (!dynamicValues.ContainsKey(d.Key)) dynamicValues[d.Key] = d.Value;
-                        props.Add(new DynamicBlockReferenceProperty(dynamicValues, d.Key));
-                    }
-                return new DynamicBlockReferencePropertyCollection(props);
-            }
-        }
+        public DynamicBlockReferencePropertyCollection DynamicBlockReferencePropertyCollection { get { return new DynamicBlockReferencePropertyCollection(); } }
     }
 
     public class AttributeCollection : IEnumerable
@@ -126,9 +108,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         internal List<ObjectId> All { get { return ids; } }
         List<ObjectId> Live { get { return ids.Where(id => !id.IsErased).ToList(); } }
-
-        public int Count { get { return Live.Count; } }
-        public ObjectId this[int index] { get { return Live[index]; } }
 
         /// <summary>Makes the attribute resident, owned by the block reference (which must be in a database already).</summary>
         public ObjectId AppendAttribute(AttributeReference attributeToAdd)
@@ -144,33 +123,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public class AttributeDefinition : DBText
     {
-        public AttributeDefinition() { }
-        public AttributeDefinition(Point3d position, string text, string tag, string prompt, ObjectId style)
-        {
-            Position = position;
-            TextString = text ?? "";
-            Tag = tag ?? "";
-            Prompt = prompt ?? "";
-            TextStyleId = style;
-        }
-
         public string Tag { get; set; } = "";
-        public string Prompt { get; set; } = "";
         public bool Constant { get; set; }
         public bool Invisible { get; set; }
     }
 
     public class AttributeReference : DBText
     {
-        public AttributeReference() { }
-        public AttributeReference(Point3d position, string text, string tag, ObjectId style)
-        {
-            Position = position;
-            TextString = text ?? "";
-            Tag = tag ?? "";
-            TextStyleId = style;
-        }
-
         public string Tag { get; set; } = "";
         public bool Invisible { get; set; }
 
@@ -197,35 +156,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public class DynamicBlockReferenceProperty
     {
-        readonly Dictionary<string, object> values;
-
-        internal DynamicBlockReferenceProperty(Dictionary<string, object> values, string name) { this.values = values; PropertyName = name; }
-
         public string PropertyName { get; private set; }
-        public bool ReadOnly { get { return false; } }
-
-        /// <summary>A new value is converted to the type of the property's default; one that does not convert is refused.</summary>
-        public object Value
-        {
-            get { return values[PropertyName]; }
-            set
-            {
-                var current = values[PropertyName];
-                try { values[PropertyName] = current == null || value == null ? value : Convert.ChangeType(value, current.GetType(), CultureInfo.InvariantCulture); }
-                catch (System.Exception e) when (e is InvalidCastException || e is FormatException || e is OverflowException)
-                {
-                    throw new Runtime.Exception(ErrorStatus.InvalidInput, "eInvalidInput");
-                }
-            }
-        }
+        public bool ReadOnly { get; private set; }
+        public object Value { get; set; }
     }
 
+    /// <summary>Empty: see BlockReference.IsDynamicBlock.</summary>
     public class DynamicBlockReferencePropertyCollection : IEnumerable
     {
-        readonly List<DynamicBlockReferenceProperty> items;
-        internal DynamicBlockReferencePropertyCollection(List<DynamicBlockReferenceProperty> items) { this.items = items; }
-        public int Count { get { return items.Count; } }
-        public DynamicBlockReferenceProperty this[int index] { get { return items[index]; } }
-        public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
+        internal DynamicBlockReferencePropertyCollection() { }
+        public IEnumerator GetEnumerator() { yield break; }
     }
 }

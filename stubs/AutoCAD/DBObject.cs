@@ -11,7 +11,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public abstract class DBObject : GraphicsInterface.Drawable
     {
         ResultBuffer xdata;
-        ObjectId extensionDictionary;
 
         protected DBObject() : base(NewAddress(), true) { }
         protected DBObject(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
@@ -21,29 +20,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
             Database = db;
             ObjectId = id;
             OwnerId = ownerId;
-            IsWriteEnabled = true;
-        }
-
-        internal void OpenedFor(OpenMode mode)
-        {
-            IsWriteEnabled = mode == OpenMode.ForWrite;
-            if (IsWriteEnabled && Database != null) Database.RaiseModified(this);
         }
 
         public ObjectId ObjectId { get; private set; }
-        public ObjectId Id { get { return ObjectId; } }
         public ObjectId OwnerId { get; internal set; }
         public Database Database { get; private set; }
         public Handle Handle { get { return ObjectId.Handle; } }
         public bool IsErased { get; private set; }
-        public bool IsWriteEnabled { get; private set; } = true;
-        public bool IsReadEnabled { get { return true; } }
-        public bool IsNewObject { get { return ObjectId.IsNull; } }
 
-        public void UpgradeOpen() { IsWriteEnabled = true; }
-        public void DowngradeOpen() { IsWriteEnabled = false; }
-        public void Close() { }
-        public void Cancel() { }
+        public void UpgradeOpen() { }
 
         public void Erase() { Erase(true); }
         public virtual void Erase(bool erasing)
@@ -52,7 +37,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             IsErased = erasing;
             var owner = OwnerId.Object;
             if (owner is BlockTableRecord) ((BlockTableRecord)owner).Disown(ObjectId, erasing);
-            if (erasing && Database != null) Database.RaiseErased(this);
         }
 
         /// <summary>Extended data: one group per registered application, each starting with its 1001 code.</summary>
@@ -95,24 +79,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return SplitXData(xdata).TryGetValue(regAppName, out g) ? new ResultBuffer(g.ToArray()) : null;
         }
 
-        public ObjectId ExtensionDictionary { get { return extensionDictionary; } }
-
-        public void CreateExtensionDictionary()
-        {
-            if (!extensionDictionary.IsNull) return;
-            if (Database == null) throw new Runtime.Exception(ErrorStatus.NotApplicable, "eNoDatabase");
-            extensionDictionary = Database.AddObject(new DBDictionary(), ObjectId, null);
-        }
-
         public override string ToString() { return GetType().Name + " " + Handle; }
     }
-
-    public class DBObjectNotOpenException : System.Exception { }
 
     public class Xrecord : DBObject
     {
         public ResultBuffer Data { get; set; }
-        public bool XlateReferences { get; set; }
     }
 
     public struct DBDictionaryEntry
@@ -128,15 +100,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         internal void Own(string key, ObjectId id) { if (key != null) entries[key] = id; }
 
-        public int Count { get { return entries.Count(e => !e.Value.IsErased); } }
-
         public bool Contains(string key)
         {
             ObjectId id;
             return entries.TryGetValue(key, out id) && !id.IsErased;
         }
-
-        public bool Contains(ObjectId id) { return entries.Values.Contains(id) && !id.IsErased; }
 
         public ObjectId GetAt(string key)
         {
@@ -164,13 +132,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return id;
         }
 
-        public void Remove(ObjectId id)
-        {
-            foreach (var e in entries.Where(e => e.Value == id).ToList()) entries.Remove(e.Key);
-        }
-
-        public string NameAt(ObjectId id) { return entries.FirstOrDefault(e => e.Value == id).Key; }
-
         public IEnumerator<DBDictionaryEntry> GetEnumerator()
         {
             return entries.Where(e => !e.Value.IsErased).Select(e => new DBDictionaryEntry(e.Key, e.Value)).ToList().GetEnumerator();
@@ -181,8 +142,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class SymbolTableRecord : DBObject
     {
         public string Name { get; set; } = "";
-        public bool IsDependent { get { return Name.Contains("|"); } }
-        public bool IsResolved { get { return true; } }
     }
 
     public abstract class SymbolTable : DBObject, IEnumerable
@@ -194,7 +153,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         IEnumerable<ObjectId> Live { get { return records.Where(id => !id.IsErased); } }
 
         public bool Has(string key) { return Live.Any(id => Matches(id, key)); }
-        public bool Has(ObjectId id) { return Live.Contains(id); }
 
         public ObjectId this[string key]
         {
@@ -241,38 +199,22 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class RegAppTable : SymbolTable { }
 
     public class RegAppTableRecord : SymbolTableRecord { }
-    public class LinetypeTableRecord : SymbolTableRecord
-    {
-        public string AsciiDescription { get; set; } = "";
-        public double PatternLength { get; set; }
-    }
+    public class LinetypeTableRecord : SymbolTableRecord { }
 
     public class TextStyleTableRecord : SymbolTableRecord
     {
         public string FileName { get; set; } = "";
-        public double TextSize { get; set; }
-        public double XScale { get; set; } = 1;
-        public double ObliquingAngle { get; set; }
     }
 
     public class DimStyleTableRecord : SymbolTableRecord
     {
         public double Dimscale { get; set; } = 1;
         public double Dimlfac { get; set; } = 1;
-        public double Dimtxt { get; set; } = 2.5;
-        public double Dimasz { get; set; } = 2.5;
-        public int Dimdec { get; set; } = 2;
-        public ObjectId Dimtxsty { get; set; }
     }
 
     public class LayerTableRecord : SymbolTableRecord
     {
         public Colors.Color Color { get; set; } = Colors.Color.FromColorIndex(Colors.ColorMethod.ByAci, 7);
-        public bool IsFrozen { get; set; }
-        public bool IsOff { get; set; }
-        public bool IsLocked { get; set; }
-        public bool IsPlottable { get; set; } = true;
-        public ObjectId LinetypeObjectId { get; set; }
         public LineWeight LineWeight { get; set; } = LineWeight.ByLineWeightDefault;
         public string Description { get; set; } = "";
     }
@@ -287,27 +229,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal void Disown(ObjectId id, bool erasing) { if (!erasing) Own(id); }
 
         public Geometry.Point3d Origin { get; set; }
-        public string Comments { get; set; } = "";
         public bool IsLayout { get { return Name.StartsWith("*Model_Space", StringComparison.OrdinalIgnoreCase) || Name.StartsWith("*Paper_Space", StringComparison.OrdinalIgnoreCase); } }
         public bool IsAnonymous { get { return Name.StartsWith("*") && !IsLayout; } }
-        public bool IsFromExternalReference { get { return false; } }
         public UnitsValue Units { get; set; }
-        public bool Explodable { get; set; } = true;
-
-        public bool HasAttributeDefinitions { get { return entities.Any(id => !id.IsErased && id.Object is AttributeDefinition); } }
-
-        internal readonly List<KeyValuePair<string, object>> DynamicProperties = new List<KeyValuePair<string, object>>();
-        public bool IsDynamicBlock { get { return DynamicProperties.Count > 0; } }
-
-        /// <summary>
-        /// Stand-in only (AutoCAD defines these in the block editor): declares a dynamic property with
-        /// its default value, which makes the block dynamic; its references then list the property.
-        /// </summary>
-        public void DefineDynamicProperty(string name, object defaultValue)
-        {
-            DynamicProperties.RemoveAll(p => string.Equals(p.Key, name, StringComparison.OrdinalIgnoreCase));
-            DynamicProperties.Add(new KeyValuePair<string, object>(name, defaultValue));
-        }
 
         /// <summary>The live block references that insert this block; unless directOnly, also those inserting a block that nests it.</summary>
         public ObjectIdCollection GetBlockReferenceIds(bool directOnly, bool forceValidity)
@@ -335,13 +259,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public IEnumerator GetEnumerator() { return entities.Where(id => !id.IsErased).ToList().GetEnumerator(); }
 
         public static ObjectId GetBlockModelSpaceId(Database db) { return ((BlockTable)db.BlockTableId.Object)[ModelSpace]; }
-        public static ObjectId GetBlockPaperSpaceId(Database db) { return ((BlockTable)db.BlockTableId.Object)[PaperSpace]; }
-    }
-
-    public static class SymbolUtilityServices
-    {
-        public static ObjectId GetBlockModelSpaceId(Database db) { return BlockTableRecord.GetBlockModelSpaceId(db); }
-        public static string RepairSymbolName(string name, bool verifyOnly) { return name; }
     }
 
     public enum RowType { UnknownRow = 0, DataRow = 1, TitleRow = 2, HeaderRow = 4 }
@@ -378,11 +295,5 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
     }
 
-    public enum LineWeight
-    {
-        ByLineWeightDefault = -3, ByBlock = -2, ByLayer = -1, LineWeight000 = 0, LineWeight005 = 5, LineWeight009 = 9,
-        LineWeight013 = 13, LineWeight015 = 15, LineWeight018 = 18, LineWeight020 = 20, LineWeight025 = 25,
-        LineWeight030 = 30, LineWeight035 = 35, LineWeight040 = 40, LineWeight050 = 50, LineWeight053 = 53,
-        LineWeight060 = 60, LineWeight070 = 70, LineWeight080 = 80, LineWeight090 = 90, LineWeight100 = 100
-    }
+    public enum LineWeight { ByLineWeightDefault = -3 }
 }

@@ -11,19 +11,16 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public enum OpenMode { ForRead = 0, ForWrite = 1, ForNotify = 2 }
+    public enum OpenMode { ForRead = 0, ForWrite = 1 }
 
     public struct Handle : IEquatable<Handle>
     {
         readonly long value;
         public Handle(long value) { this.value = value; }
         public long Value { get { return value; } }
-        public bool IsNull { get { return value == 0; } }
         public bool Equals(Handle other) { return value == other.value; }
         public override bool Equals(object obj) { return obj is Handle && Equals((Handle)obj); }
         public override int GetHashCode() { return value.GetHashCode(); }
-        public static bool operator ==(Handle a, Handle b) { return a.value == b.value; }
-        public static bool operator !=(Handle a, Handle b) { return a.value != b.value; }
         public override string ToString() { return value.ToString("X"); }
     }
 
@@ -63,12 +60,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public static ObjectId Null { get { return new ObjectId(); } }
         public IntPtr OldIdPtr { get { return ptr; } }
-        public long OldId { get { return ptr.ToInt64(); } }
         public bool IsNull { get { return ptr == IntPtr.Zero; } }
         public bool IsValid { get { return Rec != null; } }
         public bool IsResident { get { return Rec != null; } }
         public bool IsErased { get { var o = Object; return o != null && o.IsErased; } }
-        public bool IsEffectivelyErased { get { return IsErased; } }
         public Database Database { get { var r = Rec; return r == null ? null : r.Database; } }
         public Handle Handle { get { var r = Rec; return r == null ? new Handle() : r.Handle; } }
         public RXClass ObjectClass { get { var o = Object; return o == null ? null : RXObject.GetClass(o.GetType()); } }
@@ -79,7 +74,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             var o = Object;
             if (o == null) throw new Runtime.Exception(ErrorStatus.NullObjectId);
             if (o.IsErased && !openErased) throw new Runtime.Exception(ErrorStatus.WasErased);
-            o.OpenedFor(mode);
             return o;
         }
 
@@ -89,8 +83,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public override int GetHashCode() { return ptr.GetHashCode(); }
         public static bool operator ==(ObjectId a, ObjectId b) { return a.ptr == b.ptr; }
         public static bool operator !=(ObjectId a, ObjectId b) { return a.ptr != b.ptr; }
-        public static bool operator <(ObjectId a, ObjectId b) { return a.CompareTo(b) < 0; }
-        public static bool operator >(ObjectId a, ObjectId b) { return a.CompareTo(b) > 0; }
         public override string ToString() { return "(" + ptr.ToInt64() + ")"; }
     }
 
@@ -108,7 +100,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool Contains(ObjectId id) { return items.Contains(id); }
         public int IndexOf(ObjectId id) { return items.IndexOf(id); }
         public void Clear() { items.Clear(); }
-        public void CopyTo(ObjectId[] array, int index) { items.CopyTo(array, index); }
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
         object IList.this[int index] { get { return items[index]; } set { items[index] = (ObjectId)value; } }
         bool IList.IsReadOnly { get { return false; } }
@@ -130,27 +121,20 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public int Count { get { return items.Count; } }
         public DBObject this[int index] { get { return items[index]; } }
         public int Add(DBObject obj) { items.Add(obj); return items.Count - 1; }
-        public void Remove(DBObject obj) { items.Remove(obj); }
         public void Clear() { items.Clear(); }
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
 
     public enum DxfCode
     {
-        Invalid = -9999, Start = 0, Text = 1, XRefPath = 1, AttributeTag = 2, ShapeName = 2, BlockName = 2, SymbolTableName = 2,
-        Handle = 5, LayerName = 8, XCoordinate = 10, Real = 40, Int16 = 70, Int32 = 90, Bool = 290,
-        BinaryChunk = 310, SoftPointerId = 330, HardPointerId = 340, SoftOwnershipId = 350, HardOwnershipId = 360,
-        ExtendedDataAsciiString = 1000, ExtendedDataRegAppName = 1001, ExtendedDataControlString = 1002,
-        ExtendedDataLayerName = 1003, ExtendedDataBinaryChunk = 1004, ExtendedDataHandle = 1005,
-        ExtendedDataXCoordinate = 1010, ExtendedDataReal = 1040, ExtendedDataDist = 1041, ExtendedDataScale = 1042,
-        ExtendedDataInteger16 = 1070, ExtendedDataInteger32 = 1071
+        Start = 0, Text = 1, LayerName = 8, BinaryChunk = 310,
+        ExtendedDataAsciiString = 1000, ExtendedDataRegAppName = 1001, ExtendedDataBinaryChunk = 1004
     }
 
     public struct TypedValue : IEquatable<TypedValue>
     {
         readonly short typeCode;
         readonly object value;
-        public TypedValue(int typeCode) : this(typeCode, null) { }
         public TypedValue(int typeCode, object value) { this.typeCode = (short)typeCode; this.value = value; }
         public short TypeCode { get { return typeCode; } }
         public object Value { get { return value; } }
@@ -166,7 +150,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ResultBuffer() { }
         public ResultBuffer(params TypedValue[] values) { this.values.AddRange(values); }
         public void Add(TypedValue value) { values.Add(value); }
-        public void Add(object value) { values.Add((TypedValue)value); }
         public TypedValue[] AsArray() { return values.ToArray(); }
         public ResultBufferEnumerator GetEnumerator() { return new ResultBufferEnumerator(values); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -183,25 +166,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void Reset() { index = -1; }
     }
 
-    public class DatabaseIOEventArgs : EventArgs
-    {
-        public DatabaseIOEventArgs(string fileName) { FileName = fileName; }
-        public string FileName { get; private set; }
-    }
+    public class DatabaseIOEventArgs : EventArgs { }
     public delegate void DatabaseIOEventHandler(object sender, DatabaseIOEventArgs e);
 
-    public class ObjectEventArgs : EventArgs
-    {
-        public ObjectEventArgs(DBObject obj) { DBObject = obj; }
-        public DBObject DBObject { get; private set; }
-    }
-    public delegate void ObjectEventHandler(object sender, ObjectEventArgs e);
-
-    public enum DwgVersion { Current = 29, AC1024 = 29, AC1027 = 31, AC1032 = 33 }
+    public enum DwgVersion { Current = 29 }
 
     public enum UnitsValue { Undefined = 0, Inches = 1, Feet = 2, Millimeters = 4, Centimeters = 5, Meters = 6, Kilometers = 7 }
 
-    public enum FileOpenMode { OpenForReadAndReadShare = 1, OpenForReadAndWriteNoShare = 2, OpenForReadAndAllShare = 3, OpenTryForReadShare = 4 }
+    public enum FileOpenMode { OpenForReadAndAllShare = 3 }
 
     public class Database : RXObject
     {
@@ -210,11 +182,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         readonly List<ObjectId> ids = new List<ObjectId>();
         readonly Dictionary<long, ObjectId> byHandle = new Dictionary<long, ObjectId>();
 
-        public Database() : this(true, true) { }
-
         public Database(bool buildDefaultDrawing, bool noDocument) : base(NewAddress(), true)
         {
-            TransactionManager = new TransactionManager(this);
+            TransactionManager = new TransactionManager();
             BlockTableId = AddObject(new BlockTable());
             LayerTableId = AddObject(new LayerTable());
             TextStyleTableId = AddObject(new TextStyleTable());
@@ -235,7 +205,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             Clayer = AddObject(new LayerTableRecord { Name = "0" }, LayerTableId, null);
             Textstyle = AddObject(new TextStyleTableRecord { Name = "Standard", FileName = "txt" }, TextStyleTableId, null);
             Dimstyle = AddObject(new DimStyleTableRecord { Name = "Standard" }, DimStyleTableId, null);
-            Celtype = AddObject(new LinetypeTableRecord { Name = "Continuous" }, LinetypeTableId, null);
+            AddObject(new LinetypeTableRecord { Name = "Continuous" }, LinetypeTableId, null);
             AddObject(new LinetypeTableRecord { Name = "ByLayer" }, LinetypeTableId, null);
             AddObject(new LinetypeTableRecord { Name = "ByBlock" }, LinetypeTableId, null);
             AddObject(new RegAppTableRecord { Name = "ACAD" }, RegAppTableId, null);
@@ -257,11 +227,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
             if (owner is SymbolTable) ((SymbolTable)owner).Own(id);
             else if (owner is DBDictionary) ((DBDictionary)owner).Own(key, id);
             else if (owner is BlockTableRecord) ((BlockTableRecord)owner).Own(id);
-            if (ObjectAppended != null) ObjectAppended(this, new ObjectEventArgs(obj));
             return id;
         }
-
-        internal void Forget(ObjectId id) { ids.Remove(id); }
 
         public static Database WorkingDatabase { get { return working; } set { working = value; } }
 
@@ -279,31 +246,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId Textstyle { get; set; }
         public ObjectId Dimstyle { get; set; }
         public ObjectId Tablestyle { get; set; }
-        public ObjectId Celtype { get; set; }
         public string Filename { get; internal set; } = "";
         public int Dimassoc { get; set; } = 2;
         public UnitsValue Insunits { get; set; } = UnitsValue.Centimeters;
-        public double Dimscale { get; set; } = 1;
-        public double Ltscale { get; set; } = 1;
-        public double Textsize { get; set; } = 2.5;
 
         public event DatabaseIOEventHandler BeginSave;
-        public event ObjectEventHandler ObjectAppended;
-        public event ObjectEventHandler ObjectModified;
-        public event ObjectEventHandler ObjectErased;
-
-        internal void RaiseModified(DBObject obj) { if (ObjectModified != null) ObjectModified(this, new ObjectEventArgs(obj)); }
-        internal void RaiseErased(DBObject obj) { if (ObjectErased != null) ObjectErased(this, new ObjectEventArgs(obj)); }
 
         /// <summary>Every resident object, in the order it was added.</summary>
         public IEnumerable<ObjectId> AllIds { get { return ids.ToArray(); } }
-
-        public ObjectId GetObjectId(bool createIfNotFound, Handle objHandle, int identifier)
-        {
-            ObjectId id;
-            if (byHandle.TryGetValue(objHandle.Value, out id)) return id;
-            throw new Runtime.Exception(ErrorStatus.KeyNotFound);
-        }
 
         public bool TryGetObjectId(Handle handle, out ObjectId id) { return byHandle.TryGetValue(handle.Value, out id); }
 
@@ -317,7 +267,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <summary>Names the drawing and raises the save events; the stand-in keeps drawings in memory and writes no DWG file.</summary>
         public void SaveAs(string fileName, DwgVersion version)
         {
-            if (BeginSave != null) BeginSave(this, new DatabaseIOEventArgs(fileName));
+            if (BeginSave != null) BeginSave(this, new DatabaseIOEventArgs());
             Filename = fileName;
         }
 
@@ -325,8 +275,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             ReadDwgFile(fileName, FileShare.Read, allowCPConversion, password);
         }
-
-        public void CloseInput(bool closeFile) { }
 
         public override void Dispose()
         {
@@ -346,28 +294,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public class TransactionManager : RXObject
     {
-        readonly Database db;
-        readonly List<Transaction> open = new List<Transaction>();
-        internal TransactionManager(Database db) { this.db = db; }
-        internal Database Database { get { return db; } }
+        internal TransactionManager() { }
 
-        public Transaction StartTransaction() { var t = new Transaction(this); open.Add(t); return t; }
-        public Transaction StartOpenCloseTransaction() { var t = new OpenCloseTransaction(this); open.Add(t); return t; }
-        public Transaction TopTransaction { get { return open.Count == 0 ? null : open[open.Count - 1]; } }
-        public int NumberOfActiveTransactions { get { return open.Count; } }
-        internal void Ended(Transaction t) { open.Remove(t); }
-
-        public DBObject GetObject(ObjectId id, OpenMode mode) { return id.GetObject(mode); }
-        public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased) { return id.GetObject(mode, openErased); }
-
-        public void AddNewlyCreatedDBObject(DBObject obj, bool add)
-        {
-            var t = TopTransaction;
-            if (t != null) t.AddNewlyCreatedDBObject(obj, add);
-        }
-
-        public void QueueForGraphicsFlush() { }
-        public void FlushGraphics() { }
+        public Transaction StartTransaction() { return new Transaction(); }
+        public Transaction StartOpenCloseTransaction() { return new OpenCloseTransaction(); }
     }
 
     /// <summary>
@@ -376,29 +306,19 @@ namespace Autodesk.AutoCAD.DatabaseServices
     /// </summary>
     public class Transaction : RXObject
     {
-        readonly TransactionManager manager;
         readonly List<DBObject> added = new List<DBObject>();
         bool ended;
 
-        internal Transaction(TransactionManager manager) : base(NewAddress(), true) { this.manager = manager; }
-
-        public TransactionManager TransactionManager { get { return manager; } }
+        internal Transaction() : base(NewAddress(), true) { }
 
         public DBObject GetObject(ObjectId id, OpenMode mode) { return id.GetObject(mode); }
-        public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased) { return id.GetObject(mode, openErased); }
-        public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased, bool forceOpenOnLockedLayer) { return id.GetObject(mode, openErased); }
 
         public void AddNewlyCreatedDBObject(DBObject obj, bool add)
         {
             if (add && !obj.ObjectId.IsNull) added.Add(obj);
         }
 
-        public void Commit()
-        {
-            if (ended) return;
-            ended = true;
-            manager.Ended(this);
-        }
+        public void Commit() { ended = true; }
 
         public void Abort()
         {
@@ -406,7 +326,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             ended = true;
             foreach (var o in added)
                 if (!o.IsErased) o.Erase(true);
-            manager.Ended(this);
         }
 
         public override void Dispose()
@@ -418,6 +337,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public class OpenCloseTransaction : Transaction
     {
-        internal OpenCloseTransaction(TransactionManager manager) : base(manager) { }
+        internal OpenCloseTransaction() { }
     }
 }

@@ -1,7 +1,6 @@
 // Part of the stand-in for the AutoCAD .NET API written for this project: dimensions and leaders.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 
@@ -11,7 +10,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     sealed class DimVars
     {
         readonly Entity owner;
-        double? dimscale, dimlfac;
+        double? dimscale;
 
         public DimVars(Entity owner) { this.owner = owner; }
 
@@ -28,15 +27,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         public double Dimscale { get { var s = Style; return dimscale ?? (s == null ? 1 : s.Dimscale); } set { dimscale = value; } }
-        public double Dimlfac { get { var s = Style; return dimlfac ?? (s == null ? 1 : s.Dimlfac); } set { dimlfac = value; } }
 
-        public static double SegmentDistance(Point3d p, Point3d a, Point3d b)
-        {
-            var d = b - a;
-            double len2 = d.DotProduct(d);
-            double t = len2 == 0 ? 0 : Math.Max(0, Math.Min(1, (p - a).DotProduct(d) / len2));
-            return (a + d * t).DistanceTo(p);
-        }
+        public static double SegmentDistance(Point3d p, Point3d a, Point3d b) { return new Line(a, b).GetClosestPointTo(p, false).DistanceTo(p); }
     }
 
     public abstract class Dimension : Entity
@@ -48,14 +40,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <summary>The text override: "" shows the measurement, "&lt;&gt;" inside the text stands for it.</summary>
         public string DimensionText { get; set; } = "";
         public ObjectId DimensionStyle { get { return Vars.StyleId; } set { Vars.StyleId = value; } }
-        public string DimensionStyleName { get { var s = Vars.Style; return s == null ? "" : s.Name; } }
         public double Dimscale { get { return Vars.Dimscale; } set { Vars.Dimscale = value; } }
-        public double Dimlfac { get { return Vars.Dimlfac; } set { Vars.Dimlfac = value; } }
-
-        /// <summary>The value the dimension shows: what it measures times DIMLFAC.</summary>
-        public double Measurement { get { return Measured * Dimlfac; } }
-
-        internal abstract double Measured { get; }
     }
 
     /// <summary>A linear dimension measuring along Rotation between the two extension line points; its dimension line passes through DimLinePoint.</summary>
@@ -63,24 +48,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public RotatedDimension() { }
 
-        public RotatedDimension(double rotation, Point3d line1Point, Point3d line2Point, Point3d dimensionLinePoint, string dimensionText, ObjectId dimensionStyle)
-        {
-            Rotation = rotation;
-            XLine1Point = line1Point;
-            XLine2Point = line2Point;
-            DimLinePoint = dimensionLinePoint;
-            DimensionText = dimensionText ?? "";
-            DimensionStyle = dimensionStyle;
-        }
-
         public Point3d XLine1Point { get; set; }
         public Point3d XLine2Point { get; set; }
         public Point3d DimLinePoint { get; set; }
         public double Rotation { get; set; }
 
         Vector3d Direction { get { return new Vector3d(Math.Cos(Rotation), Math.Sin(Rotation), 0); } }
-
-        internal override double Measured { get { return Math.Abs((XLine2Point - XLine1Point).DotProduct(Direction)); } }
 
         Point3d OnDimLine(Point3d p) { return DimLinePoint + Direction * (p - DimLinePoint).DotProduct(Direction); }
 
@@ -114,17 +87,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public Leader() { vars = new DimVars(this); }
 
-        public int NumVertices { get { return vertices.Count; } }
-        public ObjectId DimensionStyle { get { return vars.StyleId; } set { vars.StyleId = value; } }
         public double Dimscale { get { return vars.Dimscale; } set { vars.Dimscale = value; } }
 
         public bool AppendVertex(Point3d vertex) { vertices.Add(vertex); return true; }
-
-        public Point3d VertexAt(int index)
-        {
-            if (index < 0 || index >= vertices.Count) throw new Runtime.Exception(ErrorStatus.InvalidInput, "eInvalidIndex");
-            return vertices[index];
-        }
 
         public override Point3d StartPoint
         {
@@ -136,17 +101,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             get { return vertices.Count == 0 ? Point3d.Origin : vertices[vertices.Count - 1]; }
             set { if (vertices.Count > 0) vertices[vertices.Count - 1] = value; }
-        }
-
-        public override bool Closed { get { return false; } set { } }
-        public override double EndParam { get { return Math.Max(0, vertices.Count - 1); } }
-
-        public override double GetDistanceAtParameter(double value)
-        {
-            double len = 0;
-            for (int i = 0; i + 1 < vertices.Count && i < value; i++)
-                len += vertices[i].DistanceTo(vertices[i + 1]) * Math.Min(1, value - i);
-            return len;
         }
 
         public override void TransformBy(Matrix3d m)
@@ -169,10 +123,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             var best = vertices[0];
             for (int i = 0; i + 1 < vertices.Count; i++)
             {
-                var d = vertices[i + 1] - vertices[i];
-                double len2 = d.DotProduct(d);
-                double t = len2 == 0 ? 0 : Math.Max(0, Math.Min(1, (p - vertices[i]).DotProduct(d) / len2));
-                var q = vertices[i] + d * t;
+                var q = new Line(vertices[i], vertices[i + 1]).GetClosestPointTo(p, false);
                 if (q.DistanceTo(p) < best.DistanceTo(p)) best = q;
             }
             return best;

@@ -15,7 +15,7 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.EditorInput
 {
-    public enum PromptStatus { None = 5000, Modeless = 5027, Other = 5028, Error = -5001, Cancel = -5002, Keyword = -5005, OK = 5100 }
+    public enum PromptStatus { None = 5000, Error = -5001, Cancel = -5002, Keyword = -5005, OK = 5100 }
 
     public class PromptResult
     {
@@ -56,7 +56,6 @@ namespace Autodesk.AutoCAD.EditorInput
         internal SelectionSet(IEnumerable<ObjectId> ids) { this.ids = ids.ToArray(); }
         public int Count { get { return ids.Length; } }
         public ObjectId[] GetObjectIds() { return (ObjectId[])ids.Clone(); }
-        public static SelectionSet FromObjectIds(ObjectId[] ids) { return new SelectionSet(ids); }
         public IEnumerator GetEnumerator() { return ids.GetEnumerator(); }
     }
 
@@ -82,14 +81,6 @@ namespace Autodesk.AutoCAD.EditorInput
         public void Add(string globalName) { Add(globalName, globalName, globalName); }
         public void Add(string globalName, string localName) { Add(globalName, localName, localName); }
         public void Add(string globalName, string localName, string displayName) { items.Add(new Keyword(globalName, localName, displayName)); }
-        public void Add(string globalName, string localName, string displayName, bool visible, bool enabled)
-        {
-            Add(globalName, localName, displayName);
-            items[items.Count - 1].Visible = visible;
-            items[items.Count - 1].Enabled = enabled;
-        }
-        public int Count { get { return items.Count; } }
-        public Keyword this[int index] { get { return items[index]; } }
         public string Default { get; set; }
         public void Clear() { items.Clear(); }
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
@@ -120,12 +111,6 @@ namespace Autodesk.AutoCAD.EditorInput
         public string Message { get; set; }
         public KeywordCollection Keywords { get; } = new KeywordCollection();
         public bool AppendKeywordsToMessage { get; set; } = true;
-        public bool IsReadOnly { get { return false; } }
-        public void SetMessageAndKeywords(string messageAndKeywords, string globalKeywords)
-        {
-            Message = messageAndKeywords;
-            foreach (var k in (globalKeywords ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)) Keywords.Add(k);
-        }
         internal string Text { get { return (Message ?? "") + (AppendKeywordsToMessage ? Keywords.Display() : "") + ": "; } }
     }
 
@@ -140,7 +125,6 @@ namespace Autodesk.AutoCAD.EditorInput
     public class PromptKeywordOptions : PromptOptions
     {
         public PromptKeywordOptions(string message) : base(message) { }
-        public PromptKeywordOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords) { SetMessageAndKeywords(messageAndKeywords, globalKeywords); }
         public bool AllowNone { get; set; }
         public bool AllowArbitraryInput { get; set; }
     }
@@ -172,24 +156,16 @@ namespace Autodesk.AutoCAD.EditorInput
     public class PromptDistanceOptions : PromptDoubleOptions
     {
         public PromptDistanceOptions(string message) : base(message) { }
-        public Point3d BasePoint { get; set; }
-        public bool UseBasePoint { get; set; }
-        public bool UseDashedLine { get; set; }
-        public bool Only2d { get; set; }
     }
 
     /// <summary>Angles are typed in degrees and returned in radians.</summary>
     public class PromptAngleOptions : PromptDoubleOptions
     {
         public PromptAngleOptions(string message) : base(message) { }
-        public Point3d BasePoint { get; set; }
-        public bool UseBasePoint { get; set; }
-        public bool UseDashedLine { get; set; }
     }
 
     public class PromptCornerOptions : PromptOptions
     {
-        public PromptCornerOptions(string message, Point3d basePoint) : base(message) { BasePoint = basePoint; UseBasePoint = true; }
         protected PromptCornerOptions(string message) : base(message) { }
         public bool AllowArbitraryInput { get; set; }
         public bool AllowNone { get; set; }
@@ -202,7 +178,6 @@ namespace Autodesk.AutoCAD.EditorInput
     public class PromptPointOptions : PromptCornerOptions
     {
         public PromptPointOptions(string message) : base(message) { }
-        public PromptPointOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords) { SetMessageAndKeywords(messageAndKeywords, globalKeywords); }
     }
 
     public class PromptEntityOptions : PromptOptions
@@ -215,7 +190,6 @@ namespace Autodesk.AutoCAD.EditorInput
         public bool AllowObjectOnLockedLayer { get; set; }
 
         public void AddAllowedClass(Type type, bool exactMatch) { allowed.Add(new KeyValuePair<Type, bool>(type, exactMatch)); }
-        public void RemoveAllowedClass(Type type) { allowed.RemoveAll(p => p.Key == type); }
         public void SetRejectMessage(string message) { rejectMessage = message; }
 
         internal string RejectMessage { get { return rejectMessage; } }
@@ -230,12 +204,7 @@ namespace Autodesk.AutoCAD.EditorInput
     public class PromptSelectionOptions
     {
         public string MessageForAdding { get; set; }
-        public string MessageForRemoval { get; set; }
         public bool SingleOnly { get; set; }
-        public bool SinglePickInSpace { get; set; }
-        public bool AllowDuplicates { get; set; }
-        public bool RejectObjectsOnLockedLayers { get; set; }
-        public KeywordCollection Keywords { get; } = new KeywordCollection();
     }
 
     /// <summary>A DXF filter: 0 type names (wildcards), 8 layers, 1001 xdata applications, 2 block names; all must match.</summary>
@@ -243,7 +212,6 @@ namespace Autodesk.AutoCAD.EditorInput
     {
         readonly TypedValue[] values;
         public SelectionFilter(TypedValue[] value) { values = value ?? new TypedValue[0]; }
-        public TypedValue[] GetFilter() { return values; }
 
         internal bool Accepts(Entity e)
         {
@@ -274,54 +242,24 @@ namespace Autodesk.AutoCAD.EditorInput
     public enum SamplerStatus { OK = 0, NoChange = 1, Cancel = 2 }
 
     [Flags]
-    public enum UserInputControls
-    {
-        GovernedByOrthoMode = 1, NullResponseAccepted = 2, DontEchoCancelForCtrlC = 4, DontUpdateLastPoint = 8,
-        NoDwgLimitsChecking = 16, NoZeroResponseAccepted = 32, NoNegativeResponseAccepted = 64, Accept3dCoordinates = 128,
-        AcceptMouseUpAsPoint = 256, AnyBlankTerminatesInput = 512, InitialBlankTerminatesInput = 1024,
-        AcceptOtherInputString = 2048, GovernedByUCSDetect = 4096, NoZDirectionOrtho = 8192, UseBasePointElevation = 16384
-    }
+    public enum UserInputControls { NullResponseAccepted = 2, Accept3dCoordinates = 128, AcceptOtherInputString = 2048 }
 
     public class JigPromptOptions
     {
-        protected JigPromptOptions() { }
         protected JigPromptOptions(string message) { Message = message; }
         public string Message { get; set; }
         public KeywordCollection Keywords { get; } = new KeywordCollection();
         public UserInputControls UserInputControls { get; set; }
-        public bool AppendKeywordsToMessage { get; set; } = true;
-        public void SetMessageAndKeywords(string messageAndKeywords, string globalKeywords)
-        {
-            Message = messageAndKeywords;
-            foreach (var k in (globalKeywords ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)) Keywords.Add(k);
-        }
     }
 
     public class JigPromptGeometryOptions : JigPromptOptions
     {
-        protected JigPromptGeometryOptions() { }
         protected JigPromptGeometryOptions(string message) : base(message) { }
-        public Point3d BasePoint { get; set; }
-        public bool UseBasePoint { get; set; }
     }
 
     public class JigPromptPointOptions : JigPromptGeometryOptions
     {
-        public JigPromptPointOptions() { }
         public JigPromptPointOptions(string message) : base(message) { }
-        public JigPromptPointOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords) { SetMessageAndKeywords(messageAndKeywords, globalKeywords); }
-    }
-
-    public class JigPromptDistanceOptions : JigPromptGeometryOptions
-    {
-        public JigPromptDistanceOptions() { }
-        public JigPromptDistanceOptions(string message) : base(message) { }
-    }
-
-    public class JigPromptAngleOptions : JigPromptGeometryOptions
-    {
-        public JigPromptAngleOptions() { }
-        public JigPromptAngleOptions(string message) : base(message) { }
     }
 
     /// <summary>What the jig asks the user while dragging; the stand-in answers with the line typed for the drag.</summary>
@@ -337,21 +275,6 @@ namespace Autodesk.AutoCAD.EditorInput
             Last = r;
             return r;
         }
-
-        public PromptDoubleResult AcquireDistance(JigPromptDistanceOptions options)
-        {
-            var r = editor.ReadDouble(options.Message, options.Keywords, false, false, 0, true, true);
-            Last = r;
-            return r;
-        }
-
-        public PromptDoubleResult AcquireAngle(JigPromptAngleOptions options)
-        {
-            var r = editor.ReadDouble(options.Message, options.Keywords, false, false, 0, true, true);
-            if (r.Status == PromptStatus.OK) r = new PromptDoubleResult(PromptStatus.OK, r.StringResult, r.Value * Math.PI / 180);
-            Last = r;
-            return r;
-        }
     }
 
     public abstract class Jig
@@ -363,9 +286,7 @@ namespace Autodesk.AutoCAD.EditorInput
 
     public abstract class EntityJig : Jig
     {
-        protected EntityJig(Entity entity) { Entity = entity; }
-        protected Entity Entity { get; private set; }
-        public Entity GetEntity() { return Entity; }
+        protected EntityJig(Entity entity) { }
         protected internal abstract bool Update();
         internal override void Show() { Update(); }
     }
@@ -473,12 +394,8 @@ namespace Autodesk.AutoCAD.EditorInput
             }
         }
 
-        public PromptPointResult GetPoint(string message) { return GetPoint(new PromptPointOptions(message)); }
         public PromptPointResult GetPoint(PromptPointOptions options) { return ReadPoint(options.Message, options.Keywords, options.AllowNone); }
 
-        public PromptPointResult GetCorner(PromptCornerOptions options) { return ReadPoint(options.Message, options.Keywords, options.AllowNone); }
-
-        public PromptDoubleResult GetDouble(string message) { return GetDouble(new PromptDoubleOptions(message)); }
         public PromptDoubleResult GetDouble(PromptDoubleOptions o)
         {
             return ReadDouble(o.Message, o.Keywords, o.UseDefaultValue, o.AllowNone, o.DefaultValue, o.AllowZero, o.AllowNegative);
@@ -487,14 +404,12 @@ namespace Autodesk.AutoCAD.EditorInput
         public PromptDoubleResult GetDistance(string message) { return GetDistance(new PromptDistanceOptions(message)); }
         public PromptDoubleResult GetDistance(PromptDistanceOptions o) { return GetDouble(o); }
 
-        public PromptDoubleResult GetAngle(string message) { return GetAngle(new PromptAngleOptions(message)); }
         public PromptDoubleResult GetAngle(PromptAngleOptions o)
         {
             var r = ReadDouble(o.Message, o.Keywords, o.UseDefaultValue, o.AllowNone, o.DefaultValue * 180 / Math.PI, true, true);
             return r.Status == PromptStatus.OK ? new PromptDoubleResult(PromptStatus.OK, null, r.Value * Math.PI / 180) : r;
         }
 
-        public PromptIntegerResult GetInteger(string message) { return GetInteger(new PromptIntegerOptions(message)); }
         public PromptIntegerResult GetInteger(PromptIntegerOptions o)
         {
             while (true)
@@ -507,7 +422,6 @@ namespace Autodesk.AutoCAD.EditorInput
             }
         }
 
-        public PromptResult GetString(string message) { return GetString(new PromptStringOptions(message)); }
         public PromptResult GetString(PromptStringOptions o)
         {
             var line = Ask(o.Text);
@@ -515,13 +429,6 @@ namespace Autodesk.AutoCAD.EditorInput
             if (line.Length == 0 && o.UseDefaultValue) line = o.DefaultValue;
             if (!o.AllowSpaces && line.Contains(" ")) line = line.Substring(0, line.IndexOf(' '));
             return new PromptResult(PromptStatus.OK, line);
-        }
-
-        public PromptResult GetKeywords(string message, params string[] globalKeywords)
-        {
-            var o = new PromptKeywordOptions(message);
-            foreach (var k in globalKeywords) o.Keywords.Add(k);
-            return GetKeywords(o);
         }
 
         public PromptResult GetKeywords(PromptKeywordOptions o)
@@ -559,7 +466,6 @@ namespace Autodesk.AutoCAD.EditorInput
             return ((BlockTableRecord)db.CurrentSpaceId.Object).Cast<ObjectId>().Select(id => id.Object).OfType<Entity>();
         }
 
-        public PromptEntityResult GetEntity(string message) { return GetEntity(new PromptEntityOptions(message)); }
         public PromptEntityResult GetEntity(PromptEntityOptions o)
         {
             while (true)
@@ -592,7 +498,6 @@ namespace Autodesk.AutoCAD.EditorInput
         /// </summary>
         public PromptSelectionResult GetSelection() { return GetSelection(new PromptSelectionOptions(), null); }
         public PromptSelectionResult GetSelection(SelectionFilter filter) { return GetSelection(new PromptSelectionOptions(), filter); }
-        public PromptSelectionResult GetSelection(PromptSelectionOptions o) { return GetSelection(o, null); }
         public PromptSelectionResult GetSelection(PromptSelectionOptions o, SelectionFilter filter)
         {
             var chosen = new List<ObjectId>();
@@ -629,7 +534,6 @@ namespace Autodesk.AutoCAD.EditorInput
             return chosen.Count == 0 ? new PromptSelectionResult(PromptStatus.Error, null) : new PromptSelectionResult(PromptStatus.OK, new SelectionSet(chosen));
         }
 
-        public PromptSelectionResult SelectAll() { return SelectAll(null); }
         public PromptSelectionResult SelectAll(SelectionFilter filter)
         {
             var ids = SpaceEntities().Where(e => filter == null || filter.Accepts(e)).Select(e => e.ObjectId).ToList();
@@ -660,7 +564,5 @@ namespace Autodesk.AutoCAD.EditorInput
         public void WriteMessage(string message, params object[] parameter) { Output.Write(parameter == null || parameter.Length == 0 ? message : string.Format(CultureInfo.InvariantCulture, message, parameter)); }
 
         public void Regen() { }
-        public void UpdateScreen() { }
-        public void DrawVector(Point3d from, Point3d to, int color, bool drawHighlighted) { }
     }
 }

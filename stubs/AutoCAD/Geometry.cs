@@ -8,20 +8,15 @@ namespace Autodesk.AutoCAD.Geometry
 {
     public struct Tolerance
     {
-        double equalVector, equalPoint;
+        double equalPoint;
 
-        public Tolerance(double equalVector, double equalPoint)
-        {
-            this.equalVector = equalVector;
-            this.equalPoint = equalPoint;
-        }
+        public Tolerance(double equalVector, double equalPoint) { this.equalPoint = equalPoint; }
 
         public static Tolerance Global { get { return new Tolerance(1e-10, 1e-10); } }
-        public double EqualVector { get { return equalVector; } }
         public double EqualPoint { get { return equalPoint; } }
     }
 
-    public enum OffsetCurveExtensionType { Fillet, Chamfer, Extend }
+    public enum OffsetCurveExtensionType { Fillet, Chamfer }
 
     static class Num
     {
@@ -53,7 +48,6 @@ namespace Autodesk.AutoCAD.Geometry
         public Point2d RotateBy(double angle, Point2d center) { return center + center.GetVectorTo(this).RotateBy(angle); }
         public bool IsEqualTo(Point2d p) { return IsEqualTo(p, Tolerance.Global); }
         public bool IsEqualTo(Point2d p, Tolerance tol) { return GetDistanceTo(p) <= tol.EqualPoint; }
-        public double[] ToArray() { return new[] { x, y }; }
 
         public static Point2d operator +(Point2d p, Vector2d v) { return new Point2d(p.x + v.X, p.y + v.Y); }
         public static Point2d operator -(Point2d p, Vector2d v) { return new Point2d(p.x - v.X, p.y - v.Y); }
@@ -71,12 +65,6 @@ namespace Autodesk.AutoCAD.Geometry
 
         public Point3d(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
 
-        public Point3d(double[] xyz)
-        {
-            if (xyz == null || xyz.Length != 3) throw new ArgumentException("Three coordinates expected.", "xyz");
-            x = xyz[0]; y = xyz[1]; z = xyz[2];
-        }
-
         public double X { get { return x; } }
         public double Y { get { return y; } }
         public double Z { get { return z; } }
@@ -85,18 +73,9 @@ namespace Autodesk.AutoCAD.Geometry
         public double GetDistanceTo(Point3d p) { return GetVectorTo(p).Length; }
         public double DistanceTo(Point3d p) { return GetDistanceTo(p); }
         public Vector3d GetVectorTo(Point3d p) { return new Vector3d(p.x - x, p.y - y, p.z - z); }
-        public Point3d Add(Vector3d v) { return this + v; }
-        public Point3d Subtract(Vector3d v) { return this - v; }
         public bool IsEqualTo(Point3d p) { return IsEqualTo(p, Tolerance.Global); }
         public bool IsEqualTo(Point3d p, Tolerance tol) { return GetDistanceTo(p) <= tol.EqualPoint; }
         public Point3d TransformBy(Matrix3d m) { return m.Apply(x, y, z, 1); }
-        public Point3d RotateBy(double angle, Vector3d axis, Point3d center) { return center + center.GetVectorTo(this).RotateBy(angle, axis); }
-
-        public Point2d Convert2d(PlanarEntity plane)
-        {
-            Vector3d d = plane.PointOnPlane.GetVectorTo(this);
-            return new Point2d(d.DotProduct(plane.XAxis), d.DotProduct(plane.YAxis));
-        }
 
         public double[] ToArray() { return new[] { x, y, z }; }
         public Vector3d GetAsVector() { return new Vector3d(x, y, z); }
@@ -122,7 +101,6 @@ namespace Autodesk.AutoCAD.Geometry
         public double Length { get { return Math.Sqrt(x * x + y * y); } }
         public double Angle { get { return Num.Angle0To2Pi(Math.Atan2(y, x)); } }
         public static Vector2d XAxis { get { return new Vector2d(1, 0); } }
-        public static Vector2d YAxis { get { return new Vector2d(0, 1); } }
 
         public double GetAngleTo(Vector2d v)
         {
@@ -138,13 +116,9 @@ namespace Autodesk.AutoCAD.Geometry
 
         public Vector2d GetNormal() { double l = Length; return l == 0 ? this : new Vector2d(x / l, y / l); }
         public double DotProduct(Vector2d v) { return x * v.x + y * v.y; }
-        public Vector2d Negate() { return -this; }
 
         public static Vector2d operator *(Vector2d v, double d) { return new Vector2d(v.x * d, v.y * d); }
         public static Vector2d operator *(double d, Vector2d v) { return v * d; }
-        public static Vector2d operator +(Vector2d a, Vector2d b) { return new Vector2d(a.x + b.x, a.y + b.y); }
-        public static Vector2d operator -(Vector2d a, Vector2d b) { return new Vector2d(a.x - b.x, a.y - b.y); }
-        public static Vector2d operator -(Vector2d v) { return new Vector2d(-v.x, -v.y); }
         public static bool operator ==(Vector2d a, Vector2d b) { return a.x == b.x && a.y == b.y; }
         public static bool operator !=(Vector2d a, Vector2d b) { return !(a == b); }
         public override bool Equals(object obj) { return obj is Vector2d && this == (Vector2d)obj; }
@@ -167,15 +141,8 @@ namespace Autodesk.AutoCAD.Geometry
         public static Vector3d ZAxis { get { return new Vector3d(0, 0, 1); } }
 
         public Vector3d GetNormal() { double l = Length; return l == 0 ? this : this / l; }
-        public Vector3d Negate() { return -this; }
         public double DotProduct(Vector3d v) { return x * v.x + y * v.y + z * v.z; }
         public Vector3d CrossProduct(Vector3d v) { return new Vector3d(y * v.z - z * v.y, z * v.x - x * v.z, x * v.y - y * v.x); }
-
-        public double GetAngleTo(Vector3d v)
-        {
-            double l = Length * v.Length;
-            return l == 0 ? 0 : Math.Acos(Math.Max(-1, Math.Min(1, DotProduct(v) / l)));
-        }
 
         // Counter-clockwise (seen from the normal's tip) angle from the plane's X axis, in [0, 2*pi).
         public double AngleOnPlane(PlanarEntity plane)
@@ -196,8 +163,6 @@ namespace Autodesk.AutoCAD.Geometry
         public static Vector3d operator *(double d, Vector3d v) { return v * d; }
         public static Vector3d operator /(Vector3d v, double d) { return new Vector3d(v.x / d, v.y / d, v.z / d); }
         public static Vector3d operator +(Vector3d a, Vector3d b) { return new Vector3d(a.x + b.x, a.y + b.y, a.z + b.z); }
-        public static Vector3d operator -(Vector3d a, Vector3d b) { return new Vector3d(a.x - b.x, a.y - b.y, a.z - b.z); }
-        public static Vector3d operator -(Vector3d v) { return new Vector3d(-v.x, -v.y, -v.z); }
         public static bool operator ==(Vector3d a, Vector3d b) { return a.x == b.x && a.y == b.y && a.z == b.z; }
         public static bool operator !=(Vector3d a, Vector3d b) { return !(a == b); }
         public override bool Equals(object obj) { return obj is Vector3d && this == (Vector3d)obj; }
@@ -243,32 +208,12 @@ namespace Autodesk.AutoCAD.Geometry
             return new Matrix3d(a);
         }
 
-        public static Matrix3d Displacement(Vector3d v)
-        {
-            var a = Id();
-            a[0, 3] = v.X; a[1, 3] = v.Y; a[2, 3] = v.Z;
-            return new Matrix3d(a);
-        }
-
         public static Matrix3d Rotation(double angle, Vector3d axis, Point3d center)
         {
             Vector3d[] cols = { Vector3d.XAxis.RotateBy(angle, axis), Vector3d.YAxis.RotateBy(angle, axis), Vector3d.ZAxis.RotateBy(angle, axis) };
             var r = new double[3, 3];
             for (int j = 0; j < 3; j++) { r[0, j] = cols[j].X; r[1, j] = cols[j].Y; r[2, j] = cols[j].Z; }
             return About(r, center);
-        }
-
-        public static Matrix3d Scaling(double factor, Point3d center)
-        {
-            return About(new double[,] { { factor, 0, 0 }, { 0, factor, 0 }, { 0, 0, factor } }, center);
-        }
-
-        // Mirror in the XY plane about the line (seen from above); Z is kept.
-        public static Matrix3d Mirroring(Line3d line)
-        {
-            Vector3d d = new Vector3d(line.Direction.X, line.Direction.Y, 0).GetNormal();
-            double xx = 2 * d.X * d.X - 1, xy = 2 * d.X * d.Y, yy = 2 * d.Y * d.Y - 1;
-            return About(new double[,] { { xx, xy, 0 }, { xy, yy, 0 }, { 0, 0, 1 } }, line.PointOnLine);
         }
 
         public static Matrix3d operator *(Matrix3d a, Matrix3d b)
@@ -278,33 +223,6 @@ namespace Autodesk.AutoCAD.Geometry
                 for (int j = 0; j < 4; j++)
                     for (int k = 0; k < 4; k++) r[i, j] += a[i, k] * b[k, j];
             return new Matrix3d(r);
-        }
-
-        public Matrix3d Inverse()
-        {
-            var a = new double[4, 4];
-            var inv = Id();
-            for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) a[i, j] = this[i, j];
-            for (int col = 0; col < 4; col++)
-            {
-                int piv = col;
-                for (int i = col + 1; i < 4; i++) if (Math.Abs(a[i, col]) > Math.Abs(a[piv, col])) piv = i;
-                if (Math.Abs(a[piv, col]) < 1e-300) throw new InvalidOperationException("Matrix is singular.");
-                for (int j = 0; j < 4; j++)
-                {
-                    double t = a[col, j]; a[col, j] = a[piv, j]; a[piv, j] = t;
-                    t = inv[col, j]; inv[col, j] = inv[piv, j]; inv[piv, j] = t;
-                }
-                double p = a[col, col];
-                for (int j = 0; j < 4; j++) { a[col, j] /= p; inv[col, j] /= p; }
-                for (int i = 0; i < 4; i++)
-                {
-                    if (i == col || a[i, col] == 0) continue;
-                    double f = a[i, col];
-                    for (int j = 0; j < 4; j++) { a[i, j] -= f * a[col, j]; inv[i, j] -= f * inv[col, j]; }
-                }
-            }
-            return new Matrix3d(inv);
         }
 
         internal Point3d Apply(double x, double y, double z, double w)
@@ -332,7 +250,6 @@ namespace Autodesk.AutoCAD.Geometry
         readonly List<Point2d> items = new List<Point2d>();
 
         public Point2dCollection() { }
-        public Point2dCollection(Point2d[] points) { items.AddRange(points); }
 
         public int Count { get { return items.Count; } }
         public Point2d this[int index] { get { return items[index]; } set { items[index] = value; } }
@@ -341,8 +258,6 @@ namespace Autodesk.AutoCAD.Geometry
         public void Insert(int index, Point2d p) { items.Insert(index, p); }
         public void RemoveAt(int index) { items.RemoveAt(index); }
         public void Clear() { items.Clear(); }
-        public int IndexOf(Point2d p) { return items.IndexOf(p); }
-        public bool Contains(Point2d p) { return items.Contains(p); }
         public Point2d[] ToArray() { return items.ToArray(); }
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
         IEnumerator<Point2d> IEnumerable<Point2d>.GetEnumerator() { return items.GetEnumerator(); }
@@ -353,18 +268,12 @@ namespace Autodesk.AutoCAD.Geometry
         readonly List<Point3d> items = new List<Point3d>();
 
         public Point3dCollection() { }
-        public Point3dCollection(Point3d[] points) { items.AddRange(points); }
 
         public int Count { get { return items.Count; } }
         public Point3d this[int index] { get { return items[index]; } set { items[index] = value; } }
         public int Add(Point3d p) { items.Add(p); return items.Count - 1; }
-        public void AddRange(Point3d[] points) { items.AddRange(points); }
         public void Insert(int index, Point3d p) { items.Insert(index, p); }
-        public void RemoveAt(int index) { items.RemoveAt(index); }
         public void Clear() { items.Clear(); }
-        public int IndexOf(Point3d p) { return items.IndexOf(p); }
-        public bool Contains(Point3d p) { return items.Contains(p); }
-        public Point3d[] ToArray() { return items.ToArray(); }
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
         IEnumerator<Point3d> IEnumerable<Point3d>.GetEnumerator() { return items.GetEnumerator(); }
     }
@@ -377,7 +286,6 @@ namespace Autodesk.AutoCAD.Geometry
     {
         public abstract Point2d StartPoint { get; }
         public abstract Point2d EndPoint { get; }
-        public virtual bool HasStartPoint { get { return true; } }
         public virtual bool HasEndPoint { get { return true; } }
 
         // A positive distance offsets to the LEFT of the curve's direction (direction turned +90 degrees).
@@ -455,7 +363,6 @@ namespace Autodesk.AutoCAD.Geometry
         }
 
         internal override bool Bounded { get { return false; } }
-        public override bool HasStartPoint { get { return false; } }
         public override bool HasEndPoint { get { return false; } }
         public override Point2d StartPoint { get { throw new InvalidOperationException("A Line2d is unbounded."); } }
         public override Point2d EndPoint { get { throw new InvalidOperationException("A Line2d is unbounded."); } }
@@ -539,8 +446,6 @@ namespace Autodesk.AutoCAD.Geometry
         internal override Point2d PointAtParam(double param) { return PointAt(param); }
         public Point2d EvaluatePoint(double param) { return PointAt(param); }
 
-        public Point2d Center { get { return center; } }
-        public double Radius { get { return radius; } }
         public double StartAngle { get { return startAngle; } }
         public double EndAngle { get { return endAngle; } }
         public bool IsClockWise { get { return isClockWise; } }
@@ -615,7 +520,7 @@ namespace Autodesk.AutoCAD.Geometry
         public override Point2d StartPoint { get { return curves[0].StartPoint; } }
         public override Point2d EndPoint { get { return curves[curves.Length - 1].EndPoint; } }
 
-        // Fillet/Extend make consecutive offset line segments meet at their lines' intersection; pieces next to arcs are kept as they are.
+        // Fillet makes consecutive offset line segments meet at their lines' intersection; pieces next to arcs are kept as they are.
         public override Curve2d[] GetTrimmedOffset(double distance, OffsetCurveExtensionType extensionType)
         {
             var pieces = new List<Curve2d>();
@@ -677,28 +582,20 @@ namespace Autodesk.AutoCAD.Geometry
 
     public abstract class PlanarEntity : Surface
     {
-        readonly Point3d origin;
-        readonly Vector3d normal;
         internal readonly Vector3d XAxis, YAxis;
 
-        protected PlanarEntity(Point3d origin, Vector3d normal)
+        protected PlanarEntity(Vector3d normal)
         {
             if (normal.Length == 0) throw new ArgumentException("The normal must not be zero.", "normal");
-            this.origin = origin;
-            this.normal = normal.GetNormal();
             // In-plane X axis from AutoCAD's arbitrary axis algorithm (world X for a Z normal).
-            Vector3d n = this.normal;
+            Vector3d n = normal.GetNormal();
             XAxis = (Math.Abs(n.X) < 1.0 / 64 && Math.Abs(n.Y) < 1.0 / 64 ? Vector3d.YAxis : Vector3d.ZAxis).CrossProduct(n).GetNormal();
             YAxis = n.CrossProduct(XAxis);
         }
-
-        public Vector3d Normal { get { return normal; } }
-        public Point3d PointOnPlane { get { return origin; } }
     }
 
     public class Plane : PlanarEntity
     {
-        public Plane() : base(Point3d.Origin, Vector3d.ZAxis) { }
-        public Plane(Point3d origin, Vector3d normal) : base(origin, normal) { }
+        public Plane() : base(Vector3d.ZAxis) { }
     }
 }

@@ -7,7 +7,6 @@ namespace Autodesk.AutoCAD.GraphicsInterface
 {
     public abstract class Drawable : Autodesk.AutoCAD.Runtime.RXObject
     {
-        protected Drawable() { }
         protected Drawable(System.IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
     }
 

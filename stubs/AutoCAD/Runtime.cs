@@ -17,7 +17,6 @@ namespace Autodesk.AutoCAD.Runtime
 
         protected DisposableWrapper(IntPtr unmanagedPointer, bool autoDelete)
         {
-            AutoDelete = autoDelete;
             unmanagedObject = unmanagedPointer;
             if (unmanagedPointer != IntPtr.Zero)
                 lock (live) live[unmanagedPointer] = this;
@@ -27,18 +26,6 @@ namespace Autodesk.AutoCAD.Runtime
         public static IntPtr NewAddress() { return new IntPtr(Interlocked.Add(ref lastAddress, 16)); }
 
         public IntPtr UnmanagedObject { get { return unmanagedObject; } }
-        public bool AutoDelete { get; protected set; }
-        public bool IsDisposed { get; private set; }
-
-        public static DisposableWrapper Create(Type type, IntPtr unmanagedPointer, bool autoDelete)
-        {
-            DisposableWrapper w;
-            lock (live) live.TryGetValue(unmanagedPointer, out w);
-            if (w != null && type.IsInstanceOfType(w)) return w;
-            return (DisposableWrapper)Activator.CreateInstance(type,
-                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic,
-                null, new object[] { unmanagedPointer, autoDelete }, null);
-        }
 
         internal static DisposableWrapper Find(IntPtr unmanagedPointer)
         {
@@ -47,7 +34,7 @@ namespace Autodesk.AutoCAD.Runtime
             return w;
         }
 
-        public virtual void Dispose() { IsDisposed = true; }
+        public virtual void Dispose() { }
 
         public static bool operator ==(DisposableWrapper a, DisposableWrapper b)
         {
@@ -72,8 +59,6 @@ namespace Autodesk.AutoCAD.Runtime
         }
 
         public static RXClass GetClass(Type type) { return RXClass.For(type); }
-
-        public RXClass GetRXClass() { return RXClass.For(GetType()); }
     }
 
     /// <summary>Runtime class of a managed type; a class carrying WrapperAttribute is named by it.</summary>
@@ -117,8 +102,6 @@ namespace Autodesk.AutoCAD.Runtime
             }
         }
 
-        public Type ManagedType { get { return type; } }
-
         public string Name
         {
             get
@@ -151,8 +134,6 @@ namespace Autodesk.AutoCAD.Runtime
             }
         }
 
-        public RXClass MyParent { get { return type.BaseType == null ? null : For(type.BaseType); } }
-
         public bool IsDerivedFrom(RXClass other) { return other.type.IsAssignableFrom(type); }
     }
 
@@ -170,33 +151,24 @@ namespace Autodesk.AutoCAD.Runtime
     }
 
     [Flags]
-    public enum CommandFlags { Modal = 0, Transparent = 1, UsePickSet = 2, Redraw = 4, NoHistory = 8, Session = 0x200000 }
+    public enum CommandFlags { Modal = 0 }
 
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
     public sealed class CommandMethodAttribute : Attribute
     {
-        public CommandMethodAttribute(string globalName) : this(null, globalName, CommandFlags.Modal) { }
-        public CommandMethodAttribute(string groupName, string globalName, CommandFlags flags)
-        {
-            GroupName = groupName;
-            GlobalName = globalName;
-            Flags = flags;
-        }
-        public string GroupName { get; private set; }
+        public CommandMethodAttribute(string groupName, string globalName, CommandFlags flags) { GlobalName = globalName; }
         public string GlobalName { get; private set; }
-        public CommandFlags Flags { get; private set; }
     }
 
     public enum ErrorStatus
     {
-        OK = 0, NotImplementedYet = 2, InvalidInput = 5, KeyNotFound = 33, DuplicateKey = 34, NullObjectId = 49,
-        WasErased = 85, NotOpenForWrite = 87, FileNotFound = 122, UserBreak = 3036, NotApplicable = 4
+        NotImplementedYet = 2, InvalidInput = 5, KeyNotFound = 33, DuplicateKey = 34, NullObjectId = 49,
+        WasErased = 85, FileNotFound = 122, NotApplicable = 4
     }
 
     public class Exception : System.Exception
     {
-        public Exception(ErrorStatus errorStatus) : base("e" + errorStatus) { ErrorStatus = errorStatus; }
-        public Exception(ErrorStatus errorStatus, string message) : base(message) { ErrorStatus = errorStatus; }
-        public ErrorStatus ErrorStatus { get; private set; }
+        public Exception(ErrorStatus errorStatus) : base("e" + errorStatus) { }
+        public Exception(ErrorStatus errorStatus, string message) : base(message) { }
     }
 }

@@ -8,9 +8,9 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public enum CellAlignment { TopLeft = 1, TopCenter = 2, TopRight = 3, MiddleLeft = 4, MiddleCenter = 5, MiddleRight = 6, BottomLeft = 7, BottomCenter = 8, BottomRight = 9 }
+    public enum CellAlignment { MiddleLeft = 4, MiddleCenter = 5, MiddleRight = 6 }
 
-    public enum GridLineStyle { Single = 1, Double = 2 }
+    public enum GridLineStyle { Double = 2 }
 
     /// <summary>
     /// A table whose top-left corner is at Position: columns run along Rotation and rows downwards.
@@ -113,30 +113,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             if (string.Equals(cellStyle, "_TITLE", StringComparison.OrdinalIgnoreCase)) return RowType.TitleRow;
             if (string.Equals(cellStyle, "_HEADER", StringComparison.OrdinalIgnoreCase)) return RowType.HeaderRow;
             return RowType.DataRow;
-        }
-
-        /// <summary>Rows are added with the last row's height and style, columns with the last column's width.</summary>
-        public void SetSize(int rows, int columns)
-        {
-            if (rows < 1 || columns < 1) throw new Runtime.Exception(ErrorStatus.InvalidInput, "eInvalidInput");
-            while (ColumnCount < columns) InsertColumns(ColumnCount, columnWidths[ColumnCount - 1], 1);
-            while (ColumnCount > columns)
-            {
-                columnWidths.RemoveAt(ColumnCount - 1);
-                foreach (var row in cells) row.RemoveAt(row.Count - 1);
-            }
-            while (RowCount < rows)
-            {
-                var last = cells[RowCount - 1];
-                cells.Add(last.Select(c => new CellData(c.Style)).ToList());
-                rowHeights.Add(rowHeights[RowCount - 1]);
-            }
-            while (RowCount > rows)
-            {
-                rowHeights.RemoveAt(RowCount - 1);
-                cells.RemoveAt(cells.Count - 1);
-            }
-            merges.RemoveAll(m => m[2] >= rows || m[3] >= columns);
         }
 
         /// <summary>Inserts data rows before index row; a merge the insertion falls inside grows with it.</summary>
@@ -387,20 +363,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public CellBorders Borders { get { return new CellBorders(this); } }
 
-        public bool? IsMerged { get { return table.MergeAt(top, left) != null; } }
-
         /// <summary>Sets an attribute of the block in the first content; attributeDefinitionId must be one of that block's definitions.</summary>
         public void SetBlockAttributeValue(ObjectId attributeDefinitionId, string value)
         {
             foreach (var d in All) BlockContent(d, attributeDefinitionId).AttributeValues[attributeDefinitionId] = value ?? "";
-        }
-
-        /// <summary>The value set for the attribute, else the definition's default text.</summary>
-        public string GetBlockAttributeValue(ObjectId attributeDefinitionId)
-        {
-            string v;
-            return BlockContent(First, attributeDefinitionId).AttributeValues.TryGetValue(attributeDefinitionId, out v)
-                ? v : ((AttributeDefinition)attributeDefinitionId.Object).TextString;
         }
 
         static CellContent BlockContent(Table.CellData d, ObjectId attributeDefinitionId)
@@ -417,13 +383,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal Cell(Table table, int row, int column) : base(table, row, column, row, column) { }
 
         public CellContentsCollection Contents { get { return new CellContentsCollection(First.Contents); } }
-
-        /// <summary>The merged range the cell belongs to, or the cell alone.</summary>
-        public CellRange GetMergeRange()
-        {
-            var m = ParentTable.MergeAt(TopRow, LeftColumn);
-            return m == null ? new CellRange(ParentTable, TopRow, LeftColumn, TopRow, LeftColumn) : new CellRange(ParentTable, m[0], m[1], m[2], m[3]);
-        }
     }
 
     public class Row : CellRange
@@ -486,8 +445,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         readonly List<CellContent> items;
         internal CellContentsCollection(List<CellContent> items) { this.items = items; }
-
-        public int Count { get { return items.Count; } }
 
         public CellContent this[int index]
         {

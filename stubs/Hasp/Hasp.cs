@@ -4,24 +4,19 @@ using System;
 
 namespace Aladdin.HASP
 {
-    public enum HaspStatus
-    {
-        StatusOk = 0, InvalidAddress = 1, InvalidFile = 5, HaspNotFound = 7, NotLoggedIn = 15, FeatureNotFound = 31
-    }
+    public enum HaspStatus { StatusOk = 0, HaspNotFound = 7, NotLoggedIn = 15 }
 
     public class HaspFeature
     {
-        HaspFeature(int id) { FeatureId = id; }
-        public int FeatureId { get; private set; }
-        public static HaspFeature Default { get { return new HaspFeature(0); } }
+        HaspFeature() { }
+        public static HaspFeature Default { get { return new HaspFeature(); } }
     }
 
-    public enum HaspFileId { Main = 0xfff0, License = 0xfff2, ReadWrite = 0xfff4, ReadOnly = 0xfff5 }
+    public enum HaspFileId { ReadWrite = 0xfff4 }
 
     public class Hasp : IDisposable
     {
-        public Hasp(HaspFeature feature) { Feature = feature; }
-        public HaspFeature Feature { get; private set; }
+        public Hasp(HaspFeature feature) { }
 
         public HaspStatus Login(string vendorCode) { return HaspStatus.HaspNotFound; }
         public HaspStatus Logout() { return HaspStatus.NotLoggedIn; }

@@ -28,7 +28,7 @@ namespace Resources2 {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Ⴀ.ႳႨ", LANTAVO.Kiris.KirisHelper.GetTypeAssembly<global::System.Type>(typeof(CharTable), 445, 'Ƥ'));
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Ⴀ.ႳႨ", global::App.Icons.BlockPlacementJig.GetAssembly<global::System.Type>(typeof(CharTable), 445, 'Ƥ'));
                     resourceMan = temp;
                 }
                 return resourceMan;

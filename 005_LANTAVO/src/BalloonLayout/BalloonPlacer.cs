@@ -24,7 +24,7 @@ namespace BalloonLayout
 
 		static BalloonPlacer()
 		{
-			LANTAVO.Tekniker.GLine.RegisterResourceResolver();
+			fProject.RegisterResolvers();
 		}
 
 		public BalloonPlacer()
@@ -126,7 +126,7 @@ namespace BalloonLayout
 			jig.lineCount = ShapeDrawer.GetTotalQuantity<CDemir>(this.state.Rebar, '«', 'Æ');
 			jig.offset = this.state.BaseOffset;
 			jig.ComputeExtent();
-			if (global::DrawHelpers.ႥႤ<PromptResult>(global::DrawHelpers.ႥႠ<Editor, Jig>(LANTAVO.Tekniker.Tekniker.GetEditor('\u0090', 242), jig, 654, 672), 'ȟ', 'ȴ') != PromptStatus.OK)
+			if (fObjectProp.GetStatus<PromptResult>(global::DrawHelpers.ႥႠ<Editor, Jig>(LANTAVO.Tekniker.Tekniker.GetEditor('\u0090', 242), jig, 654, 672), 'ȟ', 'ȴ') != PromptStatus.OK)
 			{
 				return false;
 			}
@@ -280,7 +280,7 @@ namespace BalloonLayout
 			Vector2d step = LANTAVO.Tekniker.fDemirSec.ႤႰ(LANTAVO.Tekniker.Tekniker.RotateVector(ref axis, this.state.Angle, 34, 79), this.state.AngleStep, 435, 465);
 			for (int i = 0; i < this.state.Rebar.TotQty - 1; i++)
 			{
-				point = ShapeDrawer.OffsetPoint(point, step, 667, 'ʷ');
+				point = DocReac.OffsetPoint(point, step, 667, 'ʷ');
 				// Each point is stored with Z set to 0, so every bar lies in the XY plane whatever
 				// elevation the picked points had.
 				this.state.Points.Add(new Point3d(point.X, point.Y, 0d));

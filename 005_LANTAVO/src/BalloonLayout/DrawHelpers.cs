@@ -41,12 +41,6 @@ internal static class DrawHelpers
     }
 
     [SecuritySafeCritical]
-    internal static PromptStatus ႥႤ<T0>(T0 result, char key1, char key2) where T0 : PromptResult
-    {
-        return result.Status;
-    }
-
-    [SecuritySafeCritical]
     internal static PromptResult ႥႠ<T0, T1>(T0 editor, T1 jig, int key1, int key2) where T0 : Editor where T1 : Jig
     {
         return editor.Drag(jig);

@@ -1,5 +1,4 @@
 using System.Security;
-using System.Windows.Forms;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using LANTAVO.Main;
@@ -18,12 +17,6 @@ namespace BalloonLayout
         internal static void SetBlockScale<T0>(T0 block, Scale3d scale, int key1, char key2) where T0 : Braviro.Acad.Block
         {
             block.setScale(scale);
-        }
-
-        [SecuritySafeCritical]
-        internal static void SetControlState<T0>(T0 control, bool visible, char key1, int key2) where T0 : Control
-        {
-            control.Visible = visible;
         }
 
         [SecuritySafeCritical]

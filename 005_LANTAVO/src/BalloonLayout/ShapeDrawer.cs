@@ -23,12 +23,6 @@ namespace BalloonLayout
         }
 
         [SecuritySafeCritical]
-        internal static void SetControlText<T0, T1>(T1 control, T0 text, int key1, int key2) where T0 : class where T1 : Control
-        {
-            control.Text = (string)(object)text;
-        }
-
-        [SecuritySafeCritical]
         internal static bool EvaluateQuantityText(string text, ref SBoyut quantity, int key1, int key2)
         {
             return Utils.evalQtyText(text, ref quantity);
@@ -50,12 +44,6 @@ namespace BalloonLayout
         internal static void SetBalonLabelType<T0>(T0 balloon, uint labelType, char key1, int key2) where T0 : Braviro.Rebar.Balon
         {
             balloon.LblType = labelType;
-        }
-
-        [SecuritySafeCritical]
-        internal static Point2d OffsetPoint(Point2d point, Vector2d offset, int key1, char key2)
-        {
-            return point + offset;
         }
     }
 }

@@ -187,7 +187,7 @@ namespace LANTAVO.Kolon
             DrawCrosshair(gr);
             DrawLabels(gr);
 
-            // Only the Normal column type draws the section. Other types show just the crosshair
+            // Only the Rectangle column type draws the section. Other types show just the crosshair
             // and labels.
             if (model.ProjectIndex.Tip == KolonTipi.Rectangle)
             {

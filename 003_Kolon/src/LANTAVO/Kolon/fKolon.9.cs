@@ -170,7 +170,7 @@ namespace LANTAVO.Kolon
 
         private void OnCanApply(object x, EventArgs y)
         {
-            // Applying saves first; the file is opened only when validation and save succeed.
+            // The form's values are stored first; the file is saved only when they validate.
             if (!ValidateAndSave())
             {
                 return;
@@ -356,7 +356,6 @@ namespace LANTAVO.Kolon
 
         private void OnSelectBothEtr(object x, EventArgs y)
         {
-            this.RemoveColumnsOfType(ColEtrType.Ciroz);
             this.RemoveColumnsOfType(ColEtrType.Ciroz);
         }
 

@@ -37,14 +37,14 @@ namespace LANTAVO.Kolon
             SuspendLayout();
 
             menuStrip = new MenuStrip { Name = "menuStrip" };
-            FileMenuItem = Item("FileMenuItem", "&File");
-            NewMenuItem = Item("NewMenuItem", "&New");
-            OpenFileMenuItem = Item("OpenFileMenuItem", "&Open...");
-            SaveFileMenuItem = Item("SaveFileMenuItem", "&Save...");
-            ExportMenuItem = Item("ExportMenuItem", "&Library");
+            FileMenuItem = Item("FileMenuItem", "FileMenuItem");
+            NewMenuItem = Item("NewMenuItem", "NewMenuItem");
+            OpenFileMenuItem = Item("OpenFileMenuItem", "OpenFileMenuItem");
+            SaveFileMenuItem = Item("SaveFileMenuItem", "SaveFileMenuItem");
+            ExportMenuItem = Item("ExportMenuItem", "ExportMenuItem");
             LibraryTitleItem = Item("LibraryTitleItem", "");
             LibraryTitleItem.Enabled = false;
-            HelpMenuItem = Item("HelpMenuItem", "&?");
+            HelpMenuItem = Item("HelpMenuItem", "HelpMenuItem");
             ExportMenuItem.DropDownItems.Add(LibraryTitleItem);
             FileMenuItem.DropDownItems.AddRange(new ToolStripItem[] { NewMenuItem, OpenFileMenuItem, SaveFileMenuItem, new ToolStripSeparator(), ExportMenuItem });
             menuStrip.Items.AddRange(new ToolStripItem[] { FileMenuItem, HelpMenuItem });

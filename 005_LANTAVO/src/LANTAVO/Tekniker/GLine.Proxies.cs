@@ -1,24 +1,10 @@
 using System.Security;
-using System.Windows.Forms;
 using Autodesk.AutoCAD.Geometry;
-using LANTAVO.Main;
 
 namespace LANTAVO.Tekniker
 {
     public partial class GLine
     {
-        [SecuritySafeCritical]
-        internal static void RegisterResourceResolver()
-        {
-            fProject.RegisterResolvers();
-        }
-
-        [SecuritySafeCritical]
-        internal static string GetControlText<T0>(T0 control, int key1, int key2) where T0 : Control
-        {
-            return control.Text;
-        }
-
         [SecuritySafeCritical]
         internal static void SetInsertAngle<T0>(T0 block, double angle, int key1, char key2) where T0 : Braviro.Acad.Block
         {

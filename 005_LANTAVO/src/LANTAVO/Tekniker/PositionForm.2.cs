@@ -78,8 +78,8 @@ namespace LANTAVO.Tekniker
             // was assigned before the failing line.
             try
             {
-                Model.PozNo = Tekniker.ConvertToInt(GLine.GetControlText<Control>(PozNoBox, 242, 202), '\u03C7', '\u03B2');
-                Model.Note = GLine.GetControlText<Control>(ControlGroup.LengthTextBox, 408, 416);
+                Model.PozNo = Tekniker.ConvertToInt(StringTables.GetControlText<Control>(PozNoBox, 242, 202), '\u03C7', '\u03B2');
+                Model.Note = StringTables.GetControlText<Control>(ControlGroup.LengthTextBox, 408, 416);
                 Model.IncludeBOM = PathEditor.IsChecked<CheckBox>(IncludeBomCheck, '\u02E9', '\u02D7');
                 Model.ShowTotal = PathEditor.IsChecked<CheckBox>(ControlGroup.NoteCheckBox, '\u02DA', '\u02E4');
             }
@@ -87,54 +87,54 @@ namespace LANTAVO.Tekniker
 
             // The quantity must evaluate before anything else is stored. qty supplies both the
             // repeat factor and its maximum.
-            if (!ShapeDrawer.EvaluateQuantityText(GLine.GetControlText<Control>(ControlGroup.NoteTextBox, 952, 896), ref qty, 750, 703))
+            if (!ShapeDrawer.EvaluateQuantityText(StringTables.GetControlText<Control>(ControlGroup.NoteTextBox, 952, 896), ref qty, 750, 703))
                 return false;
             Model.QtyRep = qty.Multiplier;
             SetRepeatMax(Model, (int)qty.Max, '\u0121', 329);
             // The raw quantity text is kept for the label, separate from the evaluated value.
-            Model.QtyLabel = GLine.GetControlText<Control>(ControlGroup.NoteTextBox, 98, 90);
+            Model.QtyLabel = StringTables.GetControlText<Control>(ControlGroup.NoteTextBox, 98, 90);
 
             // Each dimension follows the same pattern: show its warning image and stop on bad
             // input, or otherwise store the text and hide the image.
             if (!ApplyTextValue<TextBox>(AtBox, ref Model.SizeA, '\u034D', 820))
             {
-                ReinforcementDrawer.SetControlState<Control>(ControlGroup.ImageSix, true, '\u02A7', 671);
+                App.Icons.BalloonPlacementJig.SetControlVisible<Control>(ControlGroup.ImageSix, true, '\u02A7', 671);
                 return false;
             }
-            Model.LabelA = GLine.GetControlText<Control>(AtBox, 675, 667);
-            ReinforcementDrawer.SetControlState<Control>(ControlGroup.ImageSix, false, '\u0338', 768);
+            Model.LabelA = StringTables.GetControlText<Control>(AtBox, 675, 667);
+            App.Icons.BalloonPlacementJig.SetControlVisible<Control>(ControlGroup.ImageSix, false, '\u0338', 768);
 
             if (!ApplyTextValue<TextBox>(BtBox, ref Model.SizeB, '\u0348', 817))
             {
-                ReinforcementDrawer.SetControlState<Control>(ControlGroup.ImageFive, true, '\u0198', 416);
+                App.Icons.BalloonPlacementJig.SetControlVisible<Control>(ControlGroup.ImageFive, true, '\u0198', 416);
                 return false;
             }
-            Model.LabelB = GLine.GetControlText<Control>(BtBox, 1018, 962);
-            ReinforcementDrawer.SetControlState<Control>(ControlGroup.ImageFive, false, '\u036B', 851);
+            Model.LabelB = StringTables.GetControlText<Control>(BtBox, 1018, 962);
+            App.Icons.BalloonPlacementJig.SetControlVisible<Control>(ControlGroup.ImageFive, false, '\u036B', 851);
 
             if (!ApplyTextValue<TextBox>(ControlGroup.ScaleTextBox, ref Model.SizeC, '\u02F0', 649))
             {
-                ReinforcementDrawer.SetControlState<Control>(PreviewBoxB, true, '\u03CC', 1012);
+                App.Icons.BalloonPlacementJig.SetControlVisible<Control>(PreviewBoxB, true, '\u03CC', 1012);
                 return false;
             }
-            Model.LabelC = GLine.GetControlText<Control>(ControlGroup.ScaleTextBox, 748, 724);
-            ReinforcementDrawer.SetControlState<Control>(PreviewBoxB, false, '\u0316', 814);
+            Model.LabelC = StringTables.GetControlText<Control>(ControlGroup.ScaleTextBox, 748, 724);
+            App.Icons.BalloonPlacementJig.SetControlVisible<Control>(PreviewBoxB, false, '\u0316', 814);
 
             if (!ApplyTextValue<TextBox>(ControlGroup.NoteCodeTextBox, ref Model.SizeD, '\u0397', 1006))
             {
-                ReinforcementDrawer.SetControlState<Control>(ControlGroup.ImageFour, true, '\u0246', 638);
+                App.Icons.BalloonPlacementJig.SetControlVisible<Control>(ControlGroup.ImageFour, true, '\u0246', 638);
                 return false;
             }
-            Model.LabelD = GLine.GetControlText<Control>(ControlGroup.NoteCodeTextBox, 693, 653);
-            ReinforcementDrawer.SetControlState<Control>(ControlGroup.ImageFour, false, 'q', 73);
+            Model.LabelD = StringTables.GetControlText<Control>(ControlGroup.NoteCodeTextBox, 693, 653);
+            App.Icons.BalloonPlacementJig.SetControlVisible<Control>(ControlGroup.ImageFour, false, 'q', 73);
 
             if (!ApplyTextValue<TextBox>(EtBox, ref Model.SizeE, '\u00F0', 137))
             {
-                ReinforcementDrawer.SetControlState<Control>(PreviewBoxA, true, '\u0151', 361);
+                App.Icons.BalloonPlacementJig.SetControlVisible<Control>(PreviewBoxA, true, '\u0151', 361);
                 return false;
             }
-            Model.LabelE = GLine.GetControlText<Control>(EtBox, 748, 724);
-            ReinforcementDrawer.SetControlState<Control>(PreviewBoxA, false, '\u021F', 551);
+            Model.LabelE = StringTables.GetControlText<Control>(EtBox, 748, 724);
+            App.Icons.BalloonPlacementJig.SetControlVisible<Control>(PreviewBoxA, false, '\u021F', 551);
 
             if (!ApplyTextValue<TextBox>(ControlGroup.NoteValueTextBox, ref Model.SizeF, '\u00E0', 153))
             {
@@ -172,9 +172,9 @@ namespace LANTAVO.Tekniker
         }
         private void RefreshTotals()
         {
-            ShapeDrawer.SetControlText<string, Control>(ControlGroup.HeightTextBox, Model.PozType, 229, 214);
-            ShapeDrawer.SetControlText<string, Control>(ControlGroup.WidthTextBox, Model.AvLent, 412, 431);
-            ShapeDrawer.SetControlText<string, Control>(TotalLengthBox, Model.TotLen.ToString(), 146, 161);
+            CStyle.SetControlText<string, Control>(ControlGroup.HeightTextBox, Model.PozType, 229, 214);
+            CStyle.SetControlText<string, Control>(ControlGroup.WidthTextBox, Model.AvLent, 412, 431);
+            CStyle.SetControlText<string, Control>(TotalLengthBox, Model.TotLen.ToString(), 146, 161);
 
             // The weight box is updated only when the diameter has an entry. Otherwise it keeps
             // its previous text.

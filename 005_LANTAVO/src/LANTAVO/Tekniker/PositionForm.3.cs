@@ -151,27 +151,27 @@ namespace LANTAVO.Tekniker
 			// cleared.
 			if (DEM.BkmSay >= 1)
 			{
-				ShapeDrawer.SetControlText<string, Control>(AtBox, DEM.LabelA, 680, 667);
+				CStyle.SetControlText<string, Control>(AtBox, DEM.LabelA, 680, 667);
 			}
 			if (DEM.BkmSay >= 2)
 			{
-				ShapeDrawer.SetControlText<string, Control>(BtBox, DEM.LabelB, 299, 280);
+				CStyle.SetControlText<string, Control>(BtBox, DEM.LabelB, 299, 280);
 			}
 			if (DEM.BkmSay >= 3)
 			{
-				ShapeDrawer.SetControlText<string, Control>(ControlGroup.ScaleTextBox, DEM.LabelC, 696, 651);
+				CStyle.SetControlText<string, Control>(ControlGroup.ScaleTextBox, DEM.LabelC, 696, 651);
 			}
 			if (DEM.BkmSay >= 4)
 			{
-				ShapeDrawer.SetControlText<string, Control>(ControlGroup.NoteCodeTextBox, DEM.LabelD, 269, 318);
+				CStyle.SetControlText<string, Control>(ControlGroup.NoteCodeTextBox, DEM.LabelD, 269, 318);
 			}
 			if (DEM.BkmSay >= 5)
 			{
-				ShapeDrawer.SetControlText<string, Control>(EtBox, DEM.LabelE, 5, 54);
+				CStyle.SetControlText<string, Control>(EtBox, DEM.LabelE, 5, 54);
 			}
 			if (DEM.BkmSay >= 6)
 			{
-				ShapeDrawer.SetControlText<string, Control>(ControlGroup.NoteValueTextBox, DEM.LabelF, 545, 530);
+				CStyle.SetControlText<string, Control>(ControlGroup.NoteValueTextBox, DEM.LabelF, 545, 530);
 			}
 			if (DEM.BkmSay >= 7)
 			{
@@ -232,22 +232,22 @@ namespace LANTAVO.Tekniker
 				switch (var)
 				{
 					case "AtBox":
-				ShapeDrawer.SetControlText<string, Control>(AtBox, BalloonPlacer.FormatValue<string>(ref value, "F3", 216, 'Ô'), 707, 752);
+				CStyle.SetControlText<string, Control>(AtBox, BalloonPlacer.FormatValue<string>(ref value, "F3", 216, 'Ô'), 707, 752);
 				break;
 			case "BtBox":
-				ShapeDrawer.SetControlText<string, Control>(BtBox, BalloonPlacer.FormatValue<string>(ref value, "F3", 57, '5'), 787, 800);
+				CStyle.SetControlText<string, Control>(BtBox, BalloonPlacer.FormatValue<string>(ref value, "F3", 57, '5'), 787, 800);
 				break;
 			case "ScaleTextBox":
-				ShapeDrawer.SetControlText<string, Control>(ControlGroup.ScaleTextBox, BalloonPlacer.FormatValue<string>(ref value, "F3", 299, 'ħ'), 576, 627);
+				CStyle.SetControlText<string, Control>(ControlGroup.ScaleTextBox, BalloonPlacer.FormatValue<string>(ref value, "F3", 299, 'ħ'), 576, 627);
 				break;
 			case "NoteCodeTextBox":
-				ShapeDrawer.SetControlText<string, Control>(ControlGroup.NoteCodeTextBox, BalloonPlacer.FormatValue<string>(ref value, "F3", 469, 'Ǚ'), 316, 271);
+				CStyle.SetControlText<string, Control>(ControlGroup.NoteCodeTextBox, BalloonPlacer.FormatValue<string>(ref value, "F3", 469, 'Ǚ'), 316, 271);
 				break;
 			case "EtBox":
-				ShapeDrawer.SetControlText<string, Control>(EtBox, BalloonPlacer.FormatValue<string>(ref value, "F3", 279, 'ě'), 864, 851);
+				CStyle.SetControlText<string, Control>(EtBox, BalloonPlacer.FormatValue<string>(ref value, "F3", 279, 'ě'), 864, 851);
 				break;
 			case "NoteValueTextBox":
-				ShapeDrawer.SetControlText<string, Control>(ControlGroup.NoteValueTextBox, BalloonPlacer.FormatValue<string>(ref value, "F3", 267, 'ć'), 525, 574);
+				CStyle.SetControlText<string, Control>(ControlGroup.NoteValueTextBox, BalloonPlacer.FormatValue<string>(ref value, "F3", 267, 'ć'), 525, 574);
 				break;
 			case "GtBox":
 				GtBox.Text = value.ToString("F3");

@@ -91,7 +91,7 @@ namespace LANTAVO.Tekniker
         /// Runs once, before any static member of cmdMetraj is first used, so the resolver is
         /// registered before any helper runs.
         /// </summary>
-        [System.Security.SecuritySafeCritical]static cmdMetraj() { GLine.RegisterResourceResolver();
+        [System.Security.SecuritySafeCritical]static cmdMetraj() { LANTAVO.Main.fProject.RegisterResolvers();
 
         }
 

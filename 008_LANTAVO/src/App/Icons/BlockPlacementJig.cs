@@ -53,7 +53,7 @@ namespace App.Icons
         {
             // Update always reports success, so the editor redraws the block at the stored
             // position after every OK sample.
-            LayName.SetBlockPosition<BlockReference>(this.holder.Block, this.position, 190, 254);
+            RebarMessages.SetBlockPosition<BlockReference>(this.holder.Block, this.position, 190, 254);
             return true;
         }
 

@@ -14,11 +14,6 @@ namespace LANTAVO.DemMetraj
 {
     public partial class Metraj
     {
-        //Sınıf parametreleri
-
-        //Arx fonksiyonlar
-
-
         /// <summary>
         /// Tablo başlıklarını yazıyor
         /// </summary>

@@ -13,7 +13,6 @@ namespace LANTAVO.DemMetraj
     /// </summary>
     public partial class Metraj
     {
-
         /// <summary>
         /// Demir metrajı tablosunu oluştuyuruluyor
         /// </summary>
@@ -127,9 +126,9 @@ namespace LANTAVO.DemMetraj
             int hKg ,i;
             double decCount, uzLen, weight;
             int columnIndex;
-            bool flag = ProjectGlobals.CurrentProject.MetTablo == TableType.Normal;
+            bool flag = ProjectGlobals.CurrentProject.MetTablo == TableType.Russian;
             // The column where the diameters start depends on the project table type: 5 for
-            // Standard, 6 for the others.
+            // Russian, 6 for the others.
             columnIndex = flag ? 5 : 6;
             // Three consecutive rows hold length, unit weight and weight for each diameter, and
             // the fourth holds the grand total.

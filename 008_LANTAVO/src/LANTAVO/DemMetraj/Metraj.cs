@@ -42,7 +42,7 @@ namespace LANTAVO.DemMetraj
             this.Placement.InsertionPoint = point3d2;
             // The resolve handler is attached before the table template is created further down,
             // so an assembly the template type lives in can be found during that lookup.
-            Numerator.AddAssemblyResolve<ResolveEventHandler, AppDomain>(ABlock.GetCurrentDomain('ś', 'Ĺ'), new ResolveEventHandler(Metraj.OnAssemblyResolve), 502, 495);
+            Numerator.AddAssemblyResolve<ResolveEventHandler, AppDomain>(RebarMessages.GetCurrentAppDomain('ś', 'Ĺ'), new ResolveEventHandler(Metraj.OnAssemblyResolve), 502, 495);
             // Sizes below are given in drawing units scaled by the project unit factor UF; with UF
             // = 0.01 the scale is 1, so the 5, 2 and 12 values are used as they stand.
             this.scale = 0.01 / ProjectGlobals.CurrentProject.UF;

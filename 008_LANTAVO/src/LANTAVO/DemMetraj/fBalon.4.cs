@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Linq;
 using Autodesk.AutoCAD.EditorInput;
 using LANTAVO.Main;
-using LANTAVO.Main;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;

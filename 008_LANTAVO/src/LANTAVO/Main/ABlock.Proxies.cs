@@ -1,6 +1,5 @@
 namespace LANTAVO.Main
 {
-    using System;
     using System.Collections;
     using System.Security;
     using System.Text;
@@ -55,12 +54,6 @@ namespace LANTAVO.Main
         internal static int CountItems<T0>(T0 collection, int key1, int key2) where T0 : ObjectIdCollection
         {
             return collection.Count;
-        }
-
-        [SecuritySafeCritical]
-        internal static AppDomain GetCurrentDomain(int key1, int key2)
-        {
-            return AppDomain.CurrentDomain;
         }
 
         [SecuritySafeCritical]

@@ -77,11 +77,5 @@ namespace LANTAVO.Main
         {
             return vector.Angle;
         }
-
-        [SecuritySafeCritical]
-        internal static string ConcatText<T0, T1>(T0 first, T1 second, int key1, int key2) where T0 : class where T1 : class
-        {
-            return string.Concat((string)(object)first, (string)(object)second);
-        }
     }
 }

@@ -1,6 +1,5 @@
 namespace LANTAVO.Main {
 	using System;
-	using LANTAVO.Main;
 	using System.Collections.Generic;
 	using System.IO;
 	using System.IO.Compression;
@@ -57,7 +56,7 @@ namespace LANTAVO.Main {
 				BitConverter.
 					ToString(new SHA1CryptoServiceProvider().
 					 ComputeHash(DicHelpers.EncodeToBytes<string, Encoding>(ABlock.GetUnicodeEncoding(306, 'Ź'),
-										   CLabel.ConcatText<string, string>(packageName, EtikTip.GetEventArgsName<ResolveEventArgs>((ResolveEventArgs)args, 262, 'Ũ'), 'ƴ', 'Ɓ'),
+										   EtikTip.ConcatStrings<string, string>(packageName, EtikTip.GetEventArgsName<ResolveEventArgs>((ResolveEventArgs)args, 262, 'Ũ'), 'ƴ', 'Ɓ'),
 										   740, 650))).
 				  Replace(StringTables.DecodeString(1776711061, 'Ò', 0, null), string.Empty);
 		}

@@ -1,4 +1,3 @@
-using LANTAVO.Main;
 using acApp = Autodesk.AutoCAD.ApplicationServices.Application;
 using Db = Autodesk.AutoCAD.DatabaseServices;
 

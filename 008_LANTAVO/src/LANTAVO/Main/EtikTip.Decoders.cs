@@ -24,8 +24,7 @@ namespace LANTAVO.Main
         }
 
         /// <summary>
-        /// Joins the two texts (a null part counts as empty). Every caller passes the same key
-        /// pair, so the keys choose nothing.
+        /// Joins the two texts (a null part counts as empty); the keys choose nothing.
         /// </summary>
         internal static string ConcatStrings<T0, T1>(T0 first, T1 second, char key1, int key2) where T0 : class where T1 : class
         {

@@ -5,7 +5,6 @@ namespace LANTAVO.Main
     using System.Security;
     using Autodesk.AutoCAD.DatabaseServices;
     using Autodesk.AutoCAD.EditorInput;
-    using Autodesk.AutoCAD.Geometry;
     using Braviro.Rebar;
 
     public static partial class LayName
@@ -132,12 +131,6 @@ namespace LANTAVO.Main
         internal static void SetAngleDefault<T0>(T0 options, double value, int key1, int key2) where T0 : PromptAngleOptions
         {
             options.DefaultValue = value;
-        }
-
-        [SecuritySafeCritical]
-        internal static void SetBlockPosition<T0>(T0 block, Point3d position, int key1, int key2) where T0 : BlockReference
-        {
-            block.Position = position;
         }
 
         [SecuritySafeCritical]

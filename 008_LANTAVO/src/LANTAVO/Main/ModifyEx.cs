@@ -184,7 +184,7 @@ namespace LANTAVO.Main
             dpTableStyle.ConfigureNumericalOptions<PromptNumericalOptions>(options, false, 467, 'ǟ');
             dpTableStyle.ConfigureNumericalOptions<PromptNumericalOptions>(options, false, 158, '\u0094');
             // The prompt defaults to the value already stored, so pressing Enter keeps it.
-            fChangeProp.SetDefaultValue<PromptIntegerOptions>(options, ProjectGlobals.CurrentProject.AraOku, 359, 381);
+            RebarMessages.SetDefaultValue<PromptIntegerOptions>(options, ProjectGlobals.CurrentProject.AraOku, '\u0167', 381);
             RebarNative.SetIntegerLimits<PromptIntegerOptions>(options, 2, 347, 'Đ');
             PromptIntegerResult promptIntegerResult = editor.GetInteger(options);
             if (promptIntegerResult.Status != PromptStatus.OK)

@@ -471,7 +471,7 @@ namespace LANTAVO.Main
                 id = dbreff;
                 dem = new CDemir();
                 isDonati = dpTextStyle.StringMatches<string, string>(BlockPlacementJig.GetClassName<RXClass>(MarkerNames.GetObjectClass(ref id, 729, 'ˤ'), 452, 'ǁ'),
-                    BlockPlacementJig.GetClassName<RXClass>(fObjectProp.GetRXClass<Type>(typeof(Braviro.Rebar.Donati), 'Ϲ', 980), 689, 'ʴ'), '͍', '̎');
+                    BlockPlacementJig.GetClassName<RXClass>(LicenseMessages.GetRxClass<Type>(typeof(Braviro.Rebar.Donati), 'Ϲ', 980), 689, 'ʴ'), '͍', '̎');
                 // A Donati is read by class match. Anything else from the selection is read as a
                 // balloon, and objects that fail to read are skipped.
                 if (isDonati)
@@ -590,7 +590,7 @@ namespace LANTAVO.Main
                 id = dbreff;
                 dem = new CDemir();
                 isDonati = dpTextStyle.StringMatches<string, string>(BlockPlacementJig.GetClassName<RXClass>(MarkerNames.GetObjectClass(ref id, 180, '\u0089'), 794, '̟'),
-                    BlockPlacementJig.GetClassName<RXClass>(fObjectProp.GetRXClass<Type>(typeof(Braviro.Rebar.Donati), '˚', 759), 246, 'ó'), 'n', '-');
+                    BlockPlacementJig.GetClassName<RXClass>(LicenseMessages.GetRxClass<Type>(typeof(Braviro.Rebar.Donati), '˚', 759), 246, 'ó'), 'n', '-');
                 if (isDonati)
                 {
                     if (!global::Utils.dmrFromDonati(id, ref dem))
@@ -630,7 +630,7 @@ namespace LANTAVO.Main
                 id = dbreff;
                 dem = new CDemir();
                 isDonati = dpTextStyle.StringMatches<string, string>(BlockPlacementJig.GetClassName<RXClass>(MarkerNames.GetObjectClass(ref id, 662, 'ʫ'), 581, 'ɀ'),
-                    BlockPlacementJig.GetClassName<RXClass>(fObjectProp.GetRXClass<Type>(typeof(Braviro.Rebar.Donati), 'Ί', 935), 703, 'ʺ'), '0', 's');
+                    BlockPlacementJig.GetClassName<RXClass>(LicenseMessages.GetRxClass<Type>(typeof(Braviro.Rebar.Donati), 'Ί', 935), 703, 'ʺ'), '0', 's');
                 if (isDonati)
                 {
                     if (!global::Utils.dmrFromDonati(id, ref dem))
@@ -669,7 +669,7 @@ namespace LANTAVO.Main
                 // The class check sends each bar to the Donati or balloon updater. It is repeated
                 // per bar because a list can mix both kinds.
                 if (dpTextStyle.StringMatches<string, string>(BlockPlacementJig.GetClassName<RXClass>(MarkerNames.GetObjectClass(ref id, 483, 'Ǟ'), 1004, 'ϩ'),
-                    BlockPlacementJig.GetClassName<RXClass>(fObjectProp.GetRXClass<Type>(typeof(Braviro.Rebar.Donati), 'ƺ', 407), 173, '¨'), 'r', '1'))
+                    BlockPlacementJig.GetClassName<RXClass>(LicenseMessages.GetRxClass<Type>(typeof(Braviro.Rebar.Donati), 'ƺ', 407), 173, '¨'), 'r', '1'))
                     global::Utils.dntUpdateEtrBoyut(id, Height, Width);
                 else
                     global::Utils.balUpdateEtrBoyut(id, Height, Width);
@@ -688,7 +688,7 @@ namespace LANTAVO.Main
             {
                 id = dem.Id;
                 if (dpTextStyle.StringMatches<string, string>(BlockPlacementJig.GetClassName<RXClass>(MarkerNames.GetObjectClass(ref id, 611, 'ɞ'), 730, '˟'),
-                    BlockPlacementJig.GetClassName<RXClass>(fObjectProp.GetRXClass<Type>(typeof(Braviro.Rebar.Donati), 'Ǣ', 463), 938, 'ί'), 'ª', 'é'))
+                    BlockPlacementJig.GetClassName<RXClass>(LicenseMessages.GetRxClass<Type>(typeof(Braviro.Rebar.Donati), 'Ǣ', 463), 938, 'ί'), 'ª', 'é'))
                     global::Utils.dntUpdateEtrKanca(id, Kanca);
                 else
                     global::Utils.balUpdateEtrKanca(id, Kanca);
@@ -706,7 +706,7 @@ namespace LANTAVO.Main
             {
                 id = dem.Id;
                 if (dpTextStyle.StringMatches<string, string>(BlockPlacementJig.GetClassName<RXClass>(MarkerNames.GetObjectClass(ref id, 15, '2'), 269, 'Ĉ'),
-                    BlockPlacementJig.GetClassName<RXClass>(fObjectProp.GetRXClass<Type>(typeof(Braviro.Rebar.Donati), 'Ż', 342), 553, 'Ȭ'), 'ȹ', 'ɺ'))
+                    BlockPlacementJig.GetClassName<RXClass>(LicenseMessages.GetRxClass<Type>(typeof(Braviro.Rebar.Donati), 'Ż', 342), 553, 'Ȭ'), 'ȹ', 'ɺ'))
                     global::Utils.dntUpdateDia(id, Dia);
                 else
                     global::Utils.balUpdateDia(id, Dia);
@@ -735,7 +735,7 @@ namespace LANTAVO.Main
             {
                 id = dbreff;
                 isDonati = dpTextStyle.StringMatches<string, string>(BlockPlacementJig.GetClassName<RXClass>(MarkerNames.GetObjectClass(ref id, 283, 'Ħ'), 748, '˩'),
-                    BlockPlacementJig.GetClassName<RXClass>(fObjectProp.GetRXClass<Type>(typeof(Braviro.Rebar.Donati), 'Ć', 299), 17, '\u0014'), 'ͯ', '̬');
+                    BlockPlacementJig.GetClassName<RXClass>(LicenseMessages.GetRxClass<Type>(typeof(Braviro.Rebar.Donati), 'Ć', 299), 17, '\u0014'), 'ͯ', '̬');
                 dem = new CDemir();
                 // Any object that is not a Donati is read as a balloon, and only objects that read
                 // successfully are listed.
@@ -771,7 +771,7 @@ namespace LANTAVO.Main
             {
                 id = dbreff;
                 isDonati = dpTextStyle.StringMatches<string, string>(BlockPlacementJig.GetClassName<RXClass>(MarkerNames.GetObjectClass(ref id, 733, 'ˠ'), 702, 'ʻ'),
-                    BlockPlacementJig.GetClassName<RXClass>(fObjectProp.GetRXClass<Type>(typeof(Braviro.Rebar.Donati), 'ô', 217), 837, '\u0340'), '\u009F', 'Ü');
+                    BlockPlacementJig.GetClassName<RXClass>(LicenseMessages.GetRxClass<Type>(typeof(Braviro.Rebar.Donati), 'ô', 217), 837, '\u0340'), '\u009F', 'Ü');
                 dem = new CDemir();
                 if (isDonati)
                     read = global::Utils.dmrFromDonati(id, ref dem);

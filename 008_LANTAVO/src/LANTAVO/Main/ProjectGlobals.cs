@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Security;
-using LANTAVO.Main;
 
 namespace LANTAVO.Main
 {

@@ -14,11 +14,6 @@ namespace LANTAVO.Main
     /// </summary>
     public static partial class RebarMessages
     {
-
-
-
-
-
         internal const string SpacingDistanceInvalid = "Please provide a proper spacing distance!";
 
         /// <summary>
@@ -28,7 +23,6 @@ namespace LANTAVO.Main
         internal const string ErrorDescription = "\nError description: {0}";
 
         internal const string ValidationFailed = "Can not validate one or more values!";
-
 
         /// <summary>
         /// Contains a literal line break, so it shows as two lines in a message box.

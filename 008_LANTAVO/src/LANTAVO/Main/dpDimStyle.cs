@@ -10,7 +10,6 @@ using Autodesk.AutoCAD.Colors;
 using Braviro.Acad;
 using Braviro.Rebar;
 
-using LANTAVO.Main;
 
 using System.Windows.Forms;
 using Aladdin.HASP;

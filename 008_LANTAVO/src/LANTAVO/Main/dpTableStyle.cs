@@ -4,7 +4,6 @@ using System.Resources;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Windows.Forms;
-using LANTAVO.Main;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;

@@ -64,12 +64,6 @@ namespace LANTAVO.Main
         }
 
         [SecuritySafeCritical]
-        internal static void SetDefaultValue<T0>(T0 options, int value, int key1, int key2) where T0 : PromptIntegerOptions
-        {
-            options.DefaultValue = value;
-        }
-
-        [SecuritySafeCritical]
         internal static DialogResult ShowModalDialog(Form dialog, IWin32Window owner, int key1, int key2)
         {
             return Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(owner, dialog, true);

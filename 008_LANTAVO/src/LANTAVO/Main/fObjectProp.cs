@@ -1,12 +1,10 @@
 namespace LANTAVO.Main
 {
-    using System;
     using System.Security;
     using System.Windows.Forms;
     using Autodesk.AutoCAD.ApplicationServices;
     using Autodesk.AutoCAD.EditorInput;
     using Autodesk.AutoCAD.Geometry;
-    using Autodesk.AutoCAD.Runtime;
     using Braviro.Rebar;
 
     /// <summary>
@@ -24,12 +22,6 @@ namespace LANTAVO.Main
         internal static DocumentCollection GetDocumentManager(int key1, char key2)
         {
             return Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager;
-        }
-
-        [SecuritySafeCritical]
-        internal static RXClass GetRXClass<T0>(T0 type, char key1, int key2) where T0 : Type
-        {
-            return RXObject.GetClass(type);
         }
 
         [SecuritySafeCritical]
