@@ -291,12 +291,11 @@ namespace Tests
             var grid = (DataGridView)Get(form, "axisSettings.AxisGrid");
             Assert.Equal(3, grid.Rows.Count);
 
-            Call(form, "OnAksRowSelected", grid, new DataGridViewCellEventArgs(2, 0));
-            Click("RenameMenuItem", "");
+            // The first row clicked, then the menu's move down.
+            Input(form, "!CLICK AxisGrid 0 2\n!CLICK RenameMenuItem\n");
             Assert.Equal(new[] { "A", "K", "B" }, AxesOf("A").Select(a => a.Name));
 
-            Call(form, "OnAksRowSelected", grid, new DataGridViewCellEventArgs(2, 1));
-            Click("contextMenuItem", "!CLICK Yes\n");
+            Input(form, "!CLICK AxisGrid 1 2\n!CLICK contextMenuItem\n!CLICK Yes\n");
             Assert.Equal(new[] { "A 1", "B 2" }, AxesOf("A").Select(a => a.Name + " " + a.Index));
             Assert.Equal(2, grid.Rows.Count);
         }
@@ -343,18 +342,15 @@ namespace Tests
         {
             AddAxes();
             AddBeam();
-            var grid = (DataGridView)Get(form, "axisSettings.Grid");
             var beam = Beams.Single();
             int dia = beam.EtrDia1;
 
-            // Column 10 opens the stirrup dialog: Ø6 is refused (the dialog stays), Cancel closes it.
-            Editor.Input = new StringReader("!SET etrDia1TextBox 6\n!CLICK confirmButton\n!CLOSE\n!CLICK button1\n");
-            Call(form, "OnGridCellEdit", grid, new DataGridViewCellEventArgs(10, 0));
+            // The button of column 10 opens the stirrup dialog: Ø6 is refused (the dialog stays), Cancel closes it.
+            Input(form, "!CLICK Grid 0 10\n!SET etrDia1TextBox 6\n!CLICK confirmButton\n!CLOSE\n!CLICK button1\n");
 
             Assert.Equal(dia, beam.EtrDia1);
 
-            Editor.Input = new StringReader("!SET etrDia1TextBox 12\n!CLICK confirmButton\n");
-            Call(form, "OnGridCellEdit", grid, new DataGridViewCellEventArgs(10, 0));
+            Input(form, "!CLICK Grid 0 10\n!SET etrDia1TextBox 12\n!CLICK confirmButton\n");
 
             Assert.Equal(12, beam.EtrDia1);
         }

@@ -64,18 +64,13 @@ namespace Tests
         }
 
         /// <summary>Types the value into a beam cell (rows left, right, top, bottom; columns H, B, S, level) and ends the edit.</summary>
-        void Beam(int row, int col, string value)
-        {
-            var grid = (DataGridView)Get(form, "dataGrid");
-            grid[col, row].Value = value;
-            Call(grid, "OnCellEndEdit", new DataGridViewCellEventArgs(col, row));
-        }
+        void Beam(int row, int col, string value) { Input(form, "!CELL dataGrid " + row + " " + col + " " + value); }
 
         /// <summary>Clicks the bar of the preview at that position and number.</summary>
         void ClickBar(ColBarPos pos, int no)
         {
             var bar = Bars(form).Single(d => d.Pos == pos && d.No == no);
-            Call(Get(form, "PreviewBox"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, (int)bar.x, (int)bar.y, 0));
+            Input(form, "!CLICK PreviewBox " + (int)bar.x + "," + (int)bar.y);
         }
 
         void Enter(string box, string text) { Enter(form, box, text); }
@@ -145,7 +140,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AHeightNotAboveTheBeamsIsRefused()
+        public void BeamsTypedIntoTheGridSetTheClearHeightAndAHeightNotAboveThemIsRefused()
         {
             Enter("model.ValueBox", "40");
             Enter("model.NameBox", "40");
@@ -159,6 +154,8 @@ namespace Tests
             Enter("model.HeightBox", "300");
             Assert.False(((Control)Get(form, "Canvas")).Visible);
             Assert.Equal(300, Column(form).H);
+            // With a beam the clear height is no longer the whole height.
+            Assert.NotEqual(Column(form).H, Column(form).Ln);
         }
 
         [Fact]

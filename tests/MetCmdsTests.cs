@@ -486,7 +486,19 @@ namespace Tests
         {
             string said = Run("", new cmdMetraj().lantavo_deneme);
 
-            Assert.Equal(MetrajCommandHelpers.AcadOperations.StringTableReader.GetCachedString(0, 1265350399, null), said);
+            // The format is a hidden string's token: the unit values follow it.
+            Assert.Equal(MetrajCommandHelpers.AcadOperations.StringTableReader.GetCachedString(0, 1265350399, null) + " 0.0002 20", said);
+        }
+
+        [Fact]
+        public void MET_SONPOZ_ShowsTheLastNumber()
+        {
+            Bar(3, 12, 0, 0, 300, 0);
+            Bar(7, 16, 0, 100, 300, 100);
+
+            string said = Run("ALL\n\n", new cmdMetraj().cmd_MET_SONPOZ);
+
+            Assert.EndsWith(MetrajCommandHelpers.AcadOperations.StringTableReader.GetCachedString(3, 1265350345, null) + " 7", said);
         }
 
         [Fact]

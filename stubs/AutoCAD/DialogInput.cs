@@ -5,8 +5,12 @@
 //                                 button (true/false), value of a numeric box; then the control
 //                                 is left and validated, as when the user moves on
 //   !PICK <control> <index>       selected index of a combo box, list box or tab control
-//   !CELL <grid> <row> <col> <v>  value of a grid cell (rows are added as needed)
-//   !CLICK <control>              clicks a button, a menu item or any control
+//   !CELL <grid> <row> <col> <v>  types the value into a grid cell as the user does: the cell
+//                                 clicked, its edit begun, the value set, the edit ended (rows
+//                                 are added as needed; a value typed in the new row makes it a row)
+//   !CLICK <control>              clicks a button, a menu item (its menus opened first) or any control
+//   !CLICK <grid> <row> <col>     clicks a grid cell (its content too on a button cell)
+//   !CLICK <control> <x>,<y>      presses and releases the left mouse button at x,y on the control
 //   !CLOSE                        closes the dialog
 // A control is named by its Name or by the field that holds it; a button also by its caption.
 // Inside a modal dialog every line
@@ -141,17 +145,14 @@ namespace Autodesk.AutoCAD.ApplicationServices
                         if (target is ListControl) ((ListControl)target).SelectedIndex = index;
                         else if (target is TabControl) ((TabControl)target).SelectedIndex = index;
                         break;
-                    case "CELL":
-                        var grid = (DataGridView)target;
-                        int row = int.Parse(args[1], CultureInfo.InvariantCulture), col = int.Parse(args[2], CultureInfo.InvariantCulture);
-                        while (grid.Rows.Count <= row + (grid.AllowUserToAddRows ? 1 : 0)) grid.Rows.Add();
-                        grid.CurrentCell = grid.Rows[row].Cells[col];
-                        grid.Rows[row].Cells[col].Value = args.Length > 3 ? args[3] : "";
-                        break;
+                    case "CELL": Type((DataGridView)target, int.Parse(args[1], CultureInfo.InvariantCulture), int.Parse(args[2], CultureInfo.InvariantCulture), args.Length > 3 ? args[3] : ""); break;
                     case "CLICK":
-                        if (target is ToolStripItem) ((ToolStripItem)target).PerformClick();
+                        string[] cell = value.Split(' '), at = value.Split(',');
+                        if (target is DataGridView && cell.Length == 2) ClickCell((DataGridView)target, int.Parse(cell[0], CultureInfo.InvariantCulture), int.Parse(cell[1], CultureInfo.InvariantCulture));
+                        else if (at.Length == 2) Press((Control)target, int.Parse(at[0], CultureInfo.InvariantCulture), int.Parse(at[1], CultureInfo.InvariantCulture));
+                        else if (target is ToolStripItem) { if (Open((ToolStripItem)target)) ((ToolStripItem)target).PerformClick(); }
                         else if (target is Button) ((Button)target).PerformClick();
-                        else typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { EventArgs.Empty });
+                        else Raise(target, "OnClick", EventArgs.Empty);
                         break;
                     default: output.WriteLine("Unknown dialog command " + verb + "."); break;
                 }
@@ -161,6 +162,66 @@ namespace Autodesk.AutoCAD.ApplicationServices
                 output.WriteLine((e is TargetInvocationException ? e.InnerException : e).GetType().Name + ": " + (e is TargetInvocationException ? e.InnerException : e).Message);
             }
             System.Windows.Forms.Application.DoEvents();
+            return true;
+        }
+
+        /// <summary>Calls the protected method that raises the event, as the control does when the user acts.</summary>
+        static void Raise(object target, string method, EventArgs e)
+        {
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { e.GetType() }, null).Invoke(target, new object[] { e });
+        }
+
+        /// <summary>A click on the cell: it becomes the current cell, then CellClick, and CellContentClick on a button cell.</summary>
+        static void ClickCell(DataGridView grid, int row, int col)
+        {
+            grid.CurrentCell = grid[col, row];
+            Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(col, row));
+            if (grid[col, row] is DataGridViewButtonCell) Raise(grid, "OnCellContentClick", new DataGridViewCellEventArgs(col, row));
+        }
+
+        /// <summary>The user's edit of a cell, in WinForms' order: click, CellBeginEdit, the value typed (CellValueChanged), CellEndEdit.</summary>
+        static void Type(DataGridView grid, int row, int col, string value)
+        {
+            while (grid.Rows.Count <= row) grid.Rows.Add();
+            ClickCell(grid, row, col);
+            var begin = new DataGridViewCellCancelEventArgs(col, row);
+            Raise(grid, "OnCellBeginEdit", begin);
+            if (begin.Cancel) return;
+            // Typing in the new row makes it a row of the grid and adds a new row after it.
+            if (grid.Rows[row].IsNewRow) grid.Rows.Add();
+            grid[col, row].Value = value;
+            Raise(grid, "OnCellEndEdit", new DataGridViewCellEventArgs(col, row));
+        }
+
+        /// <summary>The left button pressed and released at x,y, in WinForms' order: MouseDown, Click, MouseClick, MouseUp.</summary>
+        static void Press(Control c, int x, int y)
+        {
+            var e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+            Raise(c, "OnMouseDown", e);
+            Raise(c, "OnClick", e);
+            Raise(c, "OnMouseClick", e);
+            Raise(c, "OnMouseUp", e);
+        }
+
+        /// <summary>Opens the menus the item sits in, outermost first (Opening and Opened, DropDownOpening and DropDownOpened); false when one refuses to open.</summary>
+        static bool Open(ToolStripItem item)
+        {
+            var menus = new List<object>();
+            for (var owner = item.Owner as ToolStripDropDown; owner != null; owner = owner.OwnerItem == null ? null : owner.OwnerItem.Owner as ToolStripDropDown)
+                menus.Insert(0, owner.OwnerItem ?? (object)owner);
+            foreach (var menu in menus)
+            {
+                if (menu is ToolStripDropDownItem)
+                {
+                    Raise(menu, "OnDropDownShow", EventArgs.Empty);
+                    Raise(menu, "OnDropDownOpened", EventArgs.Empty);
+                    continue;
+                }
+                var opening = new System.ComponentModel.CancelEventArgs();
+                Raise(menu, "OnOpening", opening);
+                if (opening.Cancel) return false;
+                Raise(menu, "OnOpened", EventArgs.Empty);
+            }
             return true;
         }
 

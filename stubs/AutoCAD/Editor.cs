@@ -561,7 +561,15 @@ namespace Autodesk.AutoCAD.EditorInput
         }
 
         public void WriteMessage(string message) { Output.Write(message); }
-        public void WriteMessage(string message, params object[] parameter) { Output.Write(parameter == null || parameter.Length == 0 ? message : string.Format(CultureInfo.InvariantCulture, message, parameter)); }
+        /// <summary>The message formatted; the arguments the format has no slot for (a hidden string's token has none) are written after it.</summary>
+        public void WriteMessage(string message, params object[] parameter)
+        {
+            if (parameter == null || parameter.Length == 0) { Output.Write(message); return; }
+            var text = string.Format(CultureInfo.InvariantCulture, message, parameter);
+            for (int i = 0; i < parameter.Length; i++)
+                if (!System.Text.RegularExpressions.Regex.IsMatch(message, @"\{" + i + "[,:}]")) text += " " + Convert.ToString(parameter[i], CultureInfo.InvariantCulture);
+            Output.Write(text);
+        }
 
         public void Regen() { }
     }
