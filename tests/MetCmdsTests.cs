@@ -199,6 +199,37 @@ namespace Tests
         }
 
         [Fact]
+        public void TheBarMarkDialogOpensWithItsBalloonsValuesAndOkPutsTheBalloonInItsPlace()
+        {
+            StyleLayers();
+            DialogInput.Install();
+            string[] legs = { "250", "40", "30" };
+            var old = Balloon(0, 0, b =>
+            {
+                b.PozNo = 7; b.Dia = 12; b.Qty = 4; b.QtyText = "4";
+                b.PozType = TableTemplate.DecodeString(963052096, null, 6);
+                for (int i = 0; i < 3; i++) { b.set_GonTxt(i, legs[i]); b.set_GonFac(i, 1); }
+            });
+            var source = new CDemir();
+            Assert.True(Utils.dmrFromBalon(old, ref source));
+            var form = new LANTAVO.DemMetraj.fBalon { Source = source, _hasPoz = true };
+            var boxes = new[] { "placement.DescriptionBox", "placement.WidthBox", "placement.NoteBox", "placement.RotationBox", "placement.ScaleBox", "textBoxLabelD" }
+                .Select(n => (System.Windows.Forms.Control)Reflect.Get(form, n)).ToList();
+            string shown = null;
+            form.Shown += (s, e) => shown = string.Join(" ", boxes.Select(c => c.Visible ? c.Text : "hidden"));
+
+            // A message box at opening would take these lines. The diameter items all read as one
+            // token (their format text is hidden), so the diameter is picked again.
+            Run("!PICK StyleCombo 2\n!CLICK ColorButton\n100,50\n", () => Application.ShowModalDialog(form));
+
+            // The three legs of the shape are shown, the fourth is not.
+            Assert.Equal("7 4 250 40 30 hidden", shown);
+            var balon = Assert.Single(All<Balon>());
+            Assert.Equal(new Point3d(100, 50, 0), balon.Center);
+            Assert.Equal("7 12 4 250 40 30", string.Join(" ", balon.PozNo, balon.Dia, balon.Qty, balon.get_GonTxt(0), balon.get_GonTxt(1), balon.get_GonTxt(2)));
+        }
+
+        [Fact]
         public void DP_EN_AndDP_TR_SwitchTheMenuTexts()
         {
             var cmd = new cmdMetraj();

@@ -154,7 +154,7 @@ namespace LANTAVO.DemMetraj
         {
             ClassifyCommand(Source.PozType);
             ClassifyFormula(Source.PozType);
-            UpdateControlStates();
+            LoadFromSource();
             ShowPreview();
         }
         private void ReadTextBoxes()
@@ -308,7 +308,7 @@ namespace LANTAVO.DemMetraj
             }
             RefreshList();
             FillComboBox();
-            UpdateControlStates();
+            LoadFromSource();
             // Classification and displayed values are filled in on load only for an existing
             // position with gap enabled; every other case waits for OnFormShown.
             if (GapEnabled && _hasPoz)
