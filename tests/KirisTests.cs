@@ -339,6 +339,23 @@ namespace Tests
         }
 
         [Fact]
+        public void TheBarDialogOpensOnItsBarAndOkDrawsTheBarItDescribes()
+        {
+            var dialog = new fBar();
+            bool typeShown = false;
+            // The bar's type (a web bar) is shown by its radio, checked after the radio images load.
+            dialog.Shown += (s, e) => typeShown = ((RadioButton)Get(dialog, "type8Radio")).Checked;
+
+            Editor.Input = new StringReader("!SET diameterTextBox 12\n!SET quantityTextBox 4\n!SET ValueTextBox 300\n!CLICK OkButton\n100,50\n");
+            AcApp.ShowModalDialog(dialog);
+
+            Assert.True(typeShown);
+            var bar = Entities().OfType<Donati>().Single();
+            Assert.Equal("12x4:300 KIRIS_5", Describe(bar) + " " + bar.Layer);
+            Assert.Equal(new[] { new Point2d(100, 50), new Point2d(400, 50) }, Enumerable.Range(0, bar.NumberOfVertices).Select(bar.GetPoint2dAt));
+        }
+
+        [Fact]
         public void TheStirrupDialogRefusesATooSmallDiameterAndCancelLeavesTheBeam()
         {
             AddAxes();
