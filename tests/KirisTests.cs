@@ -20,8 +20,8 @@ namespace Tests
 {
     /// <summary>
     /// The beam designer behind the licence gate: the project, style layers and paths Kiris's
-    /// start-up leaves once its checks pass, then KirisForm's own controls and handlers on a new
-    /// drawing that holds a main axis name K, two axis lines with their names A and B (500 apart)
+    /// start-up leaves once its checks pass (from the support drawings), then KirisForm's own
+    /// controls and handlers on a new drawing that holds a main axis name K, two axis lines with their names A and B (500 apart)
     /// and a beam label "K1 25/50".
     /// </summary>
     public class KirisTests : IDisposable
@@ -36,19 +36,9 @@ namespace Tests
             System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
             Editor.Output = output;
             Autodesk.AutoCAD.ApplicationServices.DialogInput.Install();
-            db = AcApp.DocumentManager.Add("acad.dwt").Database;
-            ProjectGlobals.CurrentProject = new CProject();
-            Utils.setSupportPath();
-            Utils.LoadLicensePaths();
+            db = SupportDrawings.NewDrawing();
             using (var tr = db.TransactionManager.StartTransaction())
             {
-                var lt = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForWrite);
-                for (int i = 0; i < 26; i++)
-                {
-                    var layer = new LayerTableRecord { Name = "KIRIS_" + i };
-                    lt.Add(layer);
-                    tr.AddNewlyCreatedDBObject(layer, true);
-                }
                 var ms = (BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForWrite);
                 foreach (var e in new Entity[] {
                     new DBText { Position = new Point3d(0, 1000, 0), Height = 10, TextString = "K" },
@@ -63,8 +53,6 @@ namespace Tests
                 lineB = ms.AppendEntity(new Line(new Point3d(500, 0, 0), new Point3d(500, 600, 0)));
                 tr.Commit();
             }
-            // As start-up leaves it: the style layers checked (LAYS read from the drawing).
-            Utils.importStyleDwg(db);
             form = new KirisForm();
             form.Show();
         }
@@ -151,18 +139,10 @@ namespace Tests
                 Bars[i + 1, 0].Value = values[i];
         }
 
-        /// <summary>
-        /// The draw button: it stores the beams and stops where its frame comes from the support
-        /// path's library drawing (which the stand-in cannot read); the steps that follow it then
-        /// draw with the frame at 0,-2000.
-        /// </summary>
+        /// <summary>The draw button: it stores the beams and drags the sheet's frame (from the support library) to 0,-1920, 0.8 m above the drawing's base point 0,-2000.</summary>
         List<DBObject> Draw()
         {
-            Click("ActionButton", "");
-            var settings = Get(form, "axisSettings");
-            settings.GetType().GetField("BasePoint", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, new Point3d(0, -2000, 0));
-            foreach (var step in new[] { "DrawDimensions", "DrawSectionDimensions", "BuildLabels", "BuildAxisGroups", "ProcessKirisList", "DrawSections" })
-                Call(form, step);
+            Click("ActionButton", "0,-1920\n");
             return Entities();
         }
 
@@ -244,10 +224,13 @@ namespace Tests
             Assert.Equal(new[] { "7.5,-2337.5", "7.5,-2322.5", "532.5,-2322.5", "532.5,-2337.5" },
                          Enumerable.Range(0, top.NumberOfVertices).Select(i => top.GetPoint2dAt(i).X + "," + top.GetPoint2dAt(i).Y));
             // Stirrups Ø10 in three zones (dense at the ends).
-            Assert.Equal(new uint[] { 11, 15, 11 }, bars.Where(d => d.Layer == "KIRIS_15").Select(d => d.Qty));
+            Assert.Equal(new uint[] { 11, 15, 11 }, bars.Where(d => d.Layer == ProjectGlobals.LAYS[LayName.AralikOk]).Select(d => d.Qty));
             // The span dimension from axis A to axis B and the beam's faces in the elevation.
             Assert.Contains(all.OfType<RotatedDimension>(), d => Math.Abs(d.XLine1Point.X - 20) < 1e-9 && Math.Abs(d.XLine2Point.X - 520) < 1e-9);
-            Assert.True(all.OfType<Line>().Count(l => l.Layer == "KIRIS_2") >= 4);
+            Assert.True(all.OfType<Line>().Count(l => l.Layer == ProjectGlobals.LAYS[LayName.Kiris]) >= 4);
+            // Each axis gets the style drawing's axis mark with its name; the beam its level mark.
+            Assert.Equal(new[] { "DIM_103B A 20", "DIM_103B B 520", "$660537967 ±0.00 300" }, all.OfType<BlockReference>().Select(b =>
+                b.Name + " " + ((AttributeReference)b.AttributeCollection.Cast<ObjectId>().Single().GetObject(OpenMode.ForRead)).TextString + " " + b.Position.X));
         }
 
         [Fact]
@@ -258,7 +241,7 @@ namespace Tests
             Beams.Single().b = 120;
             SetBars(2, 12, 0, 0, 0, 0, 3, 14);
 
-            var stirrups = Draw().OfType<Donati>().Where(d => d.Layer == "KIRIS_15").ToList();
+            var stirrups = Draw().OfType<Donati>().Where(d => d.Layer == ProjectGlobals.LAYS[LayName.AralikOk]).ToList();
 
             // Outer, the doubled inner pair and the middle one in each of the three zones.
             Assert.Equal(9, stirrups.Count);
@@ -350,7 +333,7 @@ namespace Tests
 
             Assert.True(typeShown);
             var bar = Entities().OfType<Donati>().Single();
-            Assert.Equal("12x4:300 KIRIS_5", Describe(bar) + " " + bar.Layer);
+            Assert.Equal("12x4:300 " + ProjectGlobals.LAYS[LayName.Donati], Describe(bar) + " " + bar.Layer);
             Assert.Equal(new[] { new Point2d(100, 50), new Point2d(400, 50) }, Enumerable.Range(0, bar.NumberOfVertices).Select(bar.GetPoint2dAt));
         }
 

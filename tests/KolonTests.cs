@@ -19,7 +19,7 @@ namespace Tests
 {
     /// <summary>
     /// The column designer behind the licence gate: the project, layers and support path Kolon's
-    /// start-up sets once its checks pass, then fKolon's own controls and handlers on a new drawing.
+    /// start-up sets once its checks pass (from the support drawings), then fKolon's own controls and handlers on a new drawing.
     /// </summary>
     public class KolonTests : IDisposable
     {
@@ -31,11 +31,7 @@ namespace Tests
             Editor.Output = TextWriter.Null;
             // A message box the code shows is answered from Editor.Input (closed at its end).
             Autodesk.AutoCAD.ApplicationServices.DialogInput.Install();
-            AcApp.DocumentManager.Add("acad.dwt");
-            // As the project dialog leaves it: the column classes chosen (a new CProject has none).
-            ProjectGlobals.CurrentProject = new CProject { KolBetIdx = 5, KolCelIdx = 1 };
-            ProjectGlobals.LAYS = Enumerable.Range(0, 26).Select(i => "KOLON_" + i).ToList();
-            Utils.setSupportPath();
+            SupportDrawings.NewDrawing();
             form = new fKolon();
             form.Show();
         }
@@ -84,18 +80,10 @@ namespace Tests
 
         void Section(string a, string b, string h) { Section(form, a, b, h); }
 
-        /// <summary>OK on a drawing that holds the library's frame block, placed at 1000,0; the drawing's entities after.</summary>
+        /// <summary>OK, the frame placed at 1000,0 (its blocks from the support drawings); the drawing's entities after.</summary>
         List<DBObject> Ok()
         {
             var db = AcApp.DocumentManager.MdiActiveDocument.Database;
-            using (var tr = db.TransactionManager.StartTransaction())
-            {
-                var bt = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForWrite);
-                var frame = new BlockTableRecord { Name = "Tools" };
-                bt.Add(frame);
-                tr.AddNewlyCreatedDBObject(frame, true);
-                tr.Commit();
-            }
             Editor.Input = new StringReader("1000,0\n");
             ((Button)Get(form, "ApplyButton")).PerformClick();
             using (var tr = db.TransactionManager.StartTransaction())
@@ -216,6 +204,9 @@ namespace Tests
             Assert.Equal(new[] { "16x6:380", "10x8:130", "10x8:55", "10x7:130", "10x7:55", "10x6:130", "10x6:55" },
                          all.OfType<Donati>().Select(d => d.Dia + "x" + d.Qty + ":" + d.AvLen));
             Assert.Equal(2, all.OfType<Balon>().Count());
+            // From the support libraries: the section's bar symbol at each of the 6 bars, and the level mark.
+            Assert.Equal(6, all.OfType<BlockReference>().Count(b => b.Name == "$219060144" && b.Layer == ProjectGlobals.LAYS[LayName.Donati]));
+            Assert.Equal("±0.00", ((AttributeReference)all.OfType<BlockReference>().Single(b => b.Name == "$963052091").AttributeCollection.Cast<ObjectId>().Single().GetObject(OpenMode.ForRead)).TextString);
             Assert.True(form.IsDisposed);
         }
 

@@ -40,10 +40,9 @@ public partial class Utils
     //AUTOCAD Support Path'ini setleme fonksiyonu
     public static void setSupportPath()
     {
-        // Drops the last 12 characters of the assembly's full path, so APPLPATH ends with the
-        // directory separator only when the file name is exactly 12 characters long.
-        ProjectGlobals.APPLPATH = System.Reflection.Assembly.GetExecutingAssembly().Location.Substring(0, 
-                     System.Reflection.Assembly.GetExecutingAssembly().Location.Length - 12); ;
+        // The folder of the assembly, ending with the directory separator.
+        ProjectGlobals.APPLPATH = Path.GetDirectoryName(
+                     System.Reflection.Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar; ;
         // The trailing semicolon makes this value ready to be used as an entry in a
         // semicolon-separated support path list.
         ProjectGlobals.SUPTPATH = ProjectGlobals.APPLPATH + "Support;";

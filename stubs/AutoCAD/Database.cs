@@ -241,7 +241,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId RegAppTableId { get; private set; }
         public ObjectId NamedObjectsDictionaryId { get; private set; }
         public ObjectId TableStyleDictionaryId { get; private set; }
-        public ObjectId CurrentSpaceId { get; private set; }
+        public ObjectId CurrentSpaceId { get; internal set; }
         public ObjectId Clayer { get; set; }
         public ObjectId Textstyle { get; set; }
         public ObjectId Dimstyle { get; set; }
@@ -257,17 +257,18 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public bool TryGetObjectId(Handle handle, out ObjectId id) { return byHandle.TryGetValue(handle.Value, out id); }
 
-        /// <summary>The stand-in holds drawings in memory only: it cannot read a DWG file.</summary>
+        /// <summary>Fills the database from a drawing file (DXF text, see DxfFile.cs).</summary>
         public void ReadDwgFile(string fileName, FileShare share, bool allowCPConversion, string password)
         {
             if (!File.Exists(fileName)) throw new Runtime.Exception(ErrorStatus.FileNotFound, "eFileNotFound: " + fileName);
-            throw new Runtime.Exception(ErrorStatus.NotImplementedYet, "eDwgNeedsRecovery: the stand-in reads no DWG files");
+            DxfFile.Read(this, fileName);
         }
 
-        /// <summary>Names the drawing and raises the save events; the stand-in keeps drawings in memory and writes no DWG file.</summary>
+        /// <summary>Raises the save events and writes the drawing file (DXF text, see DxfFile.cs).</summary>
         public void SaveAs(string fileName, DwgVersion version)
         {
             if (BeginSave != null) BeginSave(this, new DatabaseIOEventArgs());
+            DxfFile.Write(this, fileName);
             Filename = fileName;
         }
 
