@@ -159,6 +159,111 @@ namespace Tests
             Assert.Equal(MetrajTexts.GruplaUyari, said);
         }
 
+        /// <summary>
+        /// Bars as the beam designer leaves them (number, diameter, length, count, one of a group,
+        /// system, name): two alike of Ø12 × 300 (4 and 2 bars) and one of Ø16 × 400 (3 bars).
+        /// </summary>
+        ObjectId[] TableBars(uint a, uint b, uint c)
+        {
+            var ids = new[] { Bar(a, 12, 0, 0, 300, 0), Bar(b, 16, 0, 100, 400, 100), Bar(c, 12, 0, 200, 300, 200) };
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    var d = (Donati)tr.GetObject(ids[i], OpenMode.ForWrite);
+                    d.Qty = new uint[] { 4, 3, 2 }[i];
+                    d.BenzerAdet = 1;
+                    d.Sistem = "A";
+                    d.DemIsmi = "K" + d.Dia;
+                }
+                tr.Commit();
+            }
+            return ids;
+        }
+
+        static string[] Row(Table t, int row, params int[] columns) { return columns.Select(c => t.Cells[row, c].TextString).ToArray(); }
+
+        [Fact]
+        public void DP_METRAJ_InsertsTheQuantityTableOfTheChosenBars()
+        {
+            StyleLayers();
+            ObjectId style;
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                // Stands for the style drawing's table style (issue 10), under the token of its name.
+                var s = new TableStyle { Name = "$963054355" };
+                style = ((DBDictionary)tr.GetObject(db.TableStyleDictionaryId, OpenMode.ForWrite)).SetAt(s.Name, s);
+                tr.AddNewlyCreatedDBObject(s, true);
+                tr.Commit();
+            }
+            ProjectGlobals.CurrentProject.MetrajDili = MetLang.English;
+            TableBars(1, 2, 1);
+
+            // Title, 2 as the number the counts are multiplied by, all bars, base point.
+            Run("B1\n2\nALL\n\n0,500\n", () => Assert.True(new DMet().cmdMetraj()));
+
+            var t = Assert.Single(All<Table>());
+            Assert.Equal(new Point3d(0, 500, 0), t.Position);
+            Assert.Equal(ProjectGlobals.LAYS[14], t.Layer);
+            Assert.Equal(style, t.TableStyle);
+            Assert.Equal("B1", t.Cells[0, 0].TextString);
+            Assert.Equal(EnglishLabels.NormalHeaders.Take(5).Concat(new[] { "{\\OΣth=12}", "{\\OΣth=16}" }), Row(t, 1, 0, 1, 2, 3, 4, 5, 6));
+            // A row per bar number: the number, its count (2 × (4 + 2) and 2 × 3), its length, and
+            // its metres in its diameter's column only.
+            Assert.Equal(new[] { "1", "12", "300" }, Row(t, 2, 0, 2, 3));
+            Assert.Equal(new[] { "2", "6", "400" }, Row(t, 3, 0, 2, 3));
+            Assert.Equal(new[] { true, false, false, true }, new[] { t.Cells[2, 5], t.Cells[2, 6], t.Cells[3, 5], t.Cells[3, 6] }.Select(c => c.TextString != ""));
+            // The totals per diameter under the diameters' columns, the grand total under the first.
+            Assert.Equal(8, t.Rows.Count);
+            Assert.Equal(7, t.Columns.Count);
+            Assert.DoesNotContain("", Enumerable.Range(4, 3).SelectMany(r => Row(t, r, 5, 6)).Concat(Row(t, 7, 5)));
+        }
+
+        [Theory]
+        [InlineData(TableType.WithDesc, 2, 0, 2, 3)]
+        [InlineData(TableType.TGType, 2, 0, 2, 3)]
+        [InlineData(TableType.GapInfo, 2, 0, 5, 4)]
+        [InlineData(TableType.Russian, 3, 1, 5, 6)]
+        public void DP_METRAJ_EveryTableKindListsEachBarNumbersCountAndLength(TableType kind, int row, int number, int count, int length)
+        {
+            StyleLayers();
+            ProjectGlobals.CurrentProject.MetTablo = kind;
+            TableBars(1, 2, 1);
+
+            Run("B1\n2\nALL\n\n0,500\n", () => Assert.True(new DMet().cmdMetraj()));
+
+            var t = Assert.Single(All<Table>());
+            Assert.Equal(new[] { "1", "12", "300" }, Row(t, row, number, count, length));
+            Assert.Equal(new[] { "2", "6", "400" }, Row(t, row + 1, number, count, length));
+            if (kind == TableType.WithDesc) Assert.Equal(new[] { "K12", "K16" }, new[] { t.Cells[2, 5].TextString, t.Cells[3, 5].TextString });
+        }
+
+        [Fact]
+        public void MET_GRUPLA_NumbersAlikeBarsAsOneAndListsThem()
+        {
+            StyleLayers();
+            var bars = TableBars(7, 3, 4);
+
+            Run("B1\n2\nALL\n\n0,500\n", new cmdMetraj().MET_GRUPLA);
+
+            Assert.Equal(new uint[] { 1, 2, 1 }, bars.Select(id => Read<Donati>(id).PozNo));
+            var t = Assert.Single(All<Table>());
+            Assert.Equal(new[] { "1", "12", "300" }, Row(t, 2, 0, 2, 3));
+            Assert.Equal(new[] { "2", "6", "400" }, Row(t, 3, 0, 2, 3));
+        }
+
+        [Fact]
+        public void DP_METRAJ_RefusesAStartNumberBelowOne()
+        {
+            StyleLayers();
+            var bars = TableBars(7, 3, 4);
+
+            Run("B1\n0\n", () => Assert.False(new DMet().cmdMetraj()));
+
+            Assert.Empty(All<Table>());
+            Assert.Equal(new uint[] { 7, 3, 4 }, bars.Select(id => Read<Donati>(id).PozNo));
+        }
+
         [Fact]
         public void DP_CAPDEG_GivesTheChosenBarsTheNewDiameter()
         {

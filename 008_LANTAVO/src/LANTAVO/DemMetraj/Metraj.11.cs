@@ -70,10 +70,10 @@ namespace LANTAVO.DemMetraj
         {
             fLisans.SetCellText(b.Cells[0, 0], this.TableHeader, 24, '\u0016');
             fLisans.SetCellText(b.Cells[0, 5], this.Placement.Template.Header2, 728, '˖');
-            // In the norm table the diameter columns begin at 5 when h is set and at 6 otherwise,
-            // so NORHDR must supply at least six entries for the default case.
+            // The diameter columns begin at 6 when h is set (the table with the description column
+            // BuildTable makes) and at 5 otherwise (BuildDetailTable's).
             int diaColumn = 5;
-            if (!h)
+            if (h)
             {
                 diaColumn = 6;
             }

@@ -8,13 +8,13 @@ namespace LANTAVO.DemMetraj
     {
         /// <summary>
         /// Builds the header table. Its height depends on the number of bar marks (BlockMap) and
-        /// groups (Placement.Items), and its width is fixed at the inserted columns.
+        /// diameters (Placement.Diameters), and its width is fixed at the inserted columns.
         /// </summary>
         private bool BuildHeaderTable()
         {
             Database database = (Database) fChangeProp.GetWorkingDatabase('\u0379', 811);
             Table table = new Table();
-            int groupCount = this.Placement.Items.Count;
+            int groupCount = this.Placement.Diameters.Count;
             // Index of the last mark. With one mark this is 0, so the mark-row insert below is
             // skipped.
             int lastIndex = this.BlockMap.Count - 1;
@@ -75,13 +75,13 @@ namespace LANTAVO.DemMetraj
         }
 
         /// <summary>
-        /// Builds the detail table: five fixed columns followed by one column per group.
+        /// Builds the detail table: five fixed columns followed by one column per diameter.
         /// </summary>
         private bool BuildDetailTable()
         {
             Database database = (Database) fChangeProp.GetWorkingDatabase('Ϡ', 946);
             Table table = new Table();
-            int groupCount = this.Placement.Items.Count;
+            int groupCount = this.Placement.Diameters.Count;
             int lastIndex = this.BlockMap.Count - 1;
             double rowHeight = 24.0 * this.scale;
             double columnWidth = 60.0 * this.scale;
@@ -141,13 +141,13 @@ namespace LANTAVO.DemMetraj
         }
 
         /// <summary>
-        /// Builds the summary table: six fixed columns followed by one column per group.
+        /// Builds the summary table: six fixed columns followed by one column per diameter.
         /// </summary>
         private bool BuildSummaryTable()
         {
             Database database = (Database) fChangeProp.GetWorkingDatabase('º', 232);
             Table table = new Table();
-            int groupCount = this.Placement.Items.Count;
+            int groupCount = this.Placement.Diameters.Count;
             int lastIndex = this.BlockMap.Count - 1;
             double rowHeight = 24.0 * this.scale;
             double columnWidth = 60.0 * this.scale;

@@ -126,9 +126,9 @@ namespace LANTAVO.DemMetraj
             int hKg ,i;
             double decCount, uzLen, weight;
             int columnIndex;
-            bool flag = ProjectGlobals.CurrentProject.MetTablo == TableType.Russian;
+            bool flag = ProjectGlobals.CurrentProject.MetTablo == TableType.Normal;
             // The column where the diameters start depends on the project table type: 5 for
-            // Russian, 6 for the others.
+            // Normal (BuildDetailTable's five fixed columns), 6 for the others.
             columnIndex = flag ? 5 : 6;
             // Three consecutive rows hold length, unit weight and weight for each diameter, and
             // the fourth holds the grand total.

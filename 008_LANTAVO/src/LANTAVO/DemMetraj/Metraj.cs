@@ -168,13 +168,13 @@ namespace LANTAVO.DemMetraj
             // returns true without building a table.
             switch (RebarNative.GetTableType<CProject>(ProjectGlobals.CurrentProject, '·', 'ì'))
             {
-                case TableType.WithDesc:
+                case TableType.Normal:
                     return this.BuildDetailTable();
                 case TableType.TGType:
                     return this.BuildHeaderTable();
                 case TableType.Russian:
                     return this.PopulateTable();
-                case TableType.Normal:
+                case TableType.WithDesc:
                     return this.BuildTable();
                 case TableType.GapInfo:
                     return this.BuildSummaryTable();
@@ -223,13 +223,13 @@ namespace LANTAVO.DemMetraj
 
             switch (RebarNative.GetTableType<CProject>(ProjectGlobals.CurrentProject, 'Ǚ', 'Ƃ'))
             {
-                case TableType.WithDesc:
+                case TableType.Normal:
                     return this.BuildDetailTable();
                 case TableType.TGType:
                     return this.BuildHeaderTable();
                 case TableType.Russian:
                     return this.PopulateTable();
-                case TableType.Normal:
+                case TableType.WithDesc:
                     return this.BuildTable();
                 case TableType.GapInfo:
                     return this.BuildSummaryTable();

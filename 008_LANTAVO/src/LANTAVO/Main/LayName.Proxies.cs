@@ -124,6 +124,10 @@ namespace LANTAVO.Main
         [SecuritySafeCritical]
         internal static Type ResolveType<T0>(T0 typeName, int key1, int key2) where T0 : class
         {
+            // The table templates, under the tokens of the hidden type names Metraj's constructor
+            // asks for (TableTemplate key 963054337 ^ 1, StringTables key 1776710242 ^ 5).
+            if ((string)(object)typeName == "$963054336") return typeof(DimensionTranslator);
+            if ((string)(object)typeName == "$1776710247") return typeof(EnglishHeaders);
             return Type.GetType((string)(object)typeName);
         }
 
