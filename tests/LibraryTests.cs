@@ -91,5 +91,29 @@ namespace Tests
             }
             finally { reactor.Undo(); }
         }
+
+        [Fact]
+        public void ANewDrawingTakesTheStyleDrawingsProjectAndASavedDrawingReadsBackAsItWas()
+        {
+            var db = SupportDrawings.NewDrawing();
+            // The reactor gave the new drawing the style drawing's project: its column classes chosen.
+            ProjectGlobals.CurrentProject = null;
+            Assert.True(Utils.dicGetProject(db));
+            Assert.Equal("C30 S420", CProject.CONCRT[ProjectGlobals.CurrentProject.KolBetIdx] + " " + CProject.STEEL[ProjectGlobals.CurrentProject.KolCelIdx]);
+            Assert.True(new Braviro.Acad.Block(db, ProjectGlobals.SUPTPATH, "$219060144", "$219060109").prepareExt());
+
+            // Saved, then read as a style drawing and as a block library: the same project, layers and block.
+            string file = Path.Combine(Path.GetTempPath(), "SavedDrawing.dwg");
+            db.SaveAs(file, DwgVersion.Current);
+            var other = Application.DocumentManager.Add("acad.dwt").Database;
+            ProjectGlobals.STILDWG = file;
+            CProject back = null;
+            Assert.True(Utils.dicGetProjectSettings(ref back));
+            Assert.Equal(ProjectGlobals.CurrentProject.KolBetIdx, back.KolBetIdx);
+            var layers = new List<string>(ProjectGlobals.LAYS);
+            Assert.True(Utils.importStyleDwg(other));
+            Assert.Equal(layers, ProjectGlobals.LAYS);
+            Assert.True(new Braviro.Acad.Block(other, Path.GetDirectoryName(file), "$219060144", "SavedDrawing").prepareExt());
+        }
     }
 }

@@ -52,23 +52,10 @@ namespace Tests
             return Add(d);
         }
 
-        /// <summary>
-        /// The drawing gets the 26 layers a drawing made from the product's style template has, and
-        /// the styles are taken from it as start-up takes them.
-        /// </summary>
+        /// <summary>The shipped style drawing chosen and imported into the drawing as start-up imports it: its 26 layers and styles.</summary>
         void StyleLayers()
         {
-            using (var tr = db.TransactionManager.StartTransaction())
-            {
-                var lt = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForWrite);
-                for (int i = 1; i <= 26; i++)
-                {
-                    var l = new LayerTableRecord { Name = "L" + i };
-                    lt.Add(l);
-                    tr.AddNewlyCreatedDBObject(l, true);
-                }
-                tr.Commit();
-            }
+            ProjectGlobals.STILDWG = SupportDrawings.StyleDrawing;
             Assert.True(Utils.importStyleDwg(db));
         }
 
@@ -187,15 +174,7 @@ namespace Tests
         public void DP_METRAJ_InsertsTheQuantityTableOfTheChosenBars()
         {
             StyleLayers();
-            ObjectId style;
-            using (var tr = db.TransactionManager.StartTransaction())
-            {
-                // Stands for the style drawing's table style (issue 10), under the token of its name.
-                var s = new TableStyle { Name = "$963054355" };
-                style = ((DBDictionary)tr.GetObject(db.TableStyleDictionaryId, OpenMode.ForWrite)).SetAt(s.Name, s);
-                tr.AddNewlyCreatedDBObject(s, true);
-                tr.Commit();
-            }
+            ObjectId style = Read<DBDictionary>(db.TableStyleDictionaryId).GetAt("$963054355");
             ProjectGlobals.CurrentProject.MetrajDili = MetLang.English;
             TableBars(1, 2, 1);
 
@@ -300,7 +279,7 @@ namespace Tests
             var balon = Assert.Single(All<Balon>());
             Assert.Equal(new Point3d(40, 25, 0), balon.Center);
             Assert.Equal(0u, balon.PozNo);
-            Assert.Equal("L13", balon.PozBalLay);
+            Assert.Equal(ProjectGlobals.LAYS[LayName.PozLbl], balon.PozBalLay);
         }
 
         [Fact]
@@ -557,10 +536,10 @@ namespace Tests
         }
 
         [Fact]
-        public void DP_STIL_TakesTheChosenStyleDrawing()
+        public void DP_STIL_TakesTheChosenStyleDrawingsLayersAndStyles()
         {
-            string style = Path.Combine(Path.GetTempPath(), "MetCmdsStyle.dwg"), before = ProjectGlobals.STILDWG;
-            File.WriteAllText(style, "");
+            string style = SupportDrawings.StyleDrawing, before = ProjectGlobals.STILDWG;
+            ProjectGlobals.STILDWG = null;
             DialogInput.Install();
             try
             {
@@ -568,6 +547,12 @@ namespace Tests
 
                 Assert.Contains("] " + MetrajTexts.Session.STILDWG, said);
                 Assert.Equal(style, ProjectGlobals.STILDWG);
+                // The 26 layers in the style drawing's order, and the styles the jobs look up.
+                Assert.Equal(typeof(LayName).GetFields().Where(f => f.IsLiteral && f.Name != "Max").OrderBy(f => (int)f.GetValue(null)).Select(f => f.Name), ProjectGlobals.LAYS);
+                Assert.True(ProjectGlobals.stylesReady);
+                Assert.True(Read<DimStyleTable>(db.DimStyleTableId).Has("$219060123"));
+                Assert.True(Read<TextStyleTable>(db.TextStyleTableId).Has("$660539892"));
+                Assert.True(Read<DBDictionary>(db.TableStyleDictionaryId).Contains("$963054355"));
             }
             finally { ProjectGlobals.STILDWG = before; }
         }

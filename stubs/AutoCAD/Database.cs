@@ -1,7 +1,7 @@
 // Stand-in for the AutoCAD drawing database (Autodesk.AutoCAD.DatabaseServices), written for this
 // project: an in-memory drawing with object ids, handles, transactions, symbol tables, the
-// named-object dictionary and xdata. Objects live in the database as their managed wrappers;
-// a transaction hands out the stored object itself.
+// named-object dictionary and xdata, read from and saved to drawing files (DxfFile.cs). Objects live
+// in the database as their managed wrappers; a transaction hands out the stored object itself.
 using System;
 using System.Collections;
 using System.Collections.Generic;
