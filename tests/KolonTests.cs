@@ -123,6 +123,11 @@ namespace Tests
             // The lap is 50 bar diameters (16 mm) when that beats 1.5 anchorage lengths.
             Assert.Equal("80", Text(form, "model.OriginXBox"));
             Assert.Equal(80, (double)Get(form, "BarLength"));
+            // A new diameter gives a new lap, and the bottom zone that holds it follows.
+            Enter("BarDiaBox", "20");
+            Assert.Equal("100", Text(form, "model.OriginXBox"));
+            Assert.Equal(100, (double)Get(form, "BarLength"));
+            Assert.Equal("100", Text(form, "ConcreteTextBox"));
         }
 
         [Theory]
@@ -142,20 +147,18 @@ namespace Tests
         [Fact]
         public void BeamsTypedIntoTheGridSetTheClearHeightAndAHeightNotAboveThemIsRefused()
         {
-            Enter("model.ValueBox", "40");
-            Enter("model.NameBox", "40");
+            Section("40", "40", "400");
             Beam(0, 1, "50");
             Beam(0, 2, "30");
 
+            // The clear height runs up to the beam's underside (its top at the column's top,
+            // +4.00 m, less 50): a sixth of it sets the confinement zone.
+            Assert.Equal(350, Column(form).Ln, 6);
+            Assert.Equal("58", Text(form, "model.ToleranceBox"));
+            Assert.Equal("58.333", Text(form, "model.LimitBox"));
             Enter("model.HeightBox", "45");
-
             Assert.True(((Control)Get(form, "Canvas")).Visible);
-            Assert.Equal(0, Column(form).H);
-            Enter("model.HeightBox", "300");
-            Assert.False(((Control)Get(form, "Canvas")).Visible);
-            Assert.Equal(300, Column(form).H);
-            // With a beam the clear height is no longer the whole height.
-            Assert.NotEqual(Column(form).H, Column(form).Ln);
+            Assert.Equal(400, Column(form).H);
         }
 
         [Fact]
@@ -223,6 +226,11 @@ namespace Tests
         public void AtASectionChangeAFaceIsCrankedOnlyWithinASixthOfItsOwnBeamsDepth()
         {
             Section("25", "25", "300");
+            // A middle bar on the top and on the bottom face, held by a cross tie.
+            Enter("BarXRepBox", "3");
+            ClickBar(ColBarPos.Top, 1);
+            ClickBar(ColBarPos.Bottom, 1);
+            ((Button)Get(form, "ApplyButton2")).PerformClick();
             Beam(0, 1, "60");
             Beam(0, 2, "25");
             Beam(1, 1, "20");
@@ -234,9 +242,12 @@ namespace Tests
 
             var bars = Ok().OfType<Donati>().Where(d => d.Dia == 16).ToList();
 
-            // Left: 5 over a 60 deep beam, cranked (up, across, up); right: 5 over a 20 deep beam,
-            // anchored in the beam (up, then across it); top and bottom go straight on.
-            Assert.Equal(new[] { "2:4", "2:3", "4:2" }, bars.Select(d => d.Qty + ":" + d.NumberOfVertices));
+            // Left: 5 over a 60 deep beam, cranked (up to the beam's underside, across, up); right:
+            // 5 over a 20 deep beam, anchored in the beam (up, then across it); the middle bars of
+            // top and bottom go straight on, 300 + 80 long. The corner bars go with left and right.
+            Assert.Equal(new[] { "2:4", "2:3", "2:2" }, bars.Select(d => d.Qty + ":" + d.NumberOfVertices));
+            Assert.Equal(240, bars[0].GetPoint2dAt(1).Y - bars[0].GetPoint2dAt(0).Y, 6);
+            Assert.Equal(380, bars[2].AvLen);
         }
 
         [Fact]

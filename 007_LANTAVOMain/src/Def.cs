@@ -534,13 +534,13 @@ namespace LANTAVO.Main
         {
             get
             {
-                Braviro.Acad.XUnits KForr = new Braviro.Acad.XUnits(Braviro.Acad.EDistanceUnits.eCentimeters);
+                Braviro.Acad.XUnits KForr = new Braviro.Acad.XUnits(Braviro.Acad.EDistanceUnits.eMeters);
                 KForr.CurrentValue = (KirL.Elev);
                 Braviro.Acad.XUnits K = new Braviro.Acad.XUnits(Units);
                 K.CurrentValue = KirL.H;
-                // Clear height: beam-side elevation in cm, minus the beam depth converted from
-                // Units to cm, minus the column elevation taken as metres (times 100). Example:
-                // Elev 3.00, KirL.Elev 600, beam H 0.50 m gives 600 - 50 - 300 = 250 cm.
+                // Clear height: beam-side elevation from metres to cm, minus the beam depth converted
+                // from Units to cm, minus the column elevation taken as metres (times 100). Example:
+                // Elev 3.00, KirL.Elev 6.00, beam H 0.50 m gives 600 - 50 - 300 = 250 cm.
                 double Ret = KForr.AsCm - K.AsCm - Elev * 100;
                 // Scales the cm result back to the column's units through _cmf; with metre units
                 // _cmf is 0.01, so 250 cm becomes 2.5.
@@ -555,7 +555,7 @@ namespace LANTAVO.Main
         {
             get
             {
-                Braviro.Acad.XUnits KForr = new Braviro.Acad.XUnits(Braviro.Acad.EDistanceUnits.eCentimeters);
+                Braviro.Acad.XUnits KForr = new Braviro.Acad.XUnits(Braviro.Acad.EDistanceUnits.eMeters);
                 KForr.CurrentValue = (KirR.Elev);
                 Braviro.Acad.XUnits K = new Braviro.Acad.XUnits(Units);
                 K.CurrentValue = KirR.H;
@@ -569,7 +569,7 @@ namespace LANTAVO.Main
         {
             get
             {
-                Braviro.Acad.XUnits KForr = new Braviro.Acad.XUnits(Braviro.Acad.EDistanceUnits.eCentimeters);
+                Braviro.Acad.XUnits KForr = new Braviro.Acad.XUnits(Braviro.Acad.EDistanceUnits.eMeters);
                 KForr.CurrentValue = (KirT.Elev);
                 Braviro.Acad.XUnits K = new Braviro.Acad.XUnits(Units);
                 K.CurrentValue = KirT.H;
@@ -583,7 +583,7 @@ namespace LANTAVO.Main
         {
             get
             {
-                Braviro.Acad.XUnits KForr = new Braviro.Acad.XUnits(Braviro.Acad.EDistanceUnits.eCentimeters);
+                Braviro.Acad.XUnits KForr = new Braviro.Acad.XUnits(Braviro.Acad.EDistanceUnits.eMeters);
                 KForr.CurrentValue = (KirB.Elev);
                 Braviro.Acad.XUnits K = new Braviro.Acad.XUnits(Units);
                 K.CurrentValue = KirB.H;

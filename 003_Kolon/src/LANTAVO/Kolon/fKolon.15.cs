@@ -74,7 +74,8 @@ namespace LANTAVO.Kolon
             CKolon column = this.model.ProjectIndex;
             dmr.Pozs = EtiketTipi.Normal;
             // Running count of the pending shape. It starts with the BarYRep bars of the first
-            // face and grows while the following faces keep matching.
+            // face and grows while the following faces keep matching. The left and right faces
+            // hold the corner bars, so the top and bottom faces add BarXRep - 2.
             int barAdet = column.BarYRep;
             if (AssemblyResolver.AssemblyResolver2.GetLayoutValue(column, 657, 679) == 0d)
             {
@@ -126,7 +127,7 @@ namespace LANTAVO.Kolon
             if (this.AreDimensionsEqual(AssemblyResolver.AssemblyResolver2.GetLayoutValue(column, 162, 154),
                 AssemblyResolver.AssemblyResolver2.GetLayoutValue(column, 864, 858), column.KirR, column.KirT))
             {
-                barAdet += column.BarXRep;
+                barAdet += column.BarXRep - 2;
             }
             else
             {
@@ -135,7 +136,7 @@ namespace LANTAVO.Kolon
                 AssemblyResolver.AddPolyline(dmr, tPoints, this.LayerName, this.model.Rotation, this.model.IsLocked, false,
                     StructuralRole.Kolon, true, 735, 758);
                 cmdKolon.ResourceResolver.ResetPoints(tPoints, 13, '#');
-                barAdet = column.BarXRep;
+                barAdet = column.BarXRep - 2;
                 offset += this.model.Right;
                 if (AssemblyResolver.AssemblyResolver2.GetLayoutValue(column, 556, 534) == 0d)
                 {
@@ -155,16 +156,16 @@ namespace LANTAVO.Kolon
             if (this.AreDimensionsEqual(AssemblyResolver.AssemblyResolver2.GetLayoutValue(column, 677, 671),
                 AssemblyResolver.AssemblyResolver2.GetLayoutValue(column, 646, 698), column.KirT, column.KirB))
             {
-                barAdet += column.BarXRep;
+                barAdet += column.BarXRep - 2;
             }
             else
             {
                 cmdKolon.ResourceResolver.SetQuantity(dmr, barAdet, 44, '+');
                 Poz.FillDimensionsFromPoints(tPoints, ref dmr);
-                AssemblyResolver.AddPolyline(dmr, tPoints, this.LayerName, this.model.Rotation, this.model.IsLocked, false,
+                if (barAdet > 0) AssemblyResolver.AddPolyline(dmr, tPoints, this.LayerName, this.model.Rotation, this.model.IsLocked, false,
                     StructuralRole.Kolon, true, 806, 783);
                 cmdKolon.ResourceResolver.ResetPoints(tPoints, 698, '\u0294');
-                barAdet = column.BarXRep;
+                barAdet = column.BarXRep - 2;
                 offset += this.model.Right;
                 if (column.GapB == 0d)
                 {
@@ -180,11 +181,11 @@ namespace LANTAVO.Kolon
                 }
             }
 
-            // The last pending shape is never flushed inside the chain, so it is always drawn here
-            // with its accumulated count.
+            // The last pending shape is never flushed inside the chain, so it is drawn here with its
+            // accumulated count (none when only the bare top and bottom faces of two bars are left).
             dmr.Qty = barAdet;
             Poz.FillDimensionsFromPoints(tPoints, ref dmr);
-            Utils.addPlineEx(dmr, tPoints, this.LayerName, this.model.Rotation, this.model.IsLocked, false, StructuralRole.Kolon, true);
+            if (barAdet > 0) Utils.addPlineEx(dmr, tPoints, this.LayerName, this.model.Rotation, this.model.IsLocked, false, StructuralRole.Kolon, true);
         }
 
         /// <summary>

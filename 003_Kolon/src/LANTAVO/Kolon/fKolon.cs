@@ -364,8 +364,13 @@ namespace LANTAVO.Kolon
                 BarDiaBox.Focus();
                 return false;
             }
-            // BarDia is only written after both checks pass.
+            // BarDia is only written after both checks pass. The lap it gives and the bottom zone
+            // that holds the lap are then recomputed and shown, as RefreshAllFields shows them.
             model.ProjectIndex.BarDia = num;
+            model.OriginXBox.Text = (num * AderKolCount * 0.1 * model.Rotation).ToString();
+            model.OriginXLabel.Text = string.Format(Language.GetItem("msplan1", "msg432"), AderKolCount, num, model.Rotation);
+            ComputeSarLevels();
+            ShowSarValues();
             return true;
         }
 

@@ -128,6 +128,9 @@ namespace LANTAVO.Main
                 return false;
             if (fObjectProp.GetCount(Pts, 1021, '\u038B') > 4)
                 return false;
+            // The points give every size: none is left from a shape Dem held before.
+            Dem.SizeB = Dem.SizeC = Dem.SizeD = Dem.SizeE = Dem.SizeF = new SBoyut();
+            Dem.LabelB = Dem.LabelC = null;
 
             switch (fObjectProp.GetCount(Pts, 306, 'ń'))
             {
