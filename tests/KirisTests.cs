@@ -305,6 +305,7 @@ namespace Tests
         {
             AddAxes();
             AddGroup(form);
+            Input(form, "!SET ElevationTextBox 0\n!SET WidthTextBox 25\n!SET valueTextBox 50\n!SET valueTextBox2 1\n");
             var grid = (DataGridView)Get(form, "axisSettings.Grid");
             grid.Rows.Add();
             foreach (var cell in new[] { Tuple.Create(0, "k3"), Tuple.Create(3, "A"), Tuple.Create(4, "B"), Tuple.Create(9, "480") })
@@ -316,6 +317,10 @@ namespace Tests
             var beam = Beams.Single();
             Assert.Equal("K3 K G A-B 20/30 20/20 480", beam.Name + " " + beam.MainAxis + " " + beam.Grup + " " + beam.AksL + "-" + beam.AksR + " " + beam.S1BL + "/" + beam.S2BL + " " + beam.S1BR + "/" + beam.S2BR + " " + beam.L);
             Assert.Equal("K3", grid[0, 0].Value);
+
+            // A beam typed below it takes its level, width and depth from the row above.
+            Input(form, "!CELL Grid 1 0 k4\n");
+            Assert.Equal(new object[] { "±0.00", "K4", 0.0, 25.0, 50.0 }, new object[] { grid[6, 0].Value, Beams[1].Name, Beams[1].Elev, Beams[1].b, Beams[1].h });
         }
 
         [Fact]

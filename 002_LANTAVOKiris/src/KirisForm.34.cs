@@ -100,7 +100,8 @@ namespace LANTAVO.Kiris
 			// - 1). Otherwise the edited values are used only if the inputs validate.
 			if (rowIndex > 0)
 			{
-				SelectedKiris.Elev = LayProp.ParseDouble<object>(BeamPrompts.GetCellValue<DataGridViewCell>(GetGridCell<DataGridView, string>(axisSettings.Grid, cmdKiris.DecodeString(null, '£', 660541144, 4), rowIndex - 1, 950, 909), 914, 1001), 711, 673);
+				// The elevation cell holds the level as the form writes it ("±0.00"), read as ValidateAndSaveRow reads it.
+				SelectedKiris.Elev = Braviro.Acad.XStr.getNumeric(fCopyMainAxis.ToStringOrNull(BeamPrompts.GetCellValue<DataGridViewCell>(GetGridCell<DataGridView, string>(axisSettings.Grid, cmdKiris.DecodeString(null, '£', 660541144, 4), rowIndex - 1, 950, 909), 914, 1001), 527, 539));
 				SelectedKiris.BenzerAdet = EditedItem.BenzerAdet;
 				SelectedKiris.b = LayProp.ParseDouble<object>(BeamPrompts.GetCellValue<DataGridViewCell>(GetGridCell<DataGridView, string>(axisSettings.Grid, cmdKiris.DecodeString(null, '#', 660539738, 4), rowIndex - 1, 107, 80), 902, 1021), 1001, 911);
 				SelectedKiris.h = LayProp.ParseDouble<object>(BeamPrompts.GetCellValue<DataGridViewCell>(GetGridCell<DataGridView, string>(axisSettings.Grid, LookupCachedString(26550642, typeof(AxisNameChecker), 0), rowIndex - 1, 774, 829), 285, 358), 530, 628);
