@@ -234,6 +234,47 @@ namespace Tests
         }
 
         [Fact]
+        public void ATopBarOverAMiddleSupportIsDrawnOnlyWhereTypedAndBesideTheEndOnes()
+        {
+            // Axes C and D, 300 apart beyond B, each a name text and a line.
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                var ms = (BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForWrite);
+                foreach (var x in new[] { 800, 1100 })
+                    foreach (var e in new Entity[] { new DBText { Position = new Point3d(x, 700, 0), Height = 10, TextString = x == 800 ? "C" : "D" },
+                                                     new Line(new Point3d(x, 0, 0), new Point3d(x, 600, 0)) })
+                    {
+                        ms.AppendEntity(e);
+                        tr.AddNewlyCreatedDBObject(e, true);
+                    }
+                tr.Commit();
+            }
+            Click("ApplyButton", "0,1000\n");
+            Click("actionButton", "0,700\n0,300\n20\n30\n500,700\n500,300\n20\n20\n800,700\n800,300\n\n\n1100,700\n1100,300\n\n\nESC\n");
+            AddBeam();
+            Click("pickBeamButton", "K2\n500,300\n$26550483\n800,300\n$26552763\n\n");
+            Click("pickBeamButton", "K3\n800,300\n$26550483\n1100,300\n$26552763\n\n");
+            var group = (ComboBox)Get(form, "AxisComboBox");
+            group.SelectedIndex = -1;
+            group.SelectedIndex = 0;
+            // Montage 2Ø12 and span bars; top bars 2Ø16 over A (K1), C (K2, K3) and D (K3), none over B.
+            int[][] rows = { new[] { 2, 12, 2, 16, 0, 0, 3, 14 }, new[] { 2, 12, 0, 0, 2, 16, 4, 18 }, new[] { 2, 12, 2, 16, 2, 16, 3, 14 } };
+            for (int r = 0; r < rows.Length; r++)
+                for (int i = 0; i < rows[r].Length; i++)
+                    Bars[i + 1, r].Value = rows[r][i];
+
+            var bars = Draw().OfType<Donati>().ToList();
+
+            Assert.DoesNotContain(bars, d => d.Dia == 0 || d.Qty == 0);
+            var top = bars.Where(d => d.Dia == 16).ToList();
+            Assert.Equal(3, top.Count);
+            // The bar over C (at 820) runs straight at the level of the hooked ones over A and D.
+            Assert.Equal(new[] { "735,-2260", "905,-2260" },
+                         Enumerable.Range(0, top[1].NumberOfVertices).Select(i => top[1].GetPoint2dAt(i).X + "," + top[1].GetPoint2dAt(i).Y));
+            Assert.All(top, d => Assert.Contains(-2260, Enumerable.Range(0, d.NumberOfVertices).Select(i => d.GetPoint2dAt(i).Y)));
+        }
+
+        [Fact]
         public void ABeamWiderThanTheTripleStirrupWidthGetsAllThreeStirrups()
         {
             AddAxes();

@@ -248,7 +248,7 @@ namespace LANTAVO.Kiris
 					DrawSectionLines(k, ps, DemirTipi.Govde, -br);
 				}
 			}
-			else
+			else if (s.uiLQty > 0)
 			{
 				elev = s.Elev * 100 * axisSettings.Scale;
 				if (elev > ustElev)

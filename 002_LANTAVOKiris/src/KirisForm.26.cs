@@ -214,7 +214,7 @@ namespace LANTAVO.Kiris
             string dimStyle = cmdKiris.DecodeString(null, '\u0001', 660539865, 3);
             string dimLay = ProjectGlobals.LAYS[13];
             TryAssignSystem(kUstte, DemirTipi.UstIlave, ref d, Dir.Left);
-            double y = ekleme + axisSettings.UstAdvSabit - axisSettings.Offset;
+            double y = ekleme - axisSettings.Offset;
 
             double boy, ek, x;
 
