@@ -110,8 +110,11 @@ namespace LANTAVO.Kiris
                 if (h.useCirH)
                 {
                     DrawLinearDimension(bq + bu, bz, bu, false);
-                    TryInsertBlock(bq + bu, bz);
-                    TryInsertBlock(bq + 2 * bu, bz);
+                    for (@as = 0; @as < h.govNOR; @as++)
+                    {
+                        TryInsertBlock(bq + bu, bz + by * @as);
+                        TryInsertBlock(bq + 2 * bu, bz + by * @as);
+                    }
                 }
 
                 for (@as = 0, bt = 0; bt < bs; bt += h.EtrAra1, @as++)
