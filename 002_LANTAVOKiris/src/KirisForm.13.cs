@@ -142,7 +142,7 @@ namespace LANTAVO.Kiris {
                 // Both elevations are rounded to the same step before comparing, so tiny
                 // differences count as level.
                 double ownElev = KirisHelper.RoundToNearestStep(kiris.Elev * 100 * axisSettings.Scale, .1 * axisSettings.Scale, '\u02BA', 732);
-                double neighborElev = KirisHelper.RoundToNearestStep(neighbor.Elev * 100 * axisSettings.Scale, .1 * axisSettings.Scale, '\u016A', 268);
+                double neighborElev = neighbor == null ? ownElev : KirisHelper.RoundToNearestStep(neighbor.Elev * 100 * axisSettings.Scale, .1 * axisSettings.Scale, '\u016A', 268);
 
                 // A beam sitting higher than its neighbour borrows the right-end outline from
                 // AddBarOutline. Its returned length is discarded, so length keeps its incoming
