@@ -234,6 +234,21 @@ namespace Tests
         }
 
         [Fact]
+        public void AMontageBarWhoseAnchorageFitsInAWideRightSupportEndsThereStraight()
+        {
+            Click("ApplyButton", "0,1000\n");
+            // Axis B is 40/40 wide, more than the Ø12 montage bar's anchorage.
+            Click("actionButton", "0,700\n0,300\n20\n30\n500,700\n500,300\n40\n40\n\nESC\n");
+            AddBeam();
+            SetBars(2, 12, 0, 0, 0, 0, 3, 14);
+
+            var top = Draw().OfType<Donati>().Single(d => d.Dia == 12);
+
+            Assert.Equal(new[] { "7.5,-2337.5", "7.5,-2322.5", "540,-2322.5" },
+                         Enumerable.Range(0, top.NumberOfVertices).Select(i => top.GetPoint2dAt(i).X + "," + top.GetPoint2dAt(i).Y));
+        }
+
+        [Fact]
         public void ATopBarOverAMiddleSupportIsDrawnOnlyWhereTypedAndBesideTheEndOnes()
         {
             // Axes C and D, 300 apart beyond B, each a name text and a line.

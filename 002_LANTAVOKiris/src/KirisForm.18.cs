@@ -85,7 +85,7 @@ namespace LANTAVO.Kiris
             // say is reused as the index of the last point, the one anchored below.
             say = kise.Count - 1;
             // The anchor is measured from the point before the last one.
-            if (br > 0d && TryComputeAnchor(s.Dia, yStRebar, -1d, br, h.h, kise[say - 1], ref anchor))
+            if (br > 0d && yRebar >= br && TryComputeAnchor(s.Dia, yStRebar, -1d, br, h.h, kise[say - 1], ref anchor))
                 kise[say] = anchor;
 
             selectedBeams.Add(b);
