@@ -37,7 +37,7 @@ namespace LANTAVO.Kiris
             if (isFirst)
             {
                 // The first bar starts one bar diameter inside the right face of its own beam.
-                x = axisSettings.AxisPositions[beam.AksR] + beam.S1BR - bar.Dia * barUnit;
+                x = axisSettings.AxisPositions[beam.AksR] + beam.S2BR - bar.Dia * barUnit;
             }
             else if (useOwnBeam)
             {
