@@ -88,6 +88,8 @@ namespace LANTAVO.Kiris
             pko.Keywords.Add(LookupCachedString(26552627, typeof(Resources2.ResourceKey), 2), cmdKiris.DecodeString(null, 'Y', 660537819, 4));
 
             PromptResult pr = ed.GetKeywords(pko);
+            if (pr.Status != PromptStatus.OK && pr.Status != PromptStatus.Keyword)
+                return false;
             if (pr.StringResult == LookupCachedString(26552633, typeof(KirisForm), 8))
                 return RunNameInput();
             else
@@ -137,13 +139,13 @@ namespace LANTAVO.Kiris
                 if (sol_sag == Dir.Left)
                 {
                     SelectedKiris.AksL = LookupCachedString(26552971, typeof(Kiris), 0);
-                    SelectedKiris.S1UR = 0; SelectedKiris.S1UL = 0;
+                    SelectedKiris.S2UL = 0; SelectedKiris.S1UL = 0;
                     SelectedKiris.MesnL = OturmaTipi.NoDef;
                 }
                 else
                 {
                     SelectedKiris.AksR = LookupCachedString(26552974, typeof(AxisExpectedMatcher), 5);
-                    SelectedKiris.S2UR = 0; SelectedKiris.S2UL = 0;
+                    SelectedKiris.S2UR = 0; SelectedKiris.S1UR = 0;
                     SelectedKiris.MesnR = OturmaTipi.NoDef;
                 }
 
