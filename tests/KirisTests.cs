@@ -205,6 +205,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ABeamWhoseSpanPromptIsCancelledIsNotAdded()
+        {
+            AddAxes();
+            AddGroup(form);
+            Click("applyButton", "0,1000\n0\n250,800\n");
+            ((TextBox)Get(form, "valueTextBox2")).Text = "1";
+
+            Click("pickBeamButton", "K1\n0,300\n$26550483\n500,300\n$26552763\nESC\n");
+
+            Assert.Empty(Beams);
+        }
+
+        [Fact]
         public void DrawingASmallBeamAddsItsOutlineBarsAndDimensions()
         {
             AddAxes();

@@ -12,6 +12,8 @@ namespace LANTAVO.Kiris
 {
     public partial class KirisForm : Form
     {
+        private bool distancePromptCancelled;
+
         private double GetAxisDistance()
         {
             // Any missing axis, missing handle, non-line entity or error while reading returns 0,
@@ -74,6 +76,7 @@ namespace LANTAVO.Kiris
         private double PromptDistance()
         {
             double yeniX = 0;
+            distancePromptCancelled = false;
             Editor ed = (Editor)GetActiveEditor('\u0214', 542);
             // A cantilever end has no opposite axis to measure against, so the default span stays
             // 0 when either side is a cantilever.
@@ -85,11 +88,14 @@ namespace LANTAVO.Kiris
             pdo.AllowNegative = false;
             Section.ConfigureNumericalOptions(pdo, false, 721, '\u0290');
 
-            // Cancelling or escaping the prompt returns 0 rather than the suggested default, so
-            // the caller stores a zero span.
+            // Cancelling or escaping the prompt returns 0 rather than the suggested default and
+            // marks the prompt as cancelled.
             PromptDoubleResult ls = ed.GetDistance(pdo);
             if (ls.Status != PromptStatus.OK)
+            {
+                distancePromptCancelled = true;
                 return 0;
+            }
 
             return Matematik.RoundToNearest(ls.Value, 1);
         }
@@ -124,7 +130,9 @@ namespace LANTAVO.Kiris
             if (!LoadAxisData(Dir.Right)) return false;
             if (!PromptSeatingKeyword(Dir.Right)) return false;
 
-            SelectedKiris.L = PromptDistance();
+            double span = PromptDistance();
+            if (distancePromptCancelled) return false;
+            SelectedKiris.L = span;
             // A clone is stored so later edits to the selected beam do not change the entry
             // already in the list.
             KIRS.Add(SelectedKiris.Clone());
