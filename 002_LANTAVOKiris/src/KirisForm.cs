@@ -267,9 +267,12 @@ namespace LANTAVO.Kiris
                 // rows around jumpFrom. For example, with lastIndex 5 and jumpFrom 4 it reads rows
                 // 3 and 4. With jumpFrom 2 it reads rows 2 and 3.
                 int jumpFrom = axisSettings.jumpFrom;
-                // When jumpFrom is the next-to-last row, the pair is shifted one row back. This
+                // A row picked on a longer main axis stands for its last row here.
+                if (jumpFrom > lastIndex)
+                    jumpFrom = lastIndex;
+                // When jumpFrom is the next-to-last or last row, the pair is shifted one row back. This
                 // keeps the right-hand row at or below jumpFrom rather than one past it.
-                if (jumpFrom == lastIndex - 1)
+                if (jumpFrom >= lastIndex - 1)
                 {
                     leftLabel = axisSettings.AxisGrid.Rows[jumpFrom - 1].Cells[column].Value.ToString();
                     rightLabel = axisSettings.AxisGrid.Rows[jumpFrom].Cells[column].Value.ToString();
