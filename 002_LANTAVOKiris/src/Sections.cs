@@ -53,8 +53,8 @@ namespace LANTAVO.Kiris
             ControlHelpers.AddPoint3d<Autodesk.AutoCAD.Geometry.Point3dCollection>(s, new Autodesk.AutoCAD.Geometry.Point3d(u3, ud2, 0), 12, '<');
             double yarim;
             int nerMiktar = BeamPrompts.GetQuantity<LANTAVO.Main.CDemir>(b, 11, 108);
-            // Counts outside 7 to 12 add nothing and leave the six base bars. Cases 8 and 9 add
-            // the same two points.
+            // Counts outside 7 to 12 add nothing and leave the six base bars. Case 9 adds the
+            // two points of case 8 plus the middle bar.
             switch (nerMiktar)
             {
                 case 7:
@@ -71,6 +71,7 @@ namespace LANTAVO.Kiris
                     yarim = iM / 2.0;
                     ControlHelpers.AddPoint3d<Autodesk.AutoCAD.Geometry.Point3dCollection>(s, new Autodesk.AutoCAD.Geometry.Point3d(u1 + yarim, ud2, 0), 307, 'ă');
                     ControlHelpers.AddPoint3d<Autodesk.AutoCAD.Geometry.Point3dCollection>(s, new Autodesk.AutoCAD.Geometry.Point3d(u4 - yarim, ud2, 0), 357, 'ŕ');
+                    s.Add(new Autodesk.AutoCAD.Geometry.Point3d(u1 + i / 2.0, ud2, 0));
                     break;
                 case 10:
                     yarim = iM / 2.0;
