@@ -412,6 +412,15 @@ namespace Tests
         }
 
         [Fact]
+        public void TheBarDialogsOkMeasuresTheBarWithTheQuantityTypedAfterItsLength()
+        {
+            Editor.Input = new StringReader("!SET diameterTextBox 12\n!SET ValueTextBox 300\n!SET quantityTextBox 4\n!CLICK OkButton\n100,50\n");
+            AcApp.ShowModalDialog(new fBar());
+
+            Assert.Equal("12x4:300", Describe(Entities().OfType<Donati>().Single()));
+        }
+
+        [Fact]
         public void TheStirrupDialogRefusesATooSmallDiameterAndCancelLeavesTheBeam()
         {
             AddAxes();

@@ -599,6 +599,7 @@ namespace LANTAVO.Kiris
 			// validation, so they are written even when validation then fails.
 			bar.Pozs = EtiketTipi.Normal;
 			bar.GrpAdet = 1;
+			KirisForm.HasValidLength(ref bar, 'ə', 566);
 			if (!ValidateInputs())
 			{
 				return;
