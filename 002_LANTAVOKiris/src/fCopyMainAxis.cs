@@ -105,13 +105,21 @@ namespace LANTAVO.Kiris
             StringCollection S;
             i = ControlHelpers.GetControlText(promptForm.noteTextBox, 498, 'ƽ');
 
-            // A null or empty text returns without clearing DESTS or calling KatlariKontrol, so OK
-            // keeps the state of the previous non-empty text.
+            // A null or empty text clears DESTS and returns to the load state, with OK disabled and
+            // the confirmation hidden.
             if (i == null)
+            {
+                DESTS.Clear();
+                this.ButtonOk.Enabled = false;
+                Len.Visible = false;
                 return;
+            }
 
             if (BeamPrompts.GetStringLength(i, 952, 920) < 1)
             {
+                DESTS.Clear();
+                this.ButtonOk.Enabled = false;
+                Len.Visible = false;
                 return;
             }
             else
