@@ -214,6 +214,20 @@ namespace Tests
         }
 
         [Fact]
+        public void OnAFoundationOkTakesTheBottomZoneTheFormShows()
+        {
+            ((ComboBox)Get(form, "AltCombo")).SelectedIndex = 0;
+            Section("25", "25", "240");
+            Assert.Equal(KolonOturma.Temel, Column(form).Alt);
+            // The lap of the bars from below is not held in a column standing on a foundation.
+            Assert.Equal("50", Text(form, "ConcreteTextBox"));
+
+            Ok();
+
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
         public void AtASectionChangeAFaceIsCrankedOnlyWithinASixthOfItsOwnBeamsDepth()
         {
             Section("25", "25", "300");

@@ -38,10 +38,9 @@ namespace LANTAVO.Kolon
             }
             else
             {
-                value = Convert.ToDouble(text);
                 // Values below the minimum are rejected and focus returns to the box. Values equal
                 // to the minimum are accepted.
-                if (value < minBot)
+                if (!double.TryParse(text, out value) || value < minBot)
                 {
                     MessageBox.Show(Language.GetItem("msplan1", "msg412"), Language.GetItem("msplan1", "msg410"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     ConcreteTextBox.SelectAll(); ConcreteTextBox.Focus();
@@ -64,8 +63,7 @@ namespace LANTAVO.Kolon
             }
             else
             {
-                value = Convert.ToDouble(text);
-                if (value < minTop)
+                if (!double.TryParse(text, out value) || value < minTop)
                 {
                     MessageBox.Show(Language.GetItem("msplan1", "msg412"), Language.GetItem("msplan1", "msg410"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     model.LimitBox.SelectAll(); model.LimitBox.Focus();
@@ -120,8 +118,8 @@ namespace LANTAVO.Kolon
 
         /// <summary>
         /// This follows the same rule as ComputeSarLevels but writes to the out arguments instead
-        /// of the model. Here bb always includes BarLength, whatever Alt is, so bb is never below
-        /// aa.
+        /// of the model. Here bb includes BarLength only for KolonOturma.Arakat, and bb is never
+        /// below aa.
         /// </summary>
         private void ComputeSarBounds(ref double aa, ref double bb)
         {
@@ -133,7 +131,7 @@ namespace LANTAVO.Kolon
                 min = 50 * model.Rotation;
 
             aa = min;
-            bb = (min > BarLength) ? min : BarLength;
+            bb = (model.ProjectIndex.Alt == KolonOturma.Arakat && BarLength > min) ? BarLength : min;
         }
         #endregion
 
@@ -148,7 +146,7 @@ namespace LANTAVO.Kolon
             // The top value is shown with three decimals and the bottom rounded to whole units.
             // Reading the boxes back can differ from the stored values.
             model.LimitBox.Text = model.ProjectIndex.SarTop.ToString("F3");
-            ConcreteTextBox.Text = model.ProjectIndex.SarBot.ToString("F0");
+            ConcreteTextBox.Text = Math.Ceiling(model.ProjectIndex.SarBot).ToString("F0");
             ln = model.ProjectIndex.Ln / 6;
             model.ToleranceBox.Text = ln.ToString("F0");
         }
