@@ -166,6 +166,10 @@ namespace LANTAVO.Main
 			this._betonidx = 5;
 			this._celiksnf = "S420";
 			this._celikidx = 1;
+			this._kolbetsnf = "C35";
+			this._kolbetidx = 5;
+			this._kolcelsnf = "S420";
+			this._kolcelidx = 1;
 			this.AraOku = 0;
 			this.ShowBkmTxt = true;
 			this.ShowSingleBkm = true;
@@ -1371,21 +1375,21 @@ namespace LANTAVO.Main
 			}
 			set
 			{
-				// This setter changes only the units field and does not touch UF. Any unit it does
+				// This setter goes through Units, so UF follows the unit. Any unit it does
 				// not recognise falls back to centimetres.
 				switch(value)
 				{
 					case EDistanceUnits.eCentimeters:
-						this.units = DpUnit.Santimetre;
+						this.Units = DpUnit.Santimetre;
 						break;
 					case EDistanceUnits.eMeters:
-						this.units = DpUnit.Metre;
+						this.Units = DpUnit.Metre;
 						break;
 					case EDistanceUnits.eMillimeters:
-						this.units = DpUnit.Milimetre;
+						this.Units = DpUnit.Milimetre;
 						break;
 					default:
-						this.units = DpUnit.Santimetre;
+						this.Units = DpUnit.Santimetre;
 						break;
 				}
 			}
