@@ -129,11 +129,11 @@ namespace LANTAVO.DemMetraj
 						// The first balloon that fails to open or update aborts the whole
 						// transaction, so the links made so far are discarded and none are kept.
 						Ta.Abort();
-						break;
+						return true;
 					}
 				}
-				// This also runs after an abort, so it must stay tolerant of a transaction that
-				// has already been ended.
+				// This runs only when every balloon was updated, so the transaction is still open
+				// here.
 				Ta.Commit();
 			}
 			return true;
