@@ -251,8 +251,9 @@ namespace LANTAVO.DemMetraj
                 if (index < 0) return false;
             }
             part = txt.Substring(start, index - start);
-            // int.Parse throws on a non-numeric diameter; nothing in this method catches it.
-            int dia = int.Parse(part);
+            // A non-numeric diameter is refused.
+            int dia;
+            if (!int.TryParse(part, out dia)) return false;
 
             if (txt.IndexOf('/') >= 0)
             {
