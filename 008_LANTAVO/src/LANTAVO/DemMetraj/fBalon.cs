@@ -91,7 +91,7 @@ namespace LANTAVO.DemMetraj
             SBoyut sboyut = new SBoyut();
 
             pictureBoxShape.Visible = false;
-            // If the position number does not parse, a message is shown but reading goes on, so
+            // If the position number does not parse, a message is shown and reading stops, so
             // PozNo and any later assignments in this block keep their previous values.
             try
             {
@@ -105,6 +105,7 @@ namespace LANTAVO.DemMetraj
             catch
             {
                 MessageBox.Show("Invalid value.");
+                return false;
             }
 
             // Rejects a bad quantity text without marking a field, unlike the size fields below.
