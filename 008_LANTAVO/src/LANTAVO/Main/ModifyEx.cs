@@ -83,7 +83,11 @@ namespace LANTAVO.Main
             // The diameter is the digits between the last 'ƒ' and the next '/' or, failing that,
             // the next space. Because the text is trimmed first, text with neither after the 'ƒ'
             // returns false with no message. For example, "4ƒ16/20" and "4ƒ16 L=300" both give 16.
-            int diameter = int.Parse(normalized.Substring(start, end - start));
+            int diameter;
+            if (!int.TryParse(normalized.Substring(start, end - start), out diameter))
+            {
+                return false;
+            }
             if (!global::Utils.selDonati(StringTables.DecodeString(1776710828, 's', 3, null), ref db))
             {
                 return false;
