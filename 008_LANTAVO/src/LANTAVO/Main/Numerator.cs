@@ -51,13 +51,15 @@ namespace LANTAVO.Main
                     // Convert.ToInt32 throws if the stored value cannot be turned into an int.
                     num = Convert.ToInt32(value.Value);
                     // Increments before the first store, so the stored number itself is never
-                    // returned. The loop has no upper bound and keeps going while the store
-                    // reports false.
+                    // returned. If the first store reports false, the loop increments once more
+                    // and tries again, then stops.
+                    int attempts = 0;
                     do
                     {
                         num++;
+                        attempts++;
                     }
-                    while (!this.StoreNextNumber(num));
+                    while (!this.StoreNextNumber(num) && attempts < 2);
                 }
                 else
                 {
