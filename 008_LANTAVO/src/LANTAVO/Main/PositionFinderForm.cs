@@ -555,6 +555,8 @@ namespace LANTAVO.Main
             // The form is closed before the drawing is touched, so highlighting and line drawing
             // run with the dialog out of the way.
             ModifyEx.CloseForm<Form>(this, 'Ⱦ', 'Ɉ');
+            if (DemirsSelected == null)
+                return;
             goHighlight();
             // Lines are drawn only while the check box is set. A successful point pick sets it.
             if (DatabaseHelper.IsChecked<CheckBox>(formControls.EnableCheck, 646, '˜'))
