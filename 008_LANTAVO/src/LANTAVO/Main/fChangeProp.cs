@@ -479,24 +479,24 @@ namespace LANTAVO.Main
                     this.CurrentItem.SizeC = size;
                     break;
                 case 3:
-                    this.CurrentItem.LabelC = text;
-                    this.CurrentItem.SizeC = size;
-                    break;
-                case 4:
                     this.CurrentItem.LabelD = text;
                     this.CurrentItem.SizeD = size;
                     break;
-                case 5:
+                case 4:
                     this.CurrentItem.LabelE = text;
                     this.CurrentItem.SizeE = size;
                     break;
-                case 6:
+                case 5:
                     this.CurrentItem.LabelF = text;
                     this.CurrentItem.SizeF = size;
                     break;
-                case 7:
+                case 6:
                     this.CurrentItem.LabelG = text;
                     this.CurrentItem.SizeG = size;
+                    break;
+                case 7:
+                    this.CurrentItem.LabelH = text;
+                    this.CurrentItem.SizeH = size;
                     break;
             }
             return true;
