@@ -68,6 +68,10 @@ namespace LANTAVO.Main
   private void DrawComboItem(object sender, DrawItemEventArgs e)
   {
    int index = e.Index;
+   if (index < 0)
+   {
+    return;
+   }
    object obj;
    // Item 1 and item 2 get their own icons. Every other index uses the default icon.
    switch (index)
@@ -96,6 +100,10 @@ namespace LANTAVO.Main
   private void DrawListItem(object sender, DrawItemEventArgs e)
   {
    int index = e.Index;
+   if (index < 0)
+   {
+    return;
+   }
    // Only item 1 gets the second icon.
    bool flag = index == 1;
    object obj;
