@@ -177,9 +177,9 @@ public partial class Utils
     //Styleları çekme fonksiyonu
     public static bool styleGetSet(string SetName, string Type, int Count, List<CStyle> Styles)
     {
-        // The parts are joined with no separator between them, so SetName is appended directly
-        // after the file name.
-        string supportPath = string.Concat(ProjectGlobals.SUPTPATH, "qDimTextStyle.erp", SetName);
+        // The support directory is taken without its trailing list separator and joined with the
+        // file name, SetName appended to it.
+        string supportPath = Path.Combine(ProjectGlobals.SUPTPATH.TrimEnd(';'), "qDimTextStyle.erp" + SetName);
         string line, filePath = null;
         CStyle dimS = default(CStyle);
         StreamReader st = null;
