@@ -74,8 +74,8 @@ namespace LANTAVO.Tekniker
         private bool ReadFormInputs()
         {
             SBoyut qty = default(SBoyut);
-            // A failure here only shows a message. Reading goes on, and the model keeps whatever
-            // was assigned before the failing line.
+            // A failure here shows a message and stops reading; the model keeps whatever was
+            // assigned before the failing line.
             try
             {
                 Model.PozNo = Tekniker.ConvertToInt(StringTables.GetControlText<Control>(PozNoBox, 242, 202), '\u03C7', '\u03B2');
@@ -83,7 +83,7 @@ namespace LANTAVO.Tekniker
                 Model.IncludeBOM = PathEditor.IsChecked<CheckBox>(IncludeBomCheck, '\u02E9', '\u02D7');
                 Model.ShowTotal = PathEditor.IsChecked<CheckBox>(ControlGroup.NoteCheckBox, '\u02DA', '\u02E4');
             }
-            catch { BalloonPlacer.ShowMessage(TeknikerTexts.InvalidInput, 237, '\u00DE'); }
+            catch { BalloonPlacer.ShowMessage(TeknikerTexts.InvalidInput, 237, '\u00DE'); return false; }
 
             // The quantity must evaluate before anything else is stored. qty supplies both the
             // repeat factor and its maximum.
