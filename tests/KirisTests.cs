@@ -205,6 +205,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ABeamWhoseSpanPromptIsCancelledIsNotAdded()
+        {
+            AddAxes();
+            AddGroup(form);
+            Click("applyButton", "0,1000\n0\n250,800\n");
+            ((TextBox)Get(form, "valueTextBox2")).Text = "1";
+
+            Click("pickBeamButton", "K1\n0,300\n$26550483\n500,300\n$26552763\nESC\n");
+
+            Assert.Empty(Beams);
+        }
+
+        [Fact]
         public void DrawingASmallBeamAddsItsOutlineBarsAndDimensions()
         {
             AddAxes();
@@ -231,6 +244,21 @@ namespace Tests
             // Each axis gets the style drawing's axis mark with its name; the beam its level mark.
             Assert.Equal(new[] { "DIM_103B A 20", "DIM_103B B 520", "$660537967 ±0.00 300" }, all.OfType<BlockReference>().Select(b =>
                 b.Name + " " + ((AttributeReference)b.AttributeCollection.Cast<ObjectId>().Single().GetObject(OpenMode.ForRead)).TextString + " " + b.Position.X));
+        }
+
+        [Fact]
+        public void AMontageBarWhoseAnchorageFitsInAWideRightSupportEndsThereStraight()
+        {
+            Click("ApplyButton", "0,1000\n");
+            // Axis B is 40/40 wide, more than the Ø12 montage bar's anchorage.
+            Click("actionButton", "0,700\n0,300\n20\n30\n500,700\n500,300\n40\n40\n\nESC\n");
+            AddBeam();
+            SetBars(2, 12, 0, 0, 0, 0, 3, 14);
+
+            var top = Draw().OfType<Donati>().Single(d => d.Dia == 12);
+
+            Assert.Equal(new[] { "7.5,-2337.5", "7.5,-2322.5", "540,-2322.5" },
+                         Enumerable.Range(0, top.NumberOfVertices).Select(i => top.GetPoint2dAt(i).X + "," + top.GetPoint2dAt(i).Y));
         }
 
         [Fact]
@@ -381,6 +409,15 @@ namespace Tests
             var bar = Entities().OfType<Donati>().Single();
             Assert.Equal("12x4:300 " + ProjectGlobals.LAYS[LayName.Donati], Describe(bar) + " " + bar.Layer);
             Assert.Equal(new[] { new Point2d(100, 50), new Point2d(400, 50) }, Enumerable.Range(0, bar.NumberOfVertices).Select(bar.GetPoint2dAt));
+        }
+
+        [Fact]
+        public void TheBarDialogsOkMeasuresTheBarWithTheQuantityTypedAfterItsLength()
+        {
+            Editor.Input = new StringReader("!SET diameterTextBox 12\n!SET ValueTextBox 300\n!SET quantityTextBox 4\n!CLICK OkButton\n100,50\n");
+            AcApp.ShowModalDialog(new fBar());
+
+            Assert.Equal("12x4:300", Describe(Entities().OfType<Donati>().Single()));
         }
 
         [Fact]
