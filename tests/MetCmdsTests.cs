@@ -183,7 +183,7 @@ namespace Tests
 
             var t = Assert.Single(All<Table>());
             Assert.Equal(new Point3d(0, 500, 0), t.Position);
-            Assert.Equal(ProjectGlobals.LAYS[14], t.Layer);
+            Assert.Equal(ProjectGlobals.LAYS[LayName.MetTablo], t.Layer);
             Assert.Equal(style, t.TableStyle);
             Assert.Equal("B1", t.Cells[0, 0].TextString);
             Assert.Equal(EnglishLabels.NormalHeaders.Take(5).Concat(new[] { "{\\OΣth=12}", "{\\OΣth=16}" }), Row(t, 1, 0, 1, 2, 3, 4, 5, 6));

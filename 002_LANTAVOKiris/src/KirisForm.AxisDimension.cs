@@ -50,7 +50,7 @@ namespace LANTAVO.Kiris
 
             P1 = new Point3d(X1, Y, 0);
             P2 = new Point3d(X2, Y, 0);
-            addDim(cmd.DecodeString(null, 'V', 660539867, 1), ProjectGlobals.LAYS[13], null, P1, P2, 15.0 * axisSettings.Scale, false, false);
+            addDim(cmd.DecodeString(null, 'V', 660539867, 1), ProjectGlobals.LAYS[LayName.Dim], null, P1, P2, 15.0 * axisSettings.Scale, false, false);
         }
 
         /// <summary>

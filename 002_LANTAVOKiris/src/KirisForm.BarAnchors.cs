@@ -36,7 +36,7 @@ namespace LANTAVO.Kiris
       index = 2;
       anchor = GetOriginPoint(877, 804);
       dimText = cmdKiris.DecodeString(null, '\f', 660539858, 8);
-      layer = ProjectGlobals.LAYS[13];
+      layer = ProjectGlobals.LAYS[LayName.Dim];
       TryAssignSystem(kiris, DemirTipi.Montaj, ref demir, Dir.None);
       diameter = ChooseDiameter(kiris, DemirTipi.Montaj);
       widthA = unitA * diameter;

@@ -36,7 +36,7 @@ namespace LANTAVO.Kiris {
       // The label is shifted 25 scaled units to the right of the given point.
       cmdKiris.SetInsertPoint(blk, new Point3d(BeamPrompts.GetPointCoordinate(ref b, 655, 764) + 25d * axisSettings.Scale,
         BeamPrompts.GetPointCoordinate(ref b, 208, 164), 0d), 645, 'ʏ');
-      TableTemplate.SetInsertLayer(blk, ProjectGlobals.LAYS[19], 'ǫ', 414);
+      TableTemplate.SetInsertLayer(blk, ProjectGlobals.LAYS[LayName.KotBlok], 'ǫ', 414);
       if (!Section.PrepareAndInsertBlock(blk, '̡', 815))
         return false;
       blk.insert();
@@ -101,7 +101,7 @@ namespace LANTAVO.Kiris {
       }
       P1 = new Point3d(y2, y, 0);
       P2 = new Point3d(y1, y, 0);
-      addDim(cmdKiris.DecodeString(null, 'O', 660539858, 8), ProjectGlobals.LAYS[13], null, P1, P2, 15d * axisSettings.Scale, false, false);
+      addDim(cmdKiris.DecodeString(null, 'O', 660539858, 8), ProjectGlobals.LAYS[LayName.Dim], null, P1, P2, 15d * axisSettings.Scale, false, false);
       return true;
     }
 

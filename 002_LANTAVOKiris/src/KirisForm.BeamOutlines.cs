@@ -23,8 +23,8 @@ namespace LANTAVO.Kiris
             CKiris left = null;
             right.Target = null;
             double edgeX = 0.0;
-            string lineLayer = ProjectGlobals.LAYS[2] as string;
-            string textLayer = ProjectGlobals.LAYS[3] as string;
+            string lineLayer = ProjectGlobals.LAYS[LayName.Kiris] as string;
+            string textLayer = ProjectGlobals.LAYS[LayName.KirisTxt] as string;
             string textStyle = cmdKiris.DecodeString(null, 'ë', 660539891, 7) as string;
             double textHeight = ProjectGlobals.CurrentProject.KirNameTxtHt;
 

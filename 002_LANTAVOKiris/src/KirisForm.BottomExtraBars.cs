@@ -89,7 +89,7 @@ namespace LANTAVO.Kiris
 			rebar.Pozs = EtiketTipi.Normal;
 			rebar.DemIsmi = cmdKiris.DecodeString(null, 'o', 660537921, 3);
 
-			AddBoundary(points, rebar, ProjectGlobals.LAYS[5], ProjectGlobals.CurrentProject.useAilDesc, axisSettings.showText);
+			AddBoundary(points, rebar, ProjectGlobals.LAYS[LayName.Donati], ProjectGlobals.CurrentProject.useAilDesc, axisSettings.showText);
 
 			// Leader only when the label is shifted
 			if (labelX > 0.1 * axisSettings.Scale || labelX < -0.1 * axisSettings.Scale)
@@ -109,7 +109,7 @@ namespace LANTAVO.Kiris
 			bool continuous;
 			int radiusSteps;
 			string dimText = cmdKiris.DecodeString(null, '\u0017', 660539866, 0);
-			string layer = ProjectGlobals.LAYS[13];
+			string layer = ProjectGlobals.LAYS[LayName.Dim];
 
 			TryAssignSystem(beam, DemirTipi.AltIlave, ref rebar, Dir.Left);
 
@@ -209,7 +209,7 @@ namespace LANTAVO.Kiris
 			bool anchored = false;
 			int radiusSteps;
 			string dimText = cmdKiris.DecodeString(null, 'F', 660539865, 3);
-			string layer = ProjectGlobals.LAYS[13];
+			string layer = ProjectGlobals.LAYS[LayName.Dim];
 
 			// Rebar cover adjustment value
 			cover = baseOffset2 > axisSettings.LayerSpacing ? axisSettings.Cover * 2d : axisSettings.Cover;

@@ -76,7 +76,7 @@ namespace LANTAVO.Kiris
                     {
                         bo = new Point3d(bq - bt, bw, 0);
                         bp = new Point3d(bq - bt, bx, 0);
-                        DrawLine(bo, bp, ProjectGlobals.LAYS[6]);
+                        DrawLine(bo, bp, ProjectGlobals.LAYS[LayName.DonatiInce]);
                     }
                 }
 
@@ -125,7 +125,7 @@ namespace LANTAVO.Kiris
                     {
                         bo = new Point3d(bq + bt, bw, 0);
                         bp = new Point3d(bq + bt, bx, 0);
-                        DrawLine(bo, bp, ProjectGlobals.LAYS[6]);
+                        DrawLine(bo, bp, ProjectGlobals.LAYS[LayName.DonatiInce]);
                     }
                 }
 
@@ -152,7 +152,7 @@ namespace LANTAVO.Kiris
 
             bo = new Point3d(bq, bw, 0);
             bp = new Point3d(bq, bx, 0);
-            DrawLine(bo, bp, ProjectGlobals.LAYS[4]);
+            DrawLine(bo, bp, ProjectGlobals.LAYS[LayName.KirisSecHid]);
         }
 
         void DrawDimensionLine(double b, double h, double s = -1)
@@ -169,11 +169,11 @@ namespace LANTAVO.Kiris
             if (s > 0)
             {
                 string bp = s.ToString();
-                addDim(LookupCachedString(26552943, typeof(KirisForm.ColumnTexts), 2), ProjectGlobals.LAYS[13], bp, @as, bo,
+                addDim(LookupCachedString(26552943, typeof(KirisForm.ColumnTexts), 2), ProjectGlobals.LAYS[LayName.Dim], bp, @as, bo,
                     15 * axisSettings.Scale, false, false);
             }
             else
-                addDim(LookupCachedString(26552943, typeof(KirisForm.ColumnTexts), 2), ProjectGlobals.LAYS[13], null, @as, bo,
+                addDim(LookupCachedString(26552943, typeof(KirisForm.ColumnTexts), 2), ProjectGlobals.LAYS[LayName.Dim], null, @as, bo,
                     15 * axisSettings.Scale, false, false);
         }
 
@@ -184,7 +184,7 @@ namespace LANTAVO.Kiris
             bo = new Point3d(b, h, 0);
             bp = new Point3d(b + s, h, 0);
 
-            addDim(cmdKiris.DecodeString(null, '\u008E', 660539869, 7), ProjectGlobals.LAYS[13], null, bo, bp, 15 * axisSettings.Scale, @as, false);
+            addDim(cmdKiris.DecodeString(null, '\u008E', 660539869, 7), ProjectGlobals.LAYS[LayName.Dim], null, bo, bp, 15 * axisSettings.Scale, @as, false);
         }
 
         bool TryInsertBlock(double b, double h)
@@ -253,7 +253,7 @@ namespace LANTAVO.Kiris
             bu.Sistem = axisSettings.KirGroup.Sistem;
             bu.QtyDec = bp;
             HasValidLength(ref bu, 'ʘ', 759);
-            AddBoundary(bt, bu, ProjectGlobals.LAYS[15], false, true);
+            AddBoundary(bt, bu, ProjectGlobals.LAYS[LayName.AralikOk], false, true);
             // The Id is read from LastId right after AddBoundary, so this must stay directly after
             // that call. Otherwise it would pick up another entity's Id.
             @as.IdEtr1[bo] = bu.Id = axisSettings.LastId;
@@ -266,7 +266,7 @@ namespace LANTAVO.Kiris
                 bv.Sistem = axisSettings.KirGroup.Sistem;
                 bv.QtyDec = bp;
                 HasValidLength(ref bv, '̐', 895);
-                AddBoundary(bt, bv, ProjectGlobals.LAYS[15], false, false);
+                AddBoundary(bt, bv, ProjectGlobals.LAYS[LayName.AralikOk], false, false);
                 @as.IdEtr2[bo] = bv.Id = axisSettings.LastId;
 
                 AssignEtrLinks(@as.Name, bv, true, false, true);
@@ -279,7 +279,7 @@ namespace LANTAVO.Kiris
                 bw.Sistem = axisSettings.KirGroup.Sistem;
                 bw.QtyDec = bp;
                 HasValidLength(ref bw, 'ľ', 337);
-                AddBoundary(bt, bw, ProjectGlobals.LAYS[15], false, false);
+                AddBoundary(bt, bw, ProjectGlobals.LAYS[LayName.AralikOk], false, false);
                 @as.IdEtr3[bo] = bw.Id = axisSettings.LastId;
 
                 AssignEtrLinks(@as.Name, bw, false, true, true);

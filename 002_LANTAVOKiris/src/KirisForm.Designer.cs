@@ -26,10 +26,10 @@ namespace LANTAVO.Kiris
             {
                 Point3d p = new Point3d(leftX + offset, topY, 0.0);
                 Point3d p2 = new Point3d(leftX + offset, bottomY, 0.0);
-                this.DrawLine(p, p2, ProjectGlobals.LAYS[6]);
+                this.DrawLine(p, p2, ProjectGlobals.LAYS[LayName.DonatiInce]);
                 p = new Point3d(rightX - offset, topY, 0.0);
                 p2 = new Point3d(rightX - offset, bottomY, 0.0);
-                this.DrawLine(p, p2, ProjectGlobals.LAYS[6]);
+                this.DrawLine(p, p2, ProjectGlobals.LAYS[LayName.DonatiInce]);
                 offset += yd_.EtrAra1;
             }
             bool bash = yd_.govNOR < 2;
@@ -81,26 +81,26 @@ namespace LANTAVO.Kiris
             this.DrawLinearDimension(posX, bottomY, yd_.EtrAra2, bash);
             Point3d p = new Point3d(posX, topY, 0.0);
             Point3d p2 = new Point3d(posX, bottomY, 0.0);
-            this.DrawLine(p, p2, ProjectGlobals.LAYS[6]);
+            this.DrawLine(p, p2, ProjectGlobals.LAYS[LayName.DonatiInce]);
             p = new Point3d(posX + yd_.EtrAra2, topY, 0.0);
             p2 = new Point3d(posX + yd_.EtrAra2, bottomY, 0.0);
-            this.DrawLine(p, p2, ProjectGlobals.LAYS[6]);
+            this.DrawLine(p, p2, ProjectGlobals.LAYS[LayName.DonatiInce]);
             this.DrawDimensionLine(lastX, lastX + edge, -1.0);
             lastX -= yd_.EtrAra2;
             this.DrawLinearDimension(lastX, bottomY, yd_.EtrAra2, bash);
             p = new Point3d(lastX, topY, 0.0);
             p2 = new Point3d(lastX, bottomY, 0.0);
-            this.DrawLine(p, p2, ProjectGlobals.LAYS[6]);
+            this.DrawLine(p, p2, ProjectGlobals.LAYS[LayName.DonatiInce]);
             p = new Point3d(lastX + yd_.EtrAra2, topY, 0.0);
             p2 = new Point3d(lastX + yd_.EtrAra2, bottomY, 0.0);
-            this.DrawLine(p, p2, ProjectGlobals.LAYS[6]);
+            this.DrawLine(p, p2, ProjectGlobals.LAYS[LayName.DonatiInce]);
         }
 
         private bool BuildAxisGroups()
         {
             double axisOffset = 0.0;
             double gap = 0.1 / this.ElevationFactor;
-            string layer = ProjectGlobals.LAYS[18];
+            string layer = ProjectGlobals.LAYS[LayName.Kesik];
             Point3d center;
             Point3d endPt;
             center = endPt = App.Icons.BlockPlacementJig.OriginPoint(360, 340);

@@ -240,14 +240,14 @@ namespace LANTAVO.Kiris
             sP = App.Icons.FlagState.PolarPoint(pS, alintYuksekligi, 4.71238898038469, 71, 126);
             Line lin;
             lin = new Line(pS, sP);
-            fCopyMainAxis.SetEntityLayer(lin, ProjectGlobals.LAYS[0], '½', '\u008B');
+            fCopyMainAxis.SetEntityLayer(lin, ProjectGlobals.LAYS[LayName.Aks], '½', '\u008B');
             fEtriye.AddEntityToSpace(lin, db, 'Ŏ', 280);
             // Record each axis name with its coordinate so later steps can find the cut positions
             // by name.
             axisSettings.AxisPositions.Add(alintAdi, BeamPrompts.GetPointCoordinate(ref pS, 693, 710));
             ObjectId aidref;
             aidref = ControlHelpers.GetEmptyObjectId('Ɉ', 596);
-            InsertBlock("DIM_103B", pS, ProjectGlobals.LAYS[1], ref aidref);
+            InsertBlock("DIM_103B", pS, ProjectGlobals.LAYS[LayName.AksLbl], ref aidref);
             Braviro.Acad.Block.modifyAttrib(aidref, "NETBOYU", alintAdi, false);
         }
     }

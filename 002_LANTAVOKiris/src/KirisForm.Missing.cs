@@ -114,7 +114,7 @@ namespace LANTAVO.Kiris
             mark.Position = position;
             mark.Height = ProjectGlobals.CurrentProject.KirNameTxtHt;
             mark.TextString = kesit.Name;
-            mark.Layer = ProjectGlobals.LAYS[18];
+            mark.Layer = ProjectGlobals.LAYS[LayName.Kesik];
             kesit.Id = SymTbl.AddToCurrentSpaceAndClose(mark, Dbase.Database);
             fCopyMainAxis.SaveXData(kesit, kesit.Id, cmdKiris.DecodeString(null, 'Â', 660539810, 4), 969, 'ΐ');
         }

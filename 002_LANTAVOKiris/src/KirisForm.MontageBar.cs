@@ -21,7 +21,7 @@ namespace LANTAVO.Kiris
             yStRebar = ProjectGlobals.CurrentProject.AderU_1 * 0.1 * axisSettings.Scale;
             Point2d anchor = GetOriginPoint(428, 485);
             string dimStyle = cmdKiris.DecodeString(null, '!', 660539867, 1);
-            string dimLayer = ProjectGlobals.LAYS[13];
+            string dimLayer = ProjectGlobals.LAYS[LayName.Dim];
             TryAssignSystem(h, DemirTipi.Montaj, ref s, default(Dir));
             yRebar = s.Dia * bs;
 
@@ -193,7 +193,7 @@ namespace LANTAVO.Kiris
 
             Point3d yayDP1 = new Point3d(xStart, yLine, 0d);
             Point3d yayDP2 = new Point3d(xEnd, yLine, 0d);
-            string LyDemir = ProjectGlobals.LAYS[11];
+            string LyDemir = ProjectGlobals.LAYS[LayName.DonatiGorunus];
             DrawLine(yayDP1, yayDP2, LyDemir);
             if (IsUst)
             {

@@ -58,7 +58,7 @@ namespace LANTAVO.Kiris
             // minus S1BL, not to the bar end.
             start = new Point3d(point.X, y - 5.0 * this.axisSettings.Scale, 0.0);
             end = new Point3d(this.axisSettings.AxisPositions[right.AksL] - right.S1BL, y - 5.0 * this.axisSettings.Scale, 0.0);
-            addDim(cmdKiris.DecodeString(null, 'ò', 660539869, 7), ProjectGlobals.LAYS[13], null, start, end, 15.0 * this.axisSettings.Scale, false, false);
+            addDim(cmdKiris.DecodeString(null, 'ò', 660539869, 7), ProjectGlobals.LAYS[LayName.Dim], null, start, end, 15.0 * this.axisSettings.Scale, false, false);
         }
         /// <summary>
         /// Returns null both when no beam matches and when the matched beam's name is found in
@@ -170,7 +170,7 @@ namespace LANTAVO.Kiris
                 return;
             }
             string name = cmdKiris.DecodeString(null, 'á', 660539870, 4);
-            string layerName = ProjectGlobals.LAYS[13];
+            string layerName = ProjectGlobals.LAYS[LayName.Dim];
             // An odd count cannot be split into start/end pairs, so no dimensions are drawn at all
             // rather than dropping the extra point.
             if (this.endPoints.Count % 2 > 0)
@@ -198,7 +198,7 @@ namespace LANTAVO.Kiris
                 return;
             }
             string name = cmdKiris.DecodeString(null, '?', 660539865, 3);
-            string layerName = ProjectGlobals.LAYS[13];
+            string layerName = ProjectGlobals.LAYS[LayName.Dim];
             double level = 0.0;
             // Same pairing rule as AddPointDimensions, but here points are taken in the stored
             // order, not sorted. Each pair uses the Y of its own first point.

@@ -59,8 +59,8 @@ namespace LANTAVO.Kiris
 
             double offsetX = 0;
 
-            string Laylar = LANTAVO.Main.ProjectGlobals.LAYS[2];
-            string TempSecidAnoLayer = LANTAVO.Main.ProjectGlobals.LAYS[18];
+            string Laylar = LANTAVO.Main.ProjectGlobals.LAYS[LANTAVO.Main.LayName.Kiris];
+            string TempSecidAnoLayer = LANTAVO.Main.ProjectGlobals.LAYS[LANTAVO.Main.LayName.Kesik];
 
             Autodesk.AutoCAD.Geometry.Point3d temlPosSag;
             Autodesk.AutoCAD.Geometry.Point3d temlPosSol = temlPosSag = Autodesk.AutoCAD.Geometry.Point3d.Origin;
@@ -271,7 +271,7 @@ namespace LANTAVO.Kiris
             Autodesk.AutoCAD.Geometry.Point3d dimStart = new Autodesk.AutoCAD.Geometry.Point3d(baslangicX, dimY, 0);
             Autodesk.AutoCAD.Geometry.Point3d dimEnd = new Autodesk.AutoCAD.Geometry.Point3d(bitisX, dimY, 0);
 
-            addDim(cmdKiris.DecodeString(null, '¼', 660539858, 8), LANTAVO.Main.ProjectGlobals.LAYS[13], null, dimStart, dimEnd, 15 * axisSettings.Scale, false, false);
+            addDim(cmdKiris.DecodeString(null, '¼', 660539858, 8), LANTAVO.Main.ProjectGlobals.LAYS[LANTAVO.Main.LayName.Dim], null, dimStart, dimEnd, 15 * axisSettings.Scale, false, false);
         }
         #endregion
     }

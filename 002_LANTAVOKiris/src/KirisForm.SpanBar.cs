@@ -214,7 +214,7 @@ namespace LANTAVO.Kiris
             // name before drawing.
             demir.Pozs = EtiketTipi.Normal;
             demir.DemIsmi = "";
-            AddBoundary(points, demir, ProjectGlobals.LAYS[5], KirisHelper.ReadProjectFlags<CProject>(ProjectGlobals.CurrentProject, 338, 'č'), axisSettings.showText);
+            AddBoundary(points, demir, ProjectGlobals.LAYS[LayName.Donati], KirisHelper.ReadProjectFlags<CProject>(ProjectGlobals.CurrentProject, 338, 'č'), axisSettings.showText);
             foreach (CKiris beam in selectedBeams)
             {
                 beam.IdAck = axisSettings.LastId;

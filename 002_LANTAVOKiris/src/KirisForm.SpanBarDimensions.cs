@@ -22,7 +22,7 @@ namespace LANTAVO.Kiris
             bool onSupport = false;
             Point2d anchor = Point2d.Origin;
             string dimStyleName = cmdKiris.DecodeString(null, '<', 660539866, 0);
-            string layerName = LANTAVO.Main.ProjectGlobals.LAYS[13];
+            string layerName = LANTAVO.Main.ProjectGlobals.LAYS[LANTAVO.Main.LayName.Dim];
 
             TryAssignSystem(beam, DemirTipi.Aciklik, ref bar, Dir.None);
             int diameterCount = ChooseDiameter(beam, DemirTipi.Aciklik);
@@ -193,7 +193,7 @@ namespace LANTAVO.Kiris
 
             int result = 0;
             string dimStyleName = cmdKiris.DecodeString(null, 'j', 660539870, 4);
-            string layerName = LANTAVO.Main.ProjectGlobals.LAYS[13];
+            string layerName = LANTAVO.Main.ProjectGlobals.LAYS[LANTAVO.Main.LayName.Dim];
 
             TryAssignSystem(beam, DemirTipi.Aciklik, ref bar, Dir.None);
 
@@ -314,7 +314,7 @@ namespace LANTAVO.Kiris
             leader.Dimscale = LANTAVO.Main.ProjectGlobals.CurrentProject.BkmTxtHt;
             leader.Dimscale = 1d;
 
-            leader.Layer = LANTAVO.Main.ProjectGlobals.LAYS[7];
+            leader.Layer = LANTAVO.Main.ProjectGlobals.LAYS[LANTAVO.Main.LayName.DonatiTnm];
             enumerator = vertices.GetEnumerator();
             try
             {

@@ -14,7 +14,7 @@ namespace LANTAVO.Kiris
             Autodesk.AutoCAD.Geometry.Point2d point = GetOriginPoint(279, 350);
             bool b1 = false;
             object mesaj = cmdKiris.DecodeString(null, '\u0080', 660539869, 7);
-            object ybs = LANTAVO.Main.ProjectGlobals.LAYS[13];
+            object ybs = LANTAVO.Main.ProjectGlobals.LAYS[LANTAVO.Main.LayName.Dim];
             TryAssignSystem(ara, LANTAVO.Main.DemirTipi.Aciklik, ref demir, LANTAVO.Main.Dir.None);
             double AderA1 = cmdKiris.GetAderA(LANTAVO.Main.ProjectGlobals.CurrentProject, 87, 7) * 0.1 * axisSettings.Scale;
             double AderB1 = LANTAVO.Main.ProjectGlobals.CurrentProject.AderA_1 * 0.1 * axisSettings.Scale;
@@ -117,7 +117,7 @@ namespace LANTAVO.Kiris
             Autodesk.AutoCAD.Geometry.Point2d point = GetOriginPoint(192, 137);
             bool b1 = false;
             object mesaj = cmdKiris.DecodeString(null, 'æ', 660539868, 6);
-            object ybs = LANTAVO.Main.ProjectGlobals.LAYS[13];
+            object ybs = LANTAVO.Main.ProjectGlobals.LAYS[LANTAVO.Main.LayName.Dim];
             TryAssignSystem(ara, LANTAVO.Main.DemirTipi.Aciklik, ref demir, LANTAVO.Main.Dir.None);
             double AderA = cmdKiris.GetAderA(LANTAVO.Main.ProjectGlobals.CurrentProject, 191, 239) * 0.1 * axisSettings.Scale * demir.Dia;
             double AderB2 = LANTAVO.Main.ProjectGlobals.CurrentProject.AderA_1 * 0.1 * axisSettings.Scale * demir.Dia;

@@ -19,7 +19,7 @@ namespace LANTAVO.Kiris
             var end = default(Point3d);
 
             var cmd = cmdKiris.DecodeString(null, 'ò', 660539871, 5);
-            var layer = LAYS[13];
+            var layer = LAYS[LayName.Dim];
 
             var factor = (double)(cmdKiris.GetAderA(CurrentProject, 292, 372) * .1 * axisSettings.Scale);
             TryAssignSystem(nextBeam, DemirTipi.Aciklik, ref rebar, Dir.Right);

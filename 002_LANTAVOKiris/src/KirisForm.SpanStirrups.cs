@@ -132,7 +132,7 @@ namespace LANTAVO.Kiris
                 {
                     p1 = new Point3d(Ofy + CurrStep, etrTop, 0);
                     p2 = new Point3d(Ofy + CurrStep, etrBottom, 0);
-                    DrawLine(p1, p2, ProjectGlobals.LAYS[6]);
+                    DrawLine(p1, p2, ProjectGlobals.LAYS[LayName.DonatiInce]);
                 }
                 CurrStep = CurrStep + s.EtrAra1;
                 i++;
@@ -170,7 +170,7 @@ namespace LANTAVO.Kiris
                 {
                     p1 = new Point3d(rowOfs - CurrStep, etrTop, 0);
                     p2 = new Point3d(rowOfs - CurrStep, etrBottom, 0);
-                    DrawLine(p1, p2, ProjectGlobals.LAYS[6]);
+                    DrawLine(p1, p2, ProjectGlobals.LAYS[LayName.DonatiInce]);
                 }
                 CurrStep = CurrStep + s.EtrAra1;
                 i++;
@@ -224,7 +224,7 @@ namespace LANTAVO.Kiris
             demir.IsGap = true;
 
             HasValidLength(ref demir, '\u032E', 833);
-            AddBoundary(pts, demir, ProjectGlobals.LAYS[15], false, true);
+            AddBoundary(pts, demir, ProjectGlobals.LAYS[LayName.AralikOk], false, true);
             // The new entity id is read from LastId right after AddBoundary, so this order must be
             // kept.
             s.IdCirH = demir.Id = axisSettings.LastId;
@@ -325,7 +325,7 @@ namespace LANTAVO.Kiris
             #endregion
             #region coldil
             HasValidLength(ref demir, 'å', 138);
-            AddBoundary(pts, demir, ProjectGlobals.LAYS[15], false, false);
+            AddBoundary(pts, demir, ProjectGlobals.LAYS[LayName.AralikOk], false, false);
             // dinx picks which IdCirV slot this bar fills: 0 on the first side, 2 on the mirrored
             // side.
             s.IdCirV[dinx] = demir.Id = axisSettings.LastId;

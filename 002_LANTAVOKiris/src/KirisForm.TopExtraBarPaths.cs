@@ -18,7 +18,7 @@ namespace LANTAVO.Kiris
             Point2d kesisim = default(Point2d);
             bool bitti = false, girintiVar = false;
             string dimStyle = cmdKiris.DecodeString(null, 't', 660539871, 5);
-            string dimLay = ProjectGlobals.LAYS[13];
+            string dimLay = ProjectGlobals.LAYS[LayName.Dim];
             TryAssignSystem(k, DemirTipi.UstIlave, ref d, Dir.Left);
 
             // Lengths derived from bar diameter scale by 0.1 and axisSettings.Scale, so the
@@ -117,7 +117,7 @@ namespace LANTAVO.Kiris
             Point2d kesisim = default(Point2d);
             bool bitti = false, girintiVar = false;
             string dimStyle = cmdKiris.DecodeString(null, 'ÿ', 660539869, 7);
-            string dimLay = ProjectGlobals.LAYS[13];
+            string dimLay = ProjectGlobals.LAYS[LayName.Dim];
             // Cover is doubled when baseOffset2 is above the threshold, and every x on this path
             // is shifted by this allowance.
             double pay = baseOffset2 > axisSettings.LayerSpacing ? axisSettings.Cover * 2d : axisSettings.Cover;
@@ -212,7 +212,7 @@ namespace LANTAVO.Kiris
             bool solKenet = false;
             double kenetKatsayi = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 765, '˓') * 0.1 * axisSettings.Scale;
             string dimStyle = cmdKiris.DecodeString(null, '\u0001', 660539865, 3);
-            string dimLay = ProjectGlobals.LAYS[13];
+            string dimLay = ProjectGlobals.LAYS[LayName.Dim];
             TryAssignSystem(kUstte, DemirTipi.UstIlave, ref d, Dir.Left);
             double y = ekleme - axisSettings.Offset;
 

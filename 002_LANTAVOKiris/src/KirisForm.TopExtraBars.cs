@@ -24,7 +24,7 @@ namespace LANTAVO.Kiris
 			// anchorage in drawing units, scaled by döpme.
 			Ad1 = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 804, '\u030B') * 0.1 * axisSettings.Scale;
 			adet = cmdKiris.DecodeString(null, '\u0019', 660539869, 7);
-			lyı = ProjectGlobals.LAYS[13];
+			lyı = ProjectGlobals.LAYS[LayName.Dim];
 
 			TryAssignSystem(h, DemirTipi.Govde, ref ad, Dir.Left);
 			py = h1;
@@ -270,7 +270,7 @@ namespace LANTAVO.Kiris
 			d.Pozs = EtiketTipi.Normal;
 			d.DemIsmi = cmdKiris.DecodeString(null, '\u00ED', 660537921, 3);
 
-			AddBoundary(ps, d, ProjectGlobals.LAYS[5], KirisHelper.ReadProjectFlags(ProjectGlobals.CurrentProject, 788, '\u02B9'), axisSettings.showText);
+			AddBoundary(ps, d, ProjectGlobals.LAYS[LayName.Donati], KirisHelper.ReadProjectFlags(ProjectGlobals.CurrentProject, 788, '\u02B9'), axisSettings.showText);
 
 			// The leader is skipped when dBandan is within ±0.1·döpme of zero, which means no
 			// position was set.
@@ -300,7 +300,7 @@ namespace LANTAVO.Kiris
 			Ad1 = ControlHelpers.GetAderCode(ProjectGlobals.CurrentProject, 98, 'L') * 0.1 * axisSettings.Scale;
 			gV = 3;
 			adet = cmdKiris.DecodeString(null, '\u00D1', 660539865, 3);
-			lyı = ProjectGlobals.LAYS[13];
+			lyı = ProjectGlobals.LAYS[LayName.Dim];
 
 			TryAssignSystem(b, DemirTipi.Govde, ref h, Dir.Left);
 			py = s - (b.h - axisSettings.Cover);

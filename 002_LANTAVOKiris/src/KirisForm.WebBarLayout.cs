@@ -13,7 +13,7 @@ namespace LANTAVO.Kiris {
         private void BuildBeamLayout(double x, double width, CKiris kiris, ref CDemir rebar) {
             var points = new Point2dCollection();
             var rebarName = LookupCachedString(26551017, typeof(KirisHelper), 0);
-            var layer = ProjectGlobals.LAYS[5];
+            var layer = ProjectGlobals.LAYS[LayName.Donati];
             var count = kiris.govNOR;
             var topY = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 198, 178) - (axisSettings.UstAdvSabit + baseOffset2) - baseY - axisSettings.MinOffset;
             if (axisSettings.active) { topY -= axisSettings.DimensionOffset; }

@@ -233,7 +233,7 @@ namespace LANTAVO.Kiris
             // Bar spacing scales with this diameter in the same way the anchorage does.
             double demArasi = ControlHelpers.GetAderCode<CProject>(ProjectGlobals.CurrentProject, 55, '\u0019') * 0.1 * axisSettings.Scale * shp.Dia;
 
-            object katman = ProjectGlobals.LAYS[5];
+            object katman = ProjectGlobals.LAYS[LayName.Donati];
             Poz.FillDimensionsFromPoints(P1, ref shp);
             shp.Pozs = EtiketTipi.Normal;
 

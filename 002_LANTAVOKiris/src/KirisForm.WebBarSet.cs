@@ -147,7 +147,7 @@ namespace LANTAVO.Kiris
                 bp.QtyLabel = BeamPrompts.GetQuantity<CLD>(bp, 884, 787).ToString();
             else
                 bp.QtyLabel = LANTAVO.Main.DicHelpers.FormatText<object, string, object>(LookupCachedString(26553064, typeof(KirisForm.AksClosure), 8), (object)bv, (object)BeamPrompts.GetQuantity<CLD>(bp, 266, 365), 143, 219);
-            AddBoundary(bx, bp, LANTAVO.Main.ProjectGlobals.LAYS[5], KirisHelper.ReadProjectFlags<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 1019, 'Φ'), axisSettings.showText);
+            AddBoundary(bx, bp, LANTAVO.Main.ProjectGlobals.LAYS[LANTAVO.Main.LayName.Donati], KirisHelper.ReadProjectFlags<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 1019, 'Φ'), axisSettings.showText);
             bp.govRows = bv;
             br = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 278, 354) - bs * bv;
 
@@ -182,7 +182,7 @@ namespace LANTAVO.Kiris
             // then multiplied by the bar diameter below.
             bs = ControlHelpers.GetAderCode<LANTAVO.Main.CProject>(LANTAVO.Main.ProjectGlobals.CurrentProject, 589, 'ɢ') * 0.1 * axisSettings.Scale;
             dimText = cmdKiris.DecodeString(null, 'ÿ', 660539869, 7);
-            dimLayer = LANTAVO.Main.ProjectGlobals.LAYS[13];
+            dimLayer = LANTAVO.Main.ProjectGlobals.LAYS[LANTAVO.Main.LayName.Dim];
 
             TryAssignSystem(h, LANTAVO.Main.DemirTipi.Govde, ref s, LANTAVO.Main.Dir.Left);
 

@@ -98,7 +98,7 @@ namespace LANTAVO.Kiris
                 // Each leader runs vertically from the bar up to a common height 15 offsets above
                 // baseY, at the bar's own X.
                 Point3d labelPoint = new Point3d(BeamPrompts.GetPointCoordinate(ref point, 273, 354), baseY + 15d * context.Offset, 0d);
-                CreateLine(points[i], labelPoint, ProjectGlobals.LAYS[7]);
+                CreateLine(points[i], labelPoint, ProjectGlobals.LAYS[LayName.DonatiTnm]);
             }
             demir.Pozs = EtiketTipi.EtrKesit;
             // points[0] throws if the layout methods returned no points, so at least one bar
@@ -149,7 +149,7 @@ namespace LANTAVO.Kiris
                 // Here the leader end is measured by dividing by context.Length, unlike the Offset
                 // multiplier used for the top bars.
                 Point3d labelPoint = new Point3d(BeamPrompts.GetPointCoordinate(ref point, 608, 531), baseY - 0.15 / context.Length, 0d);
-                CreateLine(point, labelPoint, ProjectGlobals.LAYS[7]);
+                CreateLine(point, labelPoint, ProjectGlobals.LAYS[LayName.DonatiTnm]);
             }
             demir.Pozs = EtiketTipi.EtrKesit;
             Point3d firstPoint = points[0];
@@ -205,7 +205,7 @@ namespace LANTAVO.Kiris
                     break;
                 }
                 endPoint = new Point3d(startX + width + 7d * context.Offset, rowY, 0d);
-                CreateLine(point, endPoint, ProjectGlobals.LAYS[7]);
+                CreateLine(point, endPoint, ProjectGlobals.LAYS[LayName.DonatiTnm]);
             }
             // With more than one row, a vertical line at the leader tips joins the last row up to
             // the first row; a single row needs no joiner.
@@ -213,7 +213,7 @@ namespace LANTAVO.Kiris
             {
                 endPoint = new Point3d(startX + width + 7d * context.Offset, firstRowY, 0d);
                 point = new Point3d(endPoint.X, point.Y, 0d);
-                CreateLine(point, endPoint, ProjectGlobals.LAYS[7]);
+                CreateLine(point, endPoint, ProjectGlobals.LAYS[LayName.DonatiTnm]);
             }
             demir.Pozs = EtiketTipi.EtrKesit;
             // If govNOR is zero the loop never runs, and point keeps its default value from
@@ -238,7 +238,7 @@ namespace LANTAVO.Kiris
             // The leader extends past the right face of the beam by the same 15-offset gap.
             double endX = BeamPrompts.GetPointCoordinate(ref context.Location, 388, 503) + kiris.b + BalloonGap * context.Offset;
             Point3d end = new Point3d(endX, lineY, 0);
-            CreateLine(start, end, ProjectGlobals.LAYS[7]);
+            CreateLine(start, end, ProjectGlobals.LAYS[LayName.DonatiTnm]);
             double balloonRadius = ProjectGlobals.CurrentProject.BalonScale / 2d;
             // The label is placed half a balloon radius plus a quarter beyond the leader end, so
             // the balloon circle does not overlap the line.

@@ -128,7 +128,7 @@ namespace LANTAVO.Kiris
             vPoints.Add(vPoint);
             AddText(vPoint, AttachmentPoint.MiddleRight, hh * kSC);
 
-            var LayHch = ProjectGlobals.LAYS[5];
+            var LayHch = ProjectGlobals.LAYS[LayName.Donati];
 
             // The polyline is opened, and ee is its width.
             CreatePolyline(vPoints, LayHch, false, ee);
@@ -177,7 +177,7 @@ namespace LANTAVO.Kiris
             AddText(vPoint + new Vector2d(context.Offset, 0),
                 AttachmentPoint.MiddleRight, hh * kSC);
 
-            var LayHch = ProjectGlobals.LAYS[5];
+            var LayHch = ProjectGlobals.LAYS[LayName.Donati];
 
             CreatePolyline(vPoints, LayHch, false, ee);
 
@@ -194,14 +194,14 @@ namespace LANTAVO.Kiris
             var point3d = new Point3d(pnt2d.X, pnt2d.Y, 0);
             var bkmTxtHt = ProjectGlobals.CurrentProject.BkmTxtHt;
 
-            Utils.addTxt(fCopyMainAxis.ToStringOrNull(value, 475, 463), ProjectGlobals.LAYS[9],
+            Utils.addTxt(fCopyMainAxis.ToStringOrNull(value, 475, 463), ProjectGlobals.LAYS[LayName.DonatiBukum],
                 KirisForm.LookupCachedString(26550995, typeof(KirisForm.LabelFormat), 4),
                 bkmTxtHt, 0.7, 0, point3d, attachS);
         }
 
         void AddValueText(Point3d pnt, AttachmentPoint attachment, double LenBar, object vPnt)
         {
-            Utils.addTxt(fCopyMainAxis.ToStringOrNull(vPnt, 479, 459), ProjectGlobals.LAYS[17],
+            Utils.addTxt(fCopyMainAxis.ToStringOrNull(vPnt, 479, 459), ProjectGlobals.LAYS[LayName.KesitTxt],
                 cmdKiris.DecodeString(null, '\u00AD', 660539892, 0), LenBar,
                 0.7, 0.0, pnt, attachment);
         }
@@ -228,7 +228,7 @@ namespace LANTAVO.Kiris
             var point3d = new Point3d(vPoint.X, vPoint.Y, 0);
             var LenBar = ProjectGlobals.CurrentProject.BkmTxtHt;
 
-            Utils.addTxt(bar1.ToString(), ProjectGlobals.LAYS[9],
+            Utils.addTxt(bar1.ToString(), ProjectGlobals.LAYS[LayName.DonatiBukum],
                 KirisForm.LookupCachedString(26550997, typeof(KirisForm.AxisClosure), 2), LenBar,
                 0.7, 0, point3d, attachment);
         }

@@ -28,7 +28,7 @@ namespace LANTAVO.Kiris
 			{
 				num4 = this.kiris.EtrDia1 * this.context.Offset / 10.0;
 			}
-			string name = ProjectGlobals.LAYS[5];
+			string name = ProjectGlobals.LAYS[LayName.Donati];
 			// Section origin x: the picked location shifted right by 10 drawing units, then inset
 			// by the cover (Angle) plus half a stirrup bar, so the outline runs along the bar
 			// centreline.
@@ -144,7 +144,7 @@ namespace LANTAVO.Kiris
 			double polar = this.kiris.h / (this.kiris.govNOR + 1);
 			double num4 = this.kiris.b - 2.0 * this.context.Angle - num;
 			double num6 = num3 / fCopyMainAxis.ApplyMathFunction(0.39269908169872414, '\u0318', 887) - num3;
-			string name = ProjectGlobals.LAYS[5];
+			string name = ProjectGlobals.LAYS[LayName.Donati];
 			CDemir d;
 			this.TryResolveDemir(DemirTipi.Govde, out d);
 			double num5 = d.Dia * this.context.Offset / 10.0;
@@ -172,7 +172,7 @@ namespace LANTAVO.Kiris
 		private void DrawCircleOutline()
 		{
 			Point2dCollection points = new Point2dCollection();
-			string name = ProjectGlobals.LAYS[5];
+			string name = ProjectGlobals.LAYS[LayName.Donati];
 			CDemir cDemir;
 			this.TryResolveDemir(DemirTipi.Ciroz, out cDemir);
 			// Half of a D8 bar diameter, used to place the vertical tie just right of the
@@ -233,7 +233,7 @@ namespace LANTAVO.Kiris
 		private void DrawLabels()
 		{
 			double height = ProjectGlobals.CurrentProject.KirNameTxtHt;
-			string layer = ProjectGlobals.LAYS[2];
+			string layer = ProjectGlobals.LAYS[LayName.Kiris];
 			Point3d point3d = new Point3d(BeamPrompts.GetPointCoordinate(ref this.context.Location, 345, 298), BeamPrompts.GetPointCoordinate(ref this.context.Location, 463, 443), BeamPrompts.GetPointZ(ref this.context.Location, 830, '\u030A'));
 			// The name underline spans the beam width plus 20 units. The label sits 30 units above
 			// the midpoint of that line, bottom-centre attached.
@@ -269,14 +269,14 @@ namespace LANTAVO.Kiris
 			double x = BeamPrompts.GetPointCoordinate(ref this.context.Location, 41, 93) - this.kiris.h - 5.0 * this.context.Offset;
 			Point3d point3d = new Point3d(num, x, 0.0);
 			Point3d item = App.Icons.FlagState.PolarPoint(point3d, this.kiris.b, 0.0, 335, 374);
-			KirisForm.addDim(cmdKiris.DecodeString(null, '\u00BD', 660539865, 3), ProjectGlobals.LAYS[13], null, point3d, item, 25.0 * this.context.Offset, false, false);
+			KirisForm.addDim(cmdKiris.DecodeString(null, '\u00BD', 660539865, 3), ProjectGlobals.LAYS[LayName.Dim], null, point3d, item, 25.0 * this.context.Offset, false, false);
 			num = BeamPrompts.GetPointCoordinate(ref this.context.Location, 361, 282);
 			x = BeamPrompts.GetPointCoordinate(ref this.context.Location, 819, 839) - this.kiris.h;
 			point3d = new Point3d(num, x, 0.0);
 			// The height dimension runs upward from the section bottom through h, with the
 			// dimension line offset by 15.
 			item = App.Icons.FlagState.PolarPoint(point3d, this.kiris.h, 1.5707963267948966, 1010, 971);
-			KirisForm.addDim(cmdKiris.DecodeString(null, '\u00FA', 660539858, 8), ProjectGlobals.LAYS[13], null, point3d, item, 15.0 * this.context.Offset, true, false);
+			KirisForm.addDim(cmdKiris.DecodeString(null, '\u00FA', 660539858, 8), ProjectGlobals.LAYS[LayName.Dim], null, point3d, item, 15.0 * this.context.Offset, true, false);
 		}
 
 		private bool CreateLine(Point3d start, Point3d end, string layer)

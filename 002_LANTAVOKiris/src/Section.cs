@@ -272,7 +272,7 @@ namespace LANTAVO.Kiris
                 dblKalinlik = 0;
             else
                 dblKalinlik = kiris.EtrDia1 * context.Offset / 5;
-            CreatePolyline(points, ProjectGlobals.LAYS[5], false, dblKalinlik);
+            CreatePolyline(points, ProjectGlobals.LAYS[LayName.Donati], false, dblKalinlik);
 
             if (!drawBalloon)
                 return;

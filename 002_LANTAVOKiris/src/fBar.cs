@@ -348,7 +348,7 @@ namespace LANTAVO.Kiris
 		private void DrawStraight()
 		{
 			Point2dCollection points = new Point2dCollection();
-			string layer = ProjectGlobals.LAYS[5];
+			string layer = ProjectGlobals.LAYS[LayName.Donati];
 			points.Add(new Point2d(inputs.BasePoint.X, inputs.BasePoint.Y));
 			points.Add(new Point2d(inputs.BasePoint.X + bar.SizeA.Max, inputs.BasePoint.Y));
 			bool projectFlag = KirisForm.GetProjectFlag<CProject>(ProjectGlobals.CurrentProject, 507, 'ǵ');
@@ -363,7 +363,7 @@ namespace LANTAVO.Kiris
 		private void DrawUShape()
 		{
 			Point2dCollection points = new Point2dCollection();
-			string layer = ProjectGlobals.LAYS[5];
+			string layer = ProjectGlobals.LAYS[LayName.Donati];
 			points.Add(new Point2d(inputs.BasePoint.X, inputs.BasePoint.Y));
 			double x = inputs.BasePoint.X;
 			double y;
@@ -390,7 +390,7 @@ namespace LANTAVO.Kiris
 		private void DrawLShape()
 		{
 			Point2dCollection points = new Point2dCollection();
-			string layer = ProjectGlobals.LAYS[5];
+			string layer = ProjectGlobals.LAYS[LayName.Donati];
 			Point3d basePoint = inputs.BasePoint;
 			double x = 0.0;
 			double y = 0.0;

@@ -64,7 +64,7 @@ public partial class Utils {
         // Z is forced to 0, so the symbol always sits on the XY plane whatever the picked point's
         // elevation.
         RebarNative.SetInsertPoint<Block>(block, new Point3d(RebarNative.GetPointX(ref Ipt, 'Ġ', 'Ř'), DbReacKir.ReadPointY(ref Ipt, 893, 845), 0d), '\u0380', 945);
-        TableTemplate.SetInsertLayer<Block, string>(block, ProjectGlobals.LAYS[19], 67, '}');
+        TableTemplate.SetInsertLayer<Block, string>(block, ProjectGlobals.LAYS[LayName.KotBlok], 67, '}');
         // When preparation fails, nothing is inserted and no attribute is set.
         if (!SecDntJig.TryPrepareBlock<Block>(block, 'Ë', 146)) {
             return false;
@@ -89,7 +89,7 @@ public partial class Utils {
         // Adds 90° to the segment angle to get the normal direction.
         Point3d dimLinePoint = FlagState.PolarPoint(P1, AykUz * side, angle + 1.5707963267948966, 216, 151);
         RotatedDimension dimension = new RotatedDimension();
-        ABlock.SetLayer<Entity, string>(dimension, ProjectGlobals.LAYS[13], 'Ǩ', 506);
+        ABlock.SetLayer<Entity, string>(dimension, ProjectGlobals.LAYS[LayName.Dim], 'Ǩ', 506);
         DimensionTranslator.SetXLine1Point<RotatedDimension>(dimension, P1, 78, 5);
         PlineSeg.SetDimensionPoints<RotatedDimension>(dimension, P2, 'ˎ', 671);
         PlineSeg.SetDimensionPoints<RotatedDimension>(dimension, dimLinePoint, 't', 38);

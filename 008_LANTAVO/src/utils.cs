@@ -14,12 +14,12 @@ public partial class Utils
         ABlock.SetLayer<Entity, string>(balon, RebarNative.DecodeString(22, 8, 312221381, 16), 'Ȓ', 512);
         FlagState.ApplyBalonStyle<Braviro.Rebar.Balon>(balon, 0.5, 332, 379);
         FlagState.ApplyBalonStyle<Braviro.Rebar.Balon>(balon, 0.5, 366, 342);
-        dpTableStyle.SetRebarText<string, Braviro.Rebar.Balon>(balon, ProjectGlobals.LAYS[12], 810, 770);
-        LayName.SetBalloonText<string, Braviro.Rebar.Balon>(balon, ProjectGlobals.LAYS[12], 0, 67);
-        LayName.SetBalloonText<string, Braviro.Rebar.Balon>(balon, ProjectGlobals.LAYS[8], 689, 757);
-        LayName.SetBalloonText<string, Braviro.Rebar.Balon>(balon, ProjectGlobals.LAYS[10], 276, 343);
-        CLabel.SetLabelNames<Braviro.Rebar.Balon, string>(balon, ProjectGlobals.LAYS[9], 790, '̦');
-        LayName.SetBalloonText<string, Braviro.Rebar.Balon>(balon, ProjectGlobals.LAYS[25], 753, 692);
+        dpTableStyle.SetRebarText<string, Braviro.Rebar.Balon>(balon, ProjectGlobals.LAYS[LayName.PozLbl], 810, 770);
+        LayName.SetBalloonText<string, Braviro.Rebar.Balon>(balon, ProjectGlobals.LAYS[LayName.PozLbl], 0, 67);
+        LayName.SetBalloonText<string, Braviro.Rebar.Balon>(balon, ProjectGlobals.LAYS[LayName.DonatiPozTxt], 689, 757);
+        LayName.SetBalloonText<string, Braviro.Rebar.Balon>(balon, ProjectGlobals.LAYS[LayName.DonatiPozNo], 276, 343);
+        CLabel.SetLabelNames<Braviro.Rebar.Balon, string>(balon, ProjectGlobals.LAYS[LayName.DonatiBukum], 790, '̦');
+        LayName.SetBalloonText<string, Braviro.Rebar.Balon>(balon, ProjectGlobals.LAYS[LayName.GreyOut], 753, 692);
         RebarNative.SetBalonFlags<Braviro.Rebar.Balon>(balon, false, 289, 'ĭ');
         // Scale and unit factors come from the current project and are set on every call, whatever
         // applyRevision is.

@@ -152,7 +152,7 @@ namespace BalloonLayout
 				{
 					Point3d point = (Point3d)enumerator.Current;
 					Point3d tip = global::DrawHelpers.ႥႣ(point, tick, 947, 'Ϸ');
-					PathEditor.AddLineToDrawing<string>(point, tip, ProjectGlobals.LAYS[7], 'Ϸ', 986);
+					PathEditor.AddLineToDrawing<string>(point, tip, ProjectGlobals.LAYS[LayName.DonatiTnm], 'Ϸ', 986);
 				}
 			}
 			finally
@@ -185,7 +185,7 @@ namespace BalloonLayout
 			// itself.
 			lineStart += tick;
 			Point3d lineEnd = lineStart + leader;
-			global::Utils.addLine(lineStart, lineEnd, ProjectGlobals.LAYS[7]);
+			global::Utils.addLine(lineStart, lineEnd, ProjectGlobals.LAYS[LayName.DonatiTnm]);
 			// The balloon centre sits half of BalonScale further along the leader. This keeps the
 			// leader line ending on the balloon's edge rather than at its centre.
 			double balloonOffset = ProjectGlobals.CurrentProject.BalonScale / 2d;

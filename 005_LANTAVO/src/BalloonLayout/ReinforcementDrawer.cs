@@ -387,7 +387,7 @@ namespace BalloonLayout
             vec = vec.RotateBy(angle - 2.356194490192345);
             pt += vec;
             points.Add(pt);
-            AddPolyline(points, GlobalState.LAYS[5], false, width);
+            AddPolyline(points, GlobalState.LAYS[LayName.Donati], false, width);
             AddDimensionTexts(points, start, offset);
             return true;
         }
@@ -404,7 +404,7 @@ namespace BalloonLayout
             // The label text is 2 units, scaled by the unit factor, smaller than the project label
             // height.
             double height = GlobalState.PRJ.BkmTxtHt - 2.0 * unitFactor;
-            string layer = GlobalState.LAYS[9];
+            string layer = GlobalState.LAYS[LayName.DonatiBukum];
             string style = DrawHelpers.GetString(5L, 12L, 0, 325744054);
             double dia = _state.Steel.Dia * unitFactor;
             Point2d pos;
@@ -513,7 +513,7 @@ namespace BalloonLayout
             Point2dCollection pcoll = new Point2dCollection();
             pcoll.Add(new Point2d(basePt.X, basePt.Y));
             pcoll.Add(new Point2d(_state.Center.X, _state.Center.Y));
-            string layername = GlobalState.LAYS[15];
+            string layername = GlobalState.LAYS[LayName.AralikOk];
             // The same offset depth is used for both dimension styles and for the base polyline.
             double depth = unitFactor * GlobalState.PRJ.POF;
             DrawHelpers.SetDimStyleValue(Braviro.Acad.Dbase.Database, DrawHelpers.GetString(0L, 14L, 5, 325743013), depth, 'Ɯ', 449);

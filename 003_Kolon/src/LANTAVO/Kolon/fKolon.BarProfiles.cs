@@ -11,7 +11,7 @@ namespace LANTAVO.Kolon
         private void DrawLabels()
         {
             int barCount = this.model.ProjectIndex.BarXRep;
-            object LayBar = ProjectGlobals.LAYS[11];
+            object LayBar = ProjectGlobals.LAYS[LayName.DonatiGorunus];
             // Bar spacing across width A after taking off the cover on both sides. For example, A
             // = 40, Scale = 5 and 4 bars give 10.
             double U = (this.model.ProjectIndex.A - 2d * this.model.Scale) / (barCount - 1);

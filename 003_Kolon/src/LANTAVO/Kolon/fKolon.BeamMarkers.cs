@@ -17,7 +17,7 @@ namespace LANTAVO.Kolon
             double x2, yy, half;
             Point3d p1, p2, d1, d2;
 
-            string l = ProjectGlobals.LAYS[18];
+            string l = ProjectGlobals.LAYS[LayName.Kesik];
             Database db = cmdKolon.ResourceResolver.GetDatabase(115, 'm') as Database;
 
             // Each seating mode ends with its own return, so at most one branch ever draws.

@@ -96,7 +96,7 @@ namespace LANTAVO.Kolon
 
 		private void DrawGuides()
 		{
-			string label = LANTAVO.Main.ProjectGlobals.LAYS[24];
+			string label = LANTAVO.Main.ProjectGlobals.LAYS[LANTAVO.Main.LayName.Kolon];
 			// The column's left edge lies model.Gap to the right of the anchor, and its right edge
 			// lies A further on.
 			double num = Resources2.GetCoordinate(ref AnchorPoint, 202, 167) + model.Gap;
@@ -213,7 +213,7 @@ namespace LANTAVO.Kolon
 			num += 2.0 * model.Gap + model.ProjectIndex.A;
 			Autodesk.AutoCAD.Geometry.Point3d point3d3 = new Autodesk.AutoCAD.Geometry.Point3d(num, num2, 0.0);
 			AssemblyResolver.AssemblyResolver2.AddLineBetween<string>(point3d2, point3d3, label, 'λ', 1022);
-			string layer = LANTAVO.Main.ProjectGlobals.LAYS[18];
+			string layer = LANTAVO.Main.ProjectGlobals.LAYS[LANTAVO.Main.LayName.Kesik];
 			RXObject rxobject = Braviro.Acad.Dbase.Database;
 			// The two connecting lines go on their own layer, separate from the guide lines.
 			Utils.addLineDashense(point3d2, p, layer, rxobject as Database);

@@ -15,7 +15,7 @@ namespace LANTAVO.Kolon
         private void DrawBarMarks()
         {
             double fRot = model.Rotation;
-            string fLay = LANTAVO.Main.ProjectGlobals.LAYS[7];
+            string fLay = LANTAVO.Main.ProjectGlobals.LAYS[LANTAVO.Main.LayName.DonatiTnm];
             double fx = Resources2.GetCoordinate(ref EndPoint, 940, 961) + model.Scale + fRot;
             double fyStart = Resources2.GetCoordinate(ref EndPoint, 806, 840) + model.ProjectIndex.B + Margin;
 
@@ -66,7 +66,7 @@ namespace LANTAVO.Kolon
                     AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 0, 219060109));
                 AssemblyResolver.SetInsertScale(fInsert, new Scale3d(fScale, fScale, 1), '"', 'S');
                 AssemblyResolver.SetInsertPoint(fInsert, fInsPt, 171, 'Ó');
-                cmdKolon.ResourceResolver.SetInsertLayer(fInsert, LANTAVO.Main.ProjectGlobals.LAYS[5], 398, 'Ƽ');
+                cmdKolon.ResourceResolver.SetInsertLayer(fInsert, LANTAVO.Main.ProjectGlobals.LAYS[LANTAVO.Main.LayName.Donati], 398, 'Ƽ');
 
                 // A failed preparation stops all remaining inserts, so the drawing can end partly
                 // placed.
@@ -95,7 +95,7 @@ namespace LANTAVO.Kolon
                     AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 3, 219060110));
                 AssemblyResolver.SetInsertScale(fInsert, new Scale3d(fScale, fScale, 1), '϶', '·');
                 fInsert.InsPt = fInsPt;
-                fInsert.InsLayer = LANTAVO.Main.ProjectGlobals.LAYS[5];
+                fInsert.InsLayer = LANTAVO.Main.ProjectGlobals.LAYS[LANTAVO.Main.LayName.Donati];
 
                 if (!fInsert.prepareExt())
                     return;
@@ -110,7 +110,7 @@ namespace LANTAVO.Kolon
         {
             List<Point2d> fPointsF = new List<Point2d>();
 
-            string fLay = LANTAVO.Main.ProjectGlobals.LAYS[24];
+            string fLay = LANTAVO.Main.ProjectGlobals.LAYS[LANTAVO.Main.LayName.Kolon];
 
             double x = Resources2.GetCoordinate(ref AnchorPoint, 394, 487) + model.Gap + (model.ProjectIndex.A - Offset) / 2;
             double y = Resources2.GetCoordinate(ref AnchorPoint, 245, 155) + model.Top + model.Radius;
@@ -210,7 +210,7 @@ namespace LANTAVO.Kolon
             double fCovBot = model.ProjectIndex.EtrABA;
             double fCovTop = model.ProjectIndex.EtrUBA;
             double fStep = model.ProjectIndex.Eas;
-            string fLay = LANTAVO.Main.ProjectGlobals.LAYS[6];
+            string fLay = LANTAVO.Main.ProjectGlobals.LAYS[LANTAVO.Main.LayName.DonatiInce];
 
             double fxStart = Resources2.GetCoordinate(ref AnchorPoint, 906, 999) + model.Gap + model.Scale;
             // The rows stop short of each side face by model.Scale.

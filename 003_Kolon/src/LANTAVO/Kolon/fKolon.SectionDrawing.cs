@@ -108,7 +108,7 @@ namespace LANTAVO.Kolon
         /// </summary>
         private bool DrawDonatiOutline(CColEtr x)
         {
-            string layer = ProjectGlobals.LAYS[5];
+            string layer = ProjectGlobals.LAYS[LayName.Donati];
             double y = model.Scale, A;
             double F = model.ProjectIndex.EtrDia * model.Rotation / 5;
             double F1, X1, Y1, B;
@@ -198,7 +198,7 @@ namespace LANTAVO.Kolon
         private bool DrawLayoutSymbols(CColEtr x)
         {
             TextMatcher matcher = new TextMatcher();
-            string layer = ProjectGlobals.LAYS[7];
+            string layer = ProjectGlobals.LAYS[LayName.DonatiTnm];
             double y = model.Scale, A;
             double F1, X1, X2, X3, Y1;
             int F2, F3;
@@ -252,7 +252,7 @@ namespace LANTAVO.Kolon
 
         private bool DrawBarLines()
         {
-            string layer = ProjectGlobals.LAYS[7];
+            string layer = ProjectGlobals.LAYS[LayName.DonatiTnm];
             double X = model.Scale, F = 2 * model.Rotation;
             double X1, X2, X3, Y1, Y2, Y3, B;
             int n;

@@ -15,7 +15,7 @@ namespace LANTAVO.Kolon
         private bool BuildColumnLayout(CColEtr x)
         {
             var matcher = new LabelMatcher();
-            string layer = ProjectGlobals.LAYS[7];
+            string layer = ProjectGlobals.LAYS[LayName.DonatiTnm];
             double cover = model.Scale;
             double sp = 2 * model.Rotation;
             double nl = 0;
@@ -91,7 +91,7 @@ namespace LANTAVO.Kolon
         }
         private bool DrawLeftDimensions()
         {
-            string x = ProjectGlobals.LAYS[7];
+            string x = ProjectGlobals.LAYS[LayName.DonatiTnm];
             double rl = global::Properties.Resources2.GetCoordinate(ref EndPoint, 78, 35) + model.ProjectIndex.A - model.Scale;
             double rr = global::Properties.Resources2.GetCoordinate(ref EndPoint, 255, 146) + model.ProjectIndex.A + BaseWidth;
             double nU = global::Properties.Resources2.GetCoordinate(ref EndPoint, 742, 648) + model.ProjectIndex.B - Gap;
@@ -112,7 +112,7 @@ namespace LANTAVO.Kolon
             double nr;
             double yPos;
             double step;
-            string layer = ProjectGlobals.LAYS[5];
+            string layer = ProjectGlobals.LAYS[LayName.Donati];
             double cover = model.Scale + model.Rotation;
             double sp = 1 * model.Rotation;
             double radius = model.ProjectIndex.EtrDia * model.Rotation / 5;
@@ -155,7 +155,7 @@ namespace LANTAVO.Kolon
         }
         private void DrawPolygonOutline()
         {
-            string layer = ProjectGlobals.LAYS[5];
+            string layer = ProjectGlobals.LAYS[LayName.Donati];
             double smallRadius = model.ProjectIndex.EtrDia * model.Rotation / 10;
             // Narrow sections (A below 25*Rotation) get half the bend radius. For example, with
             // EtrDia=10 and Rotation=1, the radius is 1 instead of 2.
@@ -198,7 +198,7 @@ namespace LANTAVO.Kolon
         }
         private void DrawCornerBar(Point2d x)
         {
-            string layer = ProjectGlobals.LAYS[7];
+            string layer = ProjectGlobals.LAYS[LayName.DonatiTnm];
             Point3d start = new Point3d(AssemblyResolver.AssemblyResolver2.GetPointLength(ref x, 430, 'ƭ'),
                                         AssemblyResolver.AssemblyResolver2.GetPointLength(ref x, 456, 'ǌ'), 0);
             double right = global::Properties.Resources2.GetCoordinate(ref EndPoint, 435, 478) + model.ProjectIndex.A + BaseWidth;
@@ -215,7 +215,7 @@ namespace LANTAVO.Kolon
             double radius = model.ProjectIndex.A < 25 * model.Rotation
                 ? smallRadius
                 : model.ProjectIndex.EtrDia * model.Rotation / 5;
-            string layer = ProjectGlobals.LAYS[5];
+            string layer = ProjectGlobals.LAYS[LayName.Donati];
             double left = global::Properties.Resources2.GetCoordinate(ref EndPoint, 927, 1010);
             double bottom = global::Properties.Resources2.GetCoordinate(ref EndPoint, 941, 963);
             double right = left + model.ProjectIndex.A;

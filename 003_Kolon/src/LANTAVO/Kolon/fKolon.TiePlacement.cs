@@ -112,7 +112,7 @@ namespace LANTAVO.Kolon
 
             #endregion
             string _poly;
-            _poly = (string)ProjectGlobals.LAYS[15];
+            _poly = (string)ProjectGlobals.LAYS[LayName.AralikOk];
 
             // Drawn on the layer in slot 15 of ProjectGlobals.LAYS.
             return Utils.addPlineEx(pz, basePt, nextPt, _poly, model.Rotation, true, StructuralRole.Kolon, true);
@@ -164,7 +164,7 @@ namespace LANTAVO.Kolon
             pz.Sistem = AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 7, 219060835);
             AssemblyResolver.AssemblyResolver2.HasLength(ref pz, 546, '\u025F');
 
-            _oly = Utils.addPlineEx(pz, basePt, nextPt, (string)ProjectGlobals.LAYS[15], model.Rotation, true
+            _oly = Utils.addPlineEx(pz, basePt, nextPt, (string)ProjectGlobals.LAYS[LayName.AralikOk], model.Rotation, true
                                 , StructuralRole.Kolon, true);
             model.SelectedIds.Add(_oly);
         }
@@ -223,7 +223,7 @@ namespace LANTAVO.Kolon
             Point2d startPt = new Point2d(AssemblyResolver.AssemblyResolver2.GetPointLength(ref basePt, 303, '\u012C'), AssemblyResolver.AssemblyResolver2.GetPointLength(ref basePt, 878, '\u036A'));
             Point2d endPt = new Point2d(AssemblyResolver.AssemblyResolver2.GetPointLength(ref nextPt, 113, 'r'), AssemblyResolver.AssemblyResolver2.GetPointLength(ref nextPt, 324, '\u0140'));
             string _poly;
-            _poly = (string)ProjectGlobals.LAYS[15];
+            _poly = (string)ProjectGlobals.LAYS[LayName.AralikOk];
             ObjectId _oly = AssemblyResolver.AssemblyResolver2.AddPolyline(pz, startPt, endPt, _poly, model.Rotation, true, StructuralRole.Kolon, true, 72, '2');
             // Flags is incremented only after PozLblLev took Flags + 1 above.
             model.Flags++;
@@ -318,7 +318,7 @@ namespace LANTAVO.Kolon
         private void DrawGridLines()
         {
             int _count = model.ProjectIndex.BarXRep;
-            string _lay = (string)ProjectGlobals.LAYS[11];
+            string _lay = (string)ProjectGlobals.LAYS[LayName.DonatiGorunus];
             // Needs BarXRep of at least 2; with 1 the spacing divides by zero.
             double xDif = (model.ProjectIndex.A - 2 * model.Scale) / (_count - 1);
 

@@ -15,7 +15,7 @@ namespace LANTAVO.Kolon
             double height = 0;
             double bottomCover = model.ProjectIndex.EtrABA;
             double topCover = model.ProjectIndex.EtrUBA;
-            string layer = ProjectGlobals.LAYS[6];
+            string layer = ProjectGlobals.LAYS[LayName.DonatiInce];
             double spacing = model.ProjectIndex.Eas;
             double middleSpacing = model.ProjectIndex.Eao;
 
@@ -215,7 +215,7 @@ namespace LANTAVO.Kolon
         /// </summary>
         private void CreateDemir(Point2d x, Point2d y, double gap)
         {
-            string layer = ProjectGlobals.LAYS[15];
+            string layer = ProjectGlobals.LAYS[LayName.AralikOk];
             // Half the inner width (A minus cover on both sides), scaled by a helper function.
             double length = (model.ProjectIndex.A - 2 * model.Scale) / 2 * global::Properties.Resources2.ApplyMathFunction(2d, 151, '\u00F7');
             CDemir demir = new CDemir();

@@ -254,7 +254,7 @@ namespace LANTAVO.Kolon
             model.HiddenIds = new List<ObjectId>();
             model.IdsByLayer = new Dictionary<string, ObjectIdCollection>();
             model.ColumnsByName = new Dictionary<string, CColEtr>();
-            LayerName = ProjectGlobals.LAYS[5];
+            LayerName = ProjectGlobals.LAYS[LayName.Donati];
             model.IsLocked = global::Properties.Resources2.GetRoundCorners<CProject>(ProjectGlobals.CurrentProject, 114, '\u0007');
             InitializeComponent();
             // LoadUnits reads project units only; it runs after the controls exist.

@@ -298,12 +298,12 @@ namespace LANTAVO.MetCmds
             // The centre is set after the text layer and before the remaining layers. The point
             // comes from the user prompt above.
             balon0.Center = pBalonYeri;
-            MetrajCommandHelpers.SetBalonLayers(balon0, ProjectGlobals.LAYS[12], '\u0352', 816);
-            MetrajCommandHelpers.SetBalonLayers(balon0, ProjectGlobals.LAYS[12], 'ɪ', 521);
-            MetrajCommandHelpers.SetBalonLayers(balon0, ProjectGlobals.LAYS[8], 'ɚ', 574);
-            MetrajCommandHelpers.SetBalonLayers(balon0, ProjectGlobals.LAYS[10], 'ǰ', 403);
-            balon0.GreyOutLay = ProjectGlobals.LAYS[25];
-            balon0.DemIsmiLay = ProjectGlobals.LAYS[9];
+            MetrajCommandHelpers.SetBalonLayers(balon0, ProjectGlobals.LAYS[LayName.PozLbl], '\u0352', 816);
+            MetrajCommandHelpers.SetBalonLayers(balon0, ProjectGlobals.LAYS[LayName.PozLbl], 'ɪ', 521);
+            MetrajCommandHelpers.SetBalonLayers(balon0, ProjectGlobals.LAYS[LayName.DonatiPozTxt], 'ɚ', 574);
+            MetrajCommandHelpers.SetBalonLayers(balon0, ProjectGlobals.LAYS[LayName.DonatiPozNo], 'ǰ', 403);
+            balon0.GreyOutLay = ProjectGlobals.LAYS[LayName.GreyOut];
+            balon0.DemIsmiLay = ProjectGlobals.LAYS[LayName.DonatiBukum];
             balon0.PozNo  = 0;
             balon0.Scale  = ProjectGlobals.CurrentProject.BalonScale;
             balon0.Cmf    = ProjectGlobals.UnitScale;

@@ -19,7 +19,7 @@ namespace LANTAVO.DemMetraj
             Database objDwg = HostApplicationServices.WorkingDatabase;
             Table tbl = new Table();
             tbl.TableStyle = arxdwgId.IsNull ? objDwg.Tablestyle : arxdwgId;
-            tbl.Layer = ProjectGlobals.LAYS[14];
+            tbl.Layer = ProjectGlobals.LAYS[LayName.MetTablo];
             int cnt = Placement.Diameters.Count;
             double l = 16 * scale;
             tbl.Rows[0].Height = l;
@@ -77,7 +77,7 @@ namespace LANTAVO.DemMetraj
             Database objDwg = HostApplicationServices.WorkingDatabase;
             Table tbl = new Table();
             tbl.TableStyle = arxdwgId.IsNull ? objDwg.Tablestyle : arxdwgId;
-            tbl.Layer = ProjectGlobals.LAYS[14];
+            tbl.Layer = ProjectGlobals.LAYS[LayName.MetTablo];
             int cnt = BlockMap.Count;
             double l = 16 * scale;
             double h = 30 * scale;

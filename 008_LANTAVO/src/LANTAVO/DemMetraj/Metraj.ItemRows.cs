@@ -216,8 +216,8 @@ namespace LANTAVO.DemMetraj
                 ABlock bl1 = new ABlock()
                 {
                     Name = string.Format(EtikTip.DecodeString(0L, 4, 1548108287, typeof(DPObjectType)), variant, b.PozNo),
-                    DntLayer = ProjectGlobals.LAYS[20],
-                    BookmarkLayer = ProjectGlobals.LAYS[9],
+                    DntLayer = ProjectGlobals.LAYS[LayName.MetDemir],
+                    BookmarkLayer = ProjectGlobals.LAYS[LayName.DonatiBukum],
                     DonatiId = b.Id,
                     ScaleX = 85,
                     YSCL = 20,

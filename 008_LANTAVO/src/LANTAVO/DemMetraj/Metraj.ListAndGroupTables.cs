@@ -47,7 +47,7 @@ namespace LANTAVO.DemMetraj
             dpTextStyle.SetTableStyle<Table>(ent, Messages.IsEntityUsable(ref styleId, 982, 'ϭ') ? EtikTip.GetTableStyleId<Database>(DB, 'Ƌ', 'ƞ') : styleId, 331, 268);
 
             //Tablo layerı
-            ABlock.SetLayer<Entity, string>(ent, ProjectGlobals.LAYS[14], '^', 76);
+            ABlock.SetLayer<Entity, string>(ent, ProjectGlobals.LAYS[LayName.MetTablo], '^', 76);
 
             //Kalan Hücreler
             int height = BlockMap.Count; //Belirtme sayısı
@@ -126,7 +126,7 @@ namespace LANTAVO.DemMetraj
 
             //Tablo stili ve Layerı
             dpTextStyle.SetTableStyle<Table>(entit, Messages.IsEntityUsable(ref styleId, 168, '\u0093') ? EtikTip.GetTableStyleId<Database>(DB, 'Ɠ', 'Ɔ') : styleId, 839, 768);
-            ABlock.SetLayer<Entity, string>(entit, ProjectGlobals.LAYS[14], '\u034F', 861);
+            ABlock.SetLayer<Entity, string>(entit, ProjectGlobals.LAYS[LayName.MetTablo], '\u034F', 861);
 
             fDemirTip.SetRowHeight<Row>(FormatHelpers.GetRow<RowsCollection>(BlockPlacementJig.GetTableRows<Table>(entit, 702, 'ˡ'), 0, 434, 443), titlesatirHeight, 'ʀ', '˙');
             Numerator.SetColumnWidth<Column>(FlagState.GetColumn<ColumnsCollection>(ABlock.GetColumns<Table>(entit, 'Ĝ', 303), 0, 294, 368), kolwidth, 926, 994);

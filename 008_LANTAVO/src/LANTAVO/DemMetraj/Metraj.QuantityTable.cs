@@ -33,7 +33,7 @@ namespace LANTAVO.DemMetraj
             totalWeight = 60.0 * scale;
             blkMetraj = DimensionTranslator.FindStyleId(db, TableTemplate.DecodeString(963054363, null, 8), 908, 'ϝ');
             tbl.TableStyle = Messages.IsEntityUsable(ref blkMetraj, 971, 'ϰ') ? EtikTip.GetTableStyleId(db, '˴', 'ˡ') : blkMetraj;
-            tbl.Layer = ProjectGlobals.LAYS[14];
+            tbl.Layer = ProjectGlobals.LAYS[LayName.MetTablo];
             tbl.Rows[0].Height = totalLen;
             tbl.Columns[0].Width = totalWeight;
             // Header rows are inserted first, because the group rows and the four closing rows are

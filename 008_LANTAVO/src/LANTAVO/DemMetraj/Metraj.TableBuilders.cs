@@ -29,7 +29,7 @@ namespace LANTAVO.DemMetraj
             // style from EtikTip.GetTableStyleId is applied instead.
             ObjectId styleId = DimensionTranslator.FindStyleId<string, Database>(database, TableTemplate.DecodeString(963054359, null, 4), 190, 'ï');
             dpTextStyle.SetTableStyle<Table>(table, Messages.IsEntityUsable(ref styleId, 882, '͉') ? EtikTip.GetTableStyleId<Database>(database, 'Ϛ', 'Ϗ') : styleId, 411, 476);
-            ABlock.SetLayer<Entity, string>(table, ProjectGlobals.LAYS[14], 'ã', 241);
+            ABlock.SetLayer<Entity, string>(table, ProjectGlobals.LAYS[LayName.MetTablo], 'ã', 241);
 
             fDemirTip.SetRowHeight<Row>(FormatHelpers.GetRow<RowsCollection>(BlockPlacementJig.GetTableRows<Table>(table, 760, 'ʧ'), 0, 301, 292), rowHeight, 'Ŵ', 'ĭ');
             Numerator.SetColumnWidth<Column>(FlagState.GetColumn<ColumnsCollection>(ABlock.GetColumns<Table>(table, 'ʖ', 677), 0, 435, 485), firstWidth, 844, 816);
@@ -88,7 +88,7 @@ namespace LANTAVO.DemMetraj
 
             ObjectId styleId = DimensionTranslator.FindStyleId<string, Database>(database, TableTemplate.DecodeString(963054356, null, 7), 753, 'ʠ');
             dpTextStyle.SetTableStyle<Table>(table, Messages.IsEntityUsable(ref styleId, 122, 'A') ? EtikTip.GetTableStyleId<Database>(database, '\u0095', '\u0080') : styleId, 541, 602);
-            ABlock.SetLayer<Entity, string>(table, ProjectGlobals.LAYS[14], 'ơ', 435);
+            ABlock.SetLayer<Entity, string>(table, ProjectGlobals.LAYS[LayName.MetTablo], 'ơ', 435);
 
             fDemirTip.SetRowHeight<Row>(FormatHelpers.GetRow<RowsCollection>(BlockPlacementJig.GetTableRows<Table>(table, 861, '̂'), 0, 57, 48), rowHeight, 'Ł', 'Ę');
             Numerator.SetColumnWidth<Column>(FlagState.GetColumn<ColumnsCollection>(ABlock.GetColumns<Table>(table, 'ˡ', 722), 0, 421, 499), columnWidth, 126, 2);
@@ -154,7 +154,7 @@ namespace LANTAVO.DemMetraj
 
             ObjectId styleId = DimensionTranslator.FindStyleId<string, Database>(database, TableTemplate.DecodeString(963054354, null, 1), 264, 'ř');
             dpTextStyle.SetTableStyle<Table>(table, Messages.IsEntityUsable(ref styleId, 688, 'ʋ') ? EtikTip.GetTableStyleId<Database>(database, '+', '>') : styleId, 336, 279);
-            ABlock.SetLayer<Entity, string>(table, ProjectGlobals.LAYS[14], 'Ȏ', 540);
+            ABlock.SetLayer<Entity, string>(table, ProjectGlobals.LAYS[LayName.MetTablo], 'Ȏ', 540);
 
             fDemirTip.SetRowHeight<Row>(FormatHelpers.GetRow<RowsCollection>(BlockPlacementJig.GetTableRows<Table>(table, 639, 'Ƞ'), 0, 184, 177), rowHeight, 'Ɔ', 'ǟ');
             Numerator.SetColumnWidth<Column>(FlagState.GetColumn<ColumnsCollection>(ABlock.GetColumns<Table>(table, 'ɩ', 602), 0, 903, 977), columnWidth, 551, 603);

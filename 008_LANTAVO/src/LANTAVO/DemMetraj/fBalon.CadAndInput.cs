@@ -118,12 +118,12 @@ namespace LANTAVO.DemMetraj
             FlagState.ApplyBalonStyle(blon, 0.5, 108, 91);
             FlagState.ApplyBalonStyle(blon, 0.5, 655, 695);
             SecDntJig.SetTextField(blon, Source.PozType, 661, 'ʱ');
-            dpTableStyle.SetRebarText(blon, ProjectGlobals.LAYS[12], 118, 94);
-            LayName.SetBalloonText(blon, ProjectGlobals.LAYS[12], 837, 774);
-            LayName.SetBalloonText(blon, ProjectGlobals.LAYS[8], 92, 24);
-            LayName.SetBalloonText(blon, ProjectGlobals.LAYS[10], 932, 999);
-            CLabel.SetLabelNames(blon, ProjectGlobals.LAYS[9], 156, '¬');
-            LayName.SetBalloonText(blon, ProjectGlobals.LAYS[25], 819, 886);
+            dpTableStyle.SetRebarText(blon, ProjectGlobals.LAYS[LayName.PozLbl], 118, 94);
+            LayName.SetBalloonText(blon, ProjectGlobals.LAYS[LayName.PozLbl], 837, 774);
+            LayName.SetBalloonText(blon, ProjectGlobals.LAYS[LayName.DonatiPozTxt], 92, 24);
+            LayName.SetBalloonText(blon, ProjectGlobals.LAYS[LayName.DonatiPozNo], 932, 999);
+            CLabel.SetLabelNames(blon, ProjectGlobals.LAYS[LayName.DonatiBukum], 156, '¬');
+            LayName.SetBalloonText(blon, ProjectGlobals.LAYS[LayName.GreyOut], 819, 886);
 
             // Scale and unit factors are set before balFromDemir so that the values taken from
             // Source are applied to a balloon that is already scaled.

@@ -253,7 +253,7 @@ namespace LANTAVO.Main
             ObjectIdCollection dimensionIds = new ObjectIdCollection();
             // Dimensions are gathered by layer and DXF filter, not from the picked items, so every
             // matching dimension is rescaled.
-            DbReacKir.SelectByLayerAndDxf<string, ObjectIdCollection, string>(ProjectGlobals.LAYS[13], EtikTip.DecodeString(8L, 4, 1548108932, typeof(global::Utils.GroupAksFilter)), dimensionIds, 522, 593);
+            DbReacKir.SelectByLayerAndDxf<string, ObjectIdCollection, string>(ProjectGlobals.LAYS[LayName.Dim], EtikTip.DecodeString(8L, 4, 1548108932, typeof(global::Utils.GroupAksFilter)), dimensionIds, 522, 593);
             // All items are assumed to belong to the database of the first one.
             Database database = items[0].Id.Database;
             bool result = true;

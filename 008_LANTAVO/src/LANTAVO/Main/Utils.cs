@@ -390,14 +390,14 @@ using LANTAVO.Main;
         {
             // Applies the project layer names from LAYS to the rebar. LAYS must hold at least 26
             // entries, because index 25 is read below.
-            StringTables.SetDonatiTexts(D, ProjectGlobals.LAYS[9], 760, 697);
+            StringTables.SetDonatiTexts(D, ProjectGlobals.LAYS[LayName.DonatiBukum], 760, 697);
             fObjectProp.SetDonatiProperty(D, ProjectGlobals.UnitScale, 556, 608);
             fObjectProp.SetDonatiProperty(D, LayName.GetProjectValue(ProjectGlobals.CurrentProject, 619, 'ȗ'), 465, 412);
-            fChangeProp.SetDonatiText(D, ProjectGlobals.LAYS[22], 347, 'ŀ');
-            fChangeProp.SetDonatiText(D, ProjectGlobals.LAYS[12], 81, 'M');
-            StringTables.SetDonatiTexts(D, ProjectGlobals.LAYS[8], 859, 793);
-            Messages.SetRebarProperties(D, ProjectGlobals.LAYS[10], 271, 297);
-            D.GreyOutLay = ProjectGlobals.LAYS[25];
+            fChangeProp.SetDonatiText(D, ProjectGlobals.LAYS[LayName.DonatiCizgi], 347, 'ŀ');
+            fChangeProp.SetDonatiText(D, ProjectGlobals.LAYS[LayName.PozLbl], 81, 'M');
+            StringTables.SetDonatiTexts(D, ProjectGlobals.LAYS[LayName.DonatiPozTxt], 859, 793);
+            Messages.SetRebarProperties(D, ProjectGlobals.LAYS[LayName.DonatiPozNo], 271, 297);
+            D.GreyOutLay = ProjectGlobals.LAYS[LayName.GreyOut];
             D.AraOku = (uint)ProjectGlobals.CurrentProject.AraOku;
             D.DbTextHt = ProjectGlobals.CurrentProject.BkmTxtHt;
             D.dbUnitFactor = ProjectGlobals.CurrentProject.DbUnitFactor;
