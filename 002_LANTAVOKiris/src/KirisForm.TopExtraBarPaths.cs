@@ -256,9 +256,9 @@ namespace LANTAVO.Kiris
 
             #region kaydir
             Point2d nokta = fBar.GetPoint(pt2dc, 0, 158, 133);
-            // If the rounded bar starts to the right of kUstte's left axis, both points move left
-            // by the gap, itself rounded to a step of 5. A zero or negative gap leaves them
-            // unchanged.
+            // The bar's left reach from kUstte's left axis is padded up to the next step of 5:
+            // both points move left by that gap (getNextProperLengthGap gives the gap, not the
+            // length). A reach already on a step leaves them unchanged.
             double kaydir = axisSettings.AxisPositions[kUstte.AksL] - KirisMessages.GetPointCoordinate(ref nokta, 'ͤ', '͚');
             kaydir = KirisHelper.ComputeProperLengthGap(kaydir / axisSettings.Scale, 5, false, 45, 96) * axisSettings.Scale;
             if (kaydir > 0d)
