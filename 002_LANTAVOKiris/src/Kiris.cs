@@ -51,7 +51,7 @@ namespace LANTAVO.Kiris
             try
             {
                 // Failures during unload are shown, not thrown.
-                if (ProjectGlobals._DOCREAC != null) PointListHelper.ႷႠ(ProjectGlobals._DOCREAC, 734, 701);
+                if (ProjectGlobals._DOCREAC != null) PointListHelper.StopReactor(ProjectGlobals._DOCREAC, 734, 701);
             }
             catch (System.Exception ex)
             {

@@ -28,7 +28,7 @@ namespace LANTAVO.Kiris
             return size.Text;
         }
 
-        internal static void Ⴍ<T0>(T0 control, int tabIndex, char key1, char key2) where T0 : Control
+        internal static void SetTabIndex<T0>(T0 control, int tabIndex, char key1, char key2) where T0 : Control
         {
             control.TabIndex = tabIndex;
         }
@@ -44,7 +44,7 @@ namespace LANTAVO.Kiris
         }
 
         /// <summary>Stops the document reactor (start-up's DocReac) on unload.</summary>
-        internal static void ႷႠ(DocReac reactor, int key1, int key2)
+        internal static void StopReactor(DocReac reactor, int key1, int key2)
         {
             reactor.Undo();
         }

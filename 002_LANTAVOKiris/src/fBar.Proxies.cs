@@ -21,7 +21,7 @@ namespace LANTAVO.Kiris
         }
 
         /// <summary>Key xor 88 wires the handler to Click, 89 to TextChanged, 90 to Leave.</summary>
-        internal static void ႤႭ<T0>(T0 control, System.EventHandler handler, int key1, int key2) where T0 : Control
+        internal static void AddEventHandler<T0>(T0 control, System.EventHandler handler, int key1, int key2) where T0 : Control
         {
             switch ((key1 ^ key2) - 88)
             {

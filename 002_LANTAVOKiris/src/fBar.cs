@@ -709,7 +709,7 @@ namespace LANTAVO.Kiris
 			inputs.OkButton.TabIndex = 19;
 			inputs.OkButton.Text = KirisForm.LookupCachedString(26553197, typeof(ControlHelpers), 3);
 			inputs.OkButton.UseVisualStyleBackColor = true;
-			ႤႭ(inputs.OkButton, new EventHandler(OkButton_Click), 953, 993);
+			AddEventHandler(inputs.OkButton, new EventHandler(OkButton_Click), 953, 993);
 
 			totalLengthLabel.AutoSize = true;
 			totalLengthLabel.Location = new Point(13, 184);
@@ -808,7 +808,7 @@ namespace LANTAVO.Kiris
 			cTextBox.Name = cmdKiris.DecodeString(null, '\u000C', 660538264, 5);
 			cTextBox.Size = new Size(70, 20);
 			cTextBox.TabIndex = 20;
-			ႤႭ(cTextBox, new EventHandler(CTextBox_Leave), 595, 521);
+			AddEventHandler(cTextBox, new EventHandler(CTextBox_Leave), 595, 521);
 
 			inputs.OptionsGroupBox.Controls.Add(inputs.ThirdRadio);
 			inputs.OptionsGroupBox.Controls.Add(type3Radio);
@@ -909,7 +909,7 @@ namespace LANTAVO.Kiris
 			bTextBox.Name = KirisForm.LookupCachedString(26553337, typeof(Section.DemirPredicates), 5);
 			bTextBox.Size = new Size(70, 20);
 			bTextBox.TabIndex = 18;
-			ႤႭ(bTextBox, new EventHandler(BTextBox_Leave), 169, 243);
+			AddEventHandler(bTextBox, new EventHandler(BTextBox_Leave), 169, 243);
 
 			aLabel.AutoSize = true;
 			aLabel.Location = new Point(26, 214);

@@ -30,7 +30,7 @@ namespace BalloonLayout
 		public BalloonPlacer()
 		{
 			this.offset = ReinforcementDrawer.GetProjectValue<CProject>(ProjectGlobals.CurrentProject, 163, '»');
-			this.state.Scale = LANTAVO.Tekniker.PositionForm.ႠႼ(877, 849);
+			this.state.Scale = LANTAVO.Tekniker.PositionForm.GetUnitScale(877, 849);
 			this.state.BalloonId = BalloonPlacer.GetLastEntity(779, 791);
 			this.state.Rebar = new CDemir();
 			this.state.Points = new Point3dCollection();
@@ -81,10 +81,10 @@ namespace BalloonLayout
 
 		private void ComputeSpacing()
 		{
-			Point2d start = new Point2d(global::DrawHelpers.ႥႷ(ref this.state.StartPoint, 'Ǫ', 438), global::DrawHelpers.ႥႷ(ref this.state.StartPoint, 'Ǩ', 437));
-			Point2d end = new Point2d(global::DrawHelpers.ႥႷ(ref this.state.EndPoint, 'Ί', 982), global::DrawHelpers.ႥႷ(ref this.state.EndPoint, 'ę', 324));
+			Point2d start = new Point2d(global::DrawHelpers.GetCoordinate(ref this.state.StartPoint, 'Ǫ', 438), global::DrawHelpers.GetCoordinate(ref this.state.StartPoint, 'Ǩ', 437));
+			Point2d end = new Point2d(global::DrawHelpers.GetCoordinate(ref this.state.EndPoint, 'Ί', 982), global::DrawHelpers.GetCoordinate(ref this.state.EndPoint, 'ę', 324));
 			double distance = PathEditor.DistanceBetween(ref start, end, 212, 248);
-			Vector2d direction = LANTAVO.Tekniker.PositionForm.Ⴓ(end, start, 'ϰ', 985);
+			Vector2d direction = LANTAVO.Tekniker.PositionForm.GetVector(end, start, 'ϰ', 985);
 			this.state.Angle = LANTAVO.Tekniker.cmdMetraj.GetAngle(ref direction, ';', 125);
 			// The diameter times the drawing scale over 10 gives the bar offset. A diameter of 12
 			// at scale 1 gives 1.2.
@@ -102,11 +102,11 @@ namespace BalloonLayout
 		private bool DragLayout()
 		{
 			LANTAVO.Main.SecDntJig jig = new LANTAVO.Main.SecDntJig();
-			LANTAVO.Tekniker.fDemirSec.ႤႠ<LANTAVO.Main.SecDntJig>(jig, this.state.Angle, 124, 71);
-			LANTAVO.Tekniker.fDemirSec.ႤႠ<LANTAVO.Main.SecDntJig>(jig, this.state.Rebar.Dia, 1009, 973);
-			LANTAVO.Tekniker.fDemirSec.ႤႠ<LANTAVO.Main.SecDntJig>(jig, this.state.AngleStep, 559, 530);
-			LANTAVO.Tekniker.fDemirSec.ႤႠ<LANTAVO.Main.SecDntJig>(jig, ShapeDrawer.GetTotalQuantity<CDemir>(this.state.Rebar, 'Ì', '¡'), 366, 336);
-			LANTAVO.Tekniker.fDemirSec.ႤႠ<LANTAVO.Main.SecDntJig>(jig, this.state.BaseOffset, 466, 493);
+			LANTAVO.Tekniker.fDemirSec.SetJigValue<LANTAVO.Main.SecDntJig>(jig, this.state.Angle, 124, 71);
+			LANTAVO.Tekniker.fDemirSec.SetJigValue<LANTAVO.Main.SecDntJig>(jig, this.state.Rebar.Dia, 1009, 973);
+			LANTAVO.Tekniker.fDemirSec.SetJigValue<LANTAVO.Main.SecDntJig>(jig, this.state.AngleStep, 559, 530);
+			LANTAVO.Tekniker.fDemirSec.SetJigValue<LANTAVO.Main.SecDntJig>(jig, ShapeDrawer.GetTotalQuantity<CDemir>(this.state.Rebar, 'Ì', '¡'), 366, 336);
+			LANTAVO.Tekniker.fDemirSec.SetJigValue<LANTAVO.Main.SecDntJig>(jig, this.state.BaseOffset, 466, 493);
 			BalloonPlacer.SetBasePoint<LANTAVO.Main.SecDntJig>(jig, this.state.StartPoint, 888, '͋');
 			if (Braviro.Acad.Dbase.Editor.Drag(jig).Status == PromptStatus.OK)
 			{
@@ -120,13 +120,13 @@ namespace BalloonLayout
 		{
 			App.Icons.BalloonPlacementJig jig = new App.Icons.BalloonPlacementJig();
 			jig.rotation = this.state.Angle;
-			jig.basePoint = global::DrawHelpers.ႥႭ<Point3dCollection>(this.state.Points, 0, 478, 479);
+			jig.basePoint = global::DrawHelpers.GetPointAt<Point3dCollection>(this.state.Points, 0, 478, 479);
 			jig.baseSize = this.state.Rebar.Dia;
 			jig.spacing = this.state.AngleStep;
 			jig.lineCount = ShapeDrawer.GetTotalQuantity<CDemir>(this.state.Rebar, '«', 'Æ');
 			jig.offset = this.state.BaseOffset;
 			jig.ComputeExtent();
-			if (fObjectProp.GetStatus<PromptResult>(global::DrawHelpers.ႥႠ<Editor, Jig>(LANTAVO.Tekniker.Tekniker.GetEditor('\u0090', 242), jig, 654, 672), 'ȟ', 'ȴ') != PromptStatus.OK)
+			if (fObjectProp.GetStatus<PromptResult>(global::DrawHelpers.Drag<Editor, Jig>(LANTAVO.Tekniker.Tekniker.GetEditor('\u0090', 242), jig, 654, 672), 'ȟ', 'ȴ') != PromptStatus.OK)
 			{
 				return false;
 			}
@@ -144,14 +144,14 @@ namespace BalloonLayout
 			Vector3d axis = ReinforcementDrawer.GetAxisVector('˄', 710);
 			// The tick runs at a right angle to the layout direction, at the layout angle plus
 			// pi/2.
-			Vector3d tick = LANTAVO.Tekniker.Tekniker.ScaleVector(LANTAVO.Tekniker.fDemirSec.ႤႭ(ref axis, this.state.Angle + 1.5707963267948966, ReinforcementDrawer.GetAxisVector('S', 80), 238, 146), tickLength, 16, 51);
+			Vector3d tick = LANTAVO.Tekniker.Tekniker.ScaleVector(LANTAVO.Tekniker.fDemirSec.RotateVector(ref axis, this.state.Angle + 1.5707963267948966, ReinforcementDrawer.GetAxisVector('S', 80), 238, 146), tickLength, 16, 51);
 			IEnumerator enumerator = BalloonPlacer.GetPointEnumerator<Point3dCollection>(this.state.Points, '˞', 720);
 			try
 			{
 				while (enumerator.MoveNext())
 				{
 					Point3d point = (Point3d)enumerator.Current;
-					Point3d tip = global::DrawHelpers.ႥႣ(point, tick, 947, 'Ϸ');
+					Point3d tip = global::DrawHelpers.OffsetPoint(point, tick, 947, 'Ϸ');
 					PathEditor.AddLineToDrawing<string>(point, tip, ProjectGlobals.LAYS[LayName.DonatiTnm], 'Ϸ', 986);
 				}
 			}
@@ -163,23 +163,23 @@ namespace BalloonLayout
 					disposable.Dispose();
 				}
 			}
-			Point3d first = global::DrawHelpers.ႥႭ<Point3dCollection>(this.state.Points, 0, 977, 976);
+			Point3d first = global::DrawHelpers.GetPointAt<Point3dCollection>(this.state.Points, 0, 977, 976);
 			// The leader spans from the first to the last bar point, plus the base length. With
 			// only one point, both ends are the same point and the leader is just the base length.
-			double length = LANTAVO.Tekniker.fDemirSec.ႳႥ(ref first, global::DrawHelpers.ႥႭ<Point3dCollection>(this.state.Points, global::DrawHelpers.ႥႰ<Point3dCollection>(this.state.Points, 'ǰ', 388) - 1, 933, 932), 223, '¢') + baseLength;
+			double length = LANTAVO.Tekniker.fDemirSec.GetDistance(ref first, global::DrawHelpers.GetPointAt<Point3dCollection>(this.state.Points, global::DrawHelpers.GetCount<Point3dCollection>(this.state.Points, 'ǰ', 388) - 1, 933, 932), 223, '¢') + baseLength;
 			axis = ReinforcementDrawer.GetAxisVector('ɂ', 576);
-			Vector3d leader = LANTAVO.Tekniker.Tekniker.ScaleVector(LANTAVO.Tekniker.Tekniker.ScaleVector(LANTAVO.Tekniker.fDemirSec.ႤႭ(ref axis, this.state.Angle, ReinforcementDrawer.GetAxisVector('Ċ', 265), 249, 133), length, 685, 654), this.side, 679, 644);
+			Vector3d leader = LANTAVO.Tekniker.Tekniker.ScaleVector(LANTAVO.Tekniker.Tekniker.ScaleVector(LANTAVO.Tekniker.fDemirSec.RotateVector(ref axis, this.state.Angle, ReinforcementDrawer.GetAxisVector('Ċ', 265), 249, 133), length, 685, 654), this.side, 679, 644);
 			Point3d lineStart;
 			// A negative side starts the leader at the last bar; otherwise it starts at the first.
 			// The leader also points the same way as the side, so it always runs outward past the
 			// whole group.
 			if (this.side < 0d)
 			{
-				lineStart = this.state.Points[global::DrawHelpers.ႥႰ<Point3dCollection>(this.state.Points, 'Ƞ', 596) - 1];
+				lineStart = this.state.Points[global::DrawHelpers.GetCount<Point3dCollection>(this.state.Points, 'Ƞ', 596) - 1];
 			}
 			else
 			{
-				lineStart = global::DrawHelpers.ႥႭ<Point3dCollection>(this.state.Points, 0, 845, 844);
+				lineStart = global::DrawHelpers.GetPointAt<Point3dCollection>(this.state.Points, 0, 845, 844);
 			}
 			// The leader starts at the tip of the tick on that end bar, not at the bar point
 			// itself.
@@ -223,7 +223,7 @@ namespace BalloonLayout
 
 		private bool InsertBarSymbols()
 		{
-			Database database = global::DrawHelpers.ႥႥ(895, 838);
+			Database database = global::DrawHelpers.GetDatabase(895, 838);
 			string supportPath = ProjectGlobals.SUPTPATH;
 			string blockName = global::DrawHelpers.DecodeString(15L, 14L, 5, 325744082);
 			// The symbol scale is twice the bar offset. A diameter of 12 at scale 1 gives 2.4 in X
@@ -275,9 +275,9 @@ namespace BalloonLayout
 			// The dragged point is the first bar. The loop then adds TotQty - 1 more points, one
 			// step apart along the layout angle, so the list holds TotQty points.
 			LANTAVO.Tekniker.GLine.AddPoint<Point3dCollection>(this.state.Points, this.state.DragPoint, '\u0007', 36);
-			Point2d point = new Point2d(global::DrawHelpers.ႥႷ(ref this.state.DragPoint, 'ɝ', 513), global::DrawHelpers.ႥႷ(ref this.state.DragPoint, '̇', 858));
+			Point2d point = new Point2d(global::DrawHelpers.GetCoordinate(ref this.state.DragPoint, 'ɝ', 513), global::DrawHelpers.GetCoordinate(ref this.state.DragPoint, '̇', 858));
 			Vector2d axis = LANTAVO.Tekniker.Tekniker.GetXAxis('Ͷ', 810);
-			Vector2d step = LANTAVO.Tekniker.fDemirSec.ႤႰ(LANTAVO.Tekniker.Tekniker.RotateVector(ref axis, this.state.Angle, 34, 79), this.state.AngleStep, 435, 465);
+			Vector2d step = LANTAVO.Tekniker.fDemirSec.ScaleVector(LANTAVO.Tekniker.Tekniker.RotateVector(ref axis, this.state.Angle, 34, 79), this.state.AngleStep, 435, 465);
 			for (int i = 0; i < this.state.Rebar.TotQty - 1; i++)
 			{
 				point = DocReac.OffsetPoint(point, step, 667, 'ʷ');

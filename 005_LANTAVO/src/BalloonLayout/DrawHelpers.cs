@@ -18,7 +18,7 @@ internal static class DrawHelpers
 
     /// <summary>key1 ^ key2 minus 92 picks X (0) or Y (1); any other pair gives 0.</summary>
     [SecuritySafeCritical]
-    internal static double ႥႷ(ref Point3d point, char key1, int key2)
+    internal static double GetCoordinate(ref Point3d point, char key1, int key2)
     {
         switch ((key1 ^ key2) - 92)
         {
@@ -29,43 +29,43 @@ internal static class DrawHelpers
     }
 
     [SecuritySafeCritical]
-    internal static Point3d ႥႭ<T0>(T0 points, int index, int key1, int key2) where T0 : Point3dCollection
+    internal static Point3d GetPointAt<T0>(T0 points, int index, int key1, int key2) where T0 : Point3dCollection
     {
         return points[index];
     }
 
     [SecuritySafeCritical]
-    internal static int ႥႰ<T0>(T0 points, char key1, int key2) where T0 : Point3dCollection
+    internal static int GetCount<T0>(T0 points, char key1, int key2) where T0 : Point3dCollection
     {
         return points.Count;
     }
 
     [SecuritySafeCritical]
-    internal static PromptResult ႥႠ<T0, T1>(T0 editor, T1 jig, int key1, int key2) where T0 : Editor where T1 : Jig
+    internal static PromptResult Drag<T0, T1>(T0 editor, T1 jig, int key1, int key2) where T0 : Editor where T1 : Jig
     {
         return editor.Drag(jig);
     }
 
     [SecuritySafeCritical]
-    internal static Point3d ႥႣ(Point3d point, Vector3d offset, int key1, char key2)
+    internal static Point3d OffsetPoint(Point3d point, Vector3d offset, int key1, char key2)
     {
         return point + offset;
     }
 
     [SecuritySafeCritical]
-    internal static Database ႥႥ(int key1, int key2)
+    internal static Database GetDatabase(int key1, int key2)
     {
         return Braviro.Acad.Dbase.Database;
     }
 
     [SecuritySafeCritical]
-    internal static string ႥႨ(Donati donati, char key1, int key2)
+    internal static string GetLayer(Donati donati, char key1, int key2)
     {
         return donati.Layer;
     }
 
     [SecuritySafeCritical]
-    internal static uint ႷႳ(Donati donati, char key1, char key2)
+    internal static uint GetStrRole(Donati donati, char key1, char key2)
     {
         return donati.StrRole;
     }

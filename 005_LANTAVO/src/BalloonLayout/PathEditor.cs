@@ -18,7 +18,7 @@ internal sealed partial class PathEditor
     internal ObjectId EntityId = ObjectId.Null;
     internal CDemir CurrentRebar = null;
     private int segmentIndex = -1;
-    private double tolerance = PositionForm.ႠႼ(1023, 963);
+    private double tolerance = PositionForm.GetUnitScale(1023, 963);
     private string layer;
     private StructuralRole role;
     private BalloonPlacer.SegmentBuffer path = new BalloonPlacer.SegmentBuffer { Segments = new List<LineSegment2d>(), Vertices = new Point2dCollection() };
@@ -71,12 +71,12 @@ internal sealed partial class PathEditor
                 Donati fDonati = tr.GetObject(EntityId, OpenMode.ForWrite) as Donati;
                 if (fDonati == null)
                 {
-                    PositionForm.ႠႥ(tr, 'Ŋ', 'ķ');
+                    PositionForm.AbortTransaction(tr, 'Ŋ', 'ķ');
                     return false;
                 }
-                layer = DrawHelpers.ႥႨ(fDonati, '\\', 72);
+                layer = DrawHelpers.GetLayer(fDonati, '\\', 72);
                 path.IsValid = PositionForm.CheckUseDemIsmi(fDonati, 245, 167);
-                role = (StructuralRole)DrawHelpers.ႷႳ(fDonati, 'κ', 'υ');
+                role = (StructuralRole)DrawHelpers.GetStrRole(fDonati, 'κ', 'υ');
                 // The old entity is erased in the same transaction that reads its properties; if
                 // anything throws, Abort keeps it in the drawing.
                 fDonati.Erase(true);

@@ -100,19 +100,19 @@ namespace LANTAVO.Tekniker
         }
 
         [SecuritySafeCritical]
-        internal static double ႠႼ(int key1, int key2)
+        internal static double GetUnitScale(int key1, int key2)
         {
             return ProjectGlobals.UnitScale;
         }
 
         [SecuritySafeCritical]
-        internal static Vector2d Ⴓ(Point2d end, Point2d start, char key1, int key2)
+        internal static Vector2d GetVector(Point2d end, Point2d start, char key1, int key2)
         {
             return end - start;
         }
 
         [SecuritySafeCritical]
-        internal static void ႠႥ(Transaction transaction, char key1, char key2)
+        internal static void AbortTransaction(Transaction transaction, char key1, char key2)
         {
             transaction.Abort();
         }

@@ -33,7 +33,7 @@ namespace LANTAVO.Tekniker
         /// diameter, the spacing, the bar count or the surrounding bar's diameter, in that order.
         /// </summary>
         [SecuritySafeCritical]
-        internal static void ႤႠ<T0>(T0 jig, double value, int key1, int key2) where T0 : SecDntJig
+        internal static void SetJigValue<T0>(T0 jig, double value, int key1, int key2) where T0 : SecDntJig
         {
             switch ((key1 ^ key2) - 59)
             {
@@ -46,19 +46,19 @@ namespace LANTAVO.Tekniker
         }
 
         [SecuritySafeCritical]
-        internal static Vector3d ႤႭ(ref Vector3d vector, double angle, Vector3d axis, int key1, int key2)
+        internal static Vector3d RotateVector(ref Vector3d vector, double angle, Vector3d axis, int key1, int key2)
         {
             return vector.RotateBy(angle, axis);
         }
 
         [SecuritySafeCritical]
-        internal static double ႳႥ(ref Point3d point, Point3d other, int key1, char key2)
+        internal static double GetDistance(ref Point3d point, Point3d other, int key1, char key2)
         {
             return point.DistanceTo(other);
         }
 
         [SecuritySafeCritical]
-        internal static Vector2d ႤႰ(Vector2d vector, double factor, int key1, int key2)
+        internal static Vector2d ScaleVector(Vector2d vector, double factor, int key1, int key2)
         {
             return vector * factor;
         }
