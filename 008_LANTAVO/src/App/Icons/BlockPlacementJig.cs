@@ -38,8 +38,7 @@ namespace App.Icons
             PromptPointResult result = (PromptPointResult)DbReacKir.AcquireJigPoint<JigPromptPointOptions, JigPrompts>(prompts, options, 573, 634);
             // Returning NoChange when the picked point equals the current one stops the editor
             // from redrawing the block on every mouse sample that does not move it.
-            bool flag = fProject.ArePointsEqual(this.position, fBalon.ExtractPickedPoint<PromptPointResult>(result, 337, 'ŷ'), 155, '¥');
-            if (flag)
+            if (fProject.ArePointsEqual(this.position, fBalon.ExtractPickedPoint<PromptPointResult>(result, 337, 'ŷ'), 155, '¥'))
             {
                 return SamplerStatus.NoChange;
             }

@@ -41,8 +41,7 @@ namespace LANTAVO.Main
                 this.keyName = BalonJig.FormatString<string, object>(RebarNative.DecodeString(4, 6, 312217675, 24), TableTemplate.DecodeString(963055352, null, 6), 528, 593);
                 int num = -1;
                 object data = DatabaseHelper.GetDictionaryItem(fChangeProp.GetWorkingDatabase('è', 186), "ColumnOrder", this.keyName, 'ϥ', 1009);
-                bool flag = !((ResultBuffer)data == null);
-                if (flag)
+                if (data != null)
                 {
                     // Only the first value of the buffer is read; any further values are ignored.
                     ResultBufferEnumerator resultBuffer = ((ResultBuffer)data).GetEnumerator();

@@ -56,8 +56,7 @@ namespace LANTAVO.Main
     return;
    }
    double num = LANTAVO.DemMetraj.fBalon.ConvertToDouble(selected, 332, 378);
-   bool flag = this.RandomValues.Contains(num);
-   if (flag)
+   if (this.RandomValues.Contains(num))
    {
     this.RandomValues.Remove(num);
     this.state.Project.RndVals = ProjectGlobals.Doubles2Rnds(this.RandomValues);
@@ -105,9 +104,8 @@ namespace LANTAVO.Main
     return;
    }
    // Only item 1 gets the second icon.
-   bool flag = index == 1;
    object obj;
-   if (flag)
+   if (index == 1)
    {
     obj = IconResources.IconImage72;
    }
@@ -131,18 +129,15 @@ namespace LANTAVO.Main
     double num = LayProp.ParseDouble(this.pageTextBox.Text, 499, 'Ǻ');
     // A value is accepted only if it is from 0 up to the project limit and not already in the
     // list.
-    bool flag = num < 0.0;
-    if (flag)
+    if (num < 0.0)
     {
      return;
     }
-    bool flag2 = num > RebarMessages.GetProjectValue(this.state.Project, 'ȝ', 'ȸ');
-    if (flag2)
+    if (num > RebarMessages.GetProjectValue(this.state.Project, 'ȝ', 'ȸ'))
     {
      return;
     }
-    bool flag3 = this.RandomValues.Contains(num);
-    if (flag3)
+    if (this.RandomValues.Contains(num))
     {
      return;
     }
@@ -213,8 +208,7 @@ namespace LANTAVO.Main
    // A user change to ExtraComboBox index 2 forces table type 5, which runs ApplyTableType again
    // and sets IsConfirmed, so the pair settles after one round.
    this.state.IsConfirmed = false;
-   bool flag = this.state.ExtraComboBox.SelectedIndex == 2;
-   if (flag)
+   if (this.state.ExtraComboBox.SelectedIndex == 2)
    {
     this.signFormatCombo.SelectedIndex = 5;
    }
