@@ -20,28 +20,28 @@ namespace LANTAVO.Kiris
 			{
 				return;
 			}
-			object obj = BeamPrompts.GetStringEnumerator<StringCollection>(values, 212, '\u008F');
+			object enumerator = BeamPrompts.GetStringEnumerator<StringCollection>(values, 212, '\u008F');
 			try
 			{
-				while (fBar.MoveNext<StringEnumerator>((StringEnumerator)obj, 126, 53))
+				while (fBar.MoveNext<StringEnumerator>((StringEnumerator)enumerator, 126, 53))
 				{
-					object current = ControlHelpers.GetCurrentString<StringEnumerator>(obj as StringEnumerator, 733, 648);
-					double item;
+					object current = ControlHelpers.GetCurrentString<StringEnumerator>(enumerator as StringEnumerator, 733, 648);
+					double distance;
 					try
 					{
 						// A value that fails to parse becomes 0 and is then dropped by the
 						// positive check below, so one bad entry does not abort loading the rest.
-						item = KirisMessages.ParseNumber<string>(current as string, 'Î', 253);
+						distance = KirisMessages.ParseNumber<string>(current as string, 'Î', 253);
 					}
 					catch
 					{
-						item = 0.0;
+						distance = 0.0;
 					}
 					// Only strictly positive spacings are kept; zero and negative entries are
 					// discarded.
-					if (item > 0.0)
+					if (distance > 0.0)
 					{
-						distanceList.Add(item);
+						distanceList.Add(distance);
 					}
 				}
 			}
@@ -49,9 +49,9 @@ namespace LANTAVO.Kiris
 			{
 				// The enumerator is disposed only when it implements IDisposable, mirroring what a
 				// foreach loop does.
-				if (obj is IDisposable)
+				if (enumerator is IDisposable)
 				{
-					((IDisposable)obj).Dispose();
+					((IDisposable)enumerator).Dispose();
 				}
 			}
 			// Sorted ascending so callers see spacings from smallest to largest regardless of
@@ -105,11 +105,11 @@ namespace LANTAVO.Kiris
 
 		private void SelectCurrentPath()
 		{
-			int num = Section.FindComboBoxItemIndex<string, ComboBox>(axisComboBox2, axisSettings.MainAxis, 83, '\u0010');
+			int index = Section.FindComboBoxItemIndex<string, ComboBox>(axisComboBox2, axisSettings.MainAxis, 83, '\u0010');
 			// Selection is left unchanged when the current path is not in the combo box.
-			if (num >= 0)
+			if (index >= 0)
 			{
-				axisComboBox2.SelectedIndex = num;
+				axisComboBox2.SelectedIndex = index;
 			}
 		}
 
@@ -119,10 +119,10 @@ namespace LANTAVO.Kiris
 			matcher.ExpectedAxisName = axisName;
 			// Only beams whose main axis matches are searched; the name then counts as used if it
 			// equals either the left or right side axis.
-			List<CKiris> obj = KIRS.Where((CKiris kiris) => matcher.MatchesMainAxisName(kiris)).ToList();
-			for (int i = 0; i < obj.Count; i++)
+			List<CKiris> axisBeams = KIRS.Where((CKiris kiris) => matcher.MatchesMainAxisName(kiris)).ToList();
+			for (int i = 0; i < axisBeams.Count; i++)
 			{
-				if (KirisMessages.ContainsText<string, string>(obj[i].AksL, name, 144, 182) || KirisMessages.ContainsText<string, string>(obj[i].AksR, name, 176, 150))
+				if (KirisMessages.ContainsText<string, string>(axisBeams[i].AksL, name, 144, 182) || KirisMessages.ContainsText<string, string>(axisBeams[i].AksR, name, 176, 150))
 				{
 					return true;
 				}
@@ -173,10 +173,10 @@ namespace LANTAVO.Kiris
 
 		private void UpdateMenuState()
 		{
-			object obj = fEtriye.GetTagValue<Control>(Section.GetSelectedTabPage<TabControl>(axisSettings.Tabs, 448, 479), 'Ǥ', 'ǥ');
-			Section.SetToolStripItemEnabled<ToolStripItem>(axisSettings.CopyItem, KirisMessages.ContainsText<string, string>(fCopyMainAxis.ToStringOrNull<object>(obj, 707, 727), LookupCachedString(26550649, typeof(Section), 6), 700, 666), 76, 'S');
-			cellCopyMenuItem.Enabled = fCopyMainAxis.ToStringOrNull<object>(obj, 214, 194) == cmdKiris.DecodeString(null, '\u009F', 660539742, 5);
-			cancelButton.Visible = obj.ToString() == LookupCachedString(26550631, typeof(DimStyleSourceA), 2);
+			object tag = fEtriye.GetTagValue<Control>(Section.GetSelectedTabPage<TabControl>(axisSettings.Tabs, 448, 479), 'Ǥ', 'ǥ');
+			Section.SetToolStripItemEnabled<ToolStripItem>(axisSettings.CopyItem, KirisMessages.ContainsText<string, string>(fCopyMainAxis.ToStringOrNull<object>(tag, 707, 727), LookupCachedString(26550649, typeof(Section), 6), 700, 666), 76, 'S');
+			cellCopyMenuItem.Enabled = fCopyMainAxis.ToStringOrNull<object>(tag, 214, 194) == cmdKiris.DecodeString(null, '\u009F', 660539742, 5);
+			cancelButton.Visible = tag.ToString() == LookupCachedString(26550631, typeof(DimStyleSourceA), 2);
 		}
 
 		private void OnFormLoad(object sender, EventArgs e)
