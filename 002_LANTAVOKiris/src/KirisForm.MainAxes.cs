@@ -12,12 +12,12 @@ namespace LANTAVO.Kiris
     {
         private void ApplyAksLevelTwo(string b, string h)
         {
-            int num = Utils.getAksIndex(this.aksList, this.axisSettings.MainAxis, b);
-            if (num < 0)
+            int index = Utils.getAksIndex(this.aksList, this.axisSettings.MainAxis, b);
+            if (index < 0)
             {
                 return;
             }
-            this.axisSettings.CurrentAks = this.aksList[num];
+            this.axisSettings.CurrentAks = this.aksList[index];
             // S2U is seeded from S2A only while it is still 0.0, so a level already set by hand is
             // never overwritten; a real value of exactly zero is treated as unset.
             this.axisSettings.CurrentAks.S2A = KirisMessages.ParseNumber(h, 'R', 102);
@@ -30,12 +30,12 @@ namespace LANTAVO.Kiris
 
         private void ApplyAksLevelOne(string b, string h)
         {
-            int num = Utils.getAksIndex(this.aksList, this.axisSettings.MainAxis, b);
-            if (num < 0)
+            int index = Utils.getAksIndex(this.aksList, this.axisSettings.MainAxis, b);
+            if (index < 0)
             {
                 return;
             }
-            this.axisSettings.CurrentAks = this.aksList[num];
+            this.axisSettings.CurrentAks = this.aksList[index];
             // Same rule as level two: S1U takes S1A only while S1U is 0.0, so a value already
             // entered is kept.
             this.axisSettings.CurrentAks.S1A = KirisMessages.ParseNumber(h, 'ß', 235);
@@ -66,12 +66,12 @@ namespace LANTAVO.Kiris
             }
             // The index is looked up only after the duplicate check, so the name is written only
             // when it is free and the entry exists.
-            int num = Utils.getAksIndex(this.aksList, this.axisSettings.MainAxis, b);
-            if (num < 0)
+            int index = Utils.getAksIndex(this.aksList, this.axisSettings.MainAxis, b);
+            if (index < 0)
             {
                 return false;
             }
-            this.axisSettings.CurrentAks = this.aksList[num];
+            this.axisSettings.CurrentAks = this.aksList[index];
             this.axisSettings.CurrentAks.Name = matcher.ExpectedName;
             this.UpdateKirisFromAks(b, this.axisSettings.CurrentAks);
             return true;
@@ -109,8 +109,8 @@ namespace LANTAVO.Kiris
             {
                 return false;
             }
-            string text = fCopyMainAxis.GetFileName(openFileDialog, 329, 375);
-            Utils.xlGetAkses(text, this.aksList);
+            string fileName = fCopyMainAxis.GetFileName(openFileDialog, 329, 375);
+            Utils.xlGetAkses(fileName, this.aksList);
             // An empty list after reading means the file held no axis data; the method stops
             // before building main axes from it.
             if (this.aksList.Count <= 0)
@@ -128,7 +128,7 @@ namespace LANTAVO.Kiris
             this.RefreshPathList();
             // Beams are read only after the path list is refreshed; an early return false below
             // still leaves them loaded.
-            Utils.xlGetKirises(text, this.KIRS);
+            Utils.xlGetKirises(fileName, this.KIRS);
             // These two axis values load the data but leave the combo selection unchanged and
             // return false.
             if (this.axisSettings.MainAxis == LookupCachedString(26551009, typeof(Selectors), 8))
@@ -225,7 +225,7 @@ namespace LANTAVO.Kiris
             }
             // The index is read before anything is removed so the selection can stay at the same
             // position afterwards.
-            int num = Section.FindComboBoxItemIndex(this.axisComboBox2, this.axisSettings.MainAxis, 857, '̚');
+            int index = Section.FindComboBoxItemIndex(this.axisComboBox2, this.axisSettings.MainAxis, 857, '̚');
             // Aks and kiris records are removed before the axis name leaves MainAxes and the
             // combo, while CurrentAxis still names the deleted axis; CurrentAxis is only replaced
             // once the combo has been emptied or re-selected.
@@ -242,13 +242,13 @@ namespace LANTAVO.Kiris
                 return;
             }
             // After the removal the old index may point one past the end; stepping back one
-            // selects the new last item. Example: with three items and the third deleted, num 2
+            // selects the new last item. Example: with three items and the third deleted, index 2
             // becomes 1.
-            if (GetComboItems(this.axisComboBox2, 596, 'Ƚ').Count <= num)
+            if (GetComboItems(this.axisComboBox2, 596, 'Ƚ').Count <= index)
             {
-                num--;
+                index--;
             }
-            this.axisSettings.MainAxis = this.axisComboBox2.Items[num].ToString();
+            this.axisSettings.MainAxis = this.axisComboBox2.Items[index].ToString();
             this.AddPath(this.axisSettings.MainAxis);
             this.axisComboBox2.Text = this.axisSettings.MainAxis;
         }
@@ -256,25 +256,25 @@ namespace LANTAVO.Kiris
         private bool SelectEntityOnDrawing(ref string b)
         {
             Editor editor = GetActiveEditor('ŷ', 381);
-            string text = LookupCachedString(26551021, typeof(FileKey), 4);
+            string pickedText = LookupCachedString(26551021, typeof(FileKey), 4);
             Autodesk.AutoCAD.DatabaseServices.ObjectId objectId = default(Autodesk.AutoCAD.DatabaseServices.ObjectId);
-            if (!KirisMessages.PickText(editor, LookupCachedString(26552351, typeof(AksRightLeftFilter), 7), ref text, ref objectId, 134, 207))
+            if (!KirisMessages.PickText(editor, LookupCachedString(26552351, typeof(AksRightLeftFilter), 7), ref pickedText, ref objectId, 134, 207))
             {
                 return false;
             }
-            b = text;
+            b = pickedText;
             // A picked text that does not contain the label pattern is accepted as it stands; only
             // a matching text goes through the name check and block insertion.
-            if (!KirisMessages.ContainsText(text, LookupCachedString(26551016, typeof(LabelFormat), 1), 887, 849))
+            if (!KirisMessages.ContainsText(pickedText, LookupCachedString(26551016, typeof(LabelFormat), 1), 887, 849))
             {
                 return true;
             }
-            if (!this.IsDummyAxisName(ref text, 392, 460))
+            if (!this.IsDummyAxisName(ref pickedText, 392, 460))
             {
                 return false;
             }
-            b = text;
-            return this.PromptAndInsertBlock(text);
+            b = pickedText;
+            return this.PromptAndInsertBlock(pickedText);
         }
 
         private bool MatchesStoredGroup(CKiris b)
