@@ -74,60 +74,60 @@ namespace LANTAVO.Kiris
             {
                 if (aksList[i].MainAxis == S1)
                 {
-                    object o = aksList[i].Clone();
-                    (o as CAks).MainAxis = MainAxis;
-                    aksList.Add(o as CAks);
+                    object copy = aksList[i].Clone();
+                    (copy as CAks).MainAxis = MainAxis;
+                    aksList.Add(copy as CAks);
                 }
             }
         }
 
         private void UpdateMenuState2()
         {
-            int num = 0;
-            int num2 = 0;
+            int aksCount = 0;
+            int aksIndex = 0;
             // The context menu item is enabled only when rows exist and no kiris uses the selected
             // record.
             contextMenuItem.Enabled = axisSettings.AksRowCount > 0 && !FindKiris(axisSettings.MainAxis, axisSettings.AksName);
-            num = Utils.getAksCount(aksList, axisSettings.MainAxis);
-            num2 = Utils.getAksIndex(aksList, axisSettings.MainAxis, axisSettings.AksName);
-            // Records on an axis are numbered 1 to num. Remove stays off for the first record and
+            aksCount = Utils.getAksCount(aksList, axisSettings.MainAxis);
+            aksIndex = Utils.getAksIndex(aksList, axisSettings.MainAxis, axisSettings.AksName);
+            // Records on an axis are numbered 1 to aksCount. Remove stays off for the first record and
             // Rename for the last. With three records, index 1 allows only Rename and index 3 only
             // Remove.
-            RemoveMenuItem.Enabled = num > 1 && aksList[num2].Index > 1;
-            RenameMenuItem.Enabled = num > 1 && aksList[num2].Index < num;
+            RemoveMenuItem.Enabled = aksCount > 1 && aksList[aksIndex].Index > 1;
+            RenameMenuItem.Enabled = aksCount > 1 && aksList[aksIndex].Index < aksCount;
         }
 
         private bool SelectAks(bool checkUnique)
         {
-            string text = LookupCachedString(26551018, typeof(AxisNameMatcher), 3);
+            string label = LookupCachedString(26551018, typeof(AxisNameMatcher), 3);
             Editor editor = (Editor)GetActiveEditor('ǲ', 504);
             ObjectId prevId = default(ObjectId);
             while (true)
             {
-                if (!KirisMessages.PickText(editor, LookupCachedString(26552696, typeof(AxisExpectedMatcher), 8), ref text, ref prevId, 35, 106))
+                if (!KirisMessages.PickText(editor, LookupCachedString(26552696, typeof(AxisExpectedMatcher), 8), ref label, ref prevId, 35, 106))
                 {
                     return false;
                 }
                 // Without checkUnique the first pick is accepted. Otherwise a label already on the
                 // current axis is asked for again until a new one or a cancel.
-                if (!checkUnique || !Utils.containsAks(aksList, axisSettings.MainAxis, text))
+                if (!checkUnique || !Utils.containsAks(aksList, axisSettings.MainAxis, label))
                 {
                     break;
                 }
             }
-            axisSettings.CurrentAks.Name = text;
+            axisSettings.CurrentAks.Name = label;
             return true;
         }
 
         private bool ReadAksSelection()
         {
             ObjectId prevId = default(ObjectId);
-            string text = LookupCachedString(26551018, typeof(AxisNameChecker), 3);
-            if (!KirisMessages.PickLine(cmdKiris.DecodeString(null, 'ë', 660539329, 2), ref prevId, ref text, 360, 'ĥ'))
+            string handle = LookupCachedString(26551018, typeof(AxisNameChecker), 3);
+            if (!KirisMessages.PickLine(cmdKiris.DecodeString(null, 'ë', 660539329, 2), ref prevId, ref handle, 360, 'ĥ'))
             {
                 return false;
             }
-            axisSettings.CurrentAks.Handle = text;
+            axisSettings.CurrentAks.Handle = handle;
             // Tags the picked line with the record name in its XData.
             fCopyMainAxis.AppendXData(prevId, cmdKiris.DecodeString(null, 'Ã', 660537659, 1), axisSettings.CurrentAks.Name, 'ͮ', 778);
             return true;
@@ -145,13 +145,13 @@ namespace LANTAVO.Kiris
             {
                 return false;
             }
-            double num = promptDoubleResult.Value;
+            double firstDistance = promptDoubleResult.Value;
             // The first distance becomes the default for the second prompt and the next run, and
             // fills both S1U and S1A.
-            ControlHelpers.SetDefaultDistance(promptDistanceOptions, num, '@', '\u0018');
-            aksOffset = num;
-            axisSettings.CurrentAks.S1U = num;
-            axisSettings.CurrentAks.S1A = num;
+            ControlHelpers.SetDefaultDistance(promptDistanceOptions, firstDistance, '@', '\u0018');
+            aksOffset = firstDistance;
+            axisSettings.CurrentAks.S1U = firstDistance;
+            axisSettings.CurrentAks.S1A = firstDistance;
             promptDistanceOptions.Message = LookupCachedString(26554151, typeof(fEtriye), 3);
             promptDoubleResult = editor.GetDistance(promptDistanceOptions);
             if (promptDoubleResult.Status != PromptStatus.OK)
@@ -208,7 +208,7 @@ namespace LANTAVO.Kiris
             {
                 return false;
             }
-            int num = aksList[aksIndex].Index;
+            int deletedIndex = aksList[aksIndex].Index;
             aksList.RemoveAt(aksIndex);
             for (int i = 0; i < aksList.Count; i++)
             {
@@ -219,7 +219,7 @@ namespace LANTAVO.Kiris
                 }
                 // Closes the gap left by the deleted record so numbering on this axis stays
                 // contiguous. Deleting 2 from 1,2,3,4 gives 1,2,3.
-                if (aks.Index > num)
+                if (aks.Index > deletedIndex)
                 {
                     aks.Index--;
                     aksList[i] = aks;
@@ -231,32 +231,32 @@ namespace LANTAVO.Kiris
 
         private bool CreateAks(string S1)
         {
-            ElevationFontKey instance = new ElevationFontKey
+            ElevationFontKey matcher = new ElevationFontKey
             {
                 Owner = this,
                 ExpectedName = S1
             };
             // Names containing any of the listed characters, or clashing with an existing record,
             // are refused with a message.
-            if (instance.ExpectedName.IndexOfAny(LookupCachedString(26550585, typeof(AksSearch), 8).ToCharArray()) >= 0)
+            if (matcher.ExpectedName.IndexOfAny(LookupCachedString(26550585, typeof(AksSearch), 8).ToCharArray()) >= 0)
             {
                 MessageBox.Show(cmdKiris.DecodeString(null, 'S', 660539804, 1), cmdKiris.DecodeString(null, '¾', 660540267, 0), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
-            if (aksList.Count(instance.MatchesAxisOrExpected) > 0)
+            if (aksList.Count(matcher.MatchesAxisOrExpected) > 0)
             {
                 MessageBox.Show(cmdKiris.DecodeString(null, 'S', 660537566, 2), cmdKiris.DecodeString(null, '\u0005', 660540265, 2), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
             axisSettings.CurrentAks = new CAks();
-            axisSettings.CurrentAks.Name = instance.ExpectedName;
+            axisSettings.CurrentAks.Name = matcher.ExpectedName;
             axisSettings.CurrentAks.Index = Utils.getNextAksIndex(aksList, axisSettings.MainAxis);
             axisSettings.CurrentAks.MainAxis = axisSettings.MainAxis;
-            axisSettings.CurrentAks.Desc = instance.ExpectedName + cmdKiris.DecodeString(null, '\u001B', 660539326, 0);
+            axisSettings.CurrentAks.Desc = matcher.ExpectedName + cmdKiris.DecodeString(null, '\u001B', 660539326, 0);
             // The new record also becomes the current selection, numbered after the last record on
             // this axis.
             axisSettings.AksIndex = axisSettings.CurrentAks.Index;
-            axisSettings.AksName = instance.ExpectedName;
+            axisSettings.AksName = matcher.ExpectedName;
             axisSettings.isSelected = false;
             aksList.Add(axisSettings.CurrentAks);
             return true;
