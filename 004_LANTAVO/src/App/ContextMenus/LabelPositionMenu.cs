@@ -288,7 +288,7 @@ namespace App.ContextMenus
                 // receives a null id.
                 obj = ObjectId.Null;
                 PromptSelectionResult psr = editor.SelectImplied();
-                bool flag = false;
+                bool isSingleBar = false;
                 if (psr.Status == PromptStatus.OK)
                 {
                     // The menu applies to one bar only: two or more selected objects, even if all
@@ -298,7 +298,7 @@ namespace App.ContextMenus
                         if (IsDonati(psr.Value.GetObjectIds()[0], editor.Document))
                         {
                             obj = psr.Value.GetObjectIds()[0];
-                            flag = true;
+                            isSingleBar = true;
                         }
                     }
                 }
@@ -306,7 +306,7 @@ namespace App.ContextMenus
                 // stored above.
                 foreach (MenuItem item in cme.MenuItems)
                 {
-                    (item as MenuItem).Enabled = flag;
+                    (item as MenuItem).Enabled = isSingleBar;
                 }
             }
         }
