@@ -9,26 +9,26 @@ namespace LANTAVO.Kolon
     {
         private void OnBarMouseDown(object x, MouseEventArgs y)
         {
-            int num;
+            int barIndex;
             // The two extra integer arguments on these resolver calls are passed as they stand and
             // carry no meaning readable here; only the mouse event decides the coordinates.
-            num = FindPointIndex(AssemblyResolver.AssemblyResolver2.GetMouseCoordinate<MouseEventArgs>(y, 41, 56), AssemblyResolver.AssemblyResolver2.GetMouseCoordinate<MouseEventArgs>(y, 667, 649));
+            barIndex = FindPointIndex(AssemblyResolver.AssemblyResolver2.GetMouseCoordinate<MouseEventArgs>(y, 41, 56), AssemblyResolver.AssemblyResolver2.GetMouseCoordinate<MouseEventArgs>(y, 667, 649));
             // A click that hits no bar returns a negative index and resets bar status instead of
             // toggling, so clicking empty canvas clears the selection state.
-            if (num < 0)
+            if (barIndex < 0)
             {
                 ResetBarStatusTwo();
             }
-            else if (this.model.Items[num].Stat == ColBarStat.Selected)
+            else if (this.model.Items[barIndex].Stat == ColBarStat.Selected)
             {
                 // Clicking toggles only between Selected and NoStatus; a bar in any
                 // other state is left as it is, but the mode state and preview are still
                 // refreshed.
-                this.model.Items[num].Stat = ColBarStat.NoStatus;
+                this.model.Items[barIndex].Stat = ColBarStat.NoStatus;
             }
-            else if (this.model.Items[num].Stat == ColBarStat.NoStatus)
+            else if (this.model.Items[barIndex].Stat == ColBarStat.NoStatus)
             {
-                this.model.Items[num].Stat = ColBarStat.Selected;
+                this.model.Items[barIndex].Stat = ColBarStat.Selected;
             }
 
             // Mode state must be reapplied before drawing so the preview reflects the toggled bar.
@@ -39,27 +39,27 @@ namespace LANTAVO.Kolon
         private void OnUstComboChanged(object x, EventArgs y)
         {
             TComboboxItem item;
-            int num;
+            int ust;
             item = (TComboboxItem) AssemblyResolver.GetSelectedItem<ComboBox>(this.GradeComboBox, 'Τ', 945);
             if (item == null)
             {
                 return;
             }
 
-            num = (int) cmdKolon.ResourceResolver.GetItemValue<TComboboxItem>(item, '̠', 0x323);
+            ust = (int) cmdKolon.ResourceResolver.GetItemValue<TComboboxItem>(item, '̠', 0x323);
             // Zero or negative values are ignored, so an unset or placeholder item never
             // overwrites Ust.
-            if (num <= 0)
+            if (ust <= 0)
             {
                 return;
             }
 
-            this.model.ProjectIndex.Ust = (KolonOturma) num;
+            this.model.ProjectIndex.Ust = (KolonOturma) ust;
             UpdateVisibility();
             // Value 2 is the only support type that uses the Next dimensions; they are clamped
             // into the range above zero up to the current A and B, so NextA of 0 or larger than A
             // falls back to A. For example A = 40 and NextA = 50 gives NextA = 40.
-            if (num == 2)
+            if (ust == 2)
             {
                 if (this.model.ProjectIndex.NextA <= 0.0 || this.model.ProjectIndex.NextA > this.model.ProjectIndex.A)
                 {
@@ -80,19 +80,19 @@ namespace LANTAVO.Kolon
         private void OnAltComboChanged(object x, EventArgs y)
         {
             TComboboxItem item;
-            int num;
+            int alt;
             item = (TComboboxItem) AssemblyResolver.GetSelectedItem<ComboBox>(this.AltCombo, '˶', 0x2e3);
             if (item == null)
             {
                 return;
             }
 
-            num = (int) cmdKolon.ResourceResolver.GetItemValue<TComboboxItem>(item, '̓', 0x340);
+            alt = (int) cmdKolon.ResourceResolver.GetItemValue<TComboboxItem>(item, '̓', 0x340);
             // Unlike the Ust combo, zero is accepted here, so Alt can be set to the zero member of
             // KolonOturma.
-            if (num >= 0)
+            if (alt >= 0)
             {
-                this.model.ProjectIndex.Alt = (KolonOturma) num;
+                this.model.ProjectIndex.Alt = (KolonOturma) alt;
             }
 
             // Visibility updates even when the value is rejected, but no preview redraw happens
@@ -126,9 +126,9 @@ namespace LANTAVO.Kolon
         /// </summary>
         private void ValidateDivX(object x, EventArgs y)
         {
-            int num;
-            num = cmdKolon.GetTextBoxInt<TextBox>(this.BarXRepBox, 'Ξ', 0x3ca);
-            if (num < (this.model.ProjectIndex.DivX + 2))
+            int barXRep;
+            barXRep = cmdKolon.GetTextBoxInt<TextBox>(this.BarXRepBox, 'Ξ', 0x3ca);
+            if (barXRep < (this.model.ProjectIndex.DivX + 2))
             {
                 PositionTooltip(this.BarXRepBox);
                 return;
@@ -137,25 +137,25 @@ namespace LANTAVO.Kolon
             // Bars are rebuilt after the new repeat is stored, because BuildBars reads BarXRep;
             // reversing the order would build from the old value.
             cmdKolon.ResourceResolver.SetVisible(this.Canvas, false, 0x1c6, 0x1de);
-            this.model.ProjectIndex.BarXRep = num;
+            this.model.ProjectIndex.BarXRep = barXRep;
             BuildBars();
             DrawPreview();
         }
 
         private void ValidateDivY(object x, EventArgs y)
         {
-            int num;
+            int barYRep;
             // The Y repeat is read from WidthBox on the model, not from a box beside BarXRepBox,
             // and follows the same DivY + 2 minimum.
-            num = cmdKolon.GetTextBoxInt<TextBox>(this.model.WidthBox, 'Ā', 0x154);
-            if (num < (this.model.ProjectIndex.DivY + 2))
+            barYRep = cmdKolon.GetTextBoxInt<TextBox>(this.model.WidthBox, 'Ā', 0x154);
+            if (barYRep < (this.model.ProjectIndex.DivY + 2))
             {
                 PositionTooltip(this.model.WidthBox);
                 return;
             }
 
             cmdKolon.ResourceResolver.SetVisible(this.Canvas, false, 0x110, 0x108);
-            this.model.ProjectIndex.BarYRep = num;
+            this.model.ProjectIndex.BarYRep = barYRep;
             BuildBars();
             DrawPreview();
         }
@@ -281,18 +281,18 @@ namespace LANTAVO.Kolon
         {
             int row;
             int col;
-            string text;
+            string cellText;
             row = AssemblyResolver.AssemblyResolver2.GetCellIndex<DataGridViewCellEventArgs>(y, 'Ȏ', 'Ȍ');
             col = AssemblyResolver.AssemblyResolver2.GetCellIndex<DataGridViewCellEventArgs>(y, 'Β', 'Α');
             // A cell whose value cannot be read falls back to a default text, so the dimension
             // update below still runs.
             try
             {
-                text = cmdKolon.ToStringValue<object>(global::Properties.Resources2.GetCellValue<DataGridViewCell>(global::Properties.Resources2.GetCellByName<DataGridView>(this.dataGrid, col, row, 0x198, 'ǹ'), 0x235, 'ɵ'), 0x255, 590) as string;
+                cellText = cmdKolon.ToStringValue<object>(global::Properties.Resources2.GetCellValue<DataGridViewCell>(global::Properties.Resources2.GetCellByName<DataGridView>(this.dataGrid, col, row, 0x198, 'ǹ'), 0x235, 'ɵ'), 0x255, 590) as string;
             }
             catch
             {
-                text = AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 4, 219060832);
+                cellText = AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 4, 219060832);
             }
 
             // Rows 0 to 3 map to the left, right, top and bottom beams, in that fixed order; other
@@ -300,16 +300,16 @@ namespace LANTAVO.Kolon
             switch (row)
             {
                 case 0:
-                    SetDimension(col, text, ref this.model.ProjectIndex.KirL);
+                    SetDimension(col, cellText, ref this.model.ProjectIndex.KirL);
                     break;
                 case 1:
-                    SetDimension(col, text, ref this.model.ProjectIndex.KirR);
+                    SetDimension(col, cellText, ref this.model.ProjectIndex.KirR);
                     break;
                 case 2:
-                    SetDimension(col, text, ref this.model.ProjectIndex.KirT);
+                    SetDimension(col, cellText, ref this.model.ProjectIndex.KirT);
                     break;
                 case 3:
-                    SetDimension(col, text, ref this.model.ProjectIndex.KirB);
+                    SetDimension(col, cellText, ref this.model.ProjectIndex.KirB);
                     break;
             }
 
@@ -318,9 +318,9 @@ namespace LANTAVO.Kolon
             // on that row.
             if (col == 4)
             {
-                double n;
-                n = AssemblyResolver.ParseNumber<string>(text, 957, 980);
-                AssemblyResolver.AssemblyResolver2.SetCellValue<DataGridViewCell, object>(global::Properties.Resources2.GetCellByName<DataGridView>(this.dataGrid, col, row, 998, '·'), AssemblyResolver.AssemblyResolver2.FormatElevation(n, '˕', 682), 794, '̘');
+                double elevation;
+                elevation = AssemblyResolver.ParseNumber<string>(cellText, 957, 980);
+                AssemblyResolver.AssemblyResolver2.SetCellValue<DataGridViewCell, object>(global::Properties.Resources2.GetCellByName<DataGridView>(this.dataGrid, col, row, 998, '·'), AssemblyResolver.AssemblyResolver2.FormatElevation(elevation, '˕', 682), 794, '̘');
             }
 
             if (col < 4 && row == 0)
