@@ -278,7 +278,7 @@ namespace LANTAVO.Kolon
         /// </summary>
         private void LoadUnits()
         {
-            int num = 0;
+            int defaultUnitIndex = 0;
             double[] factors = new double[3]
             {
                 0.01,
@@ -291,21 +291,21 @@ namespace LANTAVO.Kolon
             double factor = ProjectGlobals.CurrentProject.UF / ProjectGlobals.CurrentProject.DbUnitFactor;
             if (factors[0] == factor)
             {
-                num = 0;
+                defaultUnitIndex = 0;
             }
             else if (factors[1] == factor)
             {
-                num = 1;
+                defaultUnitIndex = 1;
             }
             else if (factors[2] == factor)
             {
-                num = 2;
+                defaultUnitIndex = 2;
             }
             // model.Title follows the project's own unit setting, separate from the ratio used for
             // DefaultText.
             int unitIndex = (int)AssemblyResolver.AssemblyResolver2.GetUnits<CProject>(ProjectGlobals.CurrentProject, 'ɦ', 623);
             model.Title = LocalizedLabels.UNTSHORT[unitIndex];
-            DefaultText = LocalizedLabels.UNTSHORT[num];
+            DefaultText = LocalizedLabels.UNTSHORT[defaultUnitIndex];
         }
 
         /// <summary>
@@ -314,9 +314,9 @@ namespace LANTAVO.Kolon
         private void PositionTooltip(Control target)
         {
             Size size = cmdKolon.GetControlSize<Control>(Canvas, 'ʒ', 660);
-            int num = cmdKolon.ResourceResolver.GetSizeDimension(ref size, 585, 576);
+            int canvasHeight = cmdKolon.ResourceResolver.GetSizeDimension(ref size, 585, 576);
             Size size2 = cmdKolon.GetControlSize<Control>(target, 'ĳ', 309);
-            int num2 = cmdKolon.ResourceResolver.GetSizeDimension(ref size2, 650, 643);
+            int targetHeight = cmdKolon.ResourceResolver.GetSizeDimension(ref size2, 650, 643);
             Point point = cmdKolon.ResourceResolver.GetControlLocation<Control>(target, '\u0383', 'Β');
             int right = cmdKolon.GetPointX(ref point, 322, 'š') + cmdKolon.ResourceResolver.GetControlWidth<Control>(target, 800, 885);
             Size size3 = cmdKolon.GetControlSize<Control>(Canvas, '̤', 802);
@@ -326,7 +326,7 @@ namespace LANTAVO.Kolon
             Point point2 = target.Location;
             // Centers Canvas against target. For example, measured sizes of 24 and 16 give an
             // offset of 4.
-            int y = point2.Y + (num2 - num) / 2;
+            int y = point2.Y + (targetHeight - canvasHeight) / 2;
             // Canvas is moved to the target's parent first, so the computed location is in the
             // same coordinates as target.Location.
             Canvas.Parent = target.Parent;
@@ -345,19 +345,19 @@ namespace LANTAVO.Kolon
         /// </summary>
         private bool ValidateBarDia()
         {
-            object obj = AssemblyResolver.GetControlLabel<Control>(BarDiaBox, 803, 854);
+            object diaText = AssemblyResolver.GetControlLabel<Control>(BarDiaBox, 803, 854);
             // A non-string value, or text that ParseLength rates below 1, fails before the table
             // lookup.
-            if (!(obj is string) || global::Properties.Resources2.ParseLength<string>(obj as string, 'ǅ', 403) < 1)
+            if (!(diaText is string) || global::Properties.Resources2.ParseLength<string>(diaText as string, 'ǅ', 403) < 1)
             {
                 AssemblyResolver.AssemblyResolver2.ShowMessage<string>(AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 8, 219060910), '¸', '\u00AD');
                 AssemblyResolver.SelectAllText<TextBoxBase>(BarDiaBox, 503, 476);
                 cmdKolon.TryFocusControl<Control>(BarDiaBox, 509, 468);
                 return false;
             }
-            int num = global::Properties.Resources2.ParseLength<string>((string)obj, 'ŋ', 284);
+            int barDia = global::Properties.Resources2.ParseLength<string>((string)diaText, 'ŋ', 284);
             // Diameters not listed in DDIAS are refused, even when they parse.
-            if (!ProjectGlobals.DDIAS.ContainsKey(num))
+            if (!ProjectGlobals.DDIAS.ContainsKey(barDia))
             {
                 AssemblyResolver.AssemblyResolver2.ShowMessage<string>(AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 4, 219060898), '\u0088', '\u009D');
                 BarDiaBox.SelectAll();
@@ -366,9 +366,9 @@ namespace LANTAVO.Kolon
             }
             // BarDia is only written after both checks pass. The lap it gives and the bottom zone
             // that holds the lap are then recomputed and shown, as RefreshAllFields shows them.
-            model.ProjectIndex.BarDia = num;
-            model.OriginXBox.Text = (num * AderKolCount * 0.1 * model.Rotation).ToString();
-            model.OriginXLabel.Text = string.Format(Language.GetItem("msplan1", "msg432"), AderKolCount, num, model.Rotation);
+            model.ProjectIndex.BarDia = barDia;
+            model.OriginXBox.Text = (barDia * AderKolCount * 0.1 * model.Rotation).ToString();
+            model.OriginXLabel.Text = string.Format(Language.GetItem("msplan1", "msg432"), AderKolCount, barDia, model.Rotation);
             ComputeSarLevels();
             ShowSarValues();
             return true;
@@ -386,17 +386,17 @@ namespace LANTAVO.Kolon
                 cmdKolon.TryFocusControl<Control>(DepthBox, 574, 535);
                 return false;
             }
-            int num = global::Properties.Resources2.ParseLength<string>(AssemblyResolver.GetControlLabel<Control>(DepthBox, 915, 998), 'B', 21);
+            int benzerAdet = global::Properties.Resources2.ParseLength<string>(AssemblyResolver.GetControlLabel<Control>(DepthBox, 915, 998), 'B', 21);
             // The parsed value is checked a second time. The error message and the focus target
             // are the same as in the text check above.
-            if (num < 1)
+            if (benzerAdet < 1)
             {
                 AssemblyResolver.AssemblyResolver2.ShowMessage<string>(AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 2, 219060865), ' ', '5');
                 AssemblyResolver.SelectAllText<TextBoxBase>(DepthBox, 588, 615);
                 cmdKolon.TryFocusControl<Control>(DepthBox, 940, 901);
                 return false;
             }
-            model.ProjectIndex.BenzerAdet = num;
+            model.ProjectIndex.BenzerAdet = benzerAdet;
             if (AssemblyResolver.GetControlLabel<Control>(model.SizeBox, 269, 376) == null || global::Properties.Resources2.ParseLength<string>(AssemblyResolver.GetControlLabel<Control>(model.SizeBox, 210, 167), '͚', 780) < 1)
             {
                 AssemblyResolver.AssemblyResolver2.ShowMessage<string>(AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 3, 219060901), 'ű', 'Ť');
@@ -436,12 +436,12 @@ namespace LANTAVO.Kolon
             model.ProjectIndex.EtrUBA = XStr.getReal(model.OriginZBox);
             // An empty or null description falls back to a fixed default, so Desc is never stored
             // empty.
-            string text = model.LineBox.Text;
-            if (text == null || text.Length == 0)
+            string desc = model.LineBox.Text;
+            if (desc == null || desc.Length == 0)
             {
-                text = AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 7, 219060966);
+                desc = AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 7, 219060966);
             }
-            model.ProjectIndex.Desc = text;
+            model.ProjectIndex.Desc = desc;
             // ValidateInputs runs last, after every field above has already been written to
             // model.ProjectIndex. A false result there does not undo those writes.
             if (!ValidateInputs())
