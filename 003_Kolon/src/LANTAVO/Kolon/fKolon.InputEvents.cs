@@ -38,8 +38,8 @@ namespace LANTAVO.Kolon
             foreach (CColEtr column in Columns)
                 foreach (CDonati item in column.Dnts)
                 {
-                    object obj = model.Items.Find((CDonati a) => a == item);
-                    if (obj is CDonati) (obj as CDonati).Stat = ColBarStat.NoStatus;
+                    object found = model.Items.Find((CDonati a) => a == item);
+                    if (found is CDonati) (found as CDonati).Stat = ColBarStat.NoStatus;
                 }
 
             Columns.Clear();
@@ -58,8 +58,8 @@ namespace LANTAVO.Kolon
                 {
                     foreach (CDonati item in column.Dnts)
                     {
-                        object obj = model.Items.Find(d => d == item);
-                        if (obj != null) (obj as CDonati).Stat = ColBarStat.NoStatus;
+                        object found = model.Items.Find(d => d == item);
+                        if (found != null) (found as CDonati).Stat = ColBarStat.NoStatus;
                     }
                 }
             }
@@ -189,14 +189,14 @@ namespace LANTAVO.Kolon
         /// </summary>
         void OnDefaultTextValidated(object sender, System.EventArgs e)
         {
-            double value = Resources2.GetTextReal(model.ValueBox, 883, '̿');
-            if (value <= 0)
+            double newA = Resources2.GetTextReal(model.ValueBox, 883, '̿');
+            if (newA <= 0)
             {
                 PositionTooltip(model.ValueBox);
                 return;
             }
             cmdKolon.ResourceResolver.SetVisible(Canvas, false, 772, 796);
-            model.ProjectIndex.A = value;
+            model.ProjectIndex.A = newA;
             UpdateScale();
             ComputeDivisions();
             RefreshBarX();
@@ -208,14 +208,14 @@ namespace LANTAVO.Kolon
         /// </summary>
         void OnSecondValueValidated(object sender, System.EventArgs e)
         {
-            double value = Resources2.GetTextReal(model.NameBox, 446, 'ǲ');
-            if (value <= 0)
+            double newB = Resources2.GetTextReal(model.NameBox, 446, 'ǲ');
+            if (newB <= 0)
             {
                 PositionTooltip(model.NameBox);
                 return;
             }
             cmdKolon.ResourceResolver.SetVisible(Canvas, false, 873, 881);
-            model.ProjectIndex.B = value;
+            model.ProjectIndex.B = newB;
             UpdateScale();
             ComputeDivisions();
             RefreshBarX();
@@ -229,8 +229,8 @@ namespace LANTAVO.Kolon
         /// </summary>
         void OnHeightValidated(object sender, System.EventArgs e)
         {
-            double value = Resources2.GetTextReal(model.HeightBox, 149, 'Ù');
-            if (value <= AssemblyResolver.AssemblyResolver2.GetLayoutValue(model.ProjectIndex, 776, 829))
+            double newHeight = Resources2.GetTextReal(model.HeightBox, 149, 'Ù');
+            if (newHeight <= AssemblyResolver.AssemblyResolver2.GetLayoutValue(model.ProjectIndex, 776, 829))
             {
                 PositionTooltip(model.HeightBox);
                 return;
@@ -238,7 +238,7 @@ namespace LANTAVO.Kolon
             cmdKolon.ResourceResolver.SetVisible(Canvas, false, 374, 366);
             double oldHeight = model.ProjectIndex.H;
 
-            if (value == oldHeight) return;
+            if (newHeight == oldHeight) return;
 
             // Yes also moves the cover elevations by the height difference before the levels are
             // recomputed; No changes only the height and the levels. Both paths end by recomputing
@@ -247,12 +247,12 @@ namespace LANTAVO.Kolon
             if (oldHeight >= 0.1 && AssemblyResolver.AssemblyResolver2.ShowMessageWithOptions("\u206e\u2068\ue4d3\u2062\u200c", "\u202c\u2069⁹\ue118⁯"
                 , System.Windows.Forms.MessageBoxButtons.YesNo, MessageBoxIcon.Question, 81, 115) == DialogResult.Yes)
             {
-                model.ProjectIndex.H = value;
-                ApplyKirElevations(oldHeight, value);
+                model.ProjectIndex.H = newHeight;
+                ApplyKirElevations(oldHeight, newHeight);
             }
             else
             {
-                model.ProjectIndex.H = value;
+                model.ProjectIndex.H = newHeight;
                 ComputeSarLevels();
                 ShowSarValues();
                 return;
@@ -269,12 +269,12 @@ namespace LANTAVO.Kolon
         {
             // An equal value returns early, so the field is reformatted and levels are shifted
             // only on a real change.
-            double value = Resources2.GetTextReal(ElevationBox, 876, '̠'), oldElevation = model.ProjectIndex.Elev;
-            if (value == oldElevation) 
+            double newElevation = Resources2.GetTextReal(ElevationBox, 876, '̠'), oldElevation = model.ProjectIndex.Elev;
+            if (newElevation == oldElevation) 
                 return;
-            model.ProjectIndex.Elev = value;
-            ElevationBox.Text = AssemblyResolver.AssemblyResolver2.FormatElevation(value, 'Ŕ', 299);
-            ShiftElevations(oldElevation, value);
+            model.ProjectIndex.Elev = newElevation;
+            ElevationBox.Text = AssemblyResolver.AssemblyResolver2.FormatElevation(newElevation, 'Ŕ', 299);
+            ShiftElevations(oldElevation, newElevation);
 
         }
 
