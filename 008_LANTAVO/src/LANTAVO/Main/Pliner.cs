@@ -35,56 +35,56 @@ namespace LANTAVO.Main
 
 		private double ComputeDistance()
 		{
-			ObjectId b = demir.Id;
+			ObjectId barId = demir.Id;
 			// Bars whose entity class matches Donati are measured straight from their drawn
 			// polyline; every other bar is computed from its shape dimensions.
-			if (b.ObjectClass.Name == RXObject.GetClass(typeof(Donati)).Name)
+			if (barId.ObjectClass.Name == RXObject.GetClass(typeof(Donati)).Name)
 			{
 				// This path returns -1.0 when the entity can't be read, so callers must treat a
 				// negative result as "no length", not as a real distance.
-				return MeasureEndToEnd(b);
+				return MeasureEndToEnd(barId);
 			}
 			return ComputeShapeDistance();
 		}
 
 		private double MeasureEndToEnd(ObjectId b)
 		{
-			Polyline val;
-			Point3d val2;
-			double result2 = -1.0;
+			Polyline pline;
+			Point3d startPoint;
+			double distance = -1.0;
 			// An open-close transaction only reads the polyline here. The finally block disposes
 			// it on every path, including after Abort.
-			Transaction val3 = b.Database.TransactionManager.StartOpenCloseTransaction();
+			Transaction transaction = b.Database.TransactionManager.StartOpenCloseTransaction();
 			try
 			{
 				// The cast throws if the id points at something other than a Polyline; the catch
 				// below turns that into -1.0 instead of letting it escape.
-				val = (Polyline)val3.GetObject(b, OpenMode.ForRead);
-				if (val == null)
+				pline = (Polyline)transaction.GetObject(b, OpenMode.ForRead);
+				if (pline == null)
 				{
 					// Commit even on this early exit, so the transaction ends normally rather than
 					// being rolled back.
-					val3.Commit();
+					transaction.Commit();
 					return -1.0;
 				}
-				val2 = val.StartPoint;
+				startPoint = pline.StartPoint;
 				// This is the chord between the two endpoints, not the length along the bends. A
 				// bar running from (0,0) to (300,400) gives 500 whatever path lies between.
-				result2 = val2.DistanceTo(val.EndPoint);
-				val3.Commit();
-				return result2;
+				distance = startPoint.DistanceTo(pline.EndPoint);
+				transaction.Commit();
+				return distance;
 			}
 			catch
 			{
-				result2 = -1.0;
-				val3.Abort();
-				return result2;
+				distance = -1.0;
+				transaction.Abort();
+				return distance;
 			}
 			finally
 			{
-				if (val3 != null)
+				if (transaction != null)
 				{
-					((IDisposable)val3).Dispose();
+					((IDisposable)transaction).Dispose();
 				}
 			}
 		}
@@ -192,39 +192,39 @@ namespace LANTAVO.Main
 
 		private double DistanceShape02()
 		{
-			double b = IconResources.ApplyMathOperation(demir.SizeC.UnitLen - demir.SizeA.UnitLen, 550, 'ɾ');
+			double dx = IconResources.ApplyMathOperation(demir.SizeC.UnitLen - demir.SizeA.UnitLen, 550, 'ɾ');
 			// This is the hypotenuse of the derived horizontal offset and B. An offset of 300 with
 			// B of 400 gives 500.
-			return Math.Sqrt(Square(b) + Square(demir.SizeB.UnitLen));
+			return Math.Sqrt(Square(dx) + Square(demir.SizeB.UnitLen));
 		}
 
 		private double DistanceShape03()
 		{
-			double num = demir.SizeA.UnitLen * demir.SizeA.UnitLen;
-			double num2 = demir.SizeB.UnitLen * demir.SizeB.UnitLen;
-			return IconResources.ApplyMathOperation(num + num2, 1013, 'ί');
+			double aSquared = demir.SizeA.UnitLen * demir.SizeA.UnitLen;
+			double bSquared = demir.SizeB.UnitLen * demir.SizeB.UnitLen;
+			return IconResources.ApplyMathOperation(aSquared + bSquared, 1013, 'ί');
 		}
 
 		private double DistanceShape04()
 		{
 			// Square(B) - Square(Y1) goes negative when Y1 exceeds B. The same difference appears
 			// in shapes 05, 08, 10, 13, 16, 17 and 21.
-			double num = IconResources.ApplyMathOperation(Square(demir.SizeB.UnitLen) - Square(demir.Y1.UnitLen), 230, '¼');
+			double run = IconResources.ApplyMathOperation(Square(demir.SizeB.UnitLen) - Square(demir.Y1.UnitLen), 230, '¼');
 			// Here the derived run is subtracted from A; in shape 05 it is added, which is the
 			// only difference between the two formulas.
-			return Math.Sqrt(Square(demir.SizeA.UnitLen - num) + Square(demir.Y1.UnitLen));
+			return Math.Sqrt(Square(demir.SizeA.UnitLen - run) + Square(demir.Y1.UnitLen));
 		}
 
 		private double DistanceShape05()
 		{
-			double num = IconResources.ApplyMathOperation(Square(demir.SizeB.UnitLen) - Square(demir.Y1.UnitLen), 267, 'ő');
-			return Math.Sqrt(Square(demir.SizeA.UnitLen + num) + Square(demir.Y1.UnitLen));
+			double run = IconResources.ApplyMathOperation(Square(demir.SizeB.UnitLen) - Square(demir.Y1.UnitLen), 267, 'ő');
+			return Math.Sqrt(Square(demir.SizeA.UnitLen + run) + Square(demir.Y1.UnitLen));
 		}
 
 		private double DistanceShape06()
 		{
-			double num = IconResources.ApplyMathOperation(demir.SizeA.UnitLen - demir.SizeC.UnitLen, 235, '³');
-			return Math.Sqrt(Square(demir.SizeB.UnitLen) + Square(num));
+			double dx = IconResources.ApplyMathOperation(demir.SizeA.UnitLen - demir.SizeC.UnitLen, 235, '³');
+			return Math.Sqrt(Square(demir.SizeB.UnitLen) + Square(dx));
 		}
 
 		private double DistanceShape07()
@@ -234,111 +234,111 @@ namespace LANTAVO.Main
 
 		private double DistanceShape08()
 		{
-			double num = IconResources.ApplyMathOperation(Square(demir.SizeB.UnitLen) - Square(demir.Y1.UnitLen), 877, '̷');
-			return Math.Sqrt(Square(demir.SizeA.UnitLen + num) + Square(demir.SizeC.UnitLen + demir.Y1.UnitLen));
+			double run = IconResources.ApplyMathOperation(Square(demir.SizeB.UnitLen) - Square(demir.Y1.UnitLen), 877, '̷');
+			return Math.Sqrt(Square(demir.SizeA.UnitLen + run) + Square(demir.SizeC.UnitLen + demir.Y1.UnitLen));
 		}
 
 		private double DistanceShape09()
 		{
-			double num = 0.0;
-			double num2 = IconResources.ApplyMathOperation(Square(demir.SizeA.UnitLen) - Square(demir.Y1.UnitLen), 909, 'ϗ');
-			num = IconResources.ApplyMathOperation(demir.Y1.UnitLen - demir.Y2.UnitLen, 618, 'Ȳ');
-			// The derived piece num2 counts twice, once for each end of the bar, on top of the
+			double dy = 0.0;
+			double run = IconResources.ApplyMathOperation(Square(demir.SizeA.UnitLen) - Square(demir.Y1.UnitLen), 909, 'ϗ');
+			dy = IconResources.ApplyMathOperation(demir.Y1.UnitLen - demir.Y2.UnitLen, 618, 'Ȳ');
+			// The derived piece run counts twice, once for each end of the bar, on top of the
 			// straight length B.
-			double d = demir.SizeB.UnitLen + 2.0 * num2;
-			return Math.Sqrt(Square(d) + Square(num));
+			double dx = demir.SizeB.UnitLen + 2.0 * run;
+			return Math.Sqrt(Square(dx) + Square(dy));
 		}
 
 		private double DistanceShape10()
 		{
-			double num = 0.0;
-			num = IconResources.ApplyMathOperation(Square(demir.SizeB.UnitLen) - Square(demir.Y1.UnitLen), 561, 'ɫ');
-			return Math.Sqrt(Square(demir.SizeA.UnitLen + demir.SizeC.UnitLen + num) + Square(demir.Y1.UnitLen));
+			double run = 0.0;
+			run = IconResources.ApplyMathOperation(Square(demir.SizeB.UnitLen) - Square(demir.Y1.UnitLen), 561, 'ɫ');
+			return Math.Sqrt(Square(demir.SizeA.UnitLen + demir.SizeC.UnitLen + run) + Square(demir.Y1.UnitLen));
 		}
 
 		private double DistanceShape11()
 		{
-			double num = 0.0;
-			double num2 = IconResources.ApplyMathOperation(Square(demir.SizeA.UnitLen) - Square(demir.Y1.UnitLen), 704, 'ʚ');
-			num = IconResources.ApplyMathOperation(demir.SizeC.UnitLen - demir.Y1.UnitLen, 771, '͛');
-			return Math.Sqrt(Square(demir.SizeB.UnitLen + num2) + Square(num));
+			double dy = 0.0;
+			double run = IconResources.ApplyMathOperation(Square(demir.SizeA.UnitLen) - Square(demir.Y1.UnitLen), 704, 'ʚ');
+			dy = IconResources.ApplyMathOperation(demir.SizeC.UnitLen - demir.Y1.UnitLen, 771, '͛');
+			return Math.Sqrt(Square(demir.SizeB.UnitLen + run) + Square(dy));
 		}
 
 		private double DistanceShape12()
 		{
-			double num = 0.0;
-			double num2 = IconResources.ApplyMathOperation(Square(demir.SizeA.UnitLen) - Square(demir.Y1.UnitLen), 781, '͗');
-			num = demir.SizeC.UnitLen + demir.Y1.UnitLen;
-			return Math.Sqrt(Square(demir.SizeB.UnitLen + num2) + Square(num));
+			double dy = 0.0;
+			double run = IconResources.ApplyMathOperation(Square(demir.SizeA.UnitLen) - Square(demir.Y1.UnitLen), 781, '͗');
+			dy = demir.SizeC.UnitLen + demir.Y1.UnitLen;
+			return Math.Sqrt(Square(demir.SizeB.UnitLen + run) + Square(dy));
 		}
 
 		private double DistanceShape13()
 		{
-			double num = 0.0;
-			double num2 = IconResources.ApplyMathOperation(Square(demir.SizeB.UnitLen) - Square(demir.Y1.UnitLen), 729, 'ʃ');
-			// num2 and C are both taken off A before the result is squared, so the order of these
+			double dx = 0.0;
+			double run = IconResources.ApplyMathOperation(Square(demir.SizeB.UnitLen) - Square(demir.Y1.UnitLen), 729, 'ʃ');
+			// run and C are both taken off A before the result is squared, so the order of these
 			// subtractions doesn't change the outcome.
-			num = IconResources.ApplyMathOperation(demir.SizeA.UnitLen - num2 - demir.SizeC.UnitLen, 871, '̿');
-			return Math.Sqrt(Square(demir.Y1.UnitLen) + Square(num));
+			dx = IconResources.ApplyMathOperation(demir.SizeA.UnitLen - run - demir.SizeC.UnitLen, 871, '̿');
+			return Math.Sqrt(Square(demir.Y1.UnitLen) + Square(dx));
 		}
 
 		private double DistanceShape14()
 		{
-			double num = 0.0;
-			double num2 = IconResources.ApplyMathOperation(demir.SizeC.UnitLen - demir.SizeA.UnitLen, 266, 'Œ');
-			num = IconResources.ApplyMathOperation(demir.SizeB.UnitLen - demir.SizeD.UnitLen, 713, 'ʑ');
-			return Math.Sqrt(Square(num2) + Square(num));
+			double dy = 0.0;
+			double dx = IconResources.ApplyMathOperation(demir.SizeC.UnitLen - demir.SizeA.UnitLen, 266, 'Œ');
+			dy = IconResources.ApplyMathOperation(demir.SizeB.UnitLen - demir.SizeD.UnitLen, 713, 'ʑ');
+			return Math.Sqrt(Square(dx) + Square(dy));
 		}
 
 		private double DistanceShape15()
 		{
-			double num = 0.0;
-			double num2 = IconResources.ApplyMathOperation(demir.SizeC.UnitLen - demir.SizeA.UnitLen, 527, 'ɗ');
-			num = IconResources.ApplyMathOperation(demir.SizeB.UnitLen + demir.SizeD.UnitLen, 390, 'Ǟ');
-			return Math.Sqrt(Square(num2) + Square(num));
+			double dy = 0.0;
+			double dx = IconResources.ApplyMathOperation(demir.SizeC.UnitLen - demir.SizeA.UnitLen, 527, 'ɗ');
+			dy = IconResources.ApplyMathOperation(demir.SizeB.UnitLen + demir.SizeD.UnitLen, 390, 'Ǟ');
+			return Math.Sqrt(Square(dx) + Square(dy));
 		}
 
 		private double DistanceShape16()
 		{
-			double num = 0.0;
+			double dy = 0.0;
 			// The derived term is combined with the full A and C lengths first, to form the
 			// horizontal leg before squaring.
-			double num2 = IconResources.ApplyMathOperation(Square(demir.SizeB.UnitLen) - Square(demir.Y1.UnitLen), 217, '\u0083') + demir.SizeA.UnitLen + demir.SizeC.UnitLen;
-			num = IconResources.ApplyMathOperation(demir.SizeD.UnitLen - demir.Y1.UnitLen, 912, 'ψ');
-			return Math.Sqrt(Square(num2) + Square(num));
+			double dx = IconResources.ApplyMathOperation(Square(demir.SizeB.UnitLen) - Square(demir.Y1.UnitLen), 217, '\u0083') + demir.SizeA.UnitLen + demir.SizeC.UnitLen;
+			dy = IconResources.ApplyMathOperation(demir.SizeD.UnitLen - demir.Y1.UnitLen, 912, 'ψ');
+			return Math.Sqrt(Square(dx) + Square(dy));
 		}
 
 		private double DistanceShape17()
 		{
-			double num = 0.0;
-			double num2 = IconResources.ApplyMathOperation(Square(demir.SizeB.UnitLen) - Square(demir.Y1.UnitLen), 353, 'Ļ') + demir.SizeA.UnitLen + demir.SizeC.UnitLen;
-			num = IconResources.ApplyMathOperation(demir.SizeD.UnitLen + demir.Y1.UnitLen, 78, '\u0016');
-			return Math.Sqrt(Square(num2) + Square(num));
+			double dy = 0.0;
+			double dx = IconResources.ApplyMathOperation(Square(demir.SizeB.UnitLen) - Square(demir.Y1.UnitLen), 353, 'Ļ') + demir.SizeA.UnitLen + demir.SizeC.UnitLen;
+			dy = IconResources.ApplyMathOperation(demir.SizeD.UnitLen + demir.Y1.UnitLen, 78, '\u0016');
+			return Math.Sqrt(Square(dx) + Square(dy));
 		}
 
 		private double DistanceShape18()
 		{
-			double num = 0.0;
+			double dy = 0.0;
 			// A and Y1 feed the derived term here, unlike shapes 16 and 17, which use B and Y1.
-			double num2 = IconResources.ApplyMathOperation(Square(demir.SizeA.UnitLen) - Square(demir.Y1.UnitLen), 282, 'ŀ') + demir.SizeB.UnitLen - demir.SizeD.UnitLen;
-			num = IconResources.ApplyMathOperation(demir.SizeC.UnitLen - demir.Y1.UnitLen, 841, '̑');
-			return Math.Sqrt(Square(num2) + Square(num));
+			double dx = IconResources.ApplyMathOperation(Square(demir.SizeA.UnitLen) - Square(demir.Y1.UnitLen), 282, 'ŀ') + demir.SizeB.UnitLen - demir.SizeD.UnitLen;
+			dy = IconResources.ApplyMathOperation(demir.SizeC.UnitLen - demir.Y1.UnitLen, 841, '̑');
+			return Math.Sqrt(Square(dx) + Square(dy));
 		}
 
 		private double DistanceShape19()
 		{
-			double num = 0.0;
-			double d = demir.SizeC.UnitLen;
-			double num2 = demir.SizeA.UnitLen;
-			double d2 = demir.SizeE.UnitLen;
-			num = IconResources.ApplyMathOperation(d - num2 - d2, 651, '˓');
-			return Math.Sqrt(Square(num) + Square(IconResources.ApplyMathOperation(demir.SizeB.UnitLen - demir.SizeD.UnitLen, 666, '˂')));
+			double dx = 0.0;
+			double sizeC = demir.SizeC.UnitLen;
+			double sizeA = demir.SizeA.UnitLen;
+			double sizeE = demir.SizeE.UnitLen;
+			dx = IconResources.ApplyMathOperation(sizeC - sizeA - sizeE, 651, '˓');
+			return Math.Sqrt(Square(dx) + Square(IconResources.ApplyMathOperation(demir.SizeB.UnitLen - demir.SizeD.UnitLen, 666, '˂')));
 		}
 
 		private double DistanceShape20()
 		{
-			double d = IconResources.ApplyMathOperation(demir.SizeC.UnitLen + demir.SizeA.UnitLen + demir.SizeE.UnitLen, 575, 'ɧ');
-			return Math.Sqrt(Square(d) + Square(IconResources.ApplyMathOperation(demir.SizeB.UnitLen - demir.SizeD.UnitLen, 784, '͈')));
+			double dx = IconResources.ApplyMathOperation(demir.SizeC.UnitLen + demir.SizeA.UnitLen + demir.SizeE.UnitLen, 575, 'ɧ');
+			return Math.Sqrt(Square(dx) + Square(IconResources.ApplyMathOperation(demir.SizeB.UnitLen - demir.SizeD.UnitLen, 784, '͈')));
 		}
 
 		private double DistanceShape21()
