@@ -128,10 +128,10 @@ namespace LANTAVO.Main
             {
                 if (LANTAVO.DemMetraj.fBalon.HashtableContains<object, System.Collections.Hashtable>(this.state.settings, db, '\u001C', 'C'))
                 {
-                    FlagState _vDO = (FlagState)DicHelpers.GetHashtableValue<object, System.Collections.Hashtable>(this.state.settings, db, '¿', 'ù');
+                    FlagState flagState = (FlagState)DicHelpers.GetHashtableValue<object, System.Collections.Hashtable>(this.state.settings, db, '¿', 'ù');
                     // An entry whose state string matches the decoded marker is left as it is and
                     // its handler is kept.
-                    if (dpTextStyle.StringMatches<string, string>(dpTableStyle.TransformString<string>(MarkerNames.ToStringOf<object>(_vDO, 129, '³'), 950, 998), RebarNative.DecodeString(10, 2, 312217648, 15), 'n', '-'))
+                    if (dpTextStyle.StringMatches<string, string>(dpTableStyle.TransformString<string>(MarkerNames.ToStringOf<object>(flagState, 129, '³'), 950, 998), RebarNative.DecodeString(10, 2, 312217648, 15), 'n', '-'))
                     {
                         return;
                     }
@@ -141,7 +141,7 @@ namespace LANTAVO.Main
                     this.state.database = db;
                     this.state.database.BeginSave -= new mdb.DatabaseIOEventHandler(SAVED);
 
-                    _vDO.Flag = false;
+                    flagState.Flag = false;
                 }
             }
             catch (System.Exception ex)
@@ -168,15 +168,15 @@ namespace LANTAVO.Main
                 {
                     while (enumerator.MoveNext())
                     {
-                        System.Collections.DictionaryEntry ____item = (System.Collections.DictionaryEntry)(enumerator as System.Collections.IDictionaryEnumerator).Current;
-                        var item = (FlagState)fChangeProp.GetEntryValue(ref ____item, 798, '͋');
+                        System.Collections.DictionaryEntry entry = (System.Collections.DictionaryEntry)(enumerator as System.Collections.IDictionaryEnumerator).Current;
+                        var flagState = (FlagState)fChangeProp.GetEntryValue(ref entry, 798, '͋');
 
-                        if (dpTextStyle.StringMatches<string, string>(dpTableStyle.TransformString<string>(MarkerNames.ToStringOf<object>(item, 499, 'ǁ'), 888, 808), RebarNative.DecodeString(16, 2, 312218056, 27), 'ʎ', 'ˍ'))
+                        if (dpTextStyle.StringMatches<string, string>(dpTableStyle.TransformString<string>(MarkerNames.ToStringOf<object>(flagState, 499, 'ǁ'), 888, 808), RebarNative.DecodeString(16, 2, 312218056, 27), 'ʎ', 'ˍ'))
                         {
                             continue;
                         }
 
-                        this.state.database = (mdb::Database)EnglishHeaders.GetEntryKey(ref ____item, 'Ƽ', 448);
+                        this.state.database = (mdb::Database)EnglishHeaders.GetEntryKey(ref entry, 'Ƽ', 448);
 
                         // Every new DatabaseIOEventHandler(SAVED) made from the same instance and
                         // method compares equal, so the later -= in Undo and UndoADb removes it.
@@ -184,16 +184,16 @@ namespace LANTAVO.Main
 
                         // Flag records that this drawing now holds the handler; Undo and UndoADb
                         // read it back through the same string test.
-                        item.Flag = true;
+                        flagState.Flag = true;
                     }
                 }
                 finally
                 {
-                    IDisposable enumerator__ = enumerator as System.Collections.IDictionaryEnumerator as IDisposable;
+                    IDisposable disposable = enumerator as System.Collections.IDictionaryEnumerator as IDisposable;
 
-                    if (enumerator__ is IDisposable)
+                    if (disposable is IDisposable)
                     {
-                        enumerator__.Dispose();
+                        disposable.Dispose();
                     }
                 }
             }
@@ -230,19 +230,19 @@ namespace LANTAVO.Main
 
                 while (enumerator.MoveNext())
                 {
-                    System.Collections.DictionaryEntry ___vdo = (System.Collections.DictionaryEntry)(enumerator as System.Collections.IDictionaryEnumerator).Current;
+                    System.Collections.DictionaryEntry entry = (System.Collections.DictionaryEntry)(enumerator as System.Collections.IDictionaryEnumerator).Current;
 
-                    var SS = (FlagState)fChangeProp.GetEntryValue(ref ___vdo, 578, 'ȗ');
+                    var flagState = (FlagState)fChangeProp.GetEntryValue(ref entry, 578, 'ȗ');
 
-                    if (dpTextStyle.StringMatches<string, string>(dpTableStyle.TransformString<string>(MarkerNames.ToStringOf<object>(SS, 227, 'Ñ'), 495, 447), RebarNative.DecodeString(30, 6, 312217652, 7), 'ĸ', 'Ż'))
+                    if (dpTextStyle.StringMatches<string, string>(dpTableStyle.TransformString<string>(MarkerNames.ToStringOf<object>(flagState, 227, 'Ñ'), 495, 447), RebarNative.DecodeString(30, 6, 312217652, 7), 'ĸ', 'Ż'))
                     {
                         continue;
                     }
 
-                    this.state.database = (mdb::Database)EnglishHeaders.GetEntryKey(ref ___vdo, 'ƴ', 456);
+                    this.state.database = (mdb::Database)EnglishHeaders.GetEntryKey(ref entry, 'ƴ', 456);
 
                     this.state.database.BeginSave -= new DatabaseIOEventHandler(this.SAVED);
-                    SS.Flag = false;
+                    flagState.Flag = false;
                 }
             }
             catch (System.Exception ex)
