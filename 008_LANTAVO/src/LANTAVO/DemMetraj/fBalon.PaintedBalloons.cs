@@ -33,8 +33,8 @@ namespace LANTAVO.DemMetraj
 			stringFormat.LineAlignment = StringAlignment.Center;
 			// Label A is anchored at (20, 50), halfway down the first vertical segment, and grows
 			// rightward from it.
-			float num = 20f;
-			float num2 = 50f;
+			float labelX = 20f;
+			float labelY = 50f;
 			string text;
 			if (IconResources.AreTextsDifferent(Source.SizeA.Text, RebarNative.DecodeString(16, 3, 312221390, 2), '5', '['))
 			{
@@ -44,15 +44,15 @@ namespace LANTAVO.DemMetraj
 			{
 				text = StringTables.DecodeString(1776711368, 'S', 4, null);
 			}
-			graphics.DrawString(text, font, brush, num, num2, stringFormat);
+			graphics.DrawString(text, font, brush, labelX, labelY, stringFormat);
 			// The format object is reused, so both alignments are reset before every label.
 			// Dropping a reset would carry over the previous label's alignment.
 			stringFormat.Alignment = StringAlignment.Center;
 			stringFormat.LineAlignment = StringAlignment.Near;
 			// Label B is centered horizontally at x 110, the midpoint between 20 and 200, and
 			// hangs below the horizontal line at y 60.
-			num = 110f;
-			num2 = 60f;
+			labelX = 110f;
+			labelY = 60f;
 			if (IconResources.AreTextsDifferent(Source.SizeB.Text, RebarNative.DecodeString(5, 0, 312221389, 7), 'į', 'Ł'))
 			{
 				text = Source.SizeB.Text;
@@ -61,13 +61,13 @@ namespace LANTAVO.DemMetraj
 			{
 				text = RebarNative.DecodeString(5, 4, 312220108, 26);
 			}
-			graphics.DrawString(text, font, brush, num, num2, stringFormat);
+			graphics.DrawString(text, font, brush, labelX, labelY, stringFormat);
 			// Label C is right-aligned at x 200 so it ends on the last vertical segment instead of
 			// running past the outline.
 			stringFormat.Alignment = StringAlignment.Far;
 			stringFormat.LineAlignment = StringAlignment.Center;
-			num = 200f;
-			num2 = 70f;
+			labelX = 200f;
+			labelY = 70f;
 			// Unlike the other labels, this one uses a plain string comparison against its
 			// placeholder.
 			if (Source.SizeC.Text != RebarNative.DecodeString(19, 0, 312221389, 20))
@@ -78,7 +78,7 @@ namespace LANTAVO.DemMetraj
 			{
 				text = StringTables.DecodeString(1776711415, 'I', 7, null);
 			}
-			graphics.DrawString(text, font, brush, num, num2, stringFormat);
+			graphics.DrawString(text, font, brush, labelX, labelY, stringFormat);
 			// The detail mark sits at (110, 60), the midpoint of the horizontal line.
 			DrawDetails(graphics, new Point(110, 60));
 		}
@@ -103,8 +103,8 @@ namespace LANTAVO.DemMetraj
 			// sits above the line because LineAlignment is Far.
 			stringFormat.Alignment = StringAlignment.Center;
 			stringFormat.LineAlignment = StringAlignment.Far;
-			float num2 = 40f;
-			float num3 = 40f;
+			float labelX = 40f;
+			float labelY = 40f;
 			string text;
 			if (IconResources.AreTextsDifferent(Source.SizeA.Text, RebarNative.DecodeString(13, 6, 312221387, 17), 'ǧ', 'Ɖ'))
 			{
@@ -114,11 +114,11 @@ namespace LANTAVO.DemMetraj
 			{
 				text = StringTables.DecodeString(1776711373, '«', 1, null);
 			}
-			graphics.DrawString(text, font, brush, num2, num3, stringFormat);
+			graphics.DrawString(text, font, brush, labelX, labelY, stringFormat);
 			stringFormat.Alignment = StringAlignment.Near;
 			stringFormat.LineAlignment = StringAlignment.Center;
-			num2 = 20f;
-			num3 = 60f;
+			labelX = 20f;
+			labelY = 60f;
 			if (IconResources.AreTextsDifferent(Source.SizeB.Text, RebarNative.DecodeString(25, 6, 312221387, 4), 'ĭ', 'Ń'))
 			{
 				text = Source.SizeB.Text;
@@ -127,12 +127,12 @@ namespace LANTAVO.DemMetraj
 			{
 				text = RebarNative.DecodeString(30, 1, 312220105, 23);
 			}
-			graphics.DrawString(text, font, brush, num2, num3, stringFormat);
+			graphics.DrawString(text, font, brush, labelX, labelY, stringFormat);
 			stringFormat.Alignment = StringAlignment.Center;
 			stringFormat.LineAlignment = StringAlignment.Far;
 			// Label C is centered on the bottom edge at x 110 and sits just above it at y 80.
-			num2 = 110f;
-			num3 = 80f;
+			labelX = 110f;
+			labelY = 80f;
 			if (IconResources.AreTextsDifferent(Source.SizeC.Text, RebarNative.DecodeString(3, 7, 312221386, 30), 'Ω', 'χ'))
 			{
 				text = Source.SizeC.Text;
@@ -141,11 +141,11 @@ namespace LANTAVO.DemMetraj
 			{
 				text = StringTables.DecodeString(1776711415, 'ï', 7, null);
 			}
-			graphics.DrawString(text, font, brush, num2, num3, stringFormat);
+			graphics.DrawString(text, font, brush, labelX, labelY, stringFormat);
 			stringFormat.Alignment = StringAlignment.Far;
 			stringFormat.LineAlignment = StringAlignment.Center;
-			num2 = 200f;
-			num3 = 60f;
+			labelX = 200f;
+			labelY = 60f;
 			if (IconResources.AreTextsDifferent(Source.SizeD.Text, RebarNative.DecodeString(28, 5, 312221384, 9), 'ͻ', '̕'))
 			{
 				text = Source.SizeD.Text;
@@ -154,12 +154,12 @@ namespace LANTAVO.DemMetraj
 			{
 				text = TableTemplate.DecodeString(963052877, null, 6);
 			}
-			graphics.DrawString(text, font, brush, num2, num3, stringFormat);
+			graphics.DrawString(text, font, brush, labelX, labelY, stringFormat);
 			stringFormat.Alignment = StringAlignment.Center;
 			stringFormat.LineAlignment = StringAlignment.Far;
 			// Label E is centered at x 180, the midpoint of the top-right stub from 160 to 200.
-			num2 = 180f;
-			num3 = 40f;
+			labelX = 180f;
+			labelY = 40f;
 			if (Source.SizeE.Text != RebarNative.DecodeString(10, 7, 312221386, 31))
 			{
 				text = Source.SizeE.Text;
@@ -168,7 +168,7 @@ namespace LANTAVO.DemMetraj
 			{
 				text = EtikTip.DecodeString(10L, 0, 1548111410, typeof(PositionFinderForm));
 			}
-			graphics.DrawString(text, font, brush, num2, num3, stringFormat);
+			graphics.DrawString(text, font, brush, labelX, labelY, stringFormat);
 			// The detail mark is placed at y 105, below the bottom edge at y 80, so it does not
 			// overlap label C.
 			DrawDetails(graphics, new Point(110, 105));
@@ -193,8 +193,8 @@ namespace LANTAVO.DemMetraj
 			stringFormat.Alignment = StringAlignment.Near;
 			stringFormat.LineAlignment = StringAlignment.Center;
 			// Labels A and E sit at y 45, between the hook tips at y 50 and the corners at y 40.
-			float num2 = 30f;
-			float num3 = 45f;
+			float labelX = 30f;
+			float labelY = 45f;
 			string text;
 			if (IconResources.AreTextsDifferent(Source.SizeA.Text, RebarNative.DecodeString(4, 7, 312221386, 16), 'ʨ', 'ˆ'))
 			{
@@ -204,11 +204,11 @@ namespace LANTAVO.DemMetraj
 			{
 				text = StringTables.DecodeString(1776711370, '$', 6, null);
 			}
-			graphics.DrawString(text, font, brush, num2, num3, stringFormat);
+			graphics.DrawString(text, font, brush, labelX, labelY, stringFormat);
 			stringFormat.Alignment = StringAlignment.Near;
 			stringFormat.LineAlignment = StringAlignment.Center;
-			num2 = 20f;
-			num3 = 65f;
+			labelX = 20f;
+			labelY = 65f;
 			if (IconResources.AreTextsDifferent(Source.SizeB.Text, RebarNative.DecodeString(30, 3, 312221390, 7), '\u0088', 'æ'))
 			{
 				text = Source.SizeB.Text;
@@ -217,11 +217,11 @@ namespace LANTAVO.DemMetraj
 			{
 				text = RebarNative.DecodeString(4, 3, 312220107, 10);
 			}
-			graphics.DrawString(text, font, brush, num2, num3, stringFormat);
+			graphics.DrawString(text, font, brush, labelX, labelY, stringFormat);
 			stringFormat.Alignment = StringAlignment.Center;
 			stringFormat.LineAlignment = StringAlignment.Far;
-			num2 = 110f;
-			num3 = 80f;
+			labelX = 110f;
+			labelY = 80f;
 			if (IconResources.AreTextsDifferent(Source.SizeC.Text, RebarNative.DecodeString(25, 3, 312221390, 21), 'ͽ', '̓'))
 			{
 				text = Source.SizeC.Text;
@@ -230,11 +230,11 @@ namespace LANTAVO.DemMetraj
 			{
 				text = StringTables.DecodeString(1776711414, 'ò', 6, null);
 			}
-			graphics.DrawString(text, font, brush, num2, num3, stringFormat);
+			graphics.DrawString(text, font, brush, labelX, labelY, stringFormat);
 			stringFormat.Alignment = StringAlignment.Far;
 			stringFormat.LineAlignment = StringAlignment.Center;
-			num2 = 200f;
-			num3 = 65f;
+			labelX = 200f;
+			labelY = 65f;
 			if (IconResources.AreTextsDifferent(Source.SizeD.Text, RebarNative.DecodeString(12, 3, 312221390, 9), 'ū', 'ą'))
 			{
 				text = Source.SizeD.Text;
@@ -243,11 +243,11 @@ namespace LANTAVO.DemMetraj
 			{
 				text = TableTemplate.DecodeString(963052873, null, 2);
 			}
-			graphics.DrawString(text, font, brush, num2, num3, stringFormat);
+			graphics.DrawString(text, font, brush, labelX, labelY, stringFormat);
 			stringFormat.Alignment = StringAlignment.Far;
 			stringFormat.LineAlignment = StringAlignment.Center;
-			num2 = 190f;
-			num3 = 45f;
+			labelX = 190f;
+			labelY = 45f;
 			if (Source.SizeE.Text != RebarNative.DecodeString(18, 1, 312221388, 11))
 			{
 				text = Source.SizeE.Text;
@@ -256,7 +256,7 @@ namespace LANTAVO.DemMetraj
 			{
 				text = EtikTip.DecodeString(6L, 7, 1548111413, typeof(CStyle));
 			}
-			graphics.DrawString(text, font, brush, num2, num3, stringFormat);
+			graphics.DrawString(text, font, brush, labelX, labelY, stringFormat);
 			// The detail mark uses the same position as in the second style.
 			DrawDetails(graphics, new Point(110, 105));
 		}
