@@ -11,10 +11,10 @@ namespace LANTAVO.DemMetraj
 		private void DrawBalloonText(Graphics b, Font h, SolidBrush s)
 		{
 			Pen pen = new Pen(LayName.PickColor(992, 995), 2f);
-			Point point = new Point(20, 60);
-			Point point2 = new Point(200, 60);
-			RebarNative.DrawLine<Pen, Graphics>(b, pen, point, point2, 747, '˸');
-			DrawCrosshair(b, point);
+			Point leaderStart = new Point(20, 60);
+			Point leaderEnd = new Point(200, 60);
+			RebarNative.DrawLine<Pen, Graphics>(b, pen, leaderStart, leaderEnd, 747, '˸');
+			DrawCrosshair(b, leaderStart);
 			StringFormat stringFormat = new StringFormat();
 			SecDntJig.SetAlignment<StringFormat>(stringFormat, StringAlignment.Center, 118, 110);
 			BalonJig.SetLineAlignment<StringFormat>(stringFormat, StringAlignment.Near, 'ϐ', 900);
@@ -45,38 +45,38 @@ namespace LANTAVO.DemMetraj
 			{
 				return;
 			}
-			SolidBrush ex = new SolidBrush(LayName.PickColor(948, 944));
+			SolidBrush brush = new SolidBrush(LayName.PickColor(948, 944));
 			StringFormat stringFormat = new StringFormat();
 			SecDntJig.SetAlignment<StringFormat>(stringFormat, StringAlignment.Center, 4, 28);
 			BalonJig.SetLineAlignment<StringFormat>(stringFormat, StringAlignment.Far, 'ō', 281);
 			Font font = new Font(StringTables.DecodeString(1776711405, '\u001F', 6, null), 11f);
-			string text2 = BuildQuantityText();
-			string text4 = BuildLengthText();
-			string text = RebarNative.DecodeString(3, 5, 312221388, 18);
+			string quantityText = BuildQuantityText();
+			string lengthText = BuildLengthText();
+			string detailText = RebarNative.DecodeString(3, 5, 312221388, 18);
 			// The quantity text replaces the fallback only when it is non-empty; otherwise the
 			// spacing and length are appended to the fallback.
-			if (RebarNative.GetStringLength<string>(text2, 380, 281) > 0)
+			if (RebarNative.GetStringLength<string>(quantityText, 380, 281) > 0)
 			{
-				text = text2;
+				detailText = quantityText;
 			}
 			// Spacing is appended only for a positive unit length, so a zero or negative gap
 			// leaves the line as quantity only.
 			if (Source.GapEx.UnitLen > 0.0)
 			{
-				text = EtikTip.ConcatStrings<string, string>(text, TableTemplate.DecodeString(963052056, null, 8), 'Č', 341);
-				text = EtikTip.ConcatStrings<string, string>(text, Source.GapEx.Text, 'ƨ', 497);
+				detailText = EtikTip.ConcatStrings<string, string>(detailText, TableTemplate.DecodeString(963052056, null, 8), 'Č', 341);
+				detailText = EtikTip.ConcatStrings<string, string>(detailText, Source.GapEx.Text, 'ƨ', 497);
 			}
-			if (Source.ShowTotal && RebarNative.GetStringLength<string>(text4, 976, 949) > 0)
+			if (Source.ShowTotal && RebarNative.GetStringLength<string>(lengthText, 976, 949) > 0)
 			{
-				if (RebarNative.GetStringLength<string>(text, 829, 856) > 0)
+				if (RebarNative.GetStringLength<string>(detailText, 829, 856) > 0)
 				{
 					// A separator is added only when something already precedes the total length,
 					// so the line never starts with one.
-					text = string.Concat(text, RebarNative.DecodeString(6, 4, 312221292, 14));
+					detailText = string.Concat(detailText, RebarNative.DecodeString(6, 4, 312221292, 14));
 				}
-				text = string.Concat(text, text4);
+				detailText = string.Concat(detailText, lengthText);
 			}
-			b.DrawString(text, font, ex, (float)h.X, (float)h.Y, stringFormat);
+			b.DrawString(detailText, font, brush, (float)h.X, (float)h.Y, stringFormat);
 		}
 
 		private string BuildLengthText()
@@ -124,13 +124,13 @@ namespace LANTAVO.DemMetraj
 		{
 			int x = Numerator.GetPointCoordinate(ref h, 'ɣ', 'ȅ');
 			int y = Numerator.GetPointCoordinate(ref h, 'ƀ', 'ǧ');
-			Pen pen2 = new Pen(GetDefaultColor(610, 623), 2f);
-			Point point = new Point(x - 3, y - 3);
-			Point point2 = new Point(x + 3, y + 3);
-			RebarNative.DrawLine<Pen, Graphics>(b, pen2, point, point2, 429, 'ƾ');
-			point = new Point(x + 3, y - 3);
-			point2 = new Point(x - 3, y + 3);
-			b.DrawLine(pen2, point, point2);
+			Pen pen = new Pen(GetDefaultColor(610, 623), 2f);
+			Point start = new Point(x - 3, y - 3);
+			Point end = new Point(x + 3, y + 3);
+			RebarNative.DrawLine<Pen, Graphics>(b, pen, start, end, 429, 'ƾ');
+			start = new Point(x + 3, y - 3);
+			end = new Point(x - 3, y + 3);
+			b.DrawLine(pen, start, end);
 		}
 	}
 }
