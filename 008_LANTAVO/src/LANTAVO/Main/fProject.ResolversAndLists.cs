@@ -55,10 +55,10 @@ namespace LANTAVO.Main
    {
     return;
    }
-   double num = LANTAVO.DemMetraj.fBalon.ConvertToDouble(selected, 332, 378);
-   if (this.RandomValues.Contains(num))
+   double roundValue = LANTAVO.DemMetraj.fBalon.ConvertToDouble(selected, 332, 378);
+   if (this.RandomValues.Contains(roundValue))
    {
-    this.RandomValues.Remove(num);
+    this.RandomValues.Remove(roundValue);
     this.state.Project.RndVals = ProjectGlobals.Doubles2Rnds(this.RandomValues);
     this.FillRandomList();
    }
@@ -71,29 +71,29 @@ namespace LANTAVO.Main
    {
     return;
    }
-   object obj;
+   object icon;
    // Item 1 and item 2 get their own icons. Every other index uses the default icon.
    switch (index)
    {
    case 1:
-    obj = IconResources.IconImage59;
+    icon = IconResources.IconImage59;
     break;
    case 2:
-    obj = IconResources.IconImage60;
+    icon = IconResources.IconImage60;
     break;
    default:
-    obj = IconResources.IconImage58;
+    icon = IconResources.IconImage58;
     break;
    }
-   object obj2 = new SolidBrush(e.ForeColor);
+   object brush = new SolidBrush(e.ForeColor);
    // The text starts right after the icon, and the 2-pixel offset moves it slightly below the top
    // edge.
-   int x = e.Bounds.Left + ((Image)obj).Width;
+   int x = e.Bounds.Left + ((Image)icon).Width;
    int y = e.Bounds.Top + 2;
    e.DrawBackground();
    e.DrawFocusRectangle();
-   e.Graphics.DrawImage((Image)obj, e.Bounds.Left, e.Bounds.Top);
-   e.Graphics.DrawString(this.araOkuCombo.Items[index].ToString(), e.Font, (Brush)obj2, (float)x, (float)y);
+   e.Graphics.DrawImage((Image)icon, e.Bounds.Left, e.Bounds.Top);
+   e.Graphics.DrawString(this.araOkuCombo.Items[index].ToString(), e.Font, (Brush)brush, (float)x, (float)y);
   }
 
   private void DrawListItem(object sender, DrawItemEventArgs e)
@@ -104,45 +104,45 @@ namespace LANTAVO.Main
     return;
    }
    // Only item 1 gets the second icon.
-   object obj;
+   object icon;
    if (index == 1)
    {
-    obj = IconResources.IconImage72;
+    icon = IconResources.IconImage72;
    }
    else
    {
-    obj = IconResources.IconImage71;
+    icon = IconResources.IconImage71;
    }
-   object obj2 = new SolidBrush(e.ForeColor);
-   int x = e.Bounds.Left + ((Image)obj).Width;
+   object brush = new SolidBrush(e.ForeColor);
+   int x = e.Bounds.Left + ((Image)icon).Width;
    int y = e.Bounds.Top + 2;
    e.DrawBackground();
    e.DrawFocusRectangle();
-   e.Graphics.DrawImage((Image)obj, e.Bounds.Left, e.Bounds.Top);
-   e.Graphics.DrawString(this.state.FooterSecondComboBox.Items[index].ToString(), e.Font, (Brush)obj2, (float)x, (float)y);
+   e.Graphics.DrawImage((Image)icon, e.Bounds.Left, e.Bounds.Top);
+   e.Graphics.DrawString(this.state.FooterSecondComboBox.Items[index].ToString(), e.Font, (Brush)brush, (float)x, (float)y);
   }
 
   private void AddRoundValue(object sender, EventArgs e)
   {
    try
    {
-    double num = LayProp.ParseDouble(this.pageTextBox.Text, 499, 'Ǻ');
+    double roundValue = LayProp.ParseDouble(this.pageTextBox.Text, 499, 'Ǻ');
     // A value is accepted only if it is from 0 up to the project limit and not already in the
     // list.
-    if (num < 0.0)
+    if (roundValue < 0.0)
     {
      return;
     }
-    if (num > RebarMessages.GetProjectValue(this.state.Project, 'ȝ', 'ȸ'))
+    if (roundValue > RebarMessages.GetProjectValue(this.state.Project, 'ȝ', 'ȸ'))
     {
      return;
     }
-    if (this.RandomValues.Contains(num))
+    if (this.RandomValues.Contains(roundValue))
     {
      return;
     }
     // The list is sorted after every add, so it always stays ascending.
-    this.RandomValues.Add(num);
+    this.RandomValues.Add(roundValue);
     this.RandomValues.Sort();
     // The project copy is rebuilt from the whole list after each change, so both always hold the
     // same values.
