@@ -15,8 +15,8 @@ public partial class fProject : Form
     void ShowResults()
     {
         string unit;
-        double num;
-        string text;
+        double scale;
+        string descText;
         // The short unit name is looked up by the project's unit value, so the order of UNTSHORT
         // must match the unit enumeration.
         unit = LocalizedLabels.UNTSHORT[(int)dpTableStyle.GetProjectUnit(this.state.Project, 798, 801)] as string;
@@ -44,16 +44,16 @@ public partial class fProject : Form
         this.state.LayoutLabel.Text = unit;
         this.state.HeightValueLabel.Text = unit;
         this.state.HeightLabel.Text = unit;
-        num = Braviro.Acad.XStr.getReal(this.PozLblSclBox);
+        scale = Braviro.Acad.XStr.getReal(this.PozLblSclBox);
         // Both numbers come from the label scale box, at 10x and 5x; for example, a scale of 2
         // gives 20 and 10.
-        text = string.Format(EtikTip.DecodeString(0L, 0, 1548109645, typeof(PositionFinderForm.NameFilter)), unit, (object)(num * 10.0), (object)(num * 5.0));
-        this.descLabelA.Text = text;
+        descText = string.Format(EtikTip.DecodeString(0L, 0, 1548109645, typeof(PositionFinderForm.NameFilter)), unit, (object)(scale * 10.0), (object)(scale * 5.0));
+        this.descLabelA.Text = descText;
         // Here the scale is multiplied by 10 first and then halved for the second value; for
         // example, a scale of 3 gives 30 and 15.
-        num = Braviro.Acad.XStr.getReal(this.BalonScaleBox) * 10.0;
-        text = string.Format(EtikTip.DecodeString(14L, 3, 1548109646, typeof(BlockPlacementJig)), unit, (object)num, (object)(num / 2.0));
-        this.descLabelB.Text = text;
+        scale = Braviro.Acad.XStr.getReal(this.BalonScaleBox) * 10.0;
+        descText = string.Format(EtikTip.DecodeString(14L, 3, 1548109646, typeof(BlockPlacementJig)), unit, (object)scale, (object)(scale / 2.0));
+        this.descLabelB.Text = descText;
     }
 
     void FillTableStyles()
@@ -173,15 +173,15 @@ public partial class fProject : Form
     {
         if (isLoading)
             return;
-        double num;
+        double sheetScale;
         if (this.state.PaperComboBox.SelectedIndex < 0)
             return;
-        num = LayProp.ParseDouble(this.state.PaperComboBox.SelectedItem.ToString(), 593, '\u0258');
+        sheetScale = LayProp.ParseDouble(this.state.PaperComboBox.SelectedItem.ToString(), 593, '\u0258');
         // An unchanged scale returns early, so dimensions are not rescaled twice when both the
         // selection and text handlers fire.
-        if (num == this.state.Project.PaftaOlcek)
+        if (sheetScale == this.state.Project.PaftaOlcek)
             return;
-        this.state.Project.PaftaOlcek = num;
+        this.state.Project.PaftaOlcek = sheetScale;
         this.RescaleDimensions();
         this.ShowResults();
     }
@@ -205,10 +205,10 @@ public partial class fProject : Form
     {
         if (isLoading)
             return;
-        double num = PlineSeg.GetNumericValue(this.state.PaperComboBox.Text, '\u0196', '\u01EA');
+        double sheetScale = PlineSeg.GetNumericValue(this.state.PaperComboBox.Text, '\u0196', '\u01EA');
         // Scales below 1 are rejected; the user is sent to the tab that holds the scale box and
         // the text is selected for retyping.
-        if (num < 1.0)
+        if (sheetScale < 1.0)
         {
             MessageBox.Show(RebarNative.DecodeString(4, 3, 312219676, 3));
             this.state.MainTabs.SelectedIndex = 6;
@@ -216,9 +216,9 @@ public partial class fProject : Form
             this.state.PaperComboBox.SelectAll();
             return;
         }
-        if (num == this.state.Project.PaftaOlcek)
+        if (sheetScale == this.state.Project.PaftaOlcek)
             return;
-        this.state.Project.PaftaOlcek = num;
+        this.state.Project.PaftaOlcek = sheetScale;
         this.RescaleDimensions();
         this.ShowResults();
     }
