@@ -46,13 +46,13 @@ namespace LANTAVO.Main
         internal static bool UpdateDimensionQuantity()
         {
             Editor editor = Application.DocumentManager.MdiActiveDocument.Editor;
-            ObjectId db = ObjectId.Null;
-            string text = RebarNative.DecodeString(22, 5, 312221388, 31);
-            if (!global::DatabaseHelper.PickText(editor, EtikTip.DecodeString(0L, 6, 1548111517, typeof(BalloonPlacementJig)), ref text, ref db, 1014, 'θ'))
+            ObjectId pickedId = ObjectId.Null;
+            string pickedText = RebarNative.DecodeString(22, 5, 312221388, 31);
+            if (!global::DatabaseHelper.PickText(editor, EtikTip.DecodeString(0L, 6, 1548111517, typeof(BalloonPlacementJig)), ref pickedText, ref pickedId, 1014, 'θ'))
             {
                 return false;
             }
-            string normalized = NormalizeString<string>(text, 989, '·');
+            string normalized = NormalizeString<string>(pickedText, 989, '·');
             if (!normalized.Contains('ƒ'))
             {
                 editor.WriteMessage(RebarNative.DecodeString(18, 5, 312217679, 20));
@@ -88,14 +88,14 @@ namespace LANTAVO.Main
             {
                 return false;
             }
-            if (!global::Utils.selDonati(StringTables.DecodeString(1776710828, 's', 3, null), ref db))
+            if (!global::Utils.selDonati(StringTables.DecodeString(1776710828, 's', 3, null), ref pickedId))
             {
                 return false;
             }
             // The diameter is written before the quantity, each through its own call on the same
             // selected id.
-            global::Utils.dntUpdateDia(db, diameter);
-            global::Utils.dntUpdateQty(db, sBoyut);
+            global::Utils.dntUpdateDia(pickedId, diameter);
+            global::Utils.dntUpdateQty(pickedId, sBoyut);
             return true;
         }
 
@@ -225,17 +225,17 @@ namespace LANTAVO.Main
         /// </summary>
         public static void updateAnnotative(int Scl)
         {
-            double num = Scl;
+            double newScale = Scl;
             // This is the ratio of the new sheet scale to the old one. Going from 50 to 100 gives
             // 2, so a text height of 2.5 becomes 5.
-            double num2 = num / ProjectGlobals.CurrentProject.PaftaOlcek;
-            ProjectGlobals.CurrentProject.BkmTxtHt *= num2;
+            double ratio = newScale / ProjectGlobals.CurrentProject.PaftaOlcek;
+            ProjectGlobals.CurrentProject.BkmTxtHt *= ratio;
             CProject project = ProjectGlobals.CurrentProject;
-            LayName.ApplyProjectSettings<CProject>(project, LayName.GetProjectValue<CProject>(project, 73, '5') * num2, 662, 709);
-            ProjectGlobals.CurrentProject.BalonScale *= num2;
+            LayName.ApplyProjectSettings<CProject>(project, LayName.GetProjectValue<CProject>(project, 73, '5') * ratio, 662, 709);
+            ProjectGlobals.CurrentProject.BalonScale *= ratio;
             // The scale is stored only after the ratio is taken. Storing it earlier would make the
             // ratio 1.
-            ProjectGlobals.CurrentProject.PaftaOlcek = num;
+            ProjectGlobals.CurrentProject.PaftaOlcek = newScale;
             ProjectGlobals.CurrentProject.LastDrawingVersion = TableTemplate.DecodeString(963053419, null, 5);
             ((XdBase)ProjectGlobals.CurrentProject).setDicData(fChangeProp.GetWorkingDatabase('ʚ', 712), RebarNative.DecodeString(10, 5, 312221278, 23), EtikTip.DecodeString(2L, 8, 1548110439, typeof(global::Utils.AxisNameMatcher)));
         }
