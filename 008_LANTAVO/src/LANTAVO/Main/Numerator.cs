@@ -39,7 +39,7 @@ namespace LANTAVO.Main
                 // Sets keyName before any read or write. StoreNextNumber depends on it, so this
                 // line must stay ahead of the loop.
                 this.keyName = BalonJig.FormatString<string, object>(RebarNative.DecodeString(4, 6, 312217675, 24), TableTemplate.DecodeString(963055352, null, 6), 528, 593);
-                int num = -1;
+                int nextNumber = -1;
                 object data = DatabaseHelper.GetDictionaryItem(fChangeProp.GetWorkingDatabase('è', 186), "ColumnOrder", this.keyName, 'ϥ', 1009);
                 if (data != null)
                 {
@@ -48,23 +48,23 @@ namespace LANTAVO.Main
                     resultBuffer.MoveNext();
                     TypedValue value = resultBuffer.Current;
                     // Convert.ToInt32 throws if the stored value cannot be turned into an int.
-                    num = Convert.ToInt32(value.Value);
+                    nextNumber = Convert.ToInt32(value.Value);
                     // Increments before the first store, so the stored number itself is never
                     // returned. If the first store reports false, the loop increments once more
                     // and tries again, then stops.
                     int attempts = 0;
                     do
                     {
-                        num++;
+                        nextNumber++;
                         attempts++;
                     }
-                    while (!this.StoreNextNumber(num) && attempts < 2);
+                    while (!this.StoreNextNumber(nextNumber) && attempts < 2);
                 }
                 else
                 {
-                    num = -1;
+                    nextNumber = -1;
                 }
-                return num;
+                return nextNumber;
             }
         }
 
