@@ -17,7 +17,7 @@ public partial class Utils
 	{
 		Donati donati = null;
 		bool result = false;
-		bool result2 = true;
+		bool succeeded = true;
 		Transaction transaction = Id.Database.TransactionManager.StartTransaction();
 		try
 		{
@@ -41,14 +41,14 @@ public partial class Utils
 		catch (Autodesk.AutoCAD.Runtime.Exception ex)
 		{
 			transaction.Abort();
-			result2 = false;
+			succeeded = false;
 			MessageBox.Show(ex.Message);
 		}
 		finally
 		{
 			transaction.Dispose();
 		}
-		return result2;
+		return succeeded;
 	}
 
 	/// <summary>
@@ -58,7 +58,7 @@ public partial class Utils
 	{
 		Balon balon = null;
 		bool result = false;
-		bool result2 = true;
+		bool succeeded = true;
 		Transaction transaction = Id.Database.TransactionManager.StartTransaction();
 		try
 		{
@@ -75,21 +75,21 @@ public partial class Utils
 		catch (Autodesk.AutoCAD.Runtime.Exception ex)
 		{
 			transaction.Abort();
-			result2 = false;
+			succeeded = false;
 			MessageBox.Show(ex.Message);
 		}
 		finally
 		{
 			transaction.Dispose();
 		}
-		return result2;
+		return succeeded;
 	}
 
 	public static bool balUpdateEtrKanca(ObjectId Id, double Kanca)
 	{
 		Balon balon = null;
 		bool result = false;
-		bool result2 = true;
+		bool succeeded = true;
 		Transaction transaction = Id.Database.TransactionManager.StartTransaction();
 		try
 		{
@@ -106,14 +106,14 @@ public partial class Utils
 		catch (Autodesk.AutoCAD.Runtime.Exception ex)
 		{
 			transaction.Abort();
-			result2 = false;
+			succeeded = false;
 			MessageBox.Show(ex.Message);
 		}
 		finally
 		{
 			transaction.Dispose();
 		}
-		return result2;
+		return succeeded;
 	}
 
 	/// <summary>
@@ -175,7 +175,7 @@ public partial class Utils
 		Balon balon = null;
 		Donati donati = null;
 		bool result = false;
-		bool result2 = true;
+		bool succeeded = true;
 		Transaction transaction = Id.Database.TransactionManager.StartTransaction();
 		try
 		{
@@ -213,14 +213,14 @@ public partial class Utils
 		catch (Autodesk.AutoCAD.Runtime.Exception ex)
 		{
 			transaction.Abort();
-			result2 = false;
+			succeeded = false;
 			MessageBox.Show(ex.Message);
 		}
 		finally
 		{
 			transaction.Dispose();
 		}
-		return result2;
+		return succeeded;
 	}
 
 	public static ObjectId addPlineEx(CDemir Dem, Point2d P1, Point2d P2, string Lay, double Cmf, bool useDemIsmi, StructuralRole Role, bool useDbText = true)
@@ -238,13 +238,13 @@ public partial class Utils
 	/// </summary>
 	public static ObjectId addPline(Autodesk.AutoCAD.DatabaseServices.Database Db, Autodesk.AutoCAD.Geometry.Point2dCollection Pts, System.Collections.Generic.List<double> Bulges, string Layer, bool Closed = false)
 	{
-		int num = default(int);
+		int vertexIndex = default(int);
 		Autodesk.AutoCAD.DatabaseServices.Polyline polyline = new Autodesk.AutoCAD.DatabaseServices.Polyline();
 		polyline.SetDatabaseDefaults(Db);
 		polyline.Layer = Layer;
-		for (num = 0; num < Pts.Count; num++)
+		for (vertexIndex = 0; vertexIndex < Pts.Count; vertexIndex++)
 		{
-			polyline.AddVertexAt(num, Pts[num], Bulges[num], 0.0, 0.0);
+			polyline.AddVertexAt(vertexIndex, Pts[vertexIndex], Bulges[vertexIndex], 0.0, 0.0);
 		}
 		polyline.Closed = Closed;
 		return SymTbl.AddToCurrentSpaceAndClose(polyline, Db);
@@ -256,12 +256,12 @@ public partial class Utils
 	/// </summary>
 	public static ObjectId addPline(Autodesk.AutoCAD.DatabaseServices.Database Db, List<Autodesk.AutoCAD.Geometry.Point2d> Pts, string Lay, bool Closed)
 	{
-		int num = default(int);
+		int vertexIndex = default(int);
 		Autodesk.AutoCAD.DatabaseServices.Polyline polyline = new Autodesk.AutoCAD.DatabaseServices.Polyline();
 		polyline.Layer = Lay;
-		for (num = 0; num < Pts.Count; num++)
+		for (vertexIndex = 0; vertexIndex < Pts.Count; vertexIndex++)
 		{
-			polyline.AddVertexAt(num, Pts[num], 0.0, 0.0, 0.0);
+			polyline.AddVertexAt(vertexIndex, Pts[vertexIndex], 0.0, 0.0, 0.0);
 		}
 		polyline.Closed = Closed;
 		return SymTbl.AddToCurrentSpaceAndClose(polyline, Db);
