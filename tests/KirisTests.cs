@@ -119,14 +119,14 @@ namespace Tests
             Click(f, "addGroupButton", "");
         }
 
-        /// <summary>Group G; the main axis, level 0 and section picked from the drawing; beam K1 picked from A (left support) to B (right support), the span offered accepted.</summary>
-        void AddBeam()
+        /// <summary>Group G; the main axis, level 0 and section picked from the drawing; beam K1 picked from A (left support) to B (right support), the span prompt answered (the offered span accepted).</summary>
+        void AddBeam(string span = "")
         {
             var group = (ComboBox)Get(form, "AxisComboBox");
             AddGroup(form);
             Click("applyButton", "0,1000\n0\n250,800\n");
             ((TextBox)Get(form, "valueTextBox2")).Text = "1";
-            Click("pickBeamButton", "K1\n0,300\n$26550483\n500,300\n$26552763\n\n");
+            Click("pickBeamButton", "K1\n0,300\n$26550483\n500,300\n$26552763\n" + span + "\n");
             // The group chosen again shows its beams and their bars.
             group.SelectedIndex = -1;
             group.SelectedIndex = 0;
@@ -208,11 +208,8 @@ namespace Tests
         public void ABeamWhoseSpanPromptIsCancelledIsNotAdded()
         {
             AddAxes();
-            AddGroup(form);
-            Click("applyButton", "0,1000\n0\n250,800\n");
-            ((TextBox)Get(form, "valueTextBox2")).Text = "1";
 
-            Click("pickBeamButton", "K1\n0,300\n$26550483\n500,300\n$26552763\nESC\n");
+            AddBeam("ESC");
 
             Assert.Empty(Beams);
         }
