@@ -148,6 +148,8 @@ namespace Tests
 
         static string Describe(Donati d) { return d.Dia + "x" + d.Qty + ":" + d.AvLen; }
 
+        static IEnumerable<string> Vertices(Donati d) { return Enumerable.Range(0, d.NumberOfVertices).Select(i => d.GetPoint2dAt(i).X + "," + d.GetPoint2dAt(i).Y); }
+
         [Fact]
         public void WithoutAKeyTheStartUpIsRefusedAndHooksNothing()
         {
@@ -233,6 +235,9 @@ namespace Tests
             var top = bars.Single(d => d.Dia == 12);
             Assert.Equal(new[] { "7.5,-2337.5", "7.5,-2322.5", "532.5,-2322.5", "532.5,-2337.5" },
                          Enumerable.Range(0, top.NumberOfVertices).Select(i => top.GetPoint2dAt(i).X + "," + top.GetPoint2dAt(i).Y));
+            // The span bar lies a cover above the beam's bottom (50 below the top at -2320), its
+            // hooks rising inside the beam.
+            Assert.Equal(new[] { "7.5,-2350.5", "7.5,-2367.5", "532.5,-2367.5", "532.5,-2350.5" }, Vertices(bars.Single(d => d.Dia == 14)));
             // Stirrups Ø10 in three zones (dense at the ends).
             Assert.Equal(new uint[] { 11, 15, 11 }, bars.Where(d => d.Layer == ProjectGlobals.LAYS[LayName.AralikOk]).Select(d => d.Qty));
             // The span dimension from axis A to axis B and the beam's faces in the elevation.
@@ -312,6 +317,44 @@ namespace Tests
             // Outer, the doubled inner pair and the middle one in each of the three zones.
             Assert.Equal(9, stirrups.Count);
             Assert.NotEqual(ObjectId.Null, Beams.Single().IdEtr3[0]);
+            // Each is labelled with its own width (115, 46 and 23), as a stirrup view.
+            Assert.Equal(new[] { "115", "46", "23" }, stirrups.Take(3).Select(d => d.B2T));
+            Assert.All(stirrups, d => Assert.Equal(d.B2.ToString(), d.B2T));
+            Assert.All(stirrups, d => Assert.Equal((uint)EtiketTipi.EtrGorunus, d.LblType));
+        }
+
+        [Fact]
+        public void ASectionOfABeamWiderThanTheTripleStirrupWidthSizesItsInnerStirrupsWhateverTheDoubleStirrupType()
+        {
+            AddAxes();
+            AddBeam();
+            ProjectGlobals.CurrentProject.DblEtrType = 1;
+            var beam = Beams.Single();
+            beam.b = 120;
+            beam.useSection = true;
+            SetBars(6, 12, 0, 0, 0, 0, 6, 14);
+
+            var texts = Draw().OfType<DBText>().Select(t => t.TextString).ToList();
+
+            // The section's two inner stirrups in each of its two views, 46 wide, as drawn.
+            Assert.Equal(4, texts.Count(t => t == "46"));
+            Assert.DoesNotContain("0", texts);
+        }
+
+        [Fact]
+        public void ABottomBarAddedAtTheLastRightSupportBendsUpByWhatItsSupportLacksOfItsAnchorage()
+        {
+            AddAxes();
+            AddBeam();
+            Beams.Single().h = 30;
+            // Span 3Ø14; 2Ø32 added at the bottom of the right end.
+            SetBars(2, 12, 0, 0, 0, 0, 3, 14, 0, 0, 2, 32);
+
+            var bar = Draw().OfType<Donati>().Single(d => d.Dia == 32);
+
+            // Its bend length (38 × 3.2 = 121.6) less the support (40 less the 7.5 gap) and the
+            // depth less cover (27.5) leaves a top leg of 61.6.
+            Assert.Equal(new[] { "392.5,-2335", "537.5,-2335", "537.5,-2307.5", "475.9,-2307.5" }, Vertices(bar));
         }
 
         [Fact]
@@ -373,6 +416,21 @@ namespace Tests
         }
 
         [Fact]
+        public void ASizeCellClearedByTheUserReadsAsZero()
+        {
+            AddAxes();
+            AddBeam();
+            var grid = (DataGridView)Get(form, "axisSettings.Grid");
+
+            // An emptied text cell ends its edit with no value.
+            grid[9, 0].Value = null;
+            Call(form, "OnGridCellActivated", grid, new DataGridViewCellEventArgs(9, 0));
+
+            Assert.Equal(0.0, Beams.Single().L);
+            Assert.Equal(0.0, grid[9, 0].Value);
+        }
+
+        [Fact]
         public void AGroupsSystemNameIsKeptInTheDrawingAndReadBack()
         {
             AddAxes();
@@ -418,7 +476,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TheStirrupDialogRefusesATooSmallDiameterAndCancelLeavesTheBeam()
+        public void TheStirrupDialogShowsTheBeamsTwoHeightsRefusesATooSmallDiameterAndCancelLeavesTheBeam()
         {
             AddAxes();
             AddBeam();
@@ -426,8 +484,10 @@ namespace Tests
             int dia = beam.EtrDia1;
 
             // The button of column 10 opens the stirrup dialog: Ø6 is refused (the dialog stays), Cancel closes it.
-            Input(form, "!CLICK Grid 0 10\n!SET etrDia1TextBox 6\n!CLICK confirmButton\n!CLOSE\n!CLICK button1\n");
+            Input(form, "!CLICK Grid 0 10\n!LIST\n!SET etrDia1TextBox 6\n!CLICK confirmButton\n!CLOSE\n!CLICK button1\n");
 
+            // The dense zone's length by the 2h rule: twice the beam's depth of 50.
+            Assert.Contains("lcTextBox (TextBox) = 100", output.ToString());
             Assert.Equal(dia, beam.EtrDia1);
 
             Input(form, "!CLICK Grid 0 10\n!SET etrDia1TextBox 12\n!CLICK confirmButton\n");

@@ -266,7 +266,7 @@ namespace LANTAVO.Kiris
 				if (hook < bendLength)
 				{
 					// Bent anchorage
-					hook = bendLength - hook - beam.h + axisSettings.Cover;
+					hook = bendLength - extension - beam.h + axisSettings.Cover;
 					if (hook < minHook)
 						hook = minHook;
 

@@ -153,9 +153,9 @@ namespace LANTAVO.Kiris
             // elevation, scaled by the elevation factor.
             this.baseOffset2 = (kiris1 - kiris2) / ElevationFactor;
             axisSettings.TopElevation = kiris1;
-            int kiriscount = selectedKirises.Count(f => f.Elev > 0);
+            int kiriscount = selectedKirises.Count(f => f.useSection);
             double dgr = selectedKirises.Max(w => w.b);
-            // Width example: with offset 10, 2 beams with an elevation value and the widest b 0.3,
+            // Width example: with offset 10, 2 beams whose sections are drawn and the widest b 0.3,
             // it is 10 + 1.4/f + (1/f + 0.3)*2.
             double width = leftOffset + 1.4 / ElevationFactor + (1 / ElevationFactor + dgr) * kiriscount;
 
@@ -208,6 +208,9 @@ namespace LANTAVO.Kiris
                     if (c.MesnL == OturmaTipi.Console)
                     {
                         wl = c.L;
+                        // A lone cantilever is also the last beam: its right axis is drawn here.
+                        if (c == selectedKirises.Last() && !string.IsNullOrEmpty(c.AksR))
+                            DrawAxisLine(wl, H, c.AksR);
                         continue;
                     }
                     ReadAxisValues(c.AksL, ref s1, ref s2);

@@ -123,23 +123,24 @@ namespace LANTAVO.Kiris
                     break;
                 case 6:
                     // Numeric columns are parsed with getNumeric and the parsed value is written
-                    // back, so the cell shows the normalized number rather than the raw text.
-                    metin = axisSettings.Grid[h, b].Value.ToString();
+                    // back, so the cell shows the normalized number rather than the raw text. A
+                    // cleared cell (null) reads as 0.
+                    metin = fCopyMainAxis.ToStringOrNull(axisSettings.Grid[h, b].Value, 527, 539);
                     SelectedKiris.Elev = Braviro.Acad.XStr.getNumeric(metin);
                     axisSettings.Grid[h, b].Value = SelectedKiris.Elev;
                     break;
                 case 7:
-                    metin = axisSettings.Grid[h, b].Value.ToString();
+                    metin = fCopyMainAxis.ToStringOrNull(axisSettings.Grid[h, b].Value, 527, 539);
                     SelectedKiris.b = Braviro.Acad.XStr.getNumeric(metin);
                     axisSettings.Grid[h, b].Value = SelectedKiris.b;
                     break;
                 case 8:
-                    metin = axisSettings.Grid[h, b].Value.ToString();
+                    metin = fCopyMainAxis.ToStringOrNull(axisSettings.Grid[h, b].Value, 527, 539);
                     SelectedKiris.h = Braviro.Acad.XStr.getNumeric(metin);
                     axisSettings.Grid[h, b].Value = SelectedKiris.h;
                     break;
                 case 9:
-                    metin = axisSettings.Grid[h, b].Value.ToString();
+                    metin = fCopyMainAxis.ToStringOrNull(axisSettings.Grid[h, b].Value, 527, 539);
                     SelectedKiris.L = Braviro.Acad.XStr.getNumeric(metin);
                     axisSettings.Grid[h, b].Value = SelectedKiris.L;
                     break;
@@ -196,9 +197,10 @@ namespace LANTAVO.Kiris
                 string ilkAks = aksVarliklar[0].Name;
                 solDeğer = FindKiris(axisSettings.MainAxis, ilkAks) ? null : ilkAks;
 
-                // The Aks case assumes at least two matching axes; with fewer this line throws.
-                string ikinciAks = aksVarliklar[1].Name;
-                sağDeğer = FindKiris(axisSettings.MainAxis, ikinciAks) ? null : ikinciAks;
+                // The right axis is the second matching axis; with only one, the right end is left
+                // as it is.
+                string ikinciAks = aksVarliklar.Count > 1 ? aksVarliklar[1].Name : null;
+                sağDeğer = ikinciAks == null || FindKiris(axisSettings.MainAxis, ikinciAks) ? null : ikinciAks;
             }
 
             // Updating is raised while cells are written, so change handlers can tell these
@@ -256,6 +258,7 @@ namespace LANTAVO.Kiris
 
             if (değer is string)
             {
+                SelectedKiris.AksR = değer;
                 PointListHelper.SetCellValue(GetGridCell(axisSettings.Grid, LookupCachedString(26550510, typeof(Section), 6), b, 27, 32), değer as string, 390, 'Ƌ');
             }
 

@@ -126,7 +126,7 @@ namespace LANTAVO.Kiris
                 x0 = BeamPrompts.GetPointCoordinate(ref axisSettings.BasePoint, 351, 300) + axisSettings.Cover;
             else
                 x0 = axisSettings.AxisPositions[baz.AksL] - baz.S1BL + gap;
-            double y1 = y0 - ara.h - axisSettings.Cover;
+            double y1 = y0 - ara.h + axisSettings.Cover;
             double y2 = y1 + ara.h - axisSettings.Cover;
             double Dimy1 = y1 + ara.h - axisSettings.Cover;
             int kanca = (int)(1.2 * demir.Dia + 0.8);

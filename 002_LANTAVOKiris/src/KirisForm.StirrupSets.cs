@@ -146,6 +146,7 @@ namespace LANTAVO.Kiris
             ddA.IsGap = true;
             ddS = CloneDemir(ddA, 813, 831);
             ddS.SizeB.Min = ddS.SizeB.Max = B1;
+            ddS.LabelB = GetTextValue(ref ddS.SizeB, 430, 468);
             ddS.QtyRep = 2;
             ddS.Qty = (int)(Hmax / Gap) + 1;
             ddS.QtyLabel = string.Format(LookupCachedString(26553072, typeof(LabelStrings), 8), ddS.Qty);

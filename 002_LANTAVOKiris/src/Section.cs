@@ -89,9 +89,10 @@ namespace LANTAVO.Kiris
             context.StartMember = new CDemir();
             context.EndMember = new CDemir();
 
-            // EndMember is read only for beams wide enough for a double stirrup when DblEtrType is
-            // 2. Otherwise it stays a new CDemir, and the label methods still read its B.Max.
-            if (owner.b >= owner.DblEtrWd && ProjectGlobals.CurrentProject.DblEtrType == 2)
+            // EndMember is read for beams wide enough for a double stirrup, where a second stirrup
+            // is drawn: with any DblEtrType but 1, or from the triple-stirrup width on. Otherwise it
+            // stays a new CDemir.
+            if (owner.b >= owner.DblEtrWd && (ProjectGlobals.CurrentProject.DblEtrType != 1 || owner.b >= owner.TrpEtrWd))
                 KirisHelper.ReadDemirFromEntity(kiris.IdEtr2[0], ref context.EndMember, 683, 'ʍ');
             // Only element 0 of IdEtr1 is read, so IdEtr1 must contain at least one id.
             KirisHelper.ReadDemirFromEntity(kiris.IdEtr1[0], ref context.StartMember, 400, 'ƶ');

@@ -46,7 +46,7 @@ namespace LANTAVO.Kiris
             this.controls.secondLabel.Text = $"{this.controls.beam.Name} - { this.controls.beam.b}x{ this.controls.beam.h}" ;
             if (this.kiris.use2h4Lc)
             {
-                this.kiris.Lc = this.kiris.h * 2;
+                this.kiris.Lc = this.controls.beam.h * 2;
                 this.controls.firstRadioButton.Checked = true ;
             }
             else

@@ -262,9 +262,10 @@ public partial class Utils
 		Don.InclBom = Dem.IncludeBOM;
 		Don.Note = Dem.Note;
 		Don.PozNo = (UInt32)Dem.PozNo;
-		// PozLblLev and PozLblPos are written further down; the three values read next to them in
-		// dmrFromDonati (LblType, BkmSay, MaxHt/MaxWd) have no write-back here.
+		// PozLblLev and PozLblPos are written further down; MaxHt/MaxWd, read next to them in
+		// dmrFromDonati, are the entity's own and have no write-back here.
 		Don.PozType = Dem.PozType;
+		Don.LblType = (UInt32)Dem.Pozs;
 
 		Don.UseBalon = Dem.UseBalon;
 		Don.UseDbText = Dem.UseDbText;
@@ -279,6 +280,7 @@ public partial class Utils
 		Don.ShowTotal = Dem.ShowTotal;
 
 		Don.BenzerAdet = (UInt32)Dem.GrpAdet;
+		Don.BkmSay = (UInt32)Dem.BkmSay;
 
 		Don.PozLblLev = Dem.PozLblLev;
 		Don.PozLblPos = Dem.PozLblPos;

@@ -113,8 +113,8 @@ namespace LANTAVO.Main
         }
 
         /// <summary>
-        /// Does nothing while the global flag is off. Note that it sets the global flag to false,
-        /// which also blocks later UndoADb calls for other drawings until Do runs again.
+        /// Does nothing while the global flag is off. The flag stays on, so Undo still detaches
+        /// the other drawings.
         /// </summary>
         public void UndoADb(ref mdb.Database db)
         {
@@ -123,7 +123,6 @@ namespace LANTAVO.Main
                 return;
             }
 
-            flag = false;
             try
             {
                 if (LANTAVO.DemMetraj.fBalon.HashtableContains<object, System.Collections.Hashtable>(this.state.settings, db, '\u001C', 'C'))
