@@ -150,6 +150,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ChoosingTheCircleTypeStartsANewCircularColumn()
+        {
+            Section("40", "25", "300");
+
+            Input(form, "!PICK UnitCombo 1\n");
+
+            Assert.Equal(KolonTipi.Circle, Column(form).Tip);
+            Assert.Equal(1, ((ComboBox)Get(form, "model.UnitCombo")).SelectedIndex);
+        }
+
+        [Fact]
         public void ADesignSavedToA3dcolFileLoadsBackEqual()
         {
             Section("40", "25", "300");

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 using Autodesk.AutoCAD.ApplicationServices;
 using LANTAVO.Main;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
@@ -34,7 +35,7 @@ namespace LANTAVO.Kolon
             try
             {
                 stream = (Stream)cmdKolon.OpenFileStream<string>(fileName, 'Ư', 469);
-                var formatter = new BinaryFormatter();
+                var formatter = new BinaryFormatter { Binder = new ColumnFileBinder() };
                 model.ProjectIndex = (CKolon)formatter.Deserialize(stream);
                 model.ProjectIndex.Units = AssemblyResolver.GetDistanceUnits<CProject>(ProjectGlobals.CurrentProject, 973, 921);
                 this.Lines = (List<CLine>)formatter.Deserialize(stream);
@@ -87,7 +88,7 @@ namespace LANTAVO.Kolon
                 {
                     var fileName = (string)AssemblyResolver.FormatText(AssemblyResolver.AssemblyResolver2.DecodeString(null, null, 1, 219061129), Caption, name, 'ʏ', 766);
                     stream = (Stream)cmdKolon.OpenFileStream<string>(fileName, 'ʲ', 712);
-                    var kolon = (CKolon)new BinaryFormatter().Deserialize(stream);
+                    var kolon = (CKolon)new BinaryFormatter { Binder = new ColumnFileBinder() }.Deserialize(stream);
                     stream.Close();
                     kolon.FileName = fileName;
                     kolons.Add(kolon);
@@ -236,6 +237,26 @@ namespace LANTAVO.Kolon
             }
 
             ShowKirElevations();
+        }
+
+        /// <summary>
+        /// Binds only the types a column file holds (SaveBinary): the column model's own, the units
+        /// and colour they carry, and lists of them. Any other type stops the load.
+        /// </summary>
+        private sealed class ColumnFileBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var type = Type.GetType(typeName + ", " + assemblyName);
+                if (type != null && IsColumnType(type)) return type;
+                throw new SerializationException(typeName);
+            }
+
+            private static bool IsColumnType(Type type)
+            {
+                if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return IsColumnType(type.GetGenericArguments()[0]);
+                return type.Assembly == typeof(CKolon).Assembly || type == typeof(Braviro.Acad.EDistanceUnits) || type == typeof(System.Drawing.Color) || type == typeof(string) || type.IsPrimitive;
+            }
         }
     }
 }

@@ -166,8 +166,8 @@ namespace LANTAVO.Kolon
 
         /// <summary>
         /// Does nothing when no unit is selected or the chosen index equals the current type.
-        /// Otherwise a fresh column replaces the old one and lines, items and columns are all
-        /// dropped.
+        /// Otherwise a fresh column of the chosen type replaces the old one and lines, items and
+        /// columns are all dropped.
         /// </summary>
         void OnClearAll(object sender, System.EventArgs e)
         {
@@ -176,6 +176,7 @@ namespace LANTAVO.Kolon
             if (index == (int)model.ProjectIndex.Tip) return;
 
             model.ProjectIndex = new CKolon(AssemblyResolver.GetDistanceUnits(ProjectGlobals.CurrentProject, 196, 144));
+            model.ProjectIndex.Tip = (KolonTipi)index;
             Lines.Clear();
             model.Items.Clear();
             Columns.Clear();
