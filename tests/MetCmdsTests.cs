@@ -137,6 +137,18 @@ namespace Tests
         }
 
         [Fact]
+        public void MET_HATGOS_WithoutAProjectSelectsNothing()
+        {
+            Bar(5, 16, 0, 0, 300, 0);
+            Bar(5, 16, 0, 100, 300, 100, 300, 140);
+            ProjectGlobals.CurrentProject = null;
+
+            Run("ALL\n\n", new cmdMetraj().MET_HATGOS);
+
+            Assert.NotEqual(PromptStatus.OK, Application.DocumentManager.MdiActiveDocument.Editor.SelectImplied().Status);
+        }
+
+        [Fact]
         public void MET_GRUPLA_WarnsWhenTheProjectHasNoTableType()
         {
             ProjectGlobals.CurrentProject.MetTablo = (TableType)99;

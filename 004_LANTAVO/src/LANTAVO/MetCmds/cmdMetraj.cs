@@ -113,7 +113,7 @@ namespace LANTAVO.MetCmds
         /// <summary>What MET_HATGOS does past its licence gate.</summary>
         internal void MET_HATGOS()
         {
-            IsProjectReady();
+            if (!IsProjectReady()) return;
             List<ObjectId> hataliIds = new List<ObjectId>();
             // A failed search or an empty result returns without touching the current selection.
             if (!DMet.CollectBomIds(hataliIds)) return;
