@@ -233,8 +233,7 @@ namespace Tests
             Assert.Contains("14x3:559", bars.Select(Describe));
             Assert.Contains("10x2:535", bars.Select(Describe));
             var top = bars.Single(d => d.Dia == 12);
-            Assert.Equal(new[] { "7.5,-2337.5", "7.5,-2322.5", "532.5,-2322.5", "532.5,-2337.5" },
-                         Enumerable.Range(0, top.NumberOfVertices).Select(i => top.GetPoint2dAt(i).X + "," + top.GetPoint2dAt(i).Y));
+            Assert.Equal(new[] { "7.5,-2337.5", "7.5,-2322.5", "532.5,-2322.5", "532.5,-2337.5" }, Vertices(top));
             // The span bar lies a cover above the beam's bottom (50 below the top at -2320), its
             // hooks rising inside the beam.
             Assert.Equal(new[] { "7.5,-2350.5", "7.5,-2367.5", "532.5,-2367.5", "532.5,-2350.5" }, Vertices(bars.Single(d => d.Dia == 14)));
@@ -259,8 +258,7 @@ namespace Tests
 
             var top = Draw().OfType<Donati>().Single(d => d.Dia == 12);
 
-            Assert.Equal(new[] { "7.5,-2337.5", "7.5,-2322.5", "540,-2322.5" },
-                         Enumerable.Range(0, top.NumberOfVertices).Select(i => top.GetPoint2dAt(i).X + "," + top.GetPoint2dAt(i).Y));
+            Assert.Equal(new[] { "7.5,-2337.5", "7.5,-2322.5", "540,-2322.5" }, Vertices(top));
         }
 
         [Fact]
@@ -299,8 +297,7 @@ namespace Tests
             var top = bars.Where(d => d.Dia == 16).ToList();
             Assert.Equal(3, top.Count);
             // The bar over C (at 820) runs straight at the level of the hooked ones over A and D.
-            Assert.Equal(new[] { "735,-2260", "905,-2260" },
-                         Enumerable.Range(0, top[1].NumberOfVertices).Select(i => top[1].GetPoint2dAt(i).X + "," + top[1].GetPoint2dAt(i).Y));
+            Assert.Equal(new[] { "735,-2260", "905,-2260" }, Vertices(top[1]));
             Assert.All(top, d => Assert.Contains(-2260, Enumerable.Range(0, d.NumberOfVertices).Select(i => d.GetPoint2dAt(i).Y)));
         }
 
